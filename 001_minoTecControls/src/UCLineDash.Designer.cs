@@ -1,0 +1,52 @@
+using System.Windows.Forms;
+
+namespace minoTec.Controls
+{
+    partial class UCLineDash
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // UCLineDash
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.DoubleBuffered = true;
+            this.Name = "UCLineDash";
+            this.Size = new System.Drawing.Size(300, 42);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.UCLineDash_Paint);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.UCLineDash_MouseDown);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.UCLineDash_MouseMove);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.UCLineDash_MouseUp);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,161 @@
+using System;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using minoTec.Utility;
+using minoTec.Interface;
+using System.IO;
+
+namespace minoTec.Domain
+{
+    internal partial class FormFindTextInFiles : Form, ISupportLayoutPersist
+    {
+        #region Properties
+
+        ISearchTextProxy _searchProxy;
+        FindInFolderController _findFilesController = null;
+
+        string _searchText = string.Empty;
+        string _searchFolder = string.Empty;
+        bool _changedByCode = true; //for 'TextChanged' event
+        bool _isSearching = false;
+
+        #endregion
+
+        public FormFindTextInFiles()
+        {
+            InitializeComponent();
+
+            _changedByCode = false; //Note: VERY IMPORTANT
+        }
+
+        #region Method
+
+        public void Init(ISearchTextProxy searchProxy)
+        {
+            _searchProxy = searchProxy;
+            _searchFolder = _searchProxy.RecentSearchFolder;
+            _findFilesController = new FindInFolderController();
+        }
+
+        void UpdateUI()
+        {
+            var orgStatus = _changedByCode;
+            _changedByCode = true;
+            try
+            {
+                _txtFolder.Text = _searchFolder;
+            }
+            finally
+            {
+                _changedByCode = orgStatus;
+            }
+        }
+
+        void CollectDataFromUI()
+        {
+            _searchText = _cboxSearchText.Text;
+            _searchFolder = _txtFolder.Text;
+        }
+
+        void SetControlStatus()
+        {
+            _pnlResultProgress.Visible = _isSearching;
+        }
+
+        void InitUI()
+        {
+            List<string> searchItems;
+            searchItems = _searchProxy.GetSearchItems();
+            UtilUI.PopulateComboBox(_cboxSearchText, searchItems);
+        }
+
+        bool ValidateSearchFolder()
+        {
+            var ret = true;
+            if (string.IsNullOrWhiteSpace(_searchFolder) || !Directory.Exists(_searchFolder))
+            {
+                UtilMsgBox.ShowErrorMsg(string.Format(Properties.Resources.FormFindTextInFiles_ErrFolderNotExists, _searchFolder));
+                _txtFolder.Focus();
+                _txtFolder.SelectAll();
+                ret = false;
+            }
+            return ret;
+        }
+
+        #endregion
+
+        #region Event Handler
+        void FormFindTextInFiles_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                InitUI();
+                UpdateUI();
+                SetControlStatus();
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+
+        void _btnStartFinding_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                CollectDataFromUI();
+                if (!string.IsNullOrEmpty(_searchText)
+                    && ValidateSearchFolder())
+                {
+                    _searchProxy.UpdateSearchInfo(_searchText, _searchFolder);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+
+        void _btnCancel_Click(object sender, EventArgs e)
+        {
+        }
+
+        void _btnSourceFolder_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                _folderBrowserDialog.Description = Properties.Resources.FormFindTextInFiles_ChooseFolder;
+                string folder = UtilDialog.ChooseFolder(this, _folderBrowserDialog, _searchFolder);
+                if (!string.IsNullOrWhiteSpace(folder))
+                {
+                    _searchFolder = folder;
+                    UpdateUI();
+                    SetControlStatus();
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+
+        void OnDataChanged(object sender, EventArgs e)
+        {
+            if (_changedByCode)
+            {
+                return;
+            }
+            
+            try
+            {
+                CollectDataFromUI();
+                SetControlStatus();
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+        #endregion
+    }
+}

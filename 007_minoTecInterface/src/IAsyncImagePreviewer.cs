@@ -1,0 +1,7 @@
+namespace minoTec.Interface
+{
+    public interface IAsyncImagePreviewer
+    {
+        void AskToPreviewImage();
+    }
+}

@@ -1,0 +1,10 @@
+namespace minoTec.Interface
+{
+    public interface IWindowChecker
+    {
+        /// <summary>
+        /// Decides whether the given window is accepted.
+        /// </summary>
+        bool IsWindowOK(WindowInfo window);
+    }
+}
