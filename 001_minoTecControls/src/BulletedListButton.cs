@@ -220,10 +220,10 @@ namespace minoTec.Controls
 
         private void InitButton()
         {
-            this.SplitButton = ESplitbutton.SeparateAll;
+            this.SplitButton = ESplitbutton.Yes;
             // Width in pixels of the arrow part of the split button.
             this.SplitDistance = 13;
-            this.ImageLocation = EImageLocation.TopSuitable;
+            this.ImageLocation = EImageLocation.Top;
         }
 
         private void SetMenuItems()
@@ -447,7 +447,7 @@ namespace minoTec.Controls
                     // Reset comes first so no leftover symbol or image settings survive beside
                     // eNone.
                     data.Reset();
-                    data.BulletType = BulletType.eNone;
+                    data.BulletType = BulletType.None;
                     // The "No Bullets" pick does not set _isDataChanged, so closing the menu
                     // afterwards also raises DataUnchanged.
                     FireEvent_DataChanged();

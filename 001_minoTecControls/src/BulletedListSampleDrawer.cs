@@ -48,11 +48,11 @@ namespace minoTec.Controls
                 // markers are still added.
                 switch (data.BulletType)
                 {
-                    case BulletType.eSymbol:
+                    case BulletType.Symbol:
 
                         DrawSymbol(g, boundary, data);
                         break;
-                    case BulletType.eImage:
+                    case BulletType.Image:
 
                         DrawImage(g, boundary, data);
                         break;

@@ -151,7 +151,7 @@ namespace minoTec.Controls
             //- extract by type - //
             string sName = minoTec.Utility.UtilXML.GetXMLAttrWithDefaultValue(node, XMLDef_Type, "");
             // Types other than Image and Shape load with only their attributes and no payload.
-            data.ItemType = minoTec.Interface.NameTypeConverter.GetCustomToolItemTypeByName(sName);
+            data.ItemType = minoTec.Utility.NameTypeConverter.GetCustomToolItemTypeByName(sName);
             switch( data.ItemType )
             {
                 case minoTec.Interface.ExtendedToolboxItemType.Image:
@@ -199,7 +199,7 @@ namespace minoTec.Controls
             minoTec.Utility.UtilXML.SaveXMLAttrValue(node, XMLDef_Alpha, data.Alpha);
             // The type is saved by name, and reading maps the same name back to the type, so both
             // names must stay in step.
-            minoTec.Utility.UtilXML.SaveXMLAttrValue(node, XMLDef_Type, minoTec.Interface.NameTypeConverter.GetCustomToolItemTypeName(data.ItemType));
+            minoTec.Utility.UtilXML.SaveXMLAttrValue(node, XMLDef_Type, minoTec.Utility.NameTypeConverter.GetCustomToolItemTypeName(data.ItemType));
 
             //- save by type - //
             switch (data.ItemType)

@@ -205,7 +205,7 @@ namespace minoTec.Controls
 
             if (sender == _btnImage)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.FillImage;
+                _lastChangedProperty = ShapeElementaryPropertyType.Image;
                 return;
             }
 
@@ -226,7 +226,7 @@ namespace minoTec.Controls
             {
                 // The colour buttons show a colour only for solid fills; image and empty fills
                 // show none.
-                bool hasColor = _data.FillType == FillType.Solid;
+                bool hasColor = _data.FillType == FillType.Color;
                 UIControlHelper.UpdateColorAndAlphaButtons(_data.Color, _btnColor, _btnAlpha, hasColor);
             }
             finally
@@ -331,7 +331,7 @@ namespace minoTec.Controls
             // 
             resources.ApplyResources(this._btnAlpha, "_btnAlpha");
             this._btnAlpha.AlphaValue = 255;
-            this._btnAlpha.Arrow = RibbonMenuButton.EArrow.ToDown;
+            this._btnAlpha.Arrow = RibbonMenuButton.EArrow.Down;
             this._btnAlpha.BackColor = System.Drawing.Color.Transparent;
             this._btnAlpha.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnAlpha.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -362,7 +362,7 @@ namespace minoTec.Controls
             // _btnColor
             // 
             resources.ApplyResources(this._btnColor, "_btnColor");
-            this._btnColor.Arrow = RibbonMenuButton.EArrow.ToDown;
+            this._btnColor.Arrow = RibbonMenuButton.EArrow.Down;
             this._btnColor.BackColor = System.Drawing.Color.Transparent;
             this._btnColor.ColorBarHeight = 3;
             this._btnColor.ColorBarLeft = 4;

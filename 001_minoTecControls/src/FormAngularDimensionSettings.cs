@@ -119,7 +119,7 @@ namespace minoTec.Controls
                     // control.
                     this._ucAngularDimensionSettings.GetData(this._data);
 
-                    this._dataSettings.SetItem(ShapeSettingsType.CollectionAngularDimension, this._data);
+                    this._dataSettings.SetItem(ShapeSettingsType.AngularDimension, this._data);
                     this._shapeProvider.OnTransientDataChanged(this._dataSettings, false);
                 }
             }

@@ -33,7 +33,7 @@ namespace minoTec.Controls
         {
             // Starts empty so the panel is disabled until SetData supplies settings.
             _data = new LineArrowHead();
-            _arrowType = LineArrowHeadType.None;
+            _arrowType = LineArrowHeadType.Unknown;
         }
 
         public void Init(IDialogFactory dialogFactory, IPicDocument picDoc)

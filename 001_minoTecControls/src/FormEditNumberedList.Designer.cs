@@ -224,7 +224,7 @@ namespace minoTec.Controls
             this._btnStyleStrikeout.FlatAppearance.BorderSize = 0;
             this._btnStyleStrikeout.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnStyleStrikeout.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Right;
-            this._btnStyleStrikeout.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.UpMiddle;
+            this._btnStyleStrikeout.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Top;
             this._btnStyleStrikeout.ImageOffsetX = 2;
             this._btnStyleStrikeout.ImageOffsetY = 3;
             this._btnStyleStrikeout.IsPressed = false;
@@ -233,8 +233,8 @@ namespace minoTec.Controls
             this._btnStyleStrikeout.MenuPos = new System.Drawing.Point(0, 0);
             this._btnStyleStrikeout.Name = "_btnStyleStrikeout";
             this._btnStyleStrikeout.Radius = 8;
-            this._btnStyleStrikeout.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.ShowAll;
-            this._btnStyleStrikeout.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnStyleStrikeout.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnStyleStrikeout.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnStyleStrikeout.SplitDistance = 0;
             this._btnStyleStrikeout.Title = "";
             this._toolTip.SetToolTip(this._btnStyleStrikeout, resources.GetString("_btnStyleStrikeout.ToolTip"));
@@ -256,7 +256,7 @@ namespace minoTec.Controls
             this._btnStyleUnderline.FlatAppearance.BorderSize = 0;
             this._btnStyleUnderline.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnStyleUnderline.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Middle;
-            this._btnStyleUnderline.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.UpMiddle;
+            this._btnStyleUnderline.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Top;
             this._btnStyleUnderline.ImageOffsetX = 2;
             this._btnStyleUnderline.ImageOffsetY = 3;
             this._btnStyleUnderline.IsPressed = false;
@@ -265,8 +265,8 @@ namespace minoTec.Controls
             this._btnStyleUnderline.MenuPos = new System.Drawing.Point(0, 0);
             this._btnStyleUnderline.Name = "_btnStyleUnderline";
             this._btnStyleUnderline.Radius = 8;
-            this._btnStyleUnderline.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.ShowAll;
-            this._btnStyleUnderline.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnStyleUnderline.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnStyleUnderline.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnStyleUnderline.SplitDistance = 0;
             this._btnStyleUnderline.Title = "";
             this._toolTip.SetToolTip(this._btnStyleUnderline, resources.GetString("_btnStyleUnderline.ToolTip"));
@@ -288,7 +288,7 @@ namespace minoTec.Controls
             this._btnStyleItalic.FlatAppearance.BorderSize = 0;
             this._btnStyleItalic.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnStyleItalic.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Middle;
-            this._btnStyleItalic.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.UpMiddle;
+            this._btnStyleItalic.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Top;
             this._btnStyleItalic.ImageOffsetX = 2;
             this._btnStyleItalic.ImageOffsetY = 3;
             this._btnStyleItalic.IsPressed = false;
@@ -297,8 +297,8 @@ namespace minoTec.Controls
             this._btnStyleItalic.MenuPos = new System.Drawing.Point(0, 0);
             this._btnStyleItalic.Name = "_btnStyleItalic";
             this._btnStyleItalic.Radius = 8;
-            this._btnStyleItalic.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.ShowAll;
-            this._btnStyleItalic.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnStyleItalic.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnStyleItalic.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnStyleItalic.SplitDistance = 0;
             this._btnStyleItalic.Title = "";
             this._toolTip.SetToolTip(this._btnStyleItalic, resources.GetString("_btnStyleItalic.ToolTip"));
@@ -319,8 +319,8 @@ namespace minoTec.Controls
             this._btnStyleBold.FadingSpeed = 20;
             this._btnStyleBold.FlatAppearance.BorderSize = 0;
             this._btnStyleBold.ForeColor = System.Drawing.Color.DarkBlue;
-            this._btnStyleBold.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.LeftRight;
-            this._btnStyleBold.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.UpMiddle;
+            this._btnStyleBold.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Middle;
+            this._btnStyleBold.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Top;
             this._btnStyleBold.ImageOffsetX = 2;
             this._btnStyleBold.ImageOffsetY = 3;
             this._btnStyleBold.IsPressed = false;
@@ -329,8 +329,8 @@ namespace minoTec.Controls
             this._btnStyleBold.MenuPos = new System.Drawing.Point(0, 0);
             this._btnStyleBold.Name = "_btnStyleBold";
             this._btnStyleBold.Radius = 8;
-            this._btnStyleBold.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.ShowAll;
-            this._btnStyleBold.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnStyleBold.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnStyleBold.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnStyleBold.SplitDistance = 0;
             this._btnStyleBold.Title = "";
             this._toolTip.SetToolTip(this._btnStyleBold, resources.GetString("_btnStyleBold.ToolTip"));
@@ -352,7 +352,7 @@ namespace minoTec.Controls
             this._btnAlpha.FlatAppearance.BorderSize = 0;
             this._btnAlpha.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnAlpha.Image = global::minoTec.Controls.Properties.Resources.table_cell;
-            this._btnAlpha.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.UpRight;
+            this._btnAlpha.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Top;
             this._btnAlpha.ImageOffsetX = 3;
             this._btnAlpha.ImageOffsetY = 0;
             this._btnAlpha.IsPressed = false;
@@ -361,8 +361,8 @@ namespace minoTec.Controls
             this._btnAlpha.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlpha.Name = "_btnAlpha";
             this._btnAlpha.Radius = 6;
-            this._btnAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.ShowAll;
-            this._btnAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Right;
+            this._btnAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnAlpha.SplitDistance = 13;
             this._btnAlpha.Title = "";
             this._toolTip.SetToolTip(this._btnAlpha, resources.GetString("_btnAlpha.ToolTip"));
@@ -389,7 +389,7 @@ namespace minoTec.Controls
             this._btnColor.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnColor.HasColor = true;
             this._btnColor.HasNoColorOption = false;
-            this._btnColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.UpRight;
+            this._btnColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Top;
             this._btnColor.ImageOffsetX = 4;
             this._btnColor.ImageOffsetY = -2;
             this._btnColor.IsPressed = false;
@@ -399,8 +399,8 @@ namespace minoTec.Controls
             this._btnColor.Name = "_btnColor";
             this._btnColor.NoColorOptionCaption = "No Color";
             this._btnColor.Radius = 6;
-            this._btnColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.ShowAll;
-            this._btnColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Right;
+            this._btnColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnColor.SplitDistance = 13;
             this._btnColor.Title = "";
             this._toolTip.SetToolTip(this._btnColor, resources.GetString("_btnColor.ToolTip"));

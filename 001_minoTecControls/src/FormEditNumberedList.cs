@@ -48,10 +48,10 @@ namespace minoTec.Controls
 
             _cboxListStyle = new ComboDropList();
             _cboxListStyle.Init(_cboxNumberStyle);
-            _cboxListStyle.AddItem((int)NumeralType.Number, NormalStyleString);
-            _cboxListStyle.AddItem((int)NumeralType.Alphabet, AlphabeticStyleString);
+            _cboxListStyle.AddItem((int)NumeralType.Normal, NormalStyleString);
+            _cboxListStyle.AddItem((int)NumeralType.Alphabetic, AlphabeticStyleString);
             _cboxListStyle.AddItem((int)NumeralType.Roman, RomanStyleString);
-            _cboxListStyle.AddItem((int)NumeralType.Chinese, ChineseStyleString);
+            _cboxListStyle.AddItem((int)NumeralType.SimplifiedChinese, ChineseStyleString);
 
             _styleControl = new FontStyleControl(_btnStyleBold, _btnStyleItalic,
                 _btnStyleUnderline, _btnStyleStrikeout);
@@ -161,7 +161,7 @@ namespace minoTec.Controls
             _btnAddToList.Visible = _showSaveButton;
             _gboxFontSettings.Enabled = _currentData.CustomFontSettings.UseCustomSettings;
             // Upper case only applies to letter-based styles, alphabetic and Roman.
-            _cboxUpperCase.Enabled = _currentData.NumeralType == NumeralType.Alphabet
+            _cboxUpperCase.Enabled = _currentData.NumeralType == NumeralType.Alphabetic
                                      || _currentData.NumeralType == NumeralType.Roman;
         }
 

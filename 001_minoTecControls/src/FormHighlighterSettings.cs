@@ -59,7 +59,7 @@ namespace minoTec.Controls
                     bool invert = false;
                     if (_highlighterProvider != null)
                     {
-                        _highlighterProvider.GetHighlightSettings(color, ref invert);
+                        _highlighterProvider.GetHighlightSettings(color, out invert);
                         _data.HighlightColor.CopyFrom(color);
                         _data.InvertColors = invert;
                     }

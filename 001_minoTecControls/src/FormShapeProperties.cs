@@ -117,7 +117,7 @@ namespace minoTec.Controls
 				new TabPageItem(ShapeSettingsType.Font, tabPageFont),
 				new TabPageItem(ShapeSettingsType.TextEffect, tabPageTextEffect),
 				new TabPageItem(ShapeSettingsType.Fill, tabPageFill),
-				new TabPageItem(ShapeSettingsType.Line, tabPageLine),
+				new TabPageItem(ShapeSettingsType.Outline, tabPageLine),
 				new TabPageItem(ShapeSettingsType.LinearDimension, tabPageDimension),
 				new TabPageItem(ShapeSettingsType.AngularDimension, tabPageAngularDimension),
 				new TabPageItem(ShapeSettingsType.LeaderLine, tabPageLeaderLine),
@@ -135,7 +135,7 @@ namespace minoTec.Controls
 				{ ucFontSettings, DataSettingType.Font },
 				{ ucTextEffectSettings, DataSettingType.TextEffect },
 				{ ucFillSettings, DataSettingType.Fill },
-				{ ucLineSettings, DataSettingType.Line },
+				{ ucLineSettings, DataSettingType.Outline },
 				{ ucDimensionSettings, DataSettingType.LinearDimension },
 				{ ucAngularDimensionSettings, DataSettingType.AngularDimension },
 				{ ucLeaderLineSettings, DataSettingType.LeaderLine },
@@ -144,7 +144,7 @@ namespace minoTec.Controls
 				{ ucBlurSettings, DataSettingType.Blur },
 				{ ucJaggedRectSettings, DataSettingType.JaggedRect },
 				{ ucConfigPic, DataSettingType.Image },
-				{ ucHighlightSettings, DataSettingType.Highlight },
+				{ ucHighlightSettings, DataSettingType.Highlighter },
 			};
 			// Only controls in this list get event handlers, input start and dirty checks.
 			_vSettingsControls = new List<SettingsControl>{
@@ -366,7 +366,7 @@ namespace minoTec.Controls
 			{
 				bool groupRendering = IsGroupRendering();
 				if(groupRendering && _propertyController.IsGroupRenderingAvailable
-					&& _propertyController.GroupRenderingType == GroupRenderingType.None)
+					&& _propertyController.GroupRenderingType == GroupRenderingType.Unknown)
 				{
 					// The properties are copied only the first time group rendering is switched on
 					// while the controller's type is still None. Toggling again does not overwrite
@@ -459,7 +459,7 @@ namespace minoTec.Controls
 			}
 			if(_tabPageController.IsTabPageVisible(tabPageLine))
 			{
-				OutlineSettings lineSettings = (OutlineSettings)settings.GetDataSettings((int)DataSettingType.Line);
+				OutlineSettings lineSettings = (OutlineSettings)settings.GetDataSettings((int)DataSettingType.Outline);
 				ucLineSettings.SetData(lineSettings);
 			}
 			if(_tabPageController.IsTabPageVisible(tabPageDimension))
@@ -504,7 +504,7 @@ namespace minoTec.Controls
 			}
 			if(_tabPageController.IsTabPageVisible(tabPageHighlight))
 			{
-				HighlightSettings highlight = (HighlightSettings)settings.GetDataSettings((int)DataSettingType.Highlight);
+				HighlightSettings highlight = (HighlightSettings)settings.GetDataSettings((int)DataSettingType.Highlighter);
 				ucHighlightSettings.SetData(highlight);
 			}
 			UpdateUIForMiscSettings();
@@ -515,7 +515,7 @@ namespace minoTec.Controls
 			// The box is checked only when group rendering is available and the controller type is
 			// Execute. A type of None or NotExecute leaves it unchecked.
 			bool bChecked = _propertyController.IsGroupRenderingAvailable &&
-				_propertyController.GroupRenderingType == GroupRenderingType.Execute;
+				_propertyController.GroupRenderingType == GroupRenderingType.Yes;
 			// The previous flag value is saved and restored instead of being reset to false. This
 			// keeps it correct if this method runs while the flag is already set.
 			bool changedByCode = _bChangedByCode;
@@ -559,8 +559,8 @@ namespace minoTec.Controls
 				ShapeMiscSettings settings = new ShapeMiscSettings();
 				// The setting is written explicitly as NotExecute when unchecked. This means
 				// switching group rendering off is stored rather than just omitted.
-				settings.GroupRendering = (!IsGroupRendering() ? GroupRenderingType.NotExecute : GroupRenderingType.Execute);
-				bucket.SetDataSettings((int)DataSettingType.ShapeMisc, settings);
+				settings.GroupRendering = (!IsGroupRendering() ? GroupRenderingType.No : GroupRenderingType.Yes);
+				bucket.SetDataSettings((int)DataSettingType.Misc, settings);
 			}
 		}
 
@@ -572,7 +572,7 @@ namespace minoTec.Controls
 			CollectMiscDataFromUI(currentBucket);
 			CollectDataFromUI(currentBucket, DataSettingType.Font, tabPageFont, ucFontSettings);
 			CollectDataFromUI(currentBucket, DataSettingType.TextEffect, tabPageTextEffect, ucTextEffectSettings);
-			CollectDataFromUI(currentBucket, DataSettingType.Line, tabPageLine, ucLineSettings);
+			CollectDataFromUI(currentBucket, DataSettingType.Outline, tabPageLine, ucLineSettings);
 			CollectDataFromUI(currentBucket, DataSettingType.Fill, tabPageFill, ucFillSettings);
 			CollectDataFromUI(currentBucket, DataSettingType.LinearDimension, tabPageDimension, ucDimensionSettings);
 			CollectDataFromUI(currentBucket, DataSettingType.AngularDimension, tabPageAngularDimension, ucAngularDimensionSettings);
@@ -583,7 +583,7 @@ namespace minoTec.Controls
 			CollectDataFromUI(currentBucket, DataSettingType.Blur, tabPageBlur, ucBlurSettings);
 			CollectDataFromUI(currentBucket, DataSettingType.JaggedRect, tabPageJaggedEdge, ucJaggedRectSettings);
 			CollectDataFromUI(currentBucket, DataSettingType.Image, tabPageImage, ucConfigPic);
-			CollectDataFromUI(currentBucket, DataSettingType.Highlight, tabPageHighlight, ucHighlightSettings);
+			CollectDataFromUI(currentBucket, DataSettingType.Highlighter, tabPageHighlight, ucHighlightSettings);
 
 			return true;
 		}

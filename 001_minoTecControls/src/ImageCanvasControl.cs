@@ -494,7 +494,7 @@ namespace minoTec.Controls
             }
             else if (IsInPanning())
             {
-                Cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.PanStart);
+                Cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.CursorIDPan);
             }
         }
 
@@ -542,7 +542,7 @@ namespace minoTec.Controls
             }
             else if (bInsideCanvas)
             {
-                hCursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.SizeAll);
+                hCursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.CursorIDSizeAll);
             }
 
             return hCursor;
@@ -552,7 +552,7 @@ namespace minoTec.Controls
         {
             if (IsInPanning())
             {
-                this.Cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.Panning);
+                this.Cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.CursorIDPanning);
             }
         }
 

@@ -445,7 +445,7 @@ namespace minoTec.Controls
 			// when dragging, always use move cursor
 			if (IsInPanning())
 			{
-				this.Cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.Move);
+				this.Cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.CursorIDSizeAll);
 			}
 		}
 		/// <summary>
@@ -462,7 +462,7 @@ namespace minoTec.Controls
 			}
 			else if (IsInPanning())
 			{
-				this.Cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.OpenHand); ;
+				this.Cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.CursorIDPan); ;
 			}
 		}
 
@@ -478,15 +478,15 @@ namespace minoTec.Controls
 			// and the drag follow the horizontal line.
 			if (_tileController.IsMouseCloseToHorizontalGridLine(xMouse, yMouse))
 			{
-				return SystemCursorFactory.GetInstance().GetCursor(CursorType.SizeNS);
+				return SystemCursorFactory.GetInstance().GetCursor(CursorType.CursorIDSizeNS);
 			}
 			else if (_tileController.IsMouseCloseToVerticalGridLine(xMouse, yMouse))
 			{
-				return SystemCursorFactory.GetInstance().GetCursor(CursorType.SizeWE);
+				return SystemCursorFactory.GetInstance().GetCursor(CursorType.CursorIDSizeWE);
 			}
 			else
 			{
-				return SystemCursorFactory.GetInstance().GetCursor(CursorType.Default);
+				return SystemCursorFactory.GetInstance().GetCursor(CursorType.CursorIDDefault);
 			}
 		}
 		/// <summary>

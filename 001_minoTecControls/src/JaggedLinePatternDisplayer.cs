@@ -68,25 +68,25 @@ namespace minoTec.Controls
 			// entries shifts every index after it.
 			_samples.Add(new JaggedSample(JaggedEdgeType.None,
 				Properties.Resources.solidline_sample));
-			_samples.Add(new JaggedSample(JaggedEdgeType.WavyLine1,	
+			_samples.Add(new JaggedSample(JaggedEdgeType.SinglePeakSine,	
 				Properties.Resources.wave_sample));
-			_samples.Add(new JaggedSample(JaggedEdgeType.WavyLine2,
+			_samples.Add(new JaggedSample(JaggedEdgeType.Sine,
 				Properties.Resources.wave2_sample));
-			_samples.Add(new JaggedSample(JaggedEdgeType.HalfWavyLine,
+			_samples.Add(new JaggedSample(JaggedEdgeType.SingleSurgeSine,
 				Properties.Resources.half_wave_sample));
-			_samples.Add(new JaggedSample(JaggedEdgeType.ZigZagLine1,
+			_samples.Add(new JaggedSample(JaggedEdgeType.CubicSine,
 				Properties.Resources.zigzag_sample));
-			_samples.Add(new JaggedSample(JaggedEdgeType.ZigZagLine2,
+			_samples.Add(new JaggedSample(JaggedEdgeType.CubicSineWithLowerSurge,
 				Properties.Resources.zigzag2_sample));
-			_samples.Add(new JaggedSample(JaggedEdgeType.SquareWaveLine,
+			_samples.Add(new JaggedSample(JaggedEdgeType.CubicSineWithUpperSurge,
 				Properties.Resources.square_wave_sample));
-			_samples.Add(new JaggedSample(JaggedEdgeType.IrregularLine,
+			_samples.Add(new JaggedSample(JaggedEdgeType.SlashLine,
 				Properties.Resources.irregular_line_sample));
 			// The three irregular types share one bitmap, but it is not shown for them, because
 			// DrawItem draws irregular lines from their point data instead.
-			_samples.Add(new JaggedSample(JaggedEdgeType.IrregularLine_Skip,
+			_samples.Add(new JaggedSample(JaggedEdgeType.IrregularLine1,
 				Properties.Resources.irregular_line_sample));
-			_samples.Add(new JaggedSample(JaggedEdgeType.IrregularLine_Overlapped,
+			_samples.Add(new JaggedSample(JaggedEdgeType.IrregularLine2,
 				Properties.Resources.irregular_line_sample));
 		}
 		#endregion

@@ -184,9 +184,9 @@ namespace minoTec.Controls {
                                                     _menuItemSeparator,
                                                     _menuItemNoArrows });
 
-            _menuItemStartArrow.SetShowImageMarginForDropDown(false);
-            _menuItemEndArrow.SetShowImageMarginForDropDown(false);
-            _menuItemNoArrows.SetShowImageMarginForDropDown(false);
+            UtilUI.SetShowImageMarginForDropDown(_menuItemStartArrow, false);
+            UtilUI.SetShowImageMarginForDropDown(_menuItemEndArrow, false);
+            UtilUI.SetShowImageMarginForDropDown(_menuItemNoArrows, false);
         }
 
         /// <summary>
@@ -195,13 +195,13 @@ namespace minoTec.Controls {
         /// </summary>
         private void DetermineLastChangedProperty(object sender) {
             if (sender == _startArrowMenuController) {
-                _lastChangedProperty = ShapeElementaryPropertyType.StartArrowHead;
+                _lastChangedProperty = ShapeElementaryPropertyType.StartArrow;
             }
             else if (sender == _endArrowMenuController) {
-                _lastChangedProperty = ShapeElementaryPropertyType.EndArrowHead;
+                _lastChangedProperty = ShapeElementaryPropertyType.EndArrow;
             }
             else if (sender == _menuItemNoArrows) {
-                _lastChangedProperty = ShapeElementaryPropertyType.ArrowHead;
+                _lastChangedProperty = ShapeElementaryPropertyType.StartEndArrow;
             }
             else {
                 _lastChangedProperty = ShapeElementaryPropertyType.None;
@@ -312,7 +312,7 @@ namespace minoTec.Controls {
                 }
 
                 // Set after the previews change, because either branch affects both arrows.
-                _lastChangedProperty = ShapeElementaryPropertyType.ArrowHead;
+                _lastChangedProperty = ShapeElementaryPropertyType.StartEndArrow;
 
                 this.FireEvent_TransientDataChanged();
             }

@@ -16,7 +16,7 @@ namespace minoTec.Controls {
     internal class LineArrowHeadMenuItemsController : IDisposable, IDataEventListener {
         #region private members
 
-        private LineArrowHeadType _arrowType = LineArrowHeadType.None;
+        private LineArrowHeadType _arrowType = LineArrowHeadType.Unknown;
         private ToolStripMenuItem _menuItemEditArrow;
         private ToolStripSeparator _separator;
         private List<ToolStripMenuItem> _arrowMenuItems;

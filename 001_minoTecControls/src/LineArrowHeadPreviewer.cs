@@ -86,7 +86,7 @@ namespace minoTec.Controls
             SetArrow(data, arrowType);
             RectangleF r_shape = new RectangleF(r.X, r.Y, r.Width, r.Height);
 
-            using (AutoRestoreGraphics s = new AutoRestoreGraphics(g, GraphicsQuality.HIGH))
+            using (AutoRestoreGraphics s = new AutoRestoreGraphics(g, GraphicsQuality.High))
             {
                 //当箭头很大时, 缩小它
                 float factor = CalcZoomFactorForArrowShape(data, r_shape);
@@ -119,9 +119,9 @@ namespace minoTec.Controls
         void SetArrow(LineArrowHead data, LineArrowHeadType arrowType)
         {
             OutlineSettings settings = _shape.StyleSettings.LineSettings;
-            if (LineArrowHeadType.START == arrowType)
+            if (LineArrowHeadType.Start == arrowType)
                 settings.StartArrow.CopyFrom(data);
-            else if (LineArrowHeadType.END == arrowType)
+            else if (LineArrowHeadType.End == arrowType)
                 settings.EndArrow.CopyFrom(data);
         }
 

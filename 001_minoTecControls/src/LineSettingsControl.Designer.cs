@@ -52,7 +52,7 @@ namespace minoTec.Controls
             // 
             // _btnLineStyles
             // 
-            this._btnLineStyles.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Sub;
+            this._btnLineStyles.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             resources.ApplyResources(this._btnLineStyles, "_btnLineStyles");
             this._btnLineStyles.BackColor = System.Drawing.Color.Transparent;
             this._btnLineStyles.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
@@ -64,9 +64,9 @@ namespace minoTec.Controls
             this._btnLineStyles.DropDownControl = this._menuLineStyles;
             this._btnLineStyles.FadingSpeed = 35;
             this._btnLineStyles.FlatAppearance.BorderSize = 0;
-            this._btnLineStyles.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Alone;
+            this._btnLineStyles.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnLineStyles.Image = global::minoTec.Controls.Properties.Resources.LineStyle;
-            this._btnLineStyles.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Middle;
+            this._btnLineStyles.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnLineStyles.ImageOffsetX = 4;
             this._btnLineStyles.ImageOffsetY = 0;
             this._btnLineStyles.IsPressed = false;
@@ -75,8 +75,8 @@ namespace minoTec.Controls
             this._btnLineStyles.MenuPos = new System.Drawing.Point(0, 0);
             this._btnLineStyles.Name = "_btnLineStyles";
             this._btnLineStyles.Radius = 6;
-            this._btnLineStyles.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Show;
-            this._btnLineStyles.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Show;
+            this._btnLineStyles.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnLineStyles.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnLineStyles.SplitDistance = 15;
             this._btnLineStyles.Title = "";
             this._toolTip.SetToolTip(this._btnLineStyles, resources.GetString("_btnLineStyles.ToolTip"));
@@ -90,7 +90,7 @@ namespace minoTec.Controls
             // 
             // _btnArrows
             // 
-            this._btnArrows.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Sub;
+            this._btnArrows.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             resources.ApplyResources(this._btnArrows, "_btnArrows");
             this._btnArrows.BackColor = System.Drawing.Color.Transparent;
             this._btnArrows.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
@@ -102,8 +102,8 @@ namespace minoTec.Controls
             this._btnArrows.DropDownControl = this._menuLineArrows;
             this._btnArrows.FadingSpeed = 35;
             this._btnArrows.FlatAppearance.BorderSize = 0;
-            this._btnArrows.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Alone;
-            this._btnArrows.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Middle;
+            this._btnArrows.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
+            this._btnArrows.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnArrows.ImageOffsetX = 4;
             this._btnArrows.ImageOffsetY = 0;
             this._btnArrows.IsPressed = false;
@@ -112,8 +112,8 @@ namespace minoTec.Controls
             this._btnArrows.MenuPos = new System.Drawing.Point(0, 0);
             this._btnArrows.Name = "_btnArrows";
             this._btnArrows.Radius = 6;
-            this._btnArrows.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Show;
-            this._btnArrows.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Show;
+            this._btnArrows.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnArrows.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnArrows.SplitDistance = 15;
             this._btnArrows.Title = "";
             this._toolTip.SetToolTip(this._btnArrows, resources.GetString("_btnArrows.ToolTip"));
@@ -126,7 +126,7 @@ namespace minoTec.Controls
             // 
             // _btnLineWidth
             // 
-            this._btnLineWidth.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Sub;
+            this._btnLineWidth.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             resources.ApplyResources(this._btnLineWidth, "_btnLineWidth");
             this._btnLineWidth.BackColor = System.Drawing.Color.Transparent;
             this._btnLineWidth.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
@@ -138,8 +138,8 @@ namespace minoTec.Controls
             this._btnLineWidth.DropDownControl = this._menuLineWidth;
             this._btnLineWidth.FadingSpeed = 35;
             this._btnLineWidth.FlatAppearance.BorderSize = 0;
-            this._btnLineWidth.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Alone;
-            this._btnLineWidth.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Middle;
+            this._btnLineWidth.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
+            this._btnLineWidth.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnLineWidth.ImageOffsetX = 4;
             this._btnLineWidth.ImageOffsetY = 0;
             this._btnLineWidth.IsPressed = false;
@@ -148,8 +148,8 @@ namespace minoTec.Controls
             this._btnLineWidth.MenuPos = new System.Drawing.Point(0, 0);
             this._btnLineWidth.Name = "_btnLineWidth";
             this._btnLineWidth.Radius = 6;
-            this._btnLineWidth.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Show;
-            this._btnLineWidth.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Show;
+            this._btnLineWidth.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnLineWidth.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnLineWidth.SplitDistance = 15;
             this._btnLineWidth.Title = "";
             this._toolTip.SetToolTip(this._btnLineWidth, resources.GetString("_btnLineWidth.ToolTip"));
@@ -164,7 +164,7 @@ namespace minoTec.Controls
             // _btnAlpha
             // 
             this._btnAlpha.AlphaValue = 255;
-            this._btnAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Sub;
+            this._btnAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnAlpha.BackColor = System.Drawing.Color.Transparent;
             this._btnAlpha.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnAlpha.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -175,9 +175,9 @@ namespace minoTec.Controls
             this._btnAlpha.FadingSpeed = 35;
             this._btnAlpha.FlatAppearance.BorderSize = 0;
             resources.ApplyResources(this._btnAlpha, "_btnAlpha");
-            this._btnAlpha.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Alone;
+            this._btnAlpha.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnAlpha.Image = global::minoTec.Controls.Properties.Resources.table_cell;
-            this._btnAlpha.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Middle;
+            this._btnAlpha.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnAlpha.ImageOffsetX = 3;
             this._btnAlpha.ImageOffsetY = 0;
             this._btnAlpha.IsPressed = false;
@@ -186,8 +186,8 @@ namespace minoTec.Controls
             this._btnAlpha.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlpha.Name = "_btnAlpha";
             this._btnAlpha.Radius = 6;
-            this._btnAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Show;
-            this._btnAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Show;
+            this._btnAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnAlpha.SplitDistance = 13;
             this._btnAlpha.Title = "";
             this._toolTip.SetToolTip(this._btnAlpha, resources.GetString("_btnAlpha.ToolTip"));
@@ -195,7 +195,7 @@ namespace minoTec.Controls
             // 
             // _btnDash
             // 
-            this._btnDash.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Sub;
+            this._btnDash.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnDash.BackColor = System.Drawing.Color.Transparent;
             this._btnDash.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnDash.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -206,8 +206,8 @@ namespace minoTec.Controls
             this._btnDash.FadingSpeed = 35;
             this._btnDash.FlatAppearance.BorderSize = 0;
             resources.ApplyResources(this._btnDash, "_btnDash");
-            this._btnDash.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Alone;
-            this._btnDash.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Middle;
+            this._btnDash.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
+            this._btnDash.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnDash.ImageOffsetX = 2;
             this._btnDash.ImageOffsetY = 0;
             this._btnDash.IsPressed = false;
@@ -216,8 +216,8 @@ namespace minoTec.Controls
             this._btnDash.MenuPos = new System.Drawing.Point(0, 0);
             this._btnDash.Name = "_btnDash";
             this._btnDash.Radius = 6;
-            this._btnDash.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Show;
-            this._btnDash.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Show;
+            this._btnDash.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnDash.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnDash.SplitDistance = 15;
             this._btnDash.Title = "";
             this._toolTip.SetToolTip(this._btnDash, resources.GetString("_btnDash.ToolTip"));
@@ -225,7 +225,7 @@ namespace minoTec.Controls
             // 
             // _btnColor
             // 
-            this._btnColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Sub;
+            this._btnColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnColor.BackColor = System.Drawing.Color.Transparent;
             this._btnColor.ColorBarHeight = 3;
             this._btnColor.ColorBarLeft = 4;
@@ -241,10 +241,10 @@ namespace minoTec.Controls
             this._btnColor.FadingSpeed = 35;
             this._btnColor.FlatAppearance.BorderSize = 0;
             resources.ApplyResources(this._btnColor, "_btnColor");
-            this._btnColor.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Alone;
+            this._btnColor.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnColor.HasColor = true;
             this._btnColor.HasNoColorOption = false;
-            this._btnColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Middle;
+            this._btnColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnColor.ImageOffsetX = 4;
             this._btnColor.ImageOffsetY = -2;
             this._btnColor.IsPressed = false;
@@ -254,8 +254,8 @@ namespace minoTec.Controls
             this._btnColor.Name = "_btnColor";
             this._btnColor.NoColorOptionCaption = "No Color";
             this._btnColor.Radius = 6;
-            this._btnColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Show;
-            this._btnColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Show;
+            this._btnColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnColor.SplitDistance = 13;
             this._btnColor.Title = "";
             this._toolTip.SetToolTip(this._btnColor, resources.GetString("_btnColor.ToolTip"));

@@ -20,7 +20,7 @@ namespace minoTec.Controls
         private DashItemsController _dashController;
 
         private IMessageCenter _messageCenter;
-        private ShapeElementaryPropertyType _lastChangedProperty = ShapeElementaryPropertyType.NONE;
+        private ShapeElementaryPropertyType _lastChangedProperty = ShapeElementaryPropertyType.None;
         public ShapeElementaryPropertyType LastChangedProperty { get { return _lastChangedProperty; } }
 
 
@@ -87,8 +87,8 @@ namespace minoTec.Controls
 
             // Shared arrowhead and line-style lists can change elsewhere; these subscriptions
             // rebuild the menus when they do.
-            _messageCenter.SubscribeEvent(SysEventType.UpdateLineStartOrEndStyleItems, OnLineArrowHeadChanged);
-            _messageCenter.SubscribeEvent(SysEventType.UpdateLineStyleItems, OnLineStylesChanged);
+            _messageCenter.SubscribeEvent(SysEventType.ArrowHeadsChanged, OnLineArrowHeadChanged);
+            _messageCenter.SubscribeEvent(SysEventType.LineStylesChanged, OnLineStylesChanged);
 
             _lineStyleController.Init(dialogFactory, lineStyles);
         }
@@ -180,7 +180,7 @@ namespace minoTec.Controls
 
                 // Color and alpha are editable only for a solid outline; any other outline type
                 // shows them as not applicable.
-                bool colorValid = (_data.OutlineType == OutlineType.SOLID);
+                bool colorValid = (_data.OutlineType == OutlineType.Color);
                 UIControlHelper.UpdateColorAndAlphaButtons(
                     _data.Color, _btnColor, _btnAlpha, colorValid);
             }
@@ -199,7 +199,7 @@ namespace minoTec.Controls
             _lineArrowController.Clear();
             // A cleared panel has no pending edit, so later collects do not act on a stale
             // property kind.
-            _lastChangedProperty = ShapeElementaryPropertyType.NONE;
+            _lastChangedProperty = ShapeElementaryPropertyType.None;
             
             SynchronizeTransientData();
             UpdateUI();
@@ -250,11 +250,11 @@ namespace minoTec.Controls
         {
             if (sender == _lineWidthController)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.LINE_WIDTH;
+                _lastChangedProperty = ShapeElementaryPropertyType.LineThickness;
             }
             else if (sender == _dashController)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.DASH;
+                _lastChangedProperty = ShapeElementaryPropertyType.DashPattern;
             }
             else if (sender == _lineArrowController)
             {
@@ -264,15 +264,15 @@ namespace minoTec.Controls
             }
             else if (sender == _lineStyleController)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.LINE_STYLES;
+                _lastChangedProperty = ShapeElementaryPropertyType.LineStyle;
             }
             else if (sender == _btnAlpha || sender == _btnColor) // Alpha(ColorEditor) -> LINE_COLOR
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.LINE_COLOR;
+                _lastChangedProperty = ShapeElementaryPropertyType.LineColor;
             }
             else
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.NONE;
+                _lastChangedProperty = ShapeElementaryPropertyType.None;
             }
         }
         /// <summary>

@@ -221,7 +221,7 @@ namespace minoTec.Controls
             try
             {
                 LineStyleGalleryItem item = GetLineStyleForMenuItem(sender as ToolStripMenuItem);
-                using (new AutoRestoreGraphics(g, Interface.GraphicsQuality.DrawQuality))
+                using (new AutoRestoreGraphics(g, Interface.GraphicsQuality.High))
                 {
                     if (item != null)
                     {

@@ -198,10 +198,10 @@ namespace minoTec.Controls
 
         private void InitButton()
         {
-            this.SplitButton = RibbonMenuButton.ESplitbutton.Dropdownbutton;
+            this.SplitButton = RibbonMenuButton.ESplitbutton.Yes;
             // The width of the drop-down arrow zone on the split button.
             this.SplitDistance = 13;
-            this.ImageLocation = RibbonMenuButton.EImageLocation.MiddleTop;
+            this.ImageLocation = RibbonMenuButton.EImageLocation.Top;
         }
 
         private void SetMenuItems()
@@ -458,7 +458,7 @@ namespace minoTec.Controls
                 if (sender == _itemNoNumbering)
                 {
                     data.Reset();
-                    data.NumeralType = NumeralType.DummyNumber;
+                    data.NumeralType = NumeralType.None;
                     FireEvent_DataChanged();
                 }
                 else if (sender == _itemEditNumbering)

@@ -71,7 +71,7 @@ namespace minoTec.Controls
         /// <param name="owner">对话框的拥有者</param>
         /// <param name="typeForCurrentPage">先打开的页类型</param>
         /// <returns>PropertyDialog的返回值(接受或取消)</returns>
-        public bool ShowProperties(IWin32Window owner, ShapeSettingsType typeForCurrentPage = ShapeSettingsType.Base)
+        public bool ShowProperties(IWin32Window owner, ShapeSettingsType typeForCurrentPage = ShapeSettingsType.None)
         {
             // A null selection returns false without opening the dialog; an empty list is not
             // caught here and goes on to the settings helpers.
@@ -99,8 +99,8 @@ namespace minoTec.Controls
             // is overwritten by SetData below.
             FormShapeProperties dlg = GetPropertyDialog();
             dlg.SetData(supportedSettings, settingBucketTemp, settingsBucketMap, settingBucketGroup, basicSettingsForGroup); //在对话框中设置属性信息            
-            // Base is the default page, so only a non-default request switches the tab.
-            if (typeForCurrentPage != ShapeSettingsType.Base)
+            // None asks for no page, so only a named page switches the tab.
+            if (typeForCurrentPage != ShapeSettingsType.None)
             {
                 dlg.SetCurrentTabPage(typeForCurrentPage);
             }

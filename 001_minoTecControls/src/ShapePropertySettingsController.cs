@@ -81,7 +81,7 @@ namespace minoTec.Controls
         {
             get
             {
-                return GroupRenderingType == GroupRenderingType.Group;
+                return GroupRenderingType == GroupRenderingType.Yes;
             }
         }
 
@@ -128,7 +128,7 @@ namespace minoTec.Controls
 
         public void SetGroupRendering(bool isGroupRendering)
         {
-            GroupRenderingType newValue = isGroupRendering ? GroupRenderingType.Group : GroupRenderingType.Individual;
+            GroupRenderingType newValue = isGroupRendering ? GroupRenderingType.Yes : GroupRenderingType.No;
             this.GroupRenderingType = newValue;
         }
 
@@ -146,7 +146,7 @@ namespace minoTec.Controls
             }
 
             ShapeMiscSettings dataSettings = new ShapeMiscSettings();
-            dataSettings.GroupRendering = !bGroupRendering ? GroupRenderingType.Individual : GroupRenderingType.Group;
+            dataSettings.GroupRendering = !bGroupRendering ? GroupRenderingType.No : GroupRenderingType.Yes;
 
             DataSettingType settingType = DataSettingType.Misc;
 
@@ -196,7 +196,7 @@ namespace minoTec.Controls
             }
 
             ShapeMiscSettings dataSettings = new ShapeMiscSettings();
-            dataSettings.GroupRendering = !bGroupRendering ? GroupRenderingType.Individual : GroupRenderingType.Group;
+            dataSettings.GroupRendering = !bGroupRendering ? GroupRenderingType.No : GroupRenderingType.Yes;
 
             DataSettingType settingType = DataSettingType.Misc;
 

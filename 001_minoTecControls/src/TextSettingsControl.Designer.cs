@@ -97,7 +97,7 @@ namespace minoTec.Controls
             // _btnFirstLineIndent
             // 
             resources.ApplyResources(this._btnFirstLineIndent, "_btnFirstLineIndent");
-            this._btnFirstLineIndent.Arrow = RibbonMenuButton.EArrow.Invisible;
+            this._btnFirstLineIndent.Arrow = RibbonMenuButton.EArrow.None;
             this._btnFirstLineIndent.BackColor = System.Drawing.Color.Transparent;
             this._btnFirstLineIndent.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnFirstLineIndent.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -107,7 +107,7 @@ namespace minoTec.Controls
             this._btnFirstLineIndent.ColorPressStroke = System.Drawing.Color.FromArgb(128, 64, 0);
             this._btnFirstLineIndent.FadingSpeed = 35;
             this._btnFirstLineIndent.FlatAppearance.BorderSize = 0;
-            this._btnFirstLineIndent.GroupPos = RibbonMenuButton.EGroupPos.alone;
+            this._btnFirstLineIndent.GroupPos = RibbonMenuButton.EGroupPos.None;
             this._btnFirstLineIndent.Image = global::minoTec.Controls.Properties.Resources.first_line_indent;
             this._btnFirstLineIndent.ImageLocation = RibbonMenuButton.EImageLocation.Center;
             this._btnFirstLineIndent.ImageOffsetX = 3;
@@ -118,7 +118,7 @@ namespace minoTec.Controls
             this._btnFirstLineIndent.MenuPos = new System.Drawing.Point(0, 0);
             this._btnFirstLineIndent.Name = "_btnFirstLineIndent";
             this._btnFirstLineIndent.Radius = 6;
-            this._btnFirstLineIndent.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnFirstLineIndent.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnFirstLineIndent.SplitButton = RibbonMenuButton.ESplitbutton.Yes;
             this._btnFirstLineIndent.SplitDistance = 13;
             this._btnFirstLineIndent.Title = "";
@@ -128,7 +128,7 @@ namespace minoTec.Controls
             // _btnNumberedList
             // 
             resources.ApplyResources(this._btnNumberedList, "_btnNumberedList");
-            this._btnNumberedList.Arrow = RibbonMenuButton.EArrow.Invisible;
+            this._btnNumberedList.Arrow = RibbonMenuButton.EArrow.None;
             this._btnNumberedList.BackColor = System.Drawing.Color.Transparent;
             this._btnNumberedList.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnNumberedList.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -148,7 +148,7 @@ namespace minoTec.Controls
             numberedListSettings1.CustomFontSettings = customFontSettings1;
             numberedListSettings1.Id = new System.Guid("4a649855-284c-4b03-a5be-44711881afe7");
             numberedListSettings1.IsUpperCase = false;
-            numberedListSettings1.NumeralType = minoTec.Interface.NumeralType.Arabic;
+            numberedListSettings1.NumeralType = minoTec.Interface.NumeralType.Normal;
             numberedListSettings1.Prefix = "";
             numberedListSettings1.SizeFactor = 100D;
             numberedListSettings1.Spacing = 5D;
@@ -157,7 +157,7 @@ namespace minoTec.Controls
             this._btnNumberedList.CurrentData = numberedListSettings1;
             this._btnNumberedList.FadingSpeed = 35;
             this._btnNumberedList.FlatAppearance.BorderSize = 0;
-            this._btnNumberedList.GroupPos = RibbonMenuButton.EGroupPos.alone;
+            this._btnNumberedList.GroupPos = RibbonMenuButton.EGroupPos.None;
             this._btnNumberedList.Image = global::minoTec.Controls.Properties.Resources.NumberedList;
             this._btnNumberedList.ImageLocation = RibbonMenuButton.EImageLocation.Center;
             this._btnNumberedList.ImageOffsetX = 3;
@@ -169,7 +169,7 @@ namespace minoTec.Controls
             this._btnNumberedList.MenuPos = new System.Drawing.Point(0, 0);
             this._btnNumberedList.Name = "_btnNumberedList";
             this._btnNumberedList.Radius = 6;
-            this._btnNumberedList.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnNumberedList.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnNumberedList.SplitButton = RibbonMenuButton.ESplitbutton.Yes;
             this._btnNumberedList.SplitDistance = 13;
             this._btnNumberedList.Title = "";
@@ -179,7 +179,7 @@ namespace minoTec.Controls
             // _btnBulletedList
             // 
             resources.ApplyResources(this._btnBulletedList, "_btnBulletedList");
-            this._btnBulletedList.Arrow = RibbonMenuButton.EArrow.Invisible;
+            this._btnBulletedList.Arrow = RibbonMenuButton.EArrow.None;
             this._btnBulletedList.BackColor = System.Drawing.Color.Transparent;
             this._btnBulletedList.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnBulletedList.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -211,7 +211,7 @@ namespace minoTec.Controls
             this._btnBulletedList.KeepPress = false;
             this._btnBulletedList.FadingSpeed = 35;
             this._btnBulletedList.FlatAppearance.BorderSize = 0;
-            this._btnBulletedList.GroupPos = RibbonMenuButton.EGroupPos.alone;
+            this._btnBulletedList.GroupPos = RibbonMenuButton.EGroupPos.None;
             this._btnBulletedList.Image = global::minoTec.Controls.Properties.Resources.BulletedList;
             this._btnBulletedList.ImageLocation = RibbonMenuButton.EImageLocation.Center;
             this._btnBulletedList.ImageOffsetX = 3;
@@ -222,7 +222,7 @@ namespace minoTec.Controls
             this._btnBulletedList.MenuPos = new System.Drawing.Point(0, 0);
             this._btnBulletedList.Name = "_btnBulletedList";
             this._btnBulletedList.Radius = 6;
-            this._btnBulletedList.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnBulletedList.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnBulletedList.SplitButton = RibbonMenuButton.ESplitbutton.Yes;
             this._btnBulletedList.SplitDistance = 13;
             this._btnBulletedList.Title = "";
@@ -232,7 +232,7 @@ namespace minoTec.Controls
             // _btnLineSpacing
             // 
             resources.ApplyResources(this._btnLineSpacing, "_btnLineSpacing");
-            this._btnLineSpacing.Arrow = RibbonMenuButton.EArrow.Invisible;
+            this._btnLineSpacing.Arrow = RibbonMenuButton.EArrow.None;
             this._btnLineSpacing.BackColor = System.Drawing.Color.Transparent;
             this._btnLineSpacing.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnLineSpacing.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -244,7 +244,7 @@ namespace minoTec.Controls
             this._btnLineSpacing.DropDownControl = this._menuLineSpacing;
             this._btnLineSpacing.FadingSpeed = 35;
             this._btnLineSpacing.FlatAppearance.BorderSize = 0;
-            this._btnLineSpacing.GroupPos = RibbonMenuButton.EGroupPos.alone;
+            this._btnLineSpacing.GroupPos = RibbonMenuButton.EGroupPos.None;
             this._btnLineSpacing.Image = global::minoTec.Controls.Properties.Resources.text_line_spacing;
             this._btnLineSpacing.ImageLocation = RibbonMenuButton.EImageLocation.Center;
             this._btnLineSpacing.ImageOffsetX = 3;
@@ -256,7 +256,7 @@ namespace minoTec.Controls
             this._btnLineSpacing.MenuPos = new System.Drawing.Point(0, 0);
             this._btnLineSpacing.Name = "_btnLineSpacing";
             this._btnLineSpacing.Radius = 6;
-            this._btnLineSpacing.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnLineSpacing.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnLineSpacing.SplitButton = RibbonMenuButton.ESplitbutton.Yes;
             this._btnLineSpacing.SplitDistance = 13;
             this._btnLineSpacing.Title = "";
@@ -272,7 +272,7 @@ namespace minoTec.Controls
             // _btnSpecialCharSymbol
             // 
             resources.ApplyResources(this._btnSpecialCharSymbol, "_btnSpecialCharSymbol");
-            this._btnSpecialCharSymbol.Arrow = RibbonMenuButton.EArrow.Invisible;
+            this._btnSpecialCharSymbol.Arrow = RibbonMenuButton.EArrow.None;
             this._btnSpecialCharSymbol.BackColor = System.Drawing.Color.Transparent;
             this._btnSpecialCharSymbol.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnSpecialCharSymbol.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -283,7 +283,7 @@ namespace minoTec.Controls
             this._btnSpecialCharSymbol.ContentBottomPadding = 5;
             this._btnSpecialCharSymbol.FadingSpeed = 35;
             this._btnSpecialCharSymbol.FlatAppearance.BorderSize = 0;
-            this._btnSpecialCharSymbol.GroupPos = RibbonMenuButton.EGroupPos.alone;
+            this._btnSpecialCharSymbol.GroupPos = RibbonMenuButton.EGroupPos.None;
             this._btnSpecialCharSymbol.Image = global::minoTec.Controls.Properties.Resources.SpecialSymbol;
             this._btnSpecialCharSymbol.ImageLocation = RibbonMenuButton.EImageLocation.Center;
             this._btnSpecialCharSymbol.ImageOffsetX = 5;
@@ -294,7 +294,7 @@ namespace minoTec.Controls
             this._btnSpecialCharSymbol.MenuPos = new System.Drawing.Point(0, 0);
             this._btnSpecialCharSymbol.Name = "_btnSpecialCharSymbol";
             this._btnSpecialCharSymbol.Radius = 6;
-            this._btnSpecialCharSymbol.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnSpecialCharSymbol.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnSpecialCharSymbol.ShowItemToolTip = false;
             this._btnSpecialCharSymbol.SplitButton = RibbonMenuButton.ESplitbutton.Yes;
             this._btnSpecialCharSymbol.SplitDistance = 13;
@@ -306,7 +306,7 @@ namespace minoTec.Controls
             // _btnVAlignBottom
             // 
             resources.ApplyResources(this._btnVAlignBottom, "_btnVAlignBottom");
-            this._btnVAlignBottom.Arrow = RibbonMenuButton.EArrow.Disabled;
+            this._btnVAlignBottom.Arrow = RibbonMenuButton.EArrow.None;
             this._btnVAlignBottom.BackColor = System.Drawing.Color.Transparent;
             this._btnVAlignBottom.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnVAlignBottom.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -320,7 +320,7 @@ namespace minoTec.Controls
             this._btnVAlignBottom.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnVAlignBottom.GroupPos = RibbonMenuButton.EGroupPos.Right;
             this._btnVAlignBottom.Image = global::minoTec.Controls.Properties.Resources.align_bellow;
-            this._btnVAlignBottom.ImageLocation = RibbonMenuButton.EImageLocation.MiddleRight;
+            this._btnVAlignBottom.ImageLocation = RibbonMenuButton.EImageLocation.Right;
             this._btnVAlignBottom.ImageOffsetX = 2;
             this._btnVAlignBottom.ImageOffsetY = 3;
             this._btnVAlignBottom.IsPressed = false;
@@ -329,7 +329,7 @@ namespace minoTec.Controls
             this._btnVAlignBottom.MenuPos = new System.Drawing.Point(0, 0);
             this._btnVAlignBottom.Name = "_btnVAlignBottom";
             this._btnVAlignBottom.Radius = 8;
-            this._btnVAlignBottom.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnVAlignBottom.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnVAlignBottom.SplitButton = RibbonMenuButton.ESplitbutton.No;
             this._btnVAlignBottom.SplitDistance = 0;
             this._btnVAlignBottom.Title = "";
@@ -339,7 +339,7 @@ namespace minoTec.Controls
             // _btnVAlignMiddle
             // 
             resources.ApplyResources(this._btnVAlignMiddle, "_btnVAlignMiddle");
-            this._btnVAlignMiddle.Arrow = RibbonMenuButton.EArrow.Disabled;
+            this._btnVAlignMiddle.Arrow = RibbonMenuButton.EArrow.None;
             this._btnVAlignMiddle.BackColor = System.Drawing.Color.Transparent;
             this._btnVAlignMiddle.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnVAlignMiddle.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -353,7 +353,7 @@ namespace minoTec.Controls
             this._btnVAlignMiddle.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnVAlignMiddle.GroupPos = RibbonMenuButton.EGroupPos.Middle;
             this._btnVAlignMiddle.Image = global::minoTec.Controls.Properties.Resources.align_middle;
-            this._btnVAlignMiddle.ImageLocation = RibbonMenuButton.EImageLocation.MiddleRight;
+            this._btnVAlignMiddle.ImageLocation = RibbonMenuButton.EImageLocation.Right;
             this._btnVAlignMiddle.ImageOffsetX = 2;
             this._btnVAlignMiddle.ImageOffsetY = 3;
             this._btnVAlignMiddle.IsPressed = false;
@@ -362,7 +362,7 @@ namespace minoTec.Controls
             this._btnVAlignMiddle.MenuPos = new System.Drawing.Point(0, 0);
             this._btnVAlignMiddle.Name = "_btnVAlignMiddle";
             this._btnVAlignMiddle.Radius = 8;
-            this._btnVAlignMiddle.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnVAlignMiddle.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnVAlignMiddle.SplitButton = RibbonMenuButton.ESplitbutton.No;
             this._btnVAlignMiddle.SplitDistance = 0;
             this._btnVAlignMiddle.Title = "";
@@ -372,7 +372,7 @@ namespace minoTec.Controls
             // _btnVAlignTop
             // 
             resources.ApplyResources(this._btnVAlignTop, "_btnVAlignTop");
-            this._btnVAlignTop.Arrow = RibbonMenuButton.EArrow.Disabled;
+            this._btnVAlignTop.Arrow = RibbonMenuButton.EArrow.None;
             this._btnVAlignTop.BackColor = System.Drawing.Color.Transparent;
             this._btnVAlignTop.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnVAlignTop.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -386,7 +386,7 @@ namespace minoTec.Controls
             this._btnVAlignTop.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnVAlignTop.GroupPos = RibbonMenuButton.EGroupPos.Left;
             this._btnVAlignTop.Image = global::minoTec.Controls.Properties.Resources.align_above;
-            this._btnVAlignTop.ImageLocation = RibbonMenuButton.EImageLocation.MiddleRight;
+            this._btnVAlignTop.ImageLocation = RibbonMenuButton.EImageLocation.Right;
             this._btnVAlignTop.ImageOffsetX = 2;
             this._btnVAlignTop.ImageOffsetY = 3;
             this._btnVAlignTop.IsPressed = false;
@@ -395,7 +395,7 @@ namespace minoTec.Controls
             this._btnVAlignTop.MenuPos = new System.Drawing.Point(0, 0);
             this._btnVAlignTop.Name = "_btnVAlignTop";
             this._btnVAlignTop.Radius = 8;
-            this._btnVAlignTop.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnVAlignTop.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnVAlignTop.SplitButton = RibbonMenuButton.ESplitbutton.No;
             this._btnVAlignTop.SplitDistance = 0;
             this._btnVAlignTop.Title = "";
@@ -405,7 +405,7 @@ namespace minoTec.Controls
             // _btnMargin
             // 
             resources.ApplyResources(this._btnMargin, "_btnMargin");
-            this._btnMargin.Arrow = RibbonMenuButton.EArrow.Invisible;
+            this._btnMargin.Arrow = RibbonMenuButton.EArrow.None;
             this._btnMargin.BackColor = System.Drawing.Color.Transparent;
             this._btnMargin.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnMargin.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -417,7 +417,7 @@ namespace minoTec.Controls
             this._btnMargin.DropDownControl = null;
             this._btnMargin.FadingSpeed = 35;
             this._btnMargin.FlatAppearance.BorderSize = 0;
-            this._btnMargin.GroupPos = RibbonMenuButton.EGroupPos.alone;
+            this._btnMargin.GroupPos = RibbonMenuButton.EGroupPos.None;
             this._btnMargin.Image = global::minoTec.Controls.Properties.Resources.document_margins;
             this._btnMargin.ImageLocation = RibbonMenuButton.EImageLocation.Center;
             this._btnMargin.ImageOffsetX = 3;
@@ -429,7 +429,7 @@ namespace minoTec.Controls
             this._btnMargin.MenuPos = new System.Drawing.Point(0, 0);
             this._btnMargin.Name = "_btnMargin";
             this._btnMargin.Radius = 6;
-            this._btnMargin.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnMargin.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnMargin.SplitButton = RibbonMenuButton.ESplitbutton.Yes;
             this._btnMargin.SplitDistance = 13;
             this._btnMargin.Title = "";
@@ -439,7 +439,7 @@ namespace minoTec.Controls
             // _btnAlignRight
             // 
             resources.ApplyResources(this._btnAlignRight, "_btnAlignRight");
-            this._btnAlignRight.Arrow = RibbonMenuButton.EArrow.Disabled;
+            this._btnAlignRight.Arrow = RibbonMenuButton.EArrow.None;
             this._btnAlignRight.BackColor = System.Drawing.Color.Transparent;
             this._btnAlignRight.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnAlignRight.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -453,7 +453,7 @@ namespace minoTec.Controls
             this._btnAlignRight.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnAlignRight.GroupPos = RibbonMenuButton.EGroupPos.Right;
             this._btnAlignRight.Image = global::minoTec.Controls.Properties.Resources.text_align_right;
-            this._btnAlignRight.ImageLocation = RibbonMenuButton.EImageLocation.MiddleRight;
+            this._btnAlignRight.ImageLocation = RibbonMenuButton.EImageLocation.Right;
             this._btnAlignRight.ImageOffsetX = 2;
             this._btnAlignRight.ImageOffsetY = 3;
             this._btnAlignRight.IsPressed = false;
@@ -462,7 +462,7 @@ namespace minoTec.Controls
             this._btnAlignRight.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlignRight.Name = "_btnAlignRight";
             this._btnAlignRight.Radius = 8;
-            this._btnAlignRight.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnAlignRight.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnAlignRight.SplitButton = RibbonMenuButton.ESplitbutton.No;
             this._btnAlignRight.SplitDistance = 0;
             this._btnAlignRight.Title = "";
@@ -472,7 +472,7 @@ namespace minoTec.Controls
             // _btnAlignCenter
             // 
             resources.ApplyResources(this._btnAlignCenter, "_btnAlignCenter");
-            this._btnAlignCenter.Arrow = RibbonMenuButton.EArrow.Disabled;
+            this._btnAlignCenter.Arrow = RibbonMenuButton.EArrow.None;
             this._btnAlignCenter.BackColor = System.Drawing.Color.Transparent;
             this._btnAlignCenter.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnAlignCenter.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -486,7 +486,7 @@ namespace minoTec.Controls
             this._btnAlignCenter.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnAlignCenter.GroupPos = RibbonMenuButton.EGroupPos.Middle;
             this._btnAlignCenter.Image = global::minoTec.Controls.Properties.Resources.text_align_center;
-            this._btnAlignCenter.ImageLocation = RibbonMenuButton.EImageLocation.MiddleRight;
+            this._btnAlignCenter.ImageLocation = RibbonMenuButton.EImageLocation.Right;
             this._btnAlignCenter.ImageOffsetX = 2;
             this._btnAlignCenter.ImageOffsetY = 3;
             this._btnAlignCenter.IsPressed = false;
@@ -495,7 +495,7 @@ namespace minoTec.Controls
             this._btnAlignCenter.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlignCenter.Name = "_btnAlignCenter";
             this._btnAlignCenter.Radius = 8;
-            this._btnAlignCenter.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnAlignCenter.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnAlignCenter.SplitButton = RibbonMenuButton.ESplitbutton.No;
             this._btnAlignCenter.SplitDistance = 0;
             this._btnAlignCenter.Title = "";
@@ -505,7 +505,7 @@ namespace minoTec.Controls
             // _btnAlignLeft
             // 
             resources.ApplyResources(this._btnAlignLeft, "_btnAlignLeft");
-            this._btnAlignLeft.Arrow = RibbonMenuButton.EArrow.Disabled;
+            this._btnAlignLeft.Arrow = RibbonMenuButton.EArrow.None;
             this._btnAlignLeft.BackColor = System.Drawing.Color.Transparent;
             this._btnAlignLeft.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnAlignLeft.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -519,7 +519,7 @@ namespace minoTec.Controls
             this._btnAlignLeft.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnAlignLeft.GroupPos = RibbonMenuButton.EGroupPos.Left;
             this._btnAlignLeft.Image = global::minoTec.Controls.Properties.Resources.text_align_left;
-            this._btnAlignLeft.ImageLocation = RibbonMenuButton.EImageLocation.MiddleRight;
+            this._btnAlignLeft.ImageLocation = RibbonMenuButton.EImageLocation.Right;
             this._btnAlignLeft.ImageOffsetX = 2;
             this._btnAlignLeft.ImageOffsetY = 3;
             this._btnAlignLeft.IsPressed = false;
@@ -528,7 +528,7 @@ namespace minoTec.Controls
             this._btnAlignLeft.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlignLeft.Name = "_btnAlignLeft";
             this._btnAlignLeft.Radius = 8;
-            this._btnAlignLeft.ShowBase = RibbonMenuButton.EShowbase.always;
+            this._btnAlignLeft.ShowBase = RibbonMenuButton.EShowbase.Yes;
             this._btnAlignLeft.SplitButton = RibbonMenuButton.ESplitbutton.No;
             this._btnAlignLeft.SplitDistance = 0;
             this._btnAlignLeft.Title = "";

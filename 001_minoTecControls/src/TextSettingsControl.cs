@@ -97,10 +97,10 @@ namespace minoTec.Controls
             // first's list type.
             switch (_lastChangedProperty)
             {
-                case ShapeElementaryPropertyType.text_bulletedList:
+                case ShapeElementaryPropertyType.ParagraphBullet:
                     CollectTransientBulletedListFromUI();
                     break;
-                case ShapeElementaryPropertyType.text_numberedList:
+                case ShapeElementaryPropertyType.ParagraphNumberingIndent:
                     CollectTransientNumberedListFromUI();
                     break;
                 default:
@@ -144,7 +144,7 @@ namespace minoTec.Controls
             // UpdateUI, so a later collect copies no list settings from the buttons.
             _isDirty = false;
             _data.Reset();
-            _lastChangedProperty = ShapeElementaryPropertyType.Unknown;
+            _lastChangedProperty = ShapeElementaryPropertyType.None;
             UpdateUI();
         }
 
@@ -258,10 +258,10 @@ namespace minoTec.Controls
             // the other list button cannot overwrite TextListType.
             switch (_lastChangedProperty)
             {
-                case ShapeElementaryPropertyType.text_bulletedList:
+                case ShapeElementaryPropertyType.ParagraphBullet:
                     CollectBulletedListFromUI();
                     break;
-                case ShapeElementaryPropertyType.text_numberedList:
+                case ShapeElementaryPropertyType.ParagraphNumberingIndent:
                     CollectNumberedListFromUI();
                     break;
                 default:
@@ -276,7 +276,7 @@ namespace minoTec.Controls
             {
                 // An Invalid bullet type means the list was switched off; the whole
                 // TextListSettings is reset, which also drops any numbered list.
-                if(settings.BulletType == BulletType.Invalid)
+                if(settings.BulletType == BulletType.None)
                 {
                     _data.TextListSettings.Reset();
                 }
@@ -293,9 +293,9 @@ namespace minoTec.Controls
             NumberedListSettings settings = this._btnNumberedList.CurrentData as NumberedListSettings;
             if(settings != null)
             {
-                // An Invalid numeral type means the list was switched off; the whole
+                // A numeral type of None means the list was switched off; the whole
                 // TextListSettings is reset, which also drops any bulleted list.
-                if(settings.NumeralType == NumeralType.Invalid)
+                if(settings.NumeralType == NumeralType.None)
                 {
                     _data.TextListSettings.Reset();
                 }
@@ -312,7 +312,7 @@ namespace minoTec.Controls
             BulletedListSettings settings = this._btnBulletedList.TransientData as BulletedListSettings;
             if (settings != null)
             {
-                if (settings.BulletType == BulletType.Invalid)
+                if (settings.BulletType == BulletType.None)
                 {
                     _dataTransient.TextListSettings.Reset();
                 }
@@ -329,7 +329,7 @@ namespace minoTec.Controls
             NumberedListSettings settings = this._btnNumberedList.TransientData as NumberedListSettings;
             if (settings != null)
             {
-                if (settings.NumeralType == NumeralType.Invalid)
+                if (settings.NumeralType == NumeralType.None)
                 {
                     _dataTransient.TextListSettings.Reset();
                 }
@@ -383,41 +383,41 @@ namespace minoTec.Controls
             // Symbol insertion counts as a text change, since the symbol goes into the text box.
             if (sender == this._txtBox || sender == this._btnSpecialCharSymbol)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.text_text;
+                _lastChangedProperty = ShapeElementaryPropertyType.Text;
             }
             else if (sender == this._textHAlignControl)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.text_horizontalAlign;
+                _lastChangedProperty = ShapeElementaryPropertyType.HorizontalAlign;
             }
             else if (sender == this._textVAlignControl)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.text_verticalAlign;
+                _lastChangedProperty = ShapeElementaryPropertyType.VerticalAlign;
             }
             else if (sender == this._btnMargin)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.text_margin;
+                _lastChangedProperty = ShapeElementaryPropertyType.Margin;
             }
             else if (sender == this._lineSpacingMenuController)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.text_lineSpacing;
+                _lastChangedProperty = ShapeElementaryPropertyType.LineSpacing;
             }
             else if (sender == _btnFirstLineIndent)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.text_firstLineIndent;
+                _lastChangedProperty = ShapeElementaryPropertyType.FirstLineIndent;
             }
             else if (sender == this._btnBulletedList)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.text_bulletedList;
+                _lastChangedProperty = ShapeElementaryPropertyType.ParagraphBullet;
             }
             else if (sender == this._btnNumberedList)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.text_numberedList;
+                _lastChangedProperty = ShapeElementaryPropertyType.ParagraphNumberingIndent;
             }
             else
             {
                 // Any other sender leaves Unknown, so the list settings are not collected for that
                 // change.
-                _lastChangedProperty = ShapeElementaryPropertyType.Unknown;
+                _lastChangedProperty = ShapeElementaryPropertyType.None;
             }
         }
 

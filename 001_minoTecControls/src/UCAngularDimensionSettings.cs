@@ -70,7 +70,7 @@ namespace minoTec.Controls
             _dataTransient = new AngularDimensionSettings();
 
             // Members
-            _ucTextPosition.SetChoices(new TextPositionType[] { TextPositionType.Middle, TextPositionType.MiddleOut, TextPositionType.ByAngleMiddle, TextPositionType.PerpendicularMiddle, });
+            _ucTextPosition.SetChoices(new TextPositionType[] { TextPositionType.InnerArc, TextPositionType.OuterArc, TextPositionType.ArcStart, TextPositionType.ArcEnd, });
             _ucTextPosition.SetData(_data.TextPosition);
         }
 
@@ -260,7 +260,7 @@ namespace minoTec.Controls
                 // The placeholder is only read when TryGetSelectedSymbol returns true. If no
                 // symbol is selected, nothing is inserted and no event fires.
                 char selectedChar = '\0';
-                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(ref selectedChar))
+                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(out selectedChar))
                 {
                     // Inert char to text box
                     UtilUI.InsertCharToTextBox(txtBoxDimension, selectedChar);

@@ -187,12 +187,12 @@ namespace minoTec.Controls
             //Left end
             int x = _rGradientBox.X;
             highLighted = (_indexSelectedControlPoint == -1);
-            _sliderPointer.DrawAt(g, x, _yBottomBase, FourWayDirection.N, highLighted);
+            _sliderPointer.DrawAt(g, x, _yBottomBase, FourWayDirection.Up, highLighted);
 
             //Right end
             x = _rGradientBox.Right;
             highLighted = (_indexSelectedControlPoint == -2);
-            _sliderPointer.DrawAt(g, x, _yBottomBase, FourWayDirection.N, highLighted);
+            _sliderPointer.DrawAt(g, x, _yBottomBase, FourWayDirection.Up, highLighted);
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ namespace minoTec.Controls
                 int x = FromStopPositionToX(item.Position);
 
                 highLighted = (index == _indexSelectedControlPoint);
-                _sliderPointer.DrawAt(g, x, _yTopBase, FourWayDirection.S, highLighted);
+                _sliderPointer.DrawAt(g, x, _yTopBase, FourWayDirection.Down, highLighted);
 
                 index++;
             }

@@ -218,7 +218,7 @@ namespace minoTec.Controls
             // _btnColor1
             // 
             resources.ApplyResources(this._btnColor1, "_btnColor1");
-            this._btnColor1.Arrow = RibbonMenuButton.EArrow.ToDown;
+            this._btnColor1.Arrow = RibbonMenuButton.EArrow.Down;
             this._btnColor1.BackColor = Color.Transparent;
             this._btnColor1.ColorBarHeight = 13;
             this._btnColor1.ColorBarLeft = 4;
@@ -261,7 +261,7 @@ namespace minoTec.Controls
             // _btnColor2
             // 
             resources.ApplyResources(this._btnColor2, "_btnColor2");
-            this._btnColor2.Arrow = RibbonMenuButton.EArrow.ToDown;
+            this._btnColor2.Arrow = RibbonMenuButton.EArrow.Down;
             this._btnColor2.BackColor = Color.Transparent;
             this._btnColor2.ColorBarHeight = 13;
             this._btnColor2.ColorBarLeft = 4;

@@ -91,7 +91,7 @@ namespace minoTec.Controls
       // Default inset of 3 pixels on every side of each drawn entry.
       _paddingItem = new Padding(3, 3, 3, 3);
       _toolStrip.Renderer = new CustomToolStripSystemRenderer();
-      _lstBoxLayers.SetDoubleBuffer();
+      UtilUI.SetDoubleBuffer(_lstBoxLayers);
     }
 
     /// <summary>

@@ -290,7 +290,7 @@ namespace minoTec.Controls
             // _btnFillColor
             // 
             resources.ApplyResources(this._btnFillColor, "_btnFillColor");
-            this._btnFillColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.DownArrows;
+            this._btnFillColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnFillColor.BackColor = System.Drawing.Color.Transparent;
             this._btnFillColor.ColorBarHeight = 13;
             this._btnFillColor.ColorBarLeft = 4;
@@ -305,10 +305,10 @@ namespace minoTec.Controls
             this._btnFillColor.CurrentColor = System.Drawing.Color.Black;
             this._btnFillColor.FadingSpeed = 35;
             this._btnFillColor.FlatAppearance.BorderSize = 0;
-            this._btnFillColor.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.LeftHalfOfGroup;
+            this._btnFillColor.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Left;
             this._btnFillColor.HasColor = true;
             this._btnFillColor.HasNoColorOption = false;
-            this._btnFillColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.TextLeftImageRight;
+            this._btnFillColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Right;
             this._btnFillColor.ImageOffsetX = 4;
             this._btnFillColor.ImageOffsetY = -1;
             this._btnFillColor.IsPressed = false;
@@ -318,8 +318,8 @@ namespace minoTec.Controls
             this._btnFillColor.Name = "_btnFillColor";
             this._btnFillColor.NoColorOptionCaption = "No Color";
             this._btnFillColor.Radius = 6;
-            this._btnFillColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnFillColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.RightSplitButton;
+            this._btnFillColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnFillColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnFillColor.SplitDistance = 13;
             this._btnFillColor.Title = "";
             this._toolTip.SetToolTip(this._btnFillColor, resources.GetString("_btnFillColor.ToolTip"));
@@ -344,7 +344,7 @@ namespace minoTec.Controls
             // 
             resources.ApplyResources(this._btnFillOpacity, "_btnFillOpacity");
             this._btnFillOpacity.AlphaValue = 255;
-            this._btnFillOpacity.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.DownArrows;
+            this._btnFillOpacity.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnFillOpacity.BackColor = System.Drawing.Color.Transparent;
             this._btnFillOpacity.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnFillOpacity.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -354,9 +354,9 @@ namespace minoTec.Controls
             this._btnFillOpacity.ColorPressStroke = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
             this._btnFillOpacity.FadingSpeed = 35;
             this._btnFillOpacity.FlatAppearance.BorderSize = 0;
-            this._btnFillOpacity.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.LeftHalfOfGroup;
+            this._btnFillOpacity.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Left;
             this._btnFillOpacity.Image = global::minoTec.Controls.Properties.Resources.table_cell;
-            this._btnFillOpacity.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.TextLeftImageRight;
+            this._btnFillOpacity.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Right;
             this._btnFillOpacity.ImageOffsetX = 3;
             this._btnFillOpacity.ImageOffsetY = 0;
             this._btnFillOpacity.IsPressed = false;
@@ -365,8 +365,8 @@ namespace minoTec.Controls
             this._btnFillOpacity.MenuPos = new System.Drawing.Point(0, 0);
             this._btnFillOpacity.Name = "_btnFillOpacity";
             this._btnFillOpacity.Radius = 6;
-            this._btnFillOpacity.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnFillOpacity.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.RightSplitButton;
+            this._btnFillOpacity.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnFillOpacity.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnFillOpacity.SplitDistance = 13;
             this._btnFillOpacity.Title = "";
             this._toolTip.SetToolTip(this._btnFillOpacity, resources.GetString("_btnFillOpacity.ToolTip"));
@@ -418,7 +418,7 @@ namespace minoTec.Controls
             // _btnLineColor
             // 
             resources.ApplyResources(this._btnLineColor, "_btnLineColor");
-            this._btnLineColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.DownArrows;
+            this._btnLineColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnLineColor.BackColor = System.Drawing.Color.Transparent;
             this._btnLineColor.ColorBarHeight = 13;
             this._btnLineColor.ColorBarLeft = 4;
@@ -433,10 +433,10 @@ namespace minoTec.Controls
             this._btnLineColor.CurrentColor = System.Drawing.Color.Black;
             this._btnLineColor.FadingSpeed = 35;
             this._btnLineColor.FlatAppearance.BorderSize = 0;
-            this._btnLineColor.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.LeftHalfOfGroup;
+            this._btnLineColor.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Left;
             this._btnLineColor.HasColor = true;
             this._btnLineColor.HasNoColorOption = false;
-            this._btnLineColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.TextLeftImageRight;
+            this._btnLineColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Right;
             this._btnLineColor.ImageOffsetX = 4;
             this._btnLineColor.ImageOffsetY = -1;
             this._btnLineColor.IsPressed = false;
@@ -446,8 +446,8 @@ namespace minoTec.Controls
             this._btnLineColor.Name = "_btnLineColor";
             this._btnLineColor.NoColorOptionCaption = "No Color";
             this._btnLineColor.Radius = 6;
-            this._btnLineColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnLineColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.RightSplitButton;
+            this._btnLineColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnLineColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnLineColor.SplitDistance = 13;
             this._btnLineColor.Title = "";
             this._toolTip.SetToolTip(this._btnLineColor, resources.GetString("_btnLineColor.ToolTip"));
@@ -491,7 +491,7 @@ namespace minoTec.Controls
             // 
             resources.ApplyResources(this._btnLineOpacity, "_btnLineOpacity");
             this._btnLineOpacity.AlphaValue = 255;
-            this._btnLineOpacity.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.DownArrows;
+            this._btnLineOpacity.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnLineOpacity.BackColor = System.Drawing.Color.Transparent;
             this._btnLineOpacity.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnLineOpacity.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -501,9 +501,9 @@ namespace minoTec.Controls
             this._btnLineOpacity.ColorPressStroke = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
             this._btnLineOpacity.FadingSpeed = 35;
             this._btnLineOpacity.FlatAppearance.BorderSize = 0;
-            this._btnLineOpacity.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.LeftHalfOfGroup;
+            this._btnLineOpacity.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Left;
             this._btnLineOpacity.Image = global::minoTec.Controls.Properties.Resources.table_cell;
-            this._btnLineOpacity.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.TextLeftImageRight;
+            this._btnLineOpacity.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Right;
             this._btnLineOpacity.ImageOffsetX = 3;
             this._btnLineOpacity.ImageOffsetY = 0;
             this._btnLineOpacity.IsPressed = false;
@@ -512,8 +512,8 @@ namespace minoTec.Controls
             this._btnLineOpacity.MenuPos = new System.Drawing.Point(0, 0);
             this._btnLineOpacity.Name = "_btnLineOpacity";
             this._btnLineOpacity.Radius = 6;
-            this._btnLineOpacity.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnLineOpacity.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.RightSplitButton;
+            this._btnLineOpacity.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnLineOpacity.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnLineOpacity.SplitDistance = 13;
             this._btnLineOpacity.Title = "";
             this._toolTip.SetToolTip(this._btnLineOpacity, resources.GetString("_btnLineOpacity.ToolTip"));

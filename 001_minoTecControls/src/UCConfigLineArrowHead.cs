@@ -205,8 +205,8 @@ namespace minoTec.Controls
             UIControlHelper.CollectColorData(fillSettings.Color, _btnFillColor, _btnFillOpacity);
 
             // 这里需要指定为纯色填充
-            fillSettings.FillType = FillType.Solid;
-            ShapeDataSettingItem fillSettingsItem = new ShapeDataSettingItem(ShapeSettingsType.FillPart, fillSettings);
+            fillSettings.FillType = FillType.Color;
+            ShapeDataSettingItem fillSettingsItem = new ShapeDataSettingItem(ShapeSettingsType.Fill, fillSettings);
 
             // ======== 描边属性 ========
             OutlineSettings outlineSettings = new OutlineSettings();
@@ -218,7 +218,7 @@ namespace minoTec.Controls
 
             outlineSettings.Join = (System.Drawing.Drawing2D.LineJoin)_cbListLineJoin.CurrentItemInt;
             outlineSettings.Thickness = (double)_spinLineThickness.Value;
-            ShapeDataSettingItem outlineSettingsItem = new ShapeDataSettingItem(ShapeSettingsType.OutlinePart, outlineSettings);
+            ShapeDataSettingItem outlineSettingsItem = new ShapeDataSettingItem(ShapeSettingsType.Outline, outlineSettings);
 
             // ======== 添加数据 ========
             shapeSettings.AddItem(fillSettingsItem);
@@ -241,8 +241,8 @@ namespace minoTec.Controls
             UIControlHelper.CollectTransientColorData(fillSettings.Color, _btnFillColor, _btnFillOpacity);
 
             // 这里需要指定为纯色填充
-            fillSettings.FillType = FillType.Solid;
-            ShapeDataSettingItem fillSettingsItem = new ShapeDataSettingItem(ShapeSettingsType.FillPart, fillSettings);
+            fillSettings.FillType = FillType.Color;
+            ShapeDataSettingItem fillSettingsItem = new ShapeDataSettingItem(ShapeSettingsType.Fill, fillSettings);
 
             // ======== 描边属性 ========
             OutlineSettings outlineSettings = new OutlineSettings();
@@ -254,7 +254,7 @@ namespace minoTec.Controls
 
             outlineSettings.Join = (System.Drawing.Drawing2D.LineJoin)_cbListLineJoin.CurrentItemInt;
             outlineSettings.Thickness = (double)_spinLineThickness.Value;
-            ShapeDataSettingItem outlineSettingsItem = new ShapeDataSettingItem(ShapeSettingsType.OutlinePart, outlineSettings);
+            ShapeDataSettingItem outlineSettingsItem = new ShapeDataSettingItem(ShapeSettingsType.Outline, outlineSettings);
 
             // ======== 添加数据 ========
             shapeSettings.AddItem(fillSettingsItem);

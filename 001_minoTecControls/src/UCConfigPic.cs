@@ -298,7 +298,7 @@ namespace minoTec.Controls
                 // The flip goes into _data and is synced before OnDataChanged runs. That handler
                 // then re-collects alpha and fires DataChanged, unless _changedByCode is already
                 // set, in which case nothing is fired.
-                _data.ImageOptions.ImageFlip.ApplyFlip(FlipOperation.FlipHorizontal);
+                _data.ImageOptions.ImageFlip.ApplyFlip(FlipOperation.HorizontalFlip);
 
                 SynchronizeTransientData();
 
@@ -314,7 +314,7 @@ namespace minoTec.Controls
         {
             try
             {
-                _data.ImageOptions.ImageFlip.ApplyFlip(FlipOperation.FlipVertical);
+                _data.ImageOptions.ImageFlip.ApplyFlip(FlipOperation.VerticalFlip);
 
                 SynchronizeTransientData();
 

@@ -206,7 +206,7 @@ namespace minoTec.Controls
             this._btnInvertColors.FlatAppearance.BorderSize = 0;
             this._btnInvertColors.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnInvertColors.Image = global::minoTec.Controls.Properties.Resources.InvertColor;
-            this._btnInvertColors.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.None;
+            this._btnInvertColors.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnInvertColors.ImageOffsetX = 0;
             this._btnInvertColors.ImageOffsetY = 3;
             this._btnInvertColors.IsPressed = false;
@@ -215,8 +215,8 @@ namespace minoTec.Controls
             this._btnInvertColors.MenuPos = new System.Drawing.Point(0, 0);
             this._btnInvertColors.Name = "_btnInvertColors";
             this._btnInvertColors.Radius = 6;
-            this._btnInvertColors.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnInvertColors.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnInvertColors.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnInvertColors.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnInvertColors.SplitDistance = 0;
             this._btnInvertColors.Title = "";
             this._toolTip.SetToolTip(this._btnInvertColors, resources.GetString("_btnInvertColors.ToolTip"));
@@ -239,7 +239,7 @@ namespace minoTec.Controls
             this._btnReplaceColors.FlatAppearance.BorderSize = 0;
             this._btnReplaceColors.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnReplaceColors.Image = global::minoTec.Controls.Properties.Resources.ReplaceColors;
-            this._btnReplaceColors.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.None;
+            this._btnReplaceColors.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnReplaceColors.ImageOffsetX = 0;
             this._btnReplaceColors.ImageOffsetY = 3;
             this._btnReplaceColors.IsPressed = false;
@@ -248,8 +248,8 @@ namespace minoTec.Controls
             this._btnReplaceColors.MenuPos = new System.Drawing.Point(0, 0);
             this._btnReplaceColors.Name = "_btnReplaceColors";
             this._btnReplaceColors.Radius = 6;
-            this._btnReplaceColors.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnReplaceColors.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnReplaceColors.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnReplaceColors.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnReplaceColors.SplitDistance = 0;
             this._btnReplaceColors.Title = "";
             this._toolTip.SetToolTip(this._btnReplaceColors, resources.GetString("_btnReplaceColors.ToolTip"));
@@ -259,7 +259,7 @@ namespace minoTec.Controls
             // _btnRotate
             // 
             resources.ApplyResources(this._btnRotate, "_btnRotate");
-            this._btnRotate.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Left;
+            this._btnRotate.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Right;
             this._btnRotate.BackColor = System.Drawing.Color.Transparent;
             this._btnRotate.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnRotate.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -281,8 +281,8 @@ namespace minoTec.Controls
             this._btnRotate.MenuPos = new System.Drawing.Point(0, 0);
             this._btnRotate.Name = "_btnRotate";
             this._btnRotate.Radius = 6;
-            this._btnRotate.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnRotate.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.LockLeft;
+            this._btnRotate.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnRotate.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnRotate.SplitDistance = 13;
             this._btnRotate.Title = "";
             this._toolTip.SetToolTip(this._btnRotate, resources.GetString("_btnRotate.ToolTip"));
@@ -304,7 +304,7 @@ namespace minoTec.Controls
             this._btnLoadImage.FlatAppearance.BorderSize = 0;
             this._btnLoadImage.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnLoadImage.Image = global::minoTec.Controls.Properties.Resources.folder;
-            this._btnLoadImage.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.None;
+            this._btnLoadImage.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnLoadImage.ImageOffsetX = 0;
             this._btnLoadImage.ImageOffsetY = 3;
             this._btnLoadImage.IsPressed = false;
@@ -313,8 +313,8 @@ namespace minoTec.Controls
             this._btnLoadImage.MenuPos = new System.Drawing.Point(0, 0);
             this._btnLoadImage.Name = "_btnLoadImage";
             this._btnLoadImage.Radius = 6;
-            this._btnLoadImage.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnLoadImage.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnLoadImage.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnLoadImage.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnLoadImage.SplitDistance = 0;
             this._btnLoadImage.Title = "";
             this._toolTip.SetToolTip(this._btnLoadImage, resources.GetString("_btnLoadImage.ToolTip"));
@@ -324,7 +324,7 @@ namespace minoTec.Controls
             // _btnFlip
             // 
             resources.ApplyResources(this._btnFlip, "_btnFlip");
-            this._btnFlip.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Left;
+            this._btnFlip.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Right;
             this._btnFlip.BackColor = System.Drawing.Color.Transparent;
             this._btnFlip.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnFlip.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -346,8 +346,8 @@ namespace minoTec.Controls
             this._btnFlip.MenuPos = new System.Drawing.Point(0, 0);
             this._btnFlip.Name = "_btnFlip";
             this._btnFlip.Radius = 6;
-            this._btnFlip.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnFlip.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.LockLeft;
+            this._btnFlip.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnFlip.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnFlip.SplitDistance = 13;
             this._btnFlip.Title = "";
             this._toolTip.SetToolTip(this._btnFlip, resources.GetString("_btnFlip.ToolTip"));
@@ -357,7 +357,7 @@ namespace minoTec.Controls
             // 
             resources.ApplyResources(this._btnAlphaImage, "_btnAlphaImage");
             this._btnAlphaImage.AlphaValue = 255;
-            this._btnAlphaImage.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Left;
+            this._btnAlphaImage.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Right;
             this._btnAlphaImage.BackColor = System.Drawing.Color.Transparent;
             this._btnAlphaImage.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnAlphaImage.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -378,8 +378,8 @@ namespace minoTec.Controls
             this._btnAlphaImage.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlphaImage.Name = "_btnAlphaImage";
             this._btnAlphaImage.Radius = 6;
-            this._btnAlphaImage.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnAlphaImage.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.LockLeft;
+            this._btnAlphaImage.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnAlphaImage.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnAlphaImage.SplitDistance = 13;
             this._btnAlphaImage.Title = "";
             this._toolTip.SetToolTip(this._btnAlphaImage, resources.GetString("_btnAlphaImage.ToolTip"));
@@ -401,7 +401,7 @@ namespace minoTec.Controls
             this._btnFromClipboard.FlatAppearance.BorderSize = 0;
             this._btnFromClipboard.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnFromClipboard.Image = global::minoTec.Controls.Properties.Resources.paste;
-            this._btnFromClipboard.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.None;
+            this._btnFromClipboard.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnFromClipboard.ImageOffsetX = 0;
             this._btnFromClipboard.ImageOffsetY = 3;
             this._btnFromClipboard.IsPressed = false;
@@ -410,8 +410,8 @@ namespace minoTec.Controls
             this._btnFromClipboard.MenuPos = new System.Drawing.Point(0, 0);
             this._btnFromClipboard.Name = "_btnFromClipboard";
             this._btnFromClipboard.Radius = 6;
-            this._btnFromClipboard.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnFromClipboard.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnFromClipboard.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnFromClipboard.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnFromClipboard.SplitDistance = 0;
             this._btnFromClipboard.Title = "";
             this._toolTip.SetToolTip(this._btnFromClipboard, resources.GetString("_btnFromClipboard.ToolTip"));

@@ -339,7 +339,7 @@ namespace minoTec.Controls
             // Clips to the cell and restores the Graphics state afterwards, so the previewer
             // cannot paint outside the cell or leave settings changed.
             using (new AutoClipRegionSetter(g, r))
-            using (new AutoRestoreGraphics(g, GraphicsQuality.Smooth))
+            using (new AutoRestoreGraphics(g, GraphicsQuality.High))
             {
                 _styleDataPreviewer.Draw(g, r, item.Data);
             }

@@ -112,7 +112,7 @@ namespace minoTec.Controls
             // _ucAnchorSettings
             // 
             resources.ApplyResources(this._ucAnchorSettings, "_ucAnchorSettings");
-            anchorSettings1.AnchorPosition = minoTec.Interface.AnchorPosition.BottomRight;
+            anchorSettings1.AnchorPosition = minoTec.Interface.AnchorPosition.RightBottom;
             anchorSettings1.XOffset = 0D;
             anchorSettings1.YOffset = 0D;
             this._ucAnchorSettings.DataInstance = anchorSettings1;

@@ -165,7 +165,7 @@ namespace minoTec.Controls {
             // _btnSpecialCharSymbol
             // 
             resources.ApplyResources(this._btnSpecialCharSymbol, "_btnSpecialCharSymbol");
-            this._btnSpecialCharSymbol.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Under;
+            this._btnSpecialCharSymbol.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnSpecialCharSymbol.BackColor = System.Drawing.Color.Transparent;
             this._btnSpecialCharSymbol.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnSpecialCharSymbol.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -176,9 +176,9 @@ namespace minoTec.Controls {
             this._btnSpecialCharSymbol.ContentBottomPadding = 5;
             this._btnSpecialCharSymbol.FadingSpeed = 35;
             this._btnSpecialCharSymbol.FlatAppearance.BorderSize = 0;
-            this._btnSpecialCharSymbol.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.FirstItem;
+            this._btnSpecialCharSymbol.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Left;
             this._btnSpecialCharSymbol.Image = global::minoTec.Controls.Properties.Resources.SpecialSymbol;
-            this._btnSpecialCharSymbol.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.BelowText;
+            this._btnSpecialCharSymbol.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Bottom;
             this._btnSpecialCharSymbol.ImageOffsetX = 5;
             this._btnSpecialCharSymbol.ImageOffsetY = 1;
             this._btnSpecialCharSymbol.IsPressed = false;
@@ -187,9 +187,9 @@ namespace minoTec.Controls {
             this._btnSpecialCharSymbol.MenuPos = new System.Drawing.Point(0, 0);
             this._btnSpecialCharSymbol.Name = "_btnSpecialCharSymbol";
             this._btnSpecialCharSymbol.Radius = 6;
-            this._btnSpecialCharSymbol.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
+            this._btnSpecialCharSymbol.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
             this._btnSpecialCharSymbol.ShowItemToolTip = false;
-            this._btnSpecialCharSymbol.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Normal;
+            this._btnSpecialCharSymbol.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnSpecialCharSymbol.SplitDistance = 13;
             this._btnSpecialCharSymbol.Title = "";
             this._btnSpecialCharSymbol.UseVisualStyleBackColor = true;

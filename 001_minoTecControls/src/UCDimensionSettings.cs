@@ -252,7 +252,7 @@ namespace minoTec.Controls {
                 // The symbol keeps this value unless TryGetSelectedSymbol succeeds.
                 char symbol = '\0';
                 // if select one symbol, update text box
-                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(ref symbol)) {
+                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(out symbol)) {
                     UtilUI.InsertCharToTextBox(txtBoxDimension, symbol);
                     txtBoxDimension.Focus();
 

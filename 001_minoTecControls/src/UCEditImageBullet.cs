@@ -384,7 +384,7 @@ namespace minoTec.Controls
             this._toolTip = new System.Windows.Forms.ToolTip(this.components);
             this._tabControl = new System.Windows.Forms.TabControl();
             this._tabPageBasic = new System.Windows.Forms.TabPage();
-            this._imagePreviewControl = new minoTec.ImageViewer.ImagePreviewControl();
+            this._imagePreviewControl = new minoTec.Controls.ImagePreviewControl();
             this._tabPageAdvanced = new System.Windows.Forms.TabPage();
             this._gboxPosition.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._spinSizeFactor)).BeginInit();
@@ -485,9 +485,9 @@ namespace minoTec.Controls
             this._btnFromClipboard.DropDownControl = null;
             this._btnFromClipboard.FadingSpeed = 35;
             this._btnFromClipboard.FlatAppearance.BorderSize = 0;
-            this._btnFromClipboard.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Alone;
+            this._btnFromClipboard.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnFromClipboard.Image = global::minoTec.Controls.Properties.Resources.paste;
-            this._btnFromClipboard.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.MiddleCenter;
+            this._btnFromClipboard.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnFromClipboard.ImageOffsetX = 0;
             this._btnFromClipboard.ImageOffsetY = 3;
             this._btnFromClipboard.IsPressed = false;
@@ -496,8 +496,8 @@ namespace minoTec.Controls
             this._btnFromClipboard.MenuPos = new System.Drawing.Point(0, 0);
             this._btnFromClipboard.Name = "_btnFromClipboard";
             this._btnFromClipboard.Radius = 6;
-            this._btnFromClipboard.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Visible;
-            this._btnFromClipboard.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnFromClipboard.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnFromClipboard.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnFromClipboard.SplitDistance = 0;
             this._btnFromClipboard.Title = "";
             this._toolTip.SetToolTip(this._btnFromClipboard, resources.GetString("_btnFromClipboard.ToolTip"));
@@ -518,9 +518,9 @@ namespace minoTec.Controls
             this._btnLoadImage.DropDownControl = null;
             this._btnLoadImage.FadingSpeed = 35;
             this._btnLoadImage.FlatAppearance.BorderSize = 0;
-            this._btnLoadImage.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Alone;
+            this._btnLoadImage.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnLoadImage.Image = global::minoTec.Controls.Properties.Resources.folder;
-            this._btnLoadImage.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.MiddleCenter;
+            this._btnLoadImage.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnLoadImage.ImageOffsetX = 0;
             this._btnLoadImage.ImageOffsetY = 3;
             this._btnLoadImage.IsPressed = false;
@@ -529,8 +529,8 @@ namespace minoTec.Controls
             this._btnLoadImage.MenuPos = new System.Drawing.Point(0, 0);
             this._btnLoadImage.Name = "_btnLoadImage";
             this._btnLoadImage.Radius = 6;
-            this._btnLoadImage.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Visible;
-            this._btnLoadImage.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnLoadImage.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnLoadImage.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnLoadImage.SplitDistance = 0;
             this._btnLoadImage.Title = "";
             this._toolTip.SetToolTip(this._btnLoadImage, resources.GetString("_btnLoadImage.ToolTip"));

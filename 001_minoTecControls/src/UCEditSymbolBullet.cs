@@ -757,7 +757,7 @@ namespace minoTec.Controls
             // _btnStyleStrikeout
             // 
             resources.ApplyResources(this._btnStyleStrikeout, "_btnStyleStrikeout");
-            this._btnStyleStrikeout.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Normal;
+            this._btnStyleStrikeout.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnStyleStrikeout.BackColor = System.Drawing.Color.Transparent;
             this._btnStyleStrikeout.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnStyleStrikeout.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -779,8 +779,8 @@ namespace minoTec.Controls
             this._btnStyleStrikeout.MenuPos = new System.Drawing.Point(0, 0);
             this._btnStyleStrikeout.Name = "_btnStyleStrikeout";
             this._btnStyleStrikeout.Radius = 8;
-            this._btnStyleStrikeout.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnStyleStrikeout.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnStyleStrikeout.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnStyleStrikeout.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnStyleStrikeout.SplitDistance = 0;
             this._btnStyleStrikeout.Title = "";
             this._toolTip.SetToolTip(this._btnStyleStrikeout, resources.GetString("_btnStyleStrikeout.ToolTip"));
@@ -789,7 +789,7 @@ namespace minoTec.Controls
             // _btnStyleUnderline
             // 
             resources.ApplyResources(this._btnStyleUnderline, "_btnStyleUnderline");
-            this._btnStyleUnderline.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Normal;
+            this._btnStyleUnderline.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnStyleUnderline.BackColor = System.Drawing.Color.Transparent;
             this._btnStyleUnderline.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnStyleUnderline.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -811,8 +811,8 @@ namespace minoTec.Controls
             this._btnStyleUnderline.MenuPos = new System.Drawing.Point(0, 0);
             this._btnStyleUnderline.Name = "_btnStyleUnderline";
             this._btnStyleUnderline.Radius = 8;
-            this._btnStyleUnderline.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnStyleUnderline.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnStyleUnderline.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnStyleUnderline.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnStyleUnderline.SplitDistance = 0;
             this._btnStyleUnderline.Title = "";
             this._toolTip.SetToolTip(this._btnStyleUnderline, resources.GetString("_btnStyleUnderline.ToolTip"));
@@ -821,7 +821,7 @@ namespace minoTec.Controls
             // _btnStyleItalic
             // 
             resources.ApplyResources(this._btnStyleItalic, "_btnStyleItalic");
-            this._btnStyleItalic.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Normal;
+            this._btnStyleItalic.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnStyleItalic.BackColor = System.Drawing.Color.Transparent;
             this._btnStyleItalic.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnStyleItalic.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -843,8 +843,8 @@ namespace minoTec.Controls
             this._btnStyleItalic.MenuPos = new System.Drawing.Point(0, 0);
             this._btnStyleItalic.Name = "_btnStyleItalic";
             this._btnStyleItalic.Radius = 8;
-            this._btnStyleItalic.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnStyleItalic.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnStyleItalic.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnStyleItalic.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnStyleItalic.SplitDistance = 0;
             this._btnStyleItalic.Title = "";
             this._toolTip.SetToolTip(this._btnStyleItalic, resources.GetString("_btnStyleItalic.ToolTip"));
@@ -853,7 +853,7 @@ namespace minoTec.Controls
             // _btnStyleBold
             // 
             resources.ApplyResources(this._btnStyleBold, "_btnStyleBold");
-            this._btnStyleBold.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Normal;
+            this._btnStyleBold.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnStyleBold.BackColor = System.Drawing.Color.Transparent;
             this._btnStyleBold.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnStyleBold.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -875,8 +875,8 @@ namespace minoTec.Controls
             this._btnStyleBold.MenuPos = new System.Drawing.Point(0, 0);
             this._btnStyleBold.Name = "_btnStyleBold";
             this._btnStyleBold.Radius = 8;
-            this._btnStyleBold.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnStyleBold.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnStyleBold.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnStyleBold.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnStyleBold.SplitDistance = 0;
             this._btnStyleBold.Title = "";
             this._toolTip.SetToolTip(this._btnStyleBold, resources.GetString("_btnStyleBold.ToolTip"));
@@ -896,9 +896,9 @@ namespace minoTec.Controls
             this._btnAlpha.ColorPressStroke = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
             this._btnAlpha.FadingSpeed = 35;
             this._btnAlpha.FlatAppearance.BorderSize = 0;
-            this._btnAlpha.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Normal;
+            this._btnAlpha.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnAlpha.Image = global::minoTec.Controls.Properties.Resources.table_cell;
-            this._btnAlpha.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Under;
+            this._btnAlpha.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Bottom;
             this._btnAlpha.ImageOffsetX = 3;
             this._btnAlpha.ImageOffsetY = 0;
             this._btnAlpha.IsPressed = false;
@@ -907,8 +907,8 @@ namespace minoTec.Controls
             this._btnAlpha.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlpha.Name = "_btnAlpha";
             this._btnAlpha.Radius = 6;
-            this._btnAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Vertical;
+            this._btnAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnAlpha.SplitDistance = 13;
             this._btnAlpha.Title = "";
             this._toolTip.SetToolTip(this._btnAlpha, resources.GetString("_btnAlpha.ToolTip"));
@@ -933,10 +933,10 @@ namespace minoTec.Controls
             this._btnColor.CurrentColor = System.Drawing.Color.Black;
             this._btnColor.FadingSpeed = 35;
             this._btnColor.FlatAppearance.BorderSize = 0;
-            this._btnColor.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Normal;
+            this._btnColor.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnColor.HasColor = true;
             this._btnColor.HasNoColorOption = false;
-            this._btnColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Under;
+            this._btnColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Bottom;
             this._btnColor.ImageOffsetX = 4;
             this._btnColor.ImageOffsetY = -2;
             this._btnColor.IsPressed = false;
@@ -946,8 +946,8 @@ namespace minoTec.Controls
             this._btnColor.Name = "_btnColor";
             this._btnColor.NoColorOptionCaption = "No Color";
             this._btnColor.Radius = 6;
-            this._btnColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Vertical;
+            this._btnColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnColor.SplitDistance = 13;
             this._btnColor.Title = "";
             this._toolTip.SetToolTip(this._btnColor, resources.GetString("_btnColor.ToolTip"));

@@ -23,11 +23,11 @@ namespace minoTec.Controls
 			_dataTransient = new FillSettings ();
 
 			// Each button ID is a FillType value, so the selected ID can be cast straight back to
-			// FillType. The colour button stands for GradualColor.
+			// FillType. The colour button stands for Color.
 			_rbGroupFillType     = new RadioButtonGroup ();
-			_rbGroupFillType.AddButton (_rbNoFill, (int) FillType.NotFill);
-			_rbGroupFillType.AddButton (_rbColor, (int) FillType.GradualColor);
-			_rbGroupFillType.AddButton (_rbPicture, (int) FillType.Picture	);
+			_rbGroupFillType.AddButton (_rbNoFill, (int) FillType.None);
+			_rbGroupFillType.AddButton (_rbColor, (int) FillType.Color);
+			_rbGroupFillType.AddButton (_rbPicture, (int) FillType.Image	);
 			_rbGroupFillType.AddButton (_rbGradient, (int) FillType.Gradient);
 			_rbGroupFillType.AddButton (_rbCurrentImage, (int) FillType.CurrentImage);
 
@@ -112,27 +112,27 @@ namespace minoTec.Controls
 
 		private void SetUIStatus ()
 		{
-			// The colour box is enabled only for GradualColor. A fill type not listed in the
+			// The colour box is enabled only for Color. A fill type not listed in the
 			// switch leaves every box's visibility as it was.
-			_gbColor.Enabled = _data.FillType == FillType.GradualColor;
+			_gbColor.Enabled = _data.FillType == FillType.Color;
 
 			switch (_data.FillType)
 			{
-				case FillType.NotFill:
+				case FillType.None:
 					_gbColor.Visible = false;
 					_gbImage.Visible = false;
 					_gbGradient.Visible = false;
 					_gbCurrentImage.Visible = false;
 					break;
 
-				case FillType.GradualColor:
+				case FillType.Color:
 					_gbImage.Visible = false;
 					_gbColor.Visible = true;
 					_gbGradient.Visible = false;
 					_gbCurrentImage.Visible = false;
 					break;
 
-				case FillType.Picture:
+				case FillType.Image:
 					_gbColor.Visible = false;
 					_gbImage.Visible = true;
 					_gbGradient.Visible = false;
@@ -308,7 +308,7 @@ namespace minoTec.Controls
 		{
 			// An embedded image is passed out only for the Picture fill type. Note that this
 			// clears the image in the panel's own data as well, not just in the copy handed out.
-			if (_data.FillType != FillType.Picture)
+			if (_data.FillType != FillType.Image)
 			{
 				_data.EmbeddedImage.Clear ();
 			}
@@ -464,8 +464,8 @@ namespace minoTec.Controls
 			this._btnColor.Name = "_btnColor";
 			this._btnColor.NoColorOptionCaption = "No Color";
 			this._btnColor.Radius = 6;
-			this._btnColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-			this._btnColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.ArrowOnly;
+			this._btnColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+			this._btnColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
 			this._btnColor.SplitDistance = 13;
 			this._btnColor.Title = "";
 			this._toolTip.SetToolTip(this._btnColor, resources.GetString("_btnColor.ToolTip"));
@@ -508,8 +508,8 @@ namespace minoTec.Controls
 			this._btnAlphaColor.MenuPos = new System.Drawing.Point(0, 0);
 			this._btnAlphaColor.Name = "_btnAlphaColor";
 			this._btnAlphaColor.Radius = 6;
-			this._btnAlphaColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-			this._btnAlphaColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.ArrowOnly;
+			this._btnAlphaColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+			this._btnAlphaColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
 			this._btnAlphaColor.SplitDistance = 13;
 			this._btnAlphaColor.Title = "";
 			this._toolTip.SetToolTip(this._btnAlphaColor, resources.GetString("_btnAlphaColor.ToolTip"));

@@ -269,7 +269,7 @@ namespace minoTec.Controls
             // 
             resources.ApplyResources(this._btnAlpha, "_btnAlpha");
             this._btnAlpha.AlphaValue = 255;
-            this._btnAlpha.Arrow = RibbonMenuButton.EArrow.ToDown;
+            this._btnAlpha.Arrow = RibbonMenuButton.EArrow.Down;
             this._btnAlpha.BackColor = System.Drawing.Color.Transparent;
             this._btnAlpha.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnAlpha.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -313,7 +313,7 @@ namespace minoTec.Controls
             this._btnStyleStrikeout.FlatAppearance.BorderSize = 0;
             this._btnStyleStrikeout.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnStyleStrikeout.GroupPos = RibbonMenuButton.EGroupPos.Right;
-            this._btnStyleStrikeout.ImageLocation = RibbonMenuButton.EImageLocation.None;
+            this._btnStyleStrikeout.ImageLocation = RibbonMenuButton.EImageLocation.Center;
             this._btnStyleStrikeout.ImageOffsetX = 2;
             this._btnStyleStrikeout.ImageOffsetY = 3;
             this._btnStyleStrikeout.IsPressed = false;
@@ -344,8 +344,8 @@ namespace minoTec.Controls
             this._btnStyleUnderline.FadingSpeed = 20;
             this._btnStyleUnderline.FlatAppearance.BorderSize = 0;
             this._btnStyleUnderline.ForeColor = System.Drawing.Color.DarkBlue;
-            this._btnStyleUnderline.GroupPos = RibbonMenuButton.EGroupPos.Center;
-            this._btnStyleUnderline.ImageLocation = RibbonMenuButton.EImageLocation.None;
+            this._btnStyleUnderline.GroupPos = RibbonMenuButton.EGroupPos.Middle;
+            this._btnStyleUnderline.ImageLocation = RibbonMenuButton.EImageLocation.Center;
             this._btnStyleUnderline.ImageOffsetX = 2;
             this._btnStyleUnderline.ImageOffsetY = 3;
             this._btnStyleUnderline.IsPressed = false;
@@ -376,8 +376,8 @@ namespace minoTec.Controls
             this._btnStyleItalic.FadingSpeed = 20;
             this._btnStyleItalic.FlatAppearance.BorderSize = 0;
             this._btnStyleItalic.ForeColor = System.Drawing.Color.DarkBlue;
-            this._btnStyleItalic.GroupPos = RibbonMenuButton.EGroupPos.Center;
-            this._btnStyleItalic.ImageLocation = RibbonMenuButton.EImageLocation.None;
+            this._btnStyleItalic.GroupPos = RibbonMenuButton.EGroupPos.Middle;
+            this._btnStyleItalic.ImageLocation = RibbonMenuButton.EImageLocation.Center;
             this._btnStyleItalic.ImageOffsetX = 2;
             this._btnStyleItalic.ImageOffsetY = 3;
             this._btnStyleItalic.IsPressed = false;
@@ -409,7 +409,7 @@ namespace minoTec.Controls
             this._btnStyleBold.FlatAppearance.BorderSize = 0;
             this._btnStyleBold.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnStyleBold.GroupPos = RibbonMenuButton.EGroupPos.Left;
-            this._btnStyleBold.ImageLocation = RibbonMenuButton.EImageLocation.None;
+            this._btnStyleBold.ImageLocation = RibbonMenuButton.EImageLocation.Center;
             this._btnStyleBold.ImageOffsetX = 2;
             this._btnStyleBold.ImageOffsetY = 3;
             this._btnStyleBold.IsPressed = false;
@@ -428,7 +428,7 @@ namespace minoTec.Controls
             // _btnColor
             // 
             resources.ApplyResources(this._btnColor, "_btnColor");
-            this._btnColor.Arrow = RibbonMenuButton.EArrow.ToDown;
+            this._btnColor.Arrow = RibbonMenuButton.EArrow.Down;
             this._btnColor.BackColor = System.Drawing.Color.Transparent;
             this._btnColor.ColorBarHeight = 3;
             this._btnColor.ColorBarLeft = 4;

@@ -194,7 +194,7 @@ namespace minoTec.Controls
             // 
             // _btnGradients
             // 
-            this._btnGradients.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Arrow_Normal;
+            this._btnGradients.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnGradients.BackColor = System.Drawing.Color.Transparent;
             this._btnGradients.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnGradients.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -206,9 +206,9 @@ namespace minoTec.Controls
             this._btnGradients.FadingSpeed = 35;
             this._btnGradients.FlatAppearance.BorderSize = 0;
             resources.ApplyResources(this._btnGradients, "_btnGradients");
-            this._btnGradients.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.GroupPos_Alone;
+            this._btnGradients.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnGradients.Image = global::minoTec.Controls.Properties.Resources.Rainbow;
-            this._btnGradients.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.ImgLocation_Center;
+            this._btnGradients.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnGradients.ImageOffsetX = 5;
             this._btnGradients.ImageOffsetY = 1;
             this._btnGradients.IsPressed = false;
@@ -217,9 +217,9 @@ namespace minoTec.Controls
             this._btnGradients.MenuPos = new System.Drawing.Point(0, 0);
             this._btnGradients.Name = "_btnGradients";
             this._btnGradients.Radius = 6;
-            this._btnGradients.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Show_Never;
+            this._btnGradients.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
             this._btnGradients.ShowItemToolTip = true;
-            this._btnGradients.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Slipt_None;
+            this._btnGradients.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnGradients.SplitDistance = 13;
             this._btnGradients.Title = "";
             this.toolTip.SetToolTip(this._btnGradients, resources.GetString("_btnGradients.ToolTip"));
@@ -320,7 +320,7 @@ namespace minoTec.Controls
             // 
             // _btnColorCurrent
             // 
-            this._btnColorCurrent.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Arrow_Normal;
+            this._btnColorCurrent.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnColorCurrent.BackColor = System.Drawing.Color.Transparent;
             this._btnColorCurrent.ColorBarHeight = 13;
             this._btnColorCurrent.ColorBarLeft = 4;
@@ -336,10 +336,10 @@ namespace minoTec.Controls
             this._btnColorCurrent.FadingSpeed = 35;
             this._btnColorCurrent.FlatAppearance.BorderSize = 0;
             resources.ApplyResources(this._btnColorCurrent, "_btnColorCurrent");
-            this._btnColorCurrent.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.GroupPos_Alone;
+            this._btnColorCurrent.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnColorCurrent.HasColor = true;
             this._btnColorCurrent.HasNoColorOption = false;
-            this._btnColorCurrent.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.ImgLocation_Center;
+            this._btnColorCurrent.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnColorCurrent.ImageOffsetX = 4;
             this._btnColorCurrent.ImageOffsetY = -1;
             this._btnColorCurrent.IsPressed = false;
@@ -349,8 +349,8 @@ namespace minoTec.Controls
             this._btnColorCurrent.Name = "_btnColorCurrent";
             this._btnColorCurrent.NoColorOptionCaption = "No Color";
             this._btnColorCurrent.Radius = 6;
-            this._btnColorCurrent.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Show_Never;
-            this._btnColorCurrent.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Slipt_None;
+            this._btnColorCurrent.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnColorCurrent.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnColorCurrent.SplitDistance = 13;
             this._btnColorCurrent.Title = "";
             this._btnColorCurrent.UseVisualStyleBackColor = true;
@@ -361,7 +361,7 @@ namespace minoTec.Controls
             // _btnAlphaCurrent
             // 
             this._btnAlphaCurrent.AlphaValue = 255;
-            this._btnAlphaCurrent.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Arrow_Normal;
+            this._btnAlphaCurrent.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnAlphaCurrent.BackColor = System.Drawing.Color.Transparent;
             this._btnAlphaCurrent.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnAlphaCurrent.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -372,9 +372,9 @@ namespace minoTec.Controls
             this._btnAlphaCurrent.FadingSpeed = 35;
             this._btnAlphaCurrent.FlatAppearance.BorderSize = 0;
             resources.ApplyResources(this._btnAlphaCurrent, "_btnAlphaCurrent");
-            this._btnAlphaCurrent.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.GroupPos_Alone;
+            this._btnAlphaCurrent.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnAlphaCurrent.Image = global::minoTec.Controls.Properties.Resources.table_cell;
-            this._btnAlphaCurrent.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.ImgLocation_Center;
+            this._btnAlphaCurrent.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnAlphaCurrent.ImageOffsetX = 3;
             this._btnAlphaCurrent.ImageOffsetY = 0;
             this._btnAlphaCurrent.IsPressed = false;
@@ -383,8 +383,8 @@ namespace minoTec.Controls
             this._btnAlphaCurrent.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlphaCurrent.Name = "_btnAlphaCurrent";
             this._btnAlphaCurrent.Radius = 6;
-            this._btnAlphaCurrent.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Show_Never;
-            this._btnAlphaCurrent.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Slipt_None;
+            this._btnAlphaCurrent.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnAlphaCurrent.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnAlphaCurrent.SplitDistance = 13;
             this._btnAlphaCurrent.Title = "";
             this._btnAlphaCurrent.UseVisualStyleBackColor = true;

@@ -535,8 +535,8 @@ namespace minoTec.Controls
         private void SetControlStatus()
         {
             //1. center offset
-            if (_data.GradientType == Interface.GradientType.TypeRadial ||
-                _data.GradientType == Interface.GradientType.TypeRectangular)
+            if (_data.GradientType == Interface.GradientType.Radial ||
+                _data.GradientType == Interface.GradientType.Rectangular)
             {
                 _gbCenterOffset.Visible = true;
                 _pnlRotation.Visible = false;

@@ -49,7 +49,7 @@ namespace minoTec.Controls
             // _btnCustomColor
             // 
             resources.ApplyResources(this._btnCustomColor, "_btnCustomColor");
-            this._btnCustomColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnCustomColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnCustomColor.BackColor = System.Drawing.Color.Transparent;
             this._btnCustomColor.ColorBarHeight = 13;
             this._btnCustomColor.ColorBarLeft = 4;

@@ -87,9 +87,9 @@ namespace minoTec.Controls
             this._btnSpecialCharSymbol.MenuPos = new System.Drawing.Point(0, 0);
             this._btnSpecialCharSymbol.Name = "_btnSpecialCharSymbol";
             this._btnSpecialCharSymbol.Radius = 6;
-            this._btnSpecialCharSymbol.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Auto;
+            this._btnSpecialCharSymbol.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
             this._btnSpecialCharSymbol.ShowItemToolTip = false;
-            this._btnSpecialCharSymbol.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Right;
+            this._btnSpecialCharSymbol.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnSpecialCharSymbol.SplitDistance = 13;
             this._btnSpecialCharSymbol.Title = "";
             this._toolTip.SetToolTip(this._btnSpecialCharSymbol, resources.GetString("_btnSpecialCharSymbol.ToolTip"));
@@ -255,8 +255,8 @@ namespace minoTec.Controls
             this._btnChooseShape.MenuPos = new System.Drawing.Point(0, 0);
             this._btnChooseShape.Name = "_btnChooseShape";
             this._btnChooseShape.Radius = 6;
-            this._btnChooseShape.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Auto;
-            this._btnChooseShape.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Right;
+            this._btnChooseShape.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnChooseShape.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnChooseShape.SplitDistance = 13;
             this._btnChooseShape.Title = "";
             this._toolTip.SetToolTip(this._btnChooseShape, resources.GetString("_btnChooseShape.ToolTip"));

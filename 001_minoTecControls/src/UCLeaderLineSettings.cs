@@ -39,10 +39,10 @@ namespace minoTec.Controls
 
             _ucTextPosition.SetChoices(new TextPositionType[] {
                 TextPositionType.Center,
-                TextPositionType.Up, 
+                TextPositionType.Top, 
                 TextPositionType.Left,
                 TextPositionType.Right,
-                TextPositionType.Down,
+                TextPositionType.Bottom,
             });
             // The position control starts from the default settings until SetData supplies real
             // ones.
@@ -293,7 +293,7 @@ namespace minoTec.Controls
             {
                 char formatChar = '\0';
                 // formatChar is used only when a symbol is actually selected.
-                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(ref formatChar))
+                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(out formatChar))
                 {
                     UtilUI.InsertCharToTextBox(_txtLabel, formatChar);
                     // Give focus back to the text box so typing continues at the inserted symbol.

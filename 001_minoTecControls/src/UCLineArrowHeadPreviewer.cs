@@ -40,7 +40,7 @@ namespace minoTec.Controls
         /// <summary>
         /// See <see cref="ArrowFocus"/>
         /// </summary>
-        minoTec.Interface.PreviewArrowFocus _focusEndPart = PreviewArrowFocus.NONE;
+        minoTec.Interface.PreviewArrowFocus _focusEndPart = PreviewArrowFocus.None;
 
         //-------------------------------------------------------------
         /// <summary>
@@ -86,11 +86,11 @@ namespace minoTec.Controls
                     // single-end focuses clear one side.
                     switch (_focusEndPart)
                     {
-                        case minoTec.Interface.PreviewArrowFocus.HEAD_ARROW:
+                        case minoTec.Interface.PreviewArrowFocus.End:
                             ls.StartArrow.Reset();
                             break;
 
-                        case minoTec.Interface.PreviewArrowFocus.TAIL_ARROW:
+                        case minoTec.Interface.PreviewArrowFocus.Begin:
                             ls.EndArrow.Reset();
                             break;
                     }
@@ -150,12 +150,12 @@ namespace minoTec.Controls
                 // other is cleared. With NONE both ends get copies of the same arrow.
                 switch (_focusEndPart)
                 {
-                    case minoTec.Interface.PreviewArrowFocus.HEAD_ARROW:
+                    case minoTec.Interface.PreviewArrowFocus.End:
                         ls.StartArrow.Reset();
                         ls.EndArrow.CopyFrom(data);
                         break;
 
-                    case minoTec.Interface.PreviewArrowFocus.TAIL_ARROW:
+                    case minoTec.Interface.PreviewArrowFocus.Begin:
                         ls.StartArrow.CopyFrom(data);
                         ls.EndArrow.Reset();
                         break;
@@ -240,12 +240,12 @@ namespace minoTec.Controls
                 // width.
                 switch (_focusEndPart)
                 {
-                    case minoTec.Interface.PreviewArrowFocus.HEAD_ARROW:
+                    case minoTec.Interface.PreviewArrowFocus.End:
                         pts.Add(new PointF(rc.X, c));
                         pts.Add(new PointF(r, c));
                         break;
 
-                    case minoTec.Interface.PreviewArrowFocus.TAIL_ARROW:
+                    case minoTec.Interface.PreviewArrowFocus.Begin:
                         pts.Add(new PointF(m, c));
                         pts.Add(new PointF(rc.Right, c));
                         break;

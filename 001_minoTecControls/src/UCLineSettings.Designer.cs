@@ -184,7 +184,7 @@ namespace minoTec.Controls
             // _btnStartArrows
             // 
             resources.ApplyResources(this._btnStartArrows, "_btnStartArrows");
-            this._btnStartArrows.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnStartArrows.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnStartArrows.BackColor = System.Drawing.Color.Transparent;
             this._btnStartArrows.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnStartArrows.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -247,7 +247,7 @@ namespace minoTec.Controls
             // 
             resources.ApplyResources(this._btnAlpha, "_btnAlpha");
             this._btnAlpha.AlphaValue = 255;
-            this._btnAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnAlpha.BackColor = System.Drawing.Color.Transparent;
             this._btnAlpha.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnAlpha.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -278,7 +278,7 @@ namespace minoTec.Controls
             // _btnColor
             // 
             resources.ApplyResources(this._btnColor, "_btnColor");
-            this._btnColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnColor.BackColor = System.Drawing.Color.Transparent;
             this._btnColor.ColorBarHeight = 3;
             this._btnColor.ColorBarLeft = 4;
@@ -381,7 +381,7 @@ namespace minoTec.Controls
             // _btnEndArrows
             // 
             resources.ApplyResources(this._btnEndArrows, "_btnEndArrows");
-            this._btnEndArrows.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnEndArrows.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnEndArrows.BackColor = System.Drawing.Color.Transparent;
             this._btnEndArrows.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnEndArrows.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -420,7 +420,7 @@ namespace minoTec.Controls
             // _btnDash
             // 
             resources.ApplyResources(this._btnDash, "_btnDash");
-            this._btnDash.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnDash.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnDash.BackColor = System.Drawing.Color.Transparent;
             this._btnDash.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnDash.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -450,7 +450,7 @@ namespace minoTec.Controls
             // _btnLineStyles
             // 
             resources.ApplyResources(this._btnLineStyles, "_btnLineStyles");
-            this._btnLineStyles.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnLineStyles.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnLineStyles.BackColor = System.Drawing.Color.Transparent;
             this._btnLineStyles.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnLineStyles.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);

@@ -582,15 +582,15 @@ namespace minoTec.Controls
         {
             if (sender == _spinThickness)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.LineWidth;
+                _lastChangedProperty = ShapeElementaryPropertyType.LineThickness;
             }
             else if (sender == _dashController)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.LineDash;
+                _lastChangedProperty = ShapeElementaryPropertyType.DashPattern;
             }
             else if (sender == _startLineArrowHeadController || sender == _endLineArrowHeadController)
             {
-                _lastChangedProperty = ShapeElementaryPropertyType.LineArrowHead;
+                _lastChangedProperty = ShapeElementaryPropertyType.StartEndArrow;
             }
             else if (sender == _lineStyleController)
             {

@@ -41,8 +41,8 @@ namespace minoTec.Controls
 			_clistScaleBarStyle.AddItem((int)ScaleBarStyle.ScaleLine, Properties.Resources.UCScaleBarSettings_StyleScaleLine);
 			_clistScaleBarStyle.AddItem((int)ScaleBarStyle.Bar, Properties.Resources.UCScaleBarSettings_StyleBar);
 
-			_ucTextPosition.SetChoices(new TextPositionType[] { TextPositionType.TopCenter, TextPositionType.BottomCenter, 
-								TextPositionType.LeftCenter, TextPositionType.RightCenter });
+			_ucTextPosition.SetChoices(new TextPositionType[] { TextPositionType.Top, TextPositionType.Bottom, 
+								TextPositionType.Left, TextPositionType.Right });
 			// The text position control holds its own state; it is loaded from _data here and in
 			// SetData, and read back in CollectDataFromUI.
 			_ucTextPosition.SetData(_data.TextPosition);
@@ -54,10 +54,10 @@ namespace minoTec.Controls
 
 			_clistScaleLineEnding = new ComboDropList();
 			_clistScaleLineEnding.Init(_cboxScaleLineEnding);
-			_clistScaleLineEnding.AddItem((int)ScaleLineEnding.BothEnding, Properties.Resources.UCScaleBarSettings_ScaleLineEndingBoth);
-			_clistScaleLineEnding.AddItem((int)ScaleLineEnding.LeftEnding, Properties.Resources.UCScaleBarSettings_ScaleLineEndingLeft);
-			_clistScaleLineEnding.AddItem((int)ScaleLineEnding.RightEnding, Properties.Resources.UCScaleBarSettings_ScaleLineEndingRight);
-			_clistScaleLineEnding.AddItem((int)ScaleLineEnding.OpenEnding, Properties.Resources.UCScaleBarSettings_ScaleLineEndingOpen);
+			_clistScaleLineEnding.AddItem((int)ScaleLineEnding.Both, Properties.Resources.UCScaleBarSettings_ScaleLineEndingBoth);
+			_clistScaleLineEnding.AddItem((int)ScaleLineEnding.Left, Properties.Resources.UCScaleBarSettings_ScaleLineEndingLeft);
+			_clistScaleLineEnding.AddItem((int)ScaleLineEnding.Right, Properties.Resources.UCScaleBarSettings_ScaleLineEndingRight);
+			_clistScaleLineEnding.AddItem((int)ScaleLineEnding.Open, Properties.Resources.UCScaleBarSettings_ScaleLineEndingOpen);
 
 			// This overrides the designer maximum of 1000 set in InitializeComponent, so the
 			// height limit comes from UtilUI rather than the designer.

@@ -220,7 +220,7 @@ namespace minoTec.Controls
             this._btnShadowColor.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Left;
             this._btnShadowColor.HasColor = true;
             this._btnShadowColor.HasNoColorOption = false;
-            this._btnShadowColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.MiddleDown;
+            this._btnShadowColor.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Bottom;
             this._btnShadowColor.ImageOffsetX = 4;
             this._btnShadowColor.ImageOffsetY = -2;
             this._btnShadowColor.IsPressed = false;
@@ -230,8 +230,8 @@ namespace minoTec.Controls
             this._btnShadowColor.Name = "_btnShadowColor";
             this._btnShadowColor.NoColorOptionCaption = "No Color";
             this._btnShadowColor.Radius = 6;
-            this._btnShadowColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnShadowColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Vertical;
+            this._btnShadowColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnShadowColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnShadowColor.SplitDistance = 13;
             this._btnShadowColor.Title = "";
             this._btnShadowColor.UseVisualStyleBackColor = true;
@@ -262,7 +262,7 @@ namespace minoTec.Controls
             resources.ApplyResources(this._btnShadowAlpha, "_btnShadowAlpha");
             this._btnShadowAlpha.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Left;
             this._btnShadowAlpha.Image = global::minoTec.Controls.Properties.Resources.table_cell;
-            this._btnShadowAlpha.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.MiddleDown;
+            this._btnShadowAlpha.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Bottom;
             this._btnShadowAlpha.ImageOffsetX = 3;
             this._btnShadowAlpha.ImageOffsetY = 0;
             this._btnShadowAlpha.IsPressed = false;
@@ -271,8 +271,8 @@ namespace minoTec.Controls
             this._btnShadowAlpha.MenuPos = new System.Drawing.Point(0, 0);
             this._btnShadowAlpha.Name = "_btnShadowAlpha";
             this._btnShadowAlpha.Radius = 6;
-            this._btnShadowAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnShadowAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Vertical;
+            this._btnShadowAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnShadowAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnShadowAlpha.SplitDistance = 13;
             this._btnShadowAlpha.Title = "";
             this._btnShadowAlpha.UseVisualStyleBackColor = true;

@@ -146,9 +146,9 @@ namespace minoTec.Controls
                 _dashController.SetData(_data.GetDash());
                 _lineWidthController.CurrentLineWidth = _data.Thickness;
 
-                // Only OutlineType.Outline shows a colour; any other type puts the colour button
+                // Only OutlineType.Color shows a colour; any other type puts the colour button
                 // into its "no outline" state.
-                bool bHasColor = _data.OutlineType == OutlineType.Outline;
+                bool bHasColor = _data.OutlineType == OutlineType.Color;
                 UIControlHelper.UpdateColorAndAlphaButtons(_data.Color, _btnColor, _btnAlpha, bHasColor);
 
             }
@@ -179,7 +179,7 @@ namespace minoTec.Controls
             // committed with it.
             _data.Color.SetColor((byte)_btnAlpha.TransientAlphaValue, colorData.Color);
             // A "no colour" choice keeps the colour but switches the outline off.
-            _data.OutlineType = colorData.HasColor ? OutlineType.Outline : OutlineType.NoLine;
+            _data.OutlineType = colorData.HasColor ? OutlineType.Color : OutlineType.None;
         }
 
         private void CollectTransientData()
@@ -197,7 +197,7 @@ namespace minoTec.Controls
             // Same rule as the committed path: a missing colour means no outline, and the alpha is
             // combined with the RGB colour.
             _dataTransient.Color.SetColor((byte)_btnAlpha.TransientAlphaValue, colorData.Color);
-            _dataTransient.OutlineType = colorData.HasColor ? OutlineType.Outline : OutlineType.NoLine;
+            _dataTransient.OutlineType = colorData.HasColor ? OutlineType.Color : OutlineType.None;
         }
 
         /// <summary>

@@ -146,7 +146,7 @@ namespace minoTec.Controls
             // 
             // _btnOutlineDash
             // 
-            this._btnOutlineDash.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.On;
+            this._btnOutlineDash.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnOutlineDash.BackColor = System.Drawing.Color.Transparent;
             this._btnOutlineDash.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnOutlineDash.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -167,8 +167,8 @@ namespace minoTec.Controls
             this._btnOutlineDash.MenuPos = new System.Drawing.Point(0, 0);
             this._btnOutlineDash.Name = "_btnOutlineDash";
             this._btnOutlineDash.Radius = 6;
-            this._btnOutlineDash.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.None;
-            this._btnOutlineDash.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.SplitDistance;
+            this._btnOutlineDash.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnOutlineDash.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnOutlineDash.SplitDistance = 15;
             this._btnOutlineDash.Title = "";
             this._toolTip.SetToolTip(this._btnOutlineDash, resources.GetString("_btnOutlineDash.ToolTip"));
@@ -212,7 +212,7 @@ namespace minoTec.Controls
             // _btnOutlineAlpha
             // 
             this._btnOutlineAlpha.AlphaValue = 255;
-            this._btnOutlineAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.On;
+            this._btnOutlineAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnOutlineAlpha.BackColor = System.Drawing.Color.Transparent;
             this._btnOutlineAlpha.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnOutlineAlpha.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -234,8 +234,8 @@ namespace minoTec.Controls
             this._btnOutlineAlpha.MenuPos = new System.Drawing.Point(0, 0);
             this._btnOutlineAlpha.Name = "_btnOutlineAlpha";
             this._btnOutlineAlpha.Radius = 6;
-            this._btnOutlineAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.None;
-            this._btnOutlineAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.SplitDistance;
+            this._btnOutlineAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnOutlineAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnOutlineAlpha.SplitDistance = 13;
             this._btnOutlineAlpha.Title = "";
             this._toolTip.SetToolTip(this._btnOutlineAlpha, resources.GetString("_btnOutlineAlpha.ToolTip"));
@@ -244,7 +244,7 @@ namespace minoTec.Controls
             // 
             // _btnOutlineColor
             // 
-            this._btnOutlineColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.On;
+            this._btnOutlineColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnOutlineColor.BackColor = System.Drawing.Color.Transparent;
             this._btnOutlineColor.ColorBarHeight = 3;
             this._btnOutlineColor.ColorBarLeft = 4;
@@ -273,8 +273,8 @@ namespace minoTec.Controls
             this._btnOutlineColor.Name = "_btnOutlineColor";
             this._btnOutlineColor.NoColorOptionCaption = "No Color";
             this._btnOutlineColor.Radius = 6;
-            this._btnOutlineColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.None;
-            this._btnOutlineColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.SplitDistance;
+            this._btnOutlineColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnOutlineColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnOutlineColor.SplitDistance = 13;
             this._btnOutlineColor.Title = "";
             this._btnOutlineColor.UseVisualStyleBackColor = true;
@@ -425,7 +425,7 @@ namespace minoTec.Controls
             // _btnTextFillAlphaImage
             // 
             this._btnTextFillAlphaImage.AlphaValue = 255;
-            this._btnTextFillAlphaImage.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.On;
+            this._btnTextFillAlphaImage.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnTextFillAlphaImage.BackColor = System.Drawing.Color.Transparent;
             this._btnTextFillAlphaImage.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnTextFillAlphaImage.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -447,8 +447,8 @@ namespace minoTec.Controls
             this._btnTextFillAlphaImage.MenuPos = new System.Drawing.Point(0, 0);
             this._btnTextFillAlphaImage.Name = "_btnTextFillAlphaImage";
             this._btnTextFillAlphaImage.Radius = 6;
-            this._btnTextFillAlphaImage.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.None;
-            this._btnTextFillAlphaImage.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.SplitDistance;
+            this._btnTextFillAlphaImage.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnTextFillAlphaImage.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnTextFillAlphaImage.SplitDistance = 13;
             this._btnTextFillAlphaImage.Title = "";
             this._toolTip.SetToolTip(this._btnTextFillAlphaImage, resources.GetString("_btnTextFillAlphaImage.ToolTip"));
@@ -466,7 +466,7 @@ namespace minoTec.Controls
             // 
             // _btnTextFillColor
             // 
-            this._btnTextFillColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.On;
+            this._btnTextFillColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnTextFillColor.BackColor = System.Drawing.Color.Transparent;
             this._btnTextFillColor.ColorBarHeight = 3;
             this._btnTextFillColor.ColorBarLeft = 4;
@@ -495,8 +495,8 @@ namespace minoTec.Controls
             this._btnTextFillColor.Name = "_btnTextFillColor";
             this._btnTextFillColor.NoColorOptionCaption = "No Color";
             this._btnTextFillColor.Radius = 6;
-            this._btnTextFillColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.None;
-            this._btnTextFillColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.SplitDistance;
+            this._btnTextFillColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnTextFillColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnTextFillColor.SplitDistance = 13;
             this._btnTextFillColor.Title = "";
             this._btnTextFillColor.UseVisualStyleBackColor = true;
@@ -514,7 +514,7 @@ namespace minoTec.Controls
             // _btnTextFillAlphaColor
             // 
             this._btnTextFillAlphaColor.AlphaValue = 255;
-            this._btnTextFillAlphaColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.On;
+            this._btnTextFillAlphaColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnTextFillAlphaColor.BackColor = System.Drawing.Color.Transparent;
             this._btnTextFillAlphaColor.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnTextFillAlphaColor.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -536,8 +536,8 @@ namespace minoTec.Controls
             this._btnTextFillAlphaColor.MenuPos = new System.Drawing.Point(0, 0);
             this._btnTextFillAlphaColor.Name = "_btnTextFillAlphaColor";
             this._btnTextFillAlphaColor.Radius = 6;
-            this._btnTextFillAlphaColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.None;
-            this._btnTextFillAlphaColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.SplitDistance;
+            this._btnTextFillAlphaColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnTextFillAlphaColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnTextFillAlphaColor.SplitDistance = 13;
             this._btnTextFillAlphaColor.Title = "";
             this._btnTextFillAlphaColor.UseVisualStyleBackColor = true;

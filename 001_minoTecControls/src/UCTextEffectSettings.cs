@@ -69,8 +69,8 @@ namespace minoTec.Controls
             _rbGroupOutlineType = new RadioButtonGroup();
             // Button IDs are the OutlineType values, so GetSelectedButtonID can be cast straight
             // back to OutlineType in CollectOutlineData.
-            _rbGroupOutlineType.AddButton(_rbOutlineNoLine, (int)OutlineType.NoLine);
-            _rbGroupOutlineType.AddButton(_rbOutlineSolidLine, (int)OutlineType.SolidLine);
+            _rbGroupOutlineType.AddButton(_rbOutlineNoLine, (int)OutlineType.None);
+            _rbGroupOutlineType.AddButton(_rbOutlineSolidLine, (int)OutlineType.Color);
 
             // line join
             _lineJoinPreviewer = new LineJoinPreviewer();
@@ -114,10 +114,10 @@ namespace minoTec.Controls
             _rbGroupTextFillType = new RadioButtonGroup();
             // Button IDs are FillType values. SetUIStatusTextFill switches on the same values to
             // decide which group box is visible.
-            _rbGroupTextFillType.AddButton(_rbTextFillNoFill, (int)FillType.NoFill);
+            _rbGroupTextFillType.AddButton(_rbTextFillNoFill, (int)FillType.None);
             _rbGroupTextFillType.AddButton(_rbTextFillColor, (int)FillType.Color);
-            _rbGroupTextFillType.AddButton(_rbTextFillPicture, (int)FillType.Picture);
-            _rbGroupTextFillType.AddButton(_rbTextFillGradient, (int)FillType.GradientMode);
+            _rbGroupTextFillType.AddButton(_rbTextFillPicture, (int)FillType.Image);
+            _rbGroupTextFillType.AddButton(_rbTextFillGradient, (int)FillType.Gradient);
 
             // color and alpha color
             _btnTextFillColor.DataChanged += new EventHandler(OnDataChanged);
@@ -338,7 +338,7 @@ namespace minoTec.Controls
         public override void GetSettingsData(IDataSettings data)
         {
             // clear private fill settings if not needed
-            if (_data.TextFill.FillType != FillType.Picture)
+            if (_data.TextFill.FillType != FillType.Image)
                 _data.TextFill.EmbeddedImage.Clear();
 
             data.CopyFrom(_data);
@@ -482,7 +482,7 @@ namespace minoTec.Controls
         /// </summary>
         private void SetUIStatusOutline(OutlineSettings data)
         {
-            _panelSolidOutline.Visible = (data.OutlineType == OutlineType.SolidLine);
+            _panelSolidOutline.Visible = (data.OutlineType == OutlineType.Color);
         }
 
         /// <summary>
@@ -491,18 +491,18 @@ namespace minoTec.Controls
         private void SetUIStatusTextFill(FillSettings data)
         {
             // The picture chooser is clickable only in picture fill mode.
-            _btnTextFillPicture.Enabled = (data.FillType == FillType.Picture);
+            _btnTextFillPicture.Enabled = (data.FillType == FillType.Image);
             _gbTextFillColor.Enabled = (data.FillType == FillType.Color);
 
             switch (data.FillType)
             {
-                case FillType.NoFill:
+                case FillType.None:
                     _gbTextFillColor.Visible = false;
                     _gbTextFillImage.Visible = false;
                     _gbGradient.Visible = false;
                     break;
 
-                case FillType.GradientMode:
+                case FillType.Gradient:
                     _gbTextFillColor.Visible = false;
                     _gbTextFillImage.Visible = false;
                     _gbGradient.Visible = true;
@@ -514,7 +514,7 @@ namespace minoTec.Controls
                     _gbTextFillColor.Visible = true;
                     break;
 
-                case FillType.Picture:
+                case FillType.Image:
                     _gbTextFillColor.Visible = false;
                     _gbGradient.Visible = false;
                     _gbTextFillImage.Visible = true;

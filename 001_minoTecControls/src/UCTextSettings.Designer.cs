@@ -210,7 +210,7 @@ namespace minoTec.Controls
             this._btnInsertTextFile.MenuPos = new System.Drawing.Point(0, 0);
             this._btnInsertTextFile.Name = "_btnInsertTextFile";
             this._btnInsertTextFile.Radius = 6;
-            this._btnInsertTextFile.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
+            this._btnInsertTextFile.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
             this._btnInsertTextFile.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnInsertTextFile.SplitDistance = 0;
             this._btnInsertTextFile.Title = "";
@@ -248,7 +248,7 @@ namespace minoTec.Controls
             this._btnSpecialCharSymbol.MenuPos = new System.Drawing.Point(0, 0);
             this._btnSpecialCharSymbol.Name = "_btnSpecialCharSymbol";
             this._btnSpecialCharSymbol.Radius = 6;
-            this._btnSpecialCharSymbol.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
+            this._btnSpecialCharSymbol.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
             this._btnSpecialCharSymbol.ShowItemToolTip = false;
             this._btnSpecialCharSymbol.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnSpecialCharSymbol.SplitDistance = 13;
@@ -284,7 +284,7 @@ namespace minoTec.Controls
             this._btnLineSpacing.MenuPos = new System.Drawing.Point(0, 0);
             this._btnLineSpacing.Name = "_btnLineSpacing";
             this._btnLineSpacing.Radius = 6;
-            this._btnLineSpacing.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
+            this._btnLineSpacing.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
             this._btnLineSpacing.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnLineSpacing.SplitDistance = 13;
             this._btnLineSpacing.Title = "";
@@ -313,7 +313,7 @@ namespace minoTec.Controls
             this._btnAlignRight.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnAlignRight.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Right;
             this._btnAlignRight.Image = global::minoTec.Controls.Properties.Resources.text_align_right;
-            this._btnAlignRight.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Best;
+            this._btnAlignRight.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnAlignRight.ImageOffsetX = 2;
             this._btnAlignRight.ImageOffsetY = 3;
             this._btnAlignRight.IsPressed = false;
@@ -322,8 +322,8 @@ namespace minoTec.Controls
             this._btnAlignRight.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlignRight.Name = "_btnAlignRight";
             this._btnAlignRight.Radius = 8;
-            this._btnAlignRight.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
-            this._btnAlignRight.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnAlignRight.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnAlignRight.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnAlignRight.SplitDistance = 0;
             this._btnAlignRight.Title = "";
             this._toolTip.SetToolTip(this._btnAlignRight, resources.GetString("_btnAlignRight.ToolTip"));
@@ -346,7 +346,7 @@ namespace minoTec.Controls
             this._btnAlignLeft.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnAlignLeft.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Left;
             this._btnAlignLeft.Image = global::minoTec.Controls.Properties.Resources.text_align_left;
-            this._btnAlignLeft.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Best;
+            this._btnAlignLeft.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnAlignLeft.ImageOffsetX = 2;
             this._btnAlignLeft.ImageOffsetY = 3;
             this._btnAlignLeft.IsPressed = false;
@@ -355,8 +355,8 @@ namespace minoTec.Controls
             this._btnAlignLeft.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlignLeft.Name = "_btnAlignLeft";
             this._btnAlignLeft.Radius = 8;
-            this._btnAlignLeft.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
-            this._btnAlignLeft.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnAlignLeft.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnAlignLeft.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnAlignLeft.SplitDistance = 0;
             this._btnAlignLeft.Title = "";
             this._toolTip.SetToolTip(this._btnAlignLeft, resources.GetString("_btnAlignLeft.ToolTip"));
@@ -379,7 +379,7 @@ namespace minoTec.Controls
             this._btnAlignCenter.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnAlignCenter.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Middle;
             this._btnAlignCenter.Image = global::minoTec.Controls.Properties.Resources.text_align_center;
-            this._btnAlignCenter.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Best;
+            this._btnAlignCenter.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnAlignCenter.ImageOffsetX = 2;
             this._btnAlignCenter.ImageOffsetY = 3;
             this._btnAlignCenter.IsPressed = false;
@@ -388,8 +388,8 @@ namespace minoTec.Controls
             this._btnAlignCenter.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlignCenter.Name = "_btnAlignCenter";
             this._btnAlignCenter.Radius = 8;
-            this._btnAlignCenter.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
-            this._btnAlignCenter.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnAlignCenter.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnAlignCenter.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnAlignCenter.SplitDistance = 0;
             this._btnAlignCenter.Title = "";
             this._toolTip.SetToolTip(this._btnAlignCenter, resources.GetString("_btnAlignCenter.ToolTip"));
@@ -412,7 +412,7 @@ namespace minoTec.Controls
             this._btnVAlignBottom.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnVAlignBottom.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Right;
             this._btnVAlignBottom.Image = global::minoTec.Controls.Properties.Resources.align_bellow;
-            this._btnVAlignBottom.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Best;
+            this._btnVAlignBottom.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnVAlignBottom.ImageOffsetX = 2;
             this._btnVAlignBottom.ImageOffsetY = 3;
             this._btnVAlignBottom.IsPressed = false;
@@ -421,8 +421,8 @@ namespace minoTec.Controls
             this._btnVAlignBottom.MenuPos = new System.Drawing.Point(0, 0);
             this._btnVAlignBottom.Name = "_btnVAlignBottom";
             this._btnVAlignBottom.Radius = 8;
-            this._btnVAlignBottom.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
-            this._btnVAlignBottom.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnVAlignBottom.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnVAlignBottom.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnVAlignBottom.SplitDistance = 0;
             this._btnVAlignBottom.Title = "";
             this._toolTip.SetToolTip(this._btnVAlignBottom, resources.GetString("_btnVAlignBottom.ToolTip"));
@@ -445,7 +445,7 @@ namespace minoTec.Controls
             this._btnVAlignTop.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnVAlignTop.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Left;
             this._btnVAlignTop.Image = global::minoTec.Controls.Properties.Resources.align_above;
-            this._btnVAlignTop.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Best;
+            this._btnVAlignTop.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnVAlignTop.ImageOffsetX = 2;
             this._btnVAlignTop.ImageOffsetY = 3;
             this._btnVAlignTop.IsPressed = false;
@@ -454,8 +454,8 @@ namespace minoTec.Controls
             this._btnVAlignTop.MenuPos = new System.Drawing.Point(0, 0);
             this._btnVAlignTop.Name = "_btnVAlignTop";
             this._btnVAlignTop.Radius = 8;
-            this._btnVAlignTop.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
-            this._btnVAlignTop.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnVAlignTop.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnVAlignTop.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnVAlignTop.SplitDistance = 0;
             this._btnVAlignTop.Title = "";
             this._toolTip.SetToolTip(this._btnVAlignTop, resources.GetString("_btnVAlignTop.ToolTip"));
@@ -478,7 +478,7 @@ namespace minoTec.Controls
             this._btnVAlignMiddle.ForeColor = System.Drawing.Color.DarkBlue;
             this._btnVAlignMiddle.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Middle;
             this._btnVAlignMiddle.Image = global::minoTec.Controls.Properties.Resources.align_middle;
-            this._btnVAlignMiddle.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Best;
+            this._btnVAlignMiddle.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnVAlignMiddle.ImageOffsetX = 2;
             this._btnVAlignMiddle.ImageOffsetY = 3;
             this._btnVAlignMiddle.IsPressed = false;
@@ -487,8 +487,8 @@ namespace minoTec.Controls
             this._btnVAlignMiddle.MenuPos = new System.Drawing.Point(0, 0);
             this._btnVAlignMiddle.Name = "_btnVAlignMiddle";
             this._btnVAlignMiddle.Radius = 8;
-            this._btnVAlignMiddle.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
-            this._btnVAlignMiddle.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnVAlignMiddle.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnVAlignMiddle.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnVAlignMiddle.SplitDistance = 0;
             this._btnVAlignMiddle.Title = "";
             this._toolTip.SetToolTip(this._btnVAlignMiddle, resources.GetString("_btnVAlignMiddle.ToolTip"));
@@ -540,7 +540,7 @@ namespace minoTec.Controls
             this._btnBulletedList.MenuPos = new System.Drawing.Point(0, 0);
             this._btnBulletedList.Name = "_btnBulletedList";
             this._btnBulletedList.Radius = 6;
-            this._btnBulletedList.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
+            this._btnBulletedList.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
             this._btnBulletedList.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnBulletedList.SplitDistance = 13;
             this._btnBulletedList.Title = "";
@@ -569,7 +569,7 @@ namespace minoTec.Controls
             numberedListSettings1.CustomFontSettings = customFontSettings5;
             numberedListSettings1.Id = new System.Guid("a7f2cae5-8cfe-4494-8f96-1d77283da688");
             numberedListSettings1.IsUpperCase = false;
-            numberedListSettings1.NumeralType = minoTec.Interface.NumeralType.Number;
+            numberedListSettings1.NumeralType = minoTec.Interface.NumeralType.Normal;
             numberedListSettings1.Prefix = "";
             numberedListSettings1.SizeFactor = 100D;
             numberedListSettings1.Spacing = 5D;
@@ -591,7 +591,7 @@ namespace minoTec.Controls
             this._btnNumberedList.MenuPos = new System.Drawing.Point(0, 0);
             this._btnNumberedList.Name = "_btnNumberedList";
             this._btnNumberedList.Radius = 6;
-            this._btnNumberedList.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
+            this._btnNumberedList.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
             this._btnNumberedList.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnNumberedList.SplitDistance = 13;
             this._btnNumberedList.Title = "";
@@ -622,7 +622,7 @@ namespace minoTec.Controls
             this._btnFirstLineIndent.MenuPos = new System.Drawing.Point(0, 0);
             this._btnFirstLineIndent.Name = "_btnFirstLineIndent";
             this._btnFirstLineIndent.Radius = 6;
-            this._btnFirstLineIndent.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
+            this._btnFirstLineIndent.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
             this._btnFirstLineIndent.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnFirstLineIndent.SplitDistance = 13;
             this._btnFirstLineIndent.Title = "";
@@ -704,7 +704,7 @@ namespace minoTec.Controls
             this._btnTextVariable.MenuPos = new System.Drawing.Point(0, 0);
             this._btnTextVariable.Name = "_btnTextVariable";
             this._btnTextVariable.Radius = 6;
-            this._btnTextVariable.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Never;
+            this._btnTextVariable.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
             this._btnTextVariable.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnTextVariable.SplitDistance = 15;
             this._btnTextVariable.Title = "";

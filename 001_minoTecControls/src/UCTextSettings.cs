@@ -481,7 +481,7 @@ namespace minoTec.Controls
                 }
                 else
                 {
-                    _data.TextListSettings.TextListType = TextListType.TextBulleted;
+                    _data.TextListSettings.TextListType = TextListType.Bulleted;
                     _data.TextListSettings.BulletedListSettings.CopyFrom(bs);
                 }
             }
@@ -500,7 +500,7 @@ namespace minoTec.Controls
                 }
                 else
                 {
-                    _data.TextListSettings.TextListType = TextListType.TextNumbered;
+                    _data.TextListSettings.TextListType = TextListType.Numbered;
                     _data.TextListSettings.NumberedListSettings.CopyFrom(ns);
                 }
             }
@@ -520,7 +520,7 @@ namespace minoTec.Controls
                 }
                 else
                 {
-                    _dataTransient.TextListSettings.TextListType = TextListType.TextBulleted;
+                    _dataTransient.TextListSettings.TextListType = TextListType.Bulleted;
                     _dataTransient.TextListSettings.BulletedListSettings.CopyFrom(bs);
                 }
             }
@@ -538,7 +538,7 @@ namespace minoTec.Controls
                 }
                 else
                 {
-                    _dataTransient.TextListSettings.TextListType = TextListType.TextNumbered;
+                    _dataTransient.TextListSettings.TextListType = TextListType.Numbered;
                     _dataTransient.TextListSettings.NumberedListSettings.CopyFrom(ns);
                 }
             }

@@ -48,7 +48,7 @@ namespace minoTec.Curve
             GenerateUpHillPoints(_ptsHighResolutionUpHill, HighResolutionNum);
         }
 
-        public static List<PointF> GenerateCurve(PointF ptFrom, PointF ptTo, bool flipped, int ridges, double waveHeight, ResolutionLevel resolutionLevel = ResolutionLevel.Medium)
+        public static List<PointF> GenerateCurve(PointF ptFrom, PointF ptTo, bool flipped, int ridges, double waveHeight, ResolutionLevel resolutionLevel = ResolutionLevel.Mid)
         {
             List<PointF> pts = new List<PointF>();
             double distance = UtilGraphic.CalcDistForPoints(ptFrom, ptTo);
@@ -214,7 +214,7 @@ namespace minoTec.Curve
         /// <summary>
         /// Unknown resolution levels fall back to the medium table.
         /// </summary>
-        private static List<Point2D> GetWaveDownHillBasePoints(ResolutionLevel resolutionLevel = ResolutionLevel.Medium)
+        private static List<Point2D> GetWaveDownHillBasePoints(ResolutionLevel resolutionLevel = ResolutionLevel.Mid)
         {
             switch (resolutionLevel)
             {
@@ -227,7 +227,7 @@ namespace minoTec.Curve
             }
         }
 
-        private static List<Point2D> GetWaveUpHillBasePoints(ResolutionLevel resolutionLevel = ResolutionLevel.Medium)
+        private static List<Point2D> GetWaveUpHillBasePoints(ResolutionLevel resolutionLevel = ResolutionLevel.Mid)
         {
             switch (resolutionLevel)
             {

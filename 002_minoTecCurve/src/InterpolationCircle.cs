@@ -39,7 +39,7 @@ namespace minoTec.Curve
         /// <summary>
         /// Returns a quarter arc around the centre. With includeEndingPoint it returns 181 points
         /// from 0 to 90 degrees inclusive; without it, 179 points with both ends left out. Any
-        /// direction other than the three named corners falls through to bottomRight.
+        /// direction other than the three named corners falls through to RightBottom.
         /// </summary>
         static public List<PointF> GetQuarter(double xCenter, double yCenter, double radius, EightWayDirection direction, bool includeEndingPoint=false)
         {
@@ -77,14 +77,14 @@ namespace minoTec.Curve
             {
                 // Both offsets are subtracted, which mirrors the arc into the upper-left quadrant.
                 // The order is kept as built.
-                case EightWayDirection.topLeft:
+                case EightWayDirection.LeftTop:
                     for (int i = 0; i < nPoints; i++)
                     {
                         r_list_double_x[i] = xCenter - r_list_double_x[i];
                         r_list_double_y[i] = yCenter - r_list_double_y[i];
                     }                
                     break;
-                case EightWayDirection.topRight:
+                case EightWayDirection.RightTop:
                     for (int i = 0; i < nPoints; i++)
                     {
                         r_list_double_x[i] = xCenter + r_list_double_x[i];
@@ -95,7 +95,7 @@ namespace minoTec.Curve
                     r_list_double_x.Reverse();
                     r_list_double_y.Reverse();
                     break;
-                case EightWayDirection.bottomLeft:
+                case EightWayDirection.LeftBottom:
                     for (int i = 0; i < nPoints; i++)
                     {
                         r_list_double_x[i] = xCenter - r_list_double_x[i];
@@ -132,7 +132,7 @@ namespace minoTec.Curve
             List<PointF> points = new List<PointF>();
             points.Capacity = TotalInterpolationPointCount;
 
-            List<PointF> ptsQuarterRightBottom = GetQuarter(xCenter, yCenter, radius, EightWayDirection.bottomRight, true); 
+            List<PointF> ptsQuarterRightBottom = GetQuarter(xCenter, yCenter, radius, EightWayDirection.RightBottom, true); 
             points.AddRange(ptsQuarterRightBottom);
 
             int cPoints = ptsQuarterRightBottom.Count;

@@ -32,7 +32,7 @@ namespace minoTec.Curve
 
             // Built at the origin so the scaling acts about the centre. The translation comes
             // afterwards.
-            List<PointF> ptsQuarterRightBottom = InterpolationCircle.GetQuarter(0, 0, radius, EightWayDirection.bottomRight, true);
+            List<PointF> ptsQuarterRightBottom = InterpolationCircle.GetQuarter(0, 0, radius, EightWayDirection.RightBottom, true);
             if (widthLargerthanHeight)
             {
                 UtilPointArray.MagnifyY(ptsQuarterRightBottom, (double)r.Height / r.Width);

@@ -142,7 +142,7 @@ namespace minoTec.Curve
                 // Only the high-resolution pass reports the arc end points. Those end points are
                 // the ones chained into the next corner for all three lists.
                 AddRoundCornerPointsTo(dataRoundCorner, ResolutionLevel.High, ptsDestHighResolution, out ptStartCorner, out ptEndCorner);
-                AddRoundCornerPointsTo(dataRoundCorner, ResolutionLevel.Middle, ptsDestMidResolution);
+                AddRoundCornerPointsTo(dataRoundCorner, ResolutionLevel.Mid, ptsDestMidResolution);
                 AddRoundCornerPointsTo(dataRoundCorner, ResolutionLevel.Low, ptsDestLowResolution);
 
                 generated = true;
@@ -177,13 +177,13 @@ namespace minoTec.Curve
                 angle = data.Reverse ? data.StartAngle + data.SweepAngle : data.StartAngle;
                 UtilGraphic.CalculatePointFrom(data.Center.X, data.Center.Y, data.Radius
                     , angle
-                    , ref x, ref y);
+                    , out x, out y);
                 ptStartCorner = new PointF((float)x, (float)y);
 
                 angle = data.Reverse ? data.StartAngle : data.StartAngle + data.SweepAngle;
                 UtilGraphic.CalculatePointFrom(data.Center.X, data.Center.Y, data.Radius
                     , angle
-                    , ref x, ref y);
+                    , out x, out y);
                 ptEndCorner = new PointF((float)x, (float)y);
             }
         }
@@ -219,7 +219,7 @@ namespace minoTec.Curve
                         steps = MinStepsHighResolution;
                     }
                     break;
-                case ResolutionLevel.Middle:
+                case ResolutionLevel.Mid:
                     steps = (int)(arcLength / 3.0 + 0.5);
                     if (steps < MinStepsMidResolution)
                     {

@@ -112,7 +112,7 @@ namespace minoTec.Curve
 			}
 
 			// The two lines don't intersect
-			if (!UtilGraphic.IntersectLines(ptA0, ptA1, ptB0, ptB1, ref ptIntersection))
+			if (!UtilGraphic.IntersectLines(ptA0, ptA1, ptB0, ptB1, out ptIntersection))
 			{
 				return false;
 			}

@@ -65,7 +65,7 @@ namespace minoTec.Curve
 			angleCenter = UtilAngleValue.NormalizeRotation(angleCenter);
 
 			double x = 0, y = 0;
-			UtilGraphic.CalculatePointFrom(ptIntersection.X, ptIntersection.Y, distCenterToIntersect, angleCenter, ref x, ref y);
+			UtilGraphic.CalculatePointFrom(ptIntersection.X, ptIntersection.Y, distCenterToIntersect, angleCenter, out x, out y);
 			data.Center = new Point2D(x, y);
 
 			return data;

@@ -102,10 +102,10 @@ namespace minoTec.Document
             ImageBasicMetaData basicMetaData = new ImageBasicMetaData();
             UtilImageBasicMetaData.ReadBasicMetaData(img, basicMetaData);
             ExifImageOrientation orientation = basicMetaData.ImageExifOrientation;
-            if (orientation == ExifImageOrientation.TopLeftReverse ||
-                orientation == ExifImageOrientation.RightTop ||
-                orientation == ExifImageOrientation.RightTopReverse ||
-                orientation == ExifImageOrientation.LeftTop)
+            if (orientation == ExifImageOrientation.VerticalFlipRotateRight90 ||
+                orientation == ExifImageOrientation.RotateRight90 ||
+                orientation == ExifImageOrientation.HorizontalFlipRotateRight90 ||
+                orientation == ExifImageOrientation.RotateLeft90)
             {
                 bNeedRotation = true;
             }

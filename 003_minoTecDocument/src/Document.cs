@@ -792,7 +792,7 @@ namespace minoTec.Document
         public void UpdateWithScaleInfo(ImageLengthScaleInfo data)
         {
             _scaleInfo.CopyFrom(data);
-            foreach (IShape shape in this.GetShapesByType(ShapeType.LengthScale))
+            foreach (IShape shape in this.GetShapesByType((int)ShapeType.LengthScale))
             {
                 ShapeLengthScale scale = shape as ShapeLengthScale;
                 if (scale != null)

@@ -301,12 +301,12 @@ namespace minoTec.Document
                 if (string.IsNullOrEmpty(strImageFile))
                 {
                     settings.FileName = string.Empty;
-                    settings.ImageType = ImageType.NotSupported;
+                    settings.ImageType = ImageType.Unknown;
                 }
                 else
                 {
                     string strImageName = Path.GetFileNameWithoutExtension(strImageFile);
-                    var ext = _defaultExportImageSettings.ImageType != ImageType.NotSupported ?
+                    var ext = _defaultExportImageSettings.ImageType != ImageType.Unknown ?
                                     UtilImageFileName.GetImageFileExt(_defaultExportImageSettings.ImageType) :
                                         Path.GetExtension(strImageFile);
                     // Example: image "photo.png", appendix "_marked" and a JPEG default give

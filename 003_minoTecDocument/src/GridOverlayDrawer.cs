@@ -21,7 +21,7 @@ namespace minoTec.Document {
         public bool HasGridUnderneathShapes {
             get {
                 if (_data.HasGrid) {
-                    return _data.ZOrder == GridOverlayZOrder.UnderneathPictureShape;
+                    return _data.ZOrder == GridOverlayZOrder.UnderneathShapes;
                 }
 
                 return false;
@@ -34,7 +34,7 @@ namespace minoTec.Document {
         public bool HasGridOverShapes {
             get {
                 if (_data.HasGrid) {
-                    return _data.ZOrder == GridOverlayZOrder.OverPictureShape;
+                    return _data.ZOrder == GridOverlayZOrder.OverShapes;
                 }
 
                 return false;
@@ -99,25 +99,25 @@ namespace minoTec.Document {
             List<double> yPositions = new List<double>();
 
             switch (_data.Align) {
-                case GridOverlayAlignType.TopBottom:
+                case GridOverlayAlignType.RightTop:
                     BuildHorizontalLinesFromTop(rBox, yPositions);
                     break;
 
-                case GridOverlayAlignType.BottomTop:
+                case GridOverlayAlignType.RightBottom:
                     BuildHorizontalLinesFromBottom(rBox, yPositions);
                     break;
 
                 // Incremental steps rows from the bottom but columns from the left, so numbering
                 // grows from the lower-left corner.
-                case GridOverlayAlignType.Incremental:
+                case GridOverlayAlignType.LeftBottom:
                     BuildHorizontalLinesFromBottom(rBox, yPositions);
                     break;
 
-                case GridOverlayAlignType.Vertical:
+                case GridOverlayAlignType.Center:
                     BuildHorizontalLinesFromCenter(rBox, yPositions);
                     break;
 
-                case GridOverlayAlignType.CenterCrossing:
+                case GridOverlayAlignType.CenterOnCrossing:
                     BuildHorizontalLinesFromCenterCrossing(rBox, yPositions);
                     break;
 
@@ -142,23 +142,23 @@ namespace minoTec.Document {
             switch (_data.Align) {
                 // TopBottom and BottomTop both step columns from the right edge; only the row
                 // direction differs.
-                case GridOverlayAlignType.TopBottom:
+                case GridOverlayAlignType.RightTop:
                     BuildVerticalLinesFromRight(rBox, xPositions);
                     break;
 
-                case GridOverlayAlignType.BottomTop:
+                case GridOverlayAlignType.RightBottom:
                     BuildVerticalLinesFromRight(rBox, xPositions);
                     break;
 
-                case GridOverlayAlignType.Incremental:
+                case GridOverlayAlignType.LeftBottom:
                     BuildVerticalLinesFromLeft(rBox, xPositions);
                     break;
 
-                case GridOverlayAlignType.Vertical:
+                case GridOverlayAlignType.Center:
                     BuildVerticalLinesFromCenter(rBox, xPositions);
                     break;
 
-                case GridOverlayAlignType.CenterCrossing:
+                case GridOverlayAlignType.CenterOnCrossing:
                     BuildVerticalLinesFromCenterCrossing(rBox, xPositions);
                     break;
 

@@ -8,6 +8,7 @@ using System.IO.Compression;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Xml;
+using minoTec.Interface;
 using minoTec.Utility;
 
 namespace minoTec.Document
@@ -356,6 +357,9 @@ namespace minoTec.Document
         {
             using (Stream partStream = part.GetStream())
             {
+                // Truncates first, as the other writers do, so a shorter XML cannot leave the end
+                // of a longer earlier one behind (Mono's package keeps the old part's bytes).
+                partStream.SetLength(0);
                 UtilXML.SaveXmlToStream(xml, partStream);
             }
         }
@@ -378,19 +382,19 @@ namespace minoTec.Document
                 String sImageMimeType;
                 switch (imageType)
                 {
-                    case ImageType.bmp:
+                    case ImageType.Bmp:
                         sImageMimeType = ("image/bmp");
                         break;
-                    case ImageType.jpeg:
+                    case ImageType.Jpeg:
                         sImageMimeType = ("image/jpeg");
                         break;
-                    case ImageType.gif:
+                    case ImageType.Gif:
                         sImageMimeType = ("image/gif");
                         break;
-                    case ImageType.tiff:
+                    case ImageType.Tiff:
                         sImageMimeType = ("image/tiff");
                         break;
-                    case ImageType.png:
+                    case ImageType.Png:
                         sImageMimeType = ("image/png");
                         break;
                     default:

@@ -31,16 +31,16 @@ namespace minoTec.Document
         #region helpers
         private static AnchorPosition DetermineAnchorPosition(ObjectsAlignType horizontalAlign, ObjectsAlignType verticalAlign)
         {
-            AnchorPosition anchorPosition = AnchorPosition.CENTER;
+            AnchorPosition anchorPosition = AnchorPosition.Center;
             switch (horizontalAlign)
             {
                 case ObjectsAlignType.LeftAlign:
                     {
                         switch (verticalAlign)
                         {
-                            case ObjectsAlignType.TopAlign: anchorPosition = AnchorPosition.TOP_LEFT; break;
-                            case ObjectsAlignType.BottomAlign: anchorPosition = AnchorPosition.BOTTOM_LEFT; break;
-                            default: anchorPosition = AnchorPosition.CENTER_LEFT; break;
+                            case ObjectsAlignType.TopAlign: anchorPosition = AnchorPosition.LeftTop; break;
+                            case ObjectsAlignType.BottomAlign: anchorPosition = AnchorPosition.LeftBottom; break;
+                            default: anchorPosition = AnchorPosition.Left; break;
                         }
                     }
                     break;
@@ -48,9 +48,9 @@ namespace minoTec.Document
                     {
                         switch (verticalAlign)
                         {
-                            case ObjectsAlignType.TopAlign: anchorPosition = AnchorPosition.TOP_RIGHT; break;
-                            case ObjectsAlignType.BottomAlign: anchorPosition = AnchorPosition.BOTTOM_RIGHT; break;
-                            default: anchorPosition = AnchorPosition.CENTER_RIGHT; break;
+                            case ObjectsAlignType.TopAlign: anchorPosition = AnchorPosition.RightTop; break;
+                            case ObjectsAlignType.BottomAlign: anchorPosition = AnchorPosition.RightBottom; break;
+                            default: anchorPosition = AnchorPosition.Right; break;
                         }
                     }
                     break;
@@ -58,9 +58,9 @@ namespace minoTec.Document
                     {
                         switch (verticalAlign)
                         {
-                            case ObjectsAlignType.TopAlign: anchorPosition = AnchorPosition.TOP_CENTER; break;
-                            case ObjectsAlignType.BottomAlign: anchorPosition = AnchorPosition.BOTTOM_CENTER; break;
-                            default: anchorPosition = AnchorPosition.CENTER; break;
+                            case ObjectsAlignType.TopAlign: anchorPosition = AnchorPosition.Top; break;
+                            case ObjectsAlignType.BottomAlign: anchorPosition = AnchorPosition.Bottom; break;
+                            default: anchorPosition = AnchorPosition.Center; break;
                         }
                     }
                     break;

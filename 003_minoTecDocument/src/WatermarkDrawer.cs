@@ -181,7 +181,7 @@ namespace minoTec.Document
                 col = 0;
 
                 //for calc the x pos when drawing watermark in tile with staggered pattern
-                if (tile.TilePattern == TilePattern.Staggered)
+                if (tile.TilePattern == TilePattern.Diamond)
                 {
                     if (row % 2 == 1)
                     {
@@ -237,7 +237,7 @@ namespace minoTec.Document
                     // height 50 gives a centre of 200 and a top of 175.
                     yNew = (float)(yCenter - rContent.Height / 2.0f);
                     break;
-                case AnchorPosition.TopLeft:
+                case AnchorPosition.LeftTop:
                     xNew = rContainer.X + (float)anchor.XOffset;
                     yNew = rContainer.Y + (float)anchor.YOffset;
                     break;
@@ -248,7 +248,7 @@ namespace minoTec.Document
 
                     yNew = rContainer.Y + (float)anchor.YOffset;
                     break;
-                case AnchorPosition.TopRight:
+                case AnchorPosition.RightTop:
 
                     // calc the left pos by right pos
                     xNew = (float)(rContainer.Right + anchor.XOffset - rContent.Width);
@@ -265,7 +265,7 @@ namespace minoTec.Document
 
                     break;
 
-                case AnchorPosition.BottomRight:
+                case AnchorPosition.RightBottom:
 
                     // calc the left pos by right pos
                     xNew = (float)(rContainer.Right + anchor.XOffset - rContent.Width);
@@ -281,7 +281,7 @@ namespace minoTec.Document
                     yNew = (float)(rContainer.Bottom + anchor.YOffset - rContent.Height);
                     break;
 
-                case AnchorPosition.BottomLeft:
+                case AnchorPosition.LeftBottom:
                    
                     xNew = rContainer.X + (float)anchor.XOffset;
                     yNew = (float)(rContainer.Bottom + anchor.YOffset - rContent.Height);

@@ -41,7 +41,7 @@ namespace minoTec.Document
             shapeText.StyleSettings.FontSettings.Size = 24;
 
             // The text shape is resized to fit its text at the 24 point size set above.
-            UtilText.AutoResizeForTextShapeAt(shapeText);
+            UtilText.AutoResizeForTextShape(shapeText);
             return shapeText;
         }
 
@@ -53,7 +53,7 @@ namespace minoTec.Document
             data.IsEnabled = true;
 
             data.PositionInfo.PositionType = WatermarkPositionType.Anchor;
-            data.PositionInfo.Anchor.AnchorPosition = AnchorPosition.BottomRight;
+            data.PositionInfo.Anchor.AnchorPosition = AnchorPosition.RightBottom;
             // Negative offsets keep the bottom-right anchored watermark 10 units inside the
             // picture edge.
             data.PositionInfo.Anchor .XOffset = -10;

@@ -38,10 +38,10 @@ namespace minoTec.Document
         {
             _settings = new ShapeAsPictureSettings();
             // Settings are fixed at construction, so every intermediate bitmap has a transparent
-            // background and the normal image type.
+            // background and an image type with an alpha channel.
             _settings.IsBackgroundTransparent = true; //intermedia bmp is always transparent
-            _settings.DefaultImageType = ImageType.Normal;
-            _shapeBitmapCreator = new ShapeBitmapCreator(_settings);
+            _settings.DefaultImageType = ImageType.Png;
+            _shapeBitmapCreator = new ShapeBitmapCreator(_settings, null);
         }
 
 
@@ -52,7 +52,7 @@ namespace minoTec.Document
                 int marginLeft = 0, marginTop = 0;
                 // The creator reports the margins it added around the shape. The drawer subtracts
                 // them later so that the shape, not the bitmap edge, lands on the anchor.
-                Bitmap bmpTmp = _shapeBitmapCreator.CreateBitmapFromShape(watermark.ShapeInfo.Shape, ImageType.Normal, ref marginLeft, ref marginTop);
+                Bitmap bmpTmp = _shapeBitmapCreator.CreateBitmapFromShape(watermark.ShapeInfo.Shape, ImageType.Png, out marginLeft, out marginTop);
                 // Alpha is applied once to the cached bitmap, so changing Alpha needs a new bitmap
                 // before it shows.
                 UtilBitmap.AdjustBitmapAlpha(bmpTmp, watermark.ShapeInfo.Alpha);

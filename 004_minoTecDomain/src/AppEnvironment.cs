@@ -512,7 +512,7 @@ namespace minoTec.Domain
                 {
                     switch (obj.SettingsType)
                     {
-                        case SettingsType.BlockTextLineSpacing:
+                        case SettingsType.LineSpacing:
                             // A null payload from a failed 'as' cast reaches CopyFrom. Any
                             // exception it throws is caught below and shown to the user.
                             _settings.DrawingSettings.BlockText.LineSpacing.CopyFrom(
@@ -521,7 +521,7 @@ namespace minoTec.Domain
                         case SettingsType.Shadow:
                             _settings.PreferredShadow.CopyFrom(obj.Data as ShadowSettings);
                             break;
-                        case SettingsType.HighlightSettings:
+                        case SettingsType.Highlight:
                             _settings.EditSettings.HighlightSettings.CopyFrom(
                                     obj.Data as HighlightSettings );
                             break;

@@ -235,7 +235,7 @@ namespace minoTec.Domain
 
                 // Entries whose category name is unknown are dropped. The action is kept even if
                 // it did not resolve, because only the category is checked.
-                if (category == ButtonCategoryType.Empty)
+                if (category == ButtonCategoryType.Unknown)
                 {
                     continue;
                 }
@@ -761,9 +761,9 @@ namespace minoTec.Domain
             data.DefaultImageType = NameTypeConverter.GetImageTypeByName(strValue);
             // An unknown or missing image type name falls back to Bmp24Bit instead of staying
             // Empty.
-            if (data.DefaultImageType == ImageType.Empty)
+            if (data.DefaultImageType == ImageType.Unknown)
             {
-                data.DefaultImageType = ImageType.Bmp24Bit;
+                data.DefaultImageType = ImageType.Bmp;
             }
 
             CommonDataPersister.ReadSimpleColor2(node.SelectSingleNode("BackColor"), data.BackColor);
@@ -790,10 +790,10 @@ namespace minoTec.Domain
             String strValue = UtilXML.GetXMLAttrWithDefaultValue(node, "ImageType", "");
             data.ImageType = NameTypeConverter.GetImageTypeByName(strValue);
 
-            // Here, unlike ShapeAsPicture, the fallback is ImageType.Default.
-            if (data.ImageType == ImageType.Empty)
+            // Here, unlike ShapeAsPicture, the fallback is ImageType.FollowProjectFile.
+            if (data.ImageType == ImageType.Unknown)
             {
-                data.ImageType = ImageType.Default;
+                data.ImageType = ImageType.FollowProjectFile;
             }
 
             // JPEG quality defaults to 95 and the zoom factor to 100. Neither is range-checked
@@ -860,7 +860,7 @@ namespace minoTec.Domain
             data.DelayedSeconds = UtilXML.GetXMLAttrWithDefaultValue(node, "DelayedSeconds", 12);
             // The default capture method is the converter's own name for DisplayScreen. This keeps
             // the default in step with whatever name that converter produces.
-            String displayRegion = NameTypeConverter.GetScreenCaptureTypeName(ScreenCaptureType.DisplayScreen);
+            String displayRegion = NameTypeConverter.GetScreenCaptureTypeName(ScreenCaptureType.EntireScreen);
             String strMethod = UtilXML.GetXMLAttrWithDefaultValue(node, "DelayedCaptureMethod", displayRegion);
             data.CaptureType = NameTypeConverter.GetScreenCaptureTypeByName(strMethod);
         }
@@ -1296,7 +1296,7 @@ namespace minoTec.Domain
             ReadSecondLevelNumberSettings(node.SelectSingleNode("SecondLevelNumberSettings"), data.SecondLevelNumberSettings);
             // The custom shape is read only when ShapeType says CustomShape. ReadShape gets a null
             // node if the element is missing.
-            if (data.ShapeType == StampShapeType.CustomShape)
+            if (data.ShapeType == StampShapeType.Custom)
             {
                 XmlNode child = node.SelectSingleNode("CustomShape");
                 data.Shape = ShapePersister.ReadShape(child);
@@ -1354,7 +1354,7 @@ namespace minoTec.Domain
 
             // Letter stamps have no second-level settings, so the shape check follows directly
             // after the size is validated.
-            if (data.ShapeType == StampShapeType.CustomShape)
+            if (data.ShapeType == StampShapeType.Custom)
             {
                 XmlNode child = node.SelectSingleNode("CustomShape");
                 data.Shape = ShapePersister.ReadShape(child);
@@ -2603,7 +2603,7 @@ namespace minoTec.Domain
 
             // The custom shape is written only for the CustomShape type. The reader checks the
             // same condition.
-            if (data.ShapeType == StampShapeType.CustomShape)
+            if (data.ShapeType == StampShapeType.Custom)
             {
                 ShapePersister.SaveShape(UtilXML.AppendChildNode(node, "CustomShape"), data.Shape);
             }
@@ -2650,7 +2650,7 @@ namespace minoTec.Domain
             String strValue = NameTypeConverter.GetStampShapeName(data.ShapeType);
             UtilXML.SaveXMLAttrValue(node, "ShapeType", strValue);
 
-            if (data.ShapeType == StampShapeType.CustomShape)
+            if (data.ShapeType == StampShapeType.Custom)
             {
                 ShapePersister.SaveShape(UtilXML.AppendChildNode(node, "CustomShape"), data.Shape);
             }

@@ -191,7 +191,7 @@ namespace minoTec.Domain
             {
                 if (_screenCaptureOperation != null)
                 {
-                    return _screenCaptureOperation.CaptureType != ScreenCaptureType.Unknown;
+                    return _screenCaptureOperation.CaptureType != ScreenCaptureType.None;
                 }
                 return false;
             }

@@ -68,16 +68,16 @@ namespace minoTec.Domain
             BasicLine line = item as BasicLine;
 
             Point p1 = Point.Empty, p2 = Point.Empty;
-            using (AutoRestoreGraphics ars = new AutoRestoreGraphics(g, GraphicsQuality.MostQuality))
+            using (AutoRestoreGraphics ars = new AutoRestoreGraphics(g, GraphicsQuality.High))
             {
                 if (line != null && line.Thickness > 0)
                 {
-                    UtilGraphic.CalcRectangleVCentralLine(r, ref p1, ref p2);
+                    UtilGraphic.CalcRectangleVCentralLine(r, out p1, out p2);
 
                     double dRatioStretch = CalcLineThicknessFactor(line);
                     switch (line.BasicLineType)
                     {
-                        case BasicLineType.Solid:
+                        case BasicLineType.Basic:
                             BasicLineDrawer.DrawLine(g, p1, p2, line, dRatioStretch);
                             break;
                         case BasicLineType.Track:
@@ -136,7 +136,7 @@ namespace minoTec.Domain
             double dRatioStretch = 0;
             switch (line.BasicLineType)
             {
-                case BasicLineType.Solid:
+                case BasicLineType.Basic:
                     {
                         double lWidth = Math.Min(line.Thickness, _sampleLineThickness);
                         if (line.Thickness > 0)

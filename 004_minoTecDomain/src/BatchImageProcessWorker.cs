@@ -172,8 +172,8 @@ namespace minoTec.Domain
             switch (type)
             {
                 case ImageType.Bmp:
-                case ImageType.Jpg:
-                case ImageType.Tif:
+                case ImageType.Jpeg:
+                case ImageType.Tiff:
                     bSupported = true;
                     break;
                 default:

@@ -82,7 +82,7 @@ namespace minoTec.Domain
             {
                 if (iButton == _btnCurrent)
                 {
-                    iButton.SetFaceColor(ButtonStatus.Selected);
+                    iButton.SetFaceColor(ButtonStatus.On);
                 }
                 else
                 {

@@ -45,7 +45,7 @@ namespace minoTec.Domain
             switch (anchor)
             {
                 // middle
-                case AnchorPosition.Middle:
+                case AnchorPosition.Center:
                     // Integer division truncates toward zero: a 100 wide image with a 45 wide box
                     // gives X = 27. A box larger than the image gives a negative offset, such as
                     // (100 - 120) / 2 = -10.
@@ -63,13 +63,13 @@ namespace minoTec.Domain
                     break;
 
                 //top-left
-                case AnchorPosition.TopLeft:
+                case AnchorPosition.LeftTop:
                     rcBackground.X = 0;
                     rcBackground.Y = 0;
                     break;
 
                 //top-middle
-                case AnchorPosition.TopCenter:
+                case AnchorPosition.Top:
                     rcBackground.X = 0;
                     rcBackground.Y = 0;
                     // Top-centre keeps the height but stretches the width to the image, so X is 0
@@ -78,7 +78,7 @@ namespace minoTec.Domain
                     break;
 
                 //top-right
-                case AnchorPosition.TopRight:
+                case AnchorPosition.RightTop:
                     // Right-aligned: a 100 wide image with a 30 wide box gives X = 70; a box wider
                     // than the image gives a negative X.
                     rcBackground.X = _szImage.Width - rcBackground.Width;
@@ -93,13 +93,13 @@ namespace minoTec.Domain
                     break;
 
                 //bottom-right
-                case AnchorPosition.BottomRight:
+                case AnchorPosition.RightBottom:
                     rcBackground.X = _szImage.Width - rcBackground.Width;
                     rcBackground.Y = _szImage.Height - rcBackground.Height;
                     break;
 
                 //bottom-middle
-                case AnchorPosition.BottomCenter:
+                case AnchorPosition.Bottom:
                     // Bottom-centre is handled like top-centre: full image width, X of 0, and the
                     // box bottom on the image bottom.
                     rcBackground.X = 0;
@@ -108,14 +108,14 @@ namespace minoTec.Domain
                     break;
 
                 //bottom-left
-                case AnchorPosition.BottomLeft:
+                case AnchorPosition.LeftBottom:
                     rcBackground.X = 0;
                     rcBackground.Y = _szImage.Height - rcBackground.Height;
                     break;
 
                 // Manual placement leaves the box unchanged, although it is still written back
                 // below.
-                case AnchorPosition.ManualSet:
+                case AnchorPosition.None:
                 default:
                     break;
             }
@@ -145,7 +145,7 @@ namespace minoTec.Domain
             switch (anchor)
             {
                 // middle
-                case AnchorPosition.Middle:
+                case AnchorPosition.Center:
                     bChangeWidth = true;
                     bChangeHeight = true;
                     break;
@@ -159,24 +159,24 @@ namespace minoTec.Domain
                     break;
 
                 // top, bottom
-                case AnchorPosition.TopCenter:
+                case AnchorPosition.Top:
                 // TopCenter and BottomCenter fix the width to the image, so only the height is
                 // free.
-                case AnchorPosition.BottomCenter:
+                case AnchorPosition.Bottom:
                     bChangeHeight = true;
                     break;
 
                 // corners
-                case AnchorPosition.TopLeft:
-                case AnchorPosition.TopRight:
-                case AnchorPosition.BottomRight:
-                case AnchorPosition.BottomLeft:
+                case AnchorPosition.LeftTop:
+                case AnchorPosition.RightTop:
+                case AnchorPosition.RightBottom:
+                case AnchorPosition.LeftBottom:
                     bChangeWidth = true;
                     bChangeHeight = true;
                     break;
 
                 // Manual
-                case AnchorPosition.ManualSet:
+                case AnchorPosition.None:
                 // Manual and any unlisted anchor allow all four fields to be edited.
                 default:
                     bChangeLeft = true;
@@ -200,7 +200,7 @@ namespace minoTec.Domain
 
             switch (anchor)
             {
-                case AnchorPosition.Middle:
+                case AnchorPosition.Center:
                     // Uses the same truncating division as the placement code, so an odd
                     // difference like 55 / 2 = 27 matches exactly.
                     if (r.X == (_szImage.Width - r.Width) / 2 && r.Y == (_szImage.Height - r.Height) / 2)
@@ -216,21 +216,21 @@ namespace minoTec.Domain
                     }
                     break;
              
-                case AnchorPosition.TopLeft:
+                case AnchorPosition.LeftTop:
                     if (r.X == 0 && r.Y == 0)
                     {
                         bRet = true;
                     }
                     break;
                
-                case AnchorPosition.TopCenter:
+                case AnchorPosition.Top:
                     if (r.X == 0 && r.Y == 0 && r.Width == _szImage.Width)
                     {
                         bRet = true;
                     }
                     break;
                
-                case AnchorPosition.TopRight:
+                case AnchorPosition.RightTop:
                     if (r.X == _szImage.Width - r.Width && r.Y == 0)
                     {
                         bRet = true;
@@ -244,28 +244,28 @@ namespace minoTec.Domain
                     }
                     break;
                 
-                case AnchorPosition.BottomRight:
+                case AnchorPosition.RightBottom:
                     if (r.X == _szImage.Width - r.Width && r.Y == _szImage.Height - r.Height)
                     {
                         bRet = true;
                     }
                     break;
                 
-                case AnchorPosition.BottomCenter:
+                case AnchorPosition.Bottom:
                     if (r.X == 0 && r.Y == _szImage.Height - r.Height && r.Width == _szImage.Width)
                     {
                         bRet = true;
                     }
                     break;
                 
-                case AnchorPosition.BottomLeft:
+                case AnchorPosition.LeftBottom:
                     if (r.X == 0 && r.Y == _szImage.Height - r.Height)
                     {
                         bRet = true;
                     }
                     break;
                
-                case AnchorPosition.ManualSet:
+                case AnchorPosition.None:
                 default:
                     // Manual and unknown anchors accept any box.
                     bRet = true;

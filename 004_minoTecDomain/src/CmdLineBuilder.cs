@@ -72,7 +72,7 @@ namespace minoTec.Domain
             parameters.Clear();
 
             // parse the arguments into dictionary 
-            Hashtable paramHashTable = UtilCommandLineParser.SplitArgString(args);
+            System.Collections.Specialized.StringDictionary paramHashTable = UtilCommandLineParser.SplitArgString(args);
             foreach (DictionaryEntry entry in paramHashTable)
             {
                 // Non-string keys or values come back null from the as cast; a null key is skipped
@@ -178,7 +178,7 @@ namespace minoTec.Domain
                     bSuccess = true;
                     break;
 
-                case CommandLineParameterType.ShowSplashScreen:
+                case CommandLineParameterType.SplashScreen:
                     // Boolean switches always succeed and take whatever UtilConverter.ToBoolean
                     // returns for the raw value, including a missing value.
                     obj = UtilConverter.ToBoolean(strValue);
@@ -208,7 +208,7 @@ namespace minoTec.Domain
                     bSuccess = true;
                     break;
 
-                case CommandLineParameterType.Position:
+                case CommandLineParameterType.WindowPosition:
                     if (!IsEmptyValueString(strValue))
                     {
                         obj = UtilConverter.ToPointE(strValue);
@@ -216,7 +216,7 @@ namespace minoTec.Domain
                     }
                     break;
 
-                case CommandLineParameterType.Size:
+                case CommandLineParameterType.WindowSize:
                     if (!IsEmptyValueString(strValue))
                     {
                         obj = UtilConverter.ToSizeE(strValue);

@@ -43,8 +43,8 @@ namespace minoTec.Domain
         /// <value>The position.</value>
         public Point WindowPosition
         {
-            get { return (Point)_parameters[CommandLineParameterType.Position]; }
-            set { SetParameter(CommandLineParameterType.Position, value); }
+            get { return (Point)_parameters[CommandLineParameterType.WindowPosition]; }
+            set { SetParameter(CommandLineParameterType.WindowPosition, value); }
         }
 
         /// <summary>
@@ -53,8 +53,8 @@ namespace minoTec.Domain
         /// <value>The size.</value>
         public Size WindowSize
         {
-            get { return (Size)_parameters[CommandLineParameterType.Size]; }
-            set { SetParameter(CommandLineParameterType.Size, value); }
+            get { return (Size)_parameters[CommandLineParameterType.WindowSize]; }
+            set { SetParameter(CommandLineParameterType.WindowSize, value); }
         }
 
         /// <summary>
@@ -65,8 +65,8 @@ namespace minoTec.Domain
         /// </value>
         public bool ShowSplashScreen
         {
-            get { return (bool)_parameters[CommandLineParameterType.ShowSplashScreen]; }
-            set { SetParameter(CommandLineParameterType.ShowSplashScreen, value); }
+            get { return (bool)_parameters[CommandLineParameterType.SplashScreen]; }
+            set { SetParameter(CommandLineParameterType.SplashScreen, value); }
         }
 
         /// <summary>

@@ -39,11 +39,11 @@ namespace minoTec.Domain
             {
                 // typical pattern: true as default.
                 bool bRet = true;
-                if (_parameters.HasParameter(CommandLineParameterType.ShowSplashScreen))
+                if (_parameters.HasParameter(CommandLineParameterType.SplashScreen))
                 {
                     // The cast assumes the parser stored a bool under this key, which
                     // TryParseParameterValue always does.
-                    bRet = (bool)_parameters[CommandLineParameterType.ShowSplashScreen];
+                    bRet = (bool)_parameters[CommandLineParameterType.SplashScreen];
                 }
                 return bRet;
             }
@@ -100,7 +100,7 @@ namespace minoTec.Domain
         /// <value><c>true</c> if has window position Command; otherwise, <c>false</c>.</value>
         public bool HasWindowPositionCommand
         {
-            get { return _parameters.HasParameter(CommandLineParameterType.Position); }
+            get { return _parameters.HasParameter(CommandLineParameterType.WindowPosition); }
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace minoTec.Domain
         /// <value><c>true</c> if has window size Command; otherwise, <c>false</c>.</value>
         public bool HasWindowSizeCommand
         {
-            get { return _parameters.HasParameter(CommandLineParameterType.Size); }
+            get { return _parameters.HasParameter(CommandLineParameterType.WindowSize); }
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace minoTec.Domain
             get
             {
                 object oValue = null;
-                if (_parameters.TryGetParameterValue(CommandLineParameterType.Position, out oValue))
+                if (_parameters.TryGetParameterValue(CommandLineParameterType.WindowPosition, out oValue))
                 {
                     return (Point)oValue;
                 }
@@ -214,7 +214,7 @@ namespace minoTec.Domain
             get
             {
                 object oValue = null;
-                if (_parameters.TryGetParameterValue(CommandLineParameterType.Size, out oValue))
+                if (_parameters.TryGetParameterValue(CommandLineParameterType.WindowSize, out oValue))
                 {
                     return (Size)oValue;
                 }

@@ -31,8 +31,8 @@ namespace minoTec.Domain
                 ColorPaletteType type = this.PaletteType;
                 // Default and Pantone palettes count as built in; every other type, Custom
                 // included, does not.
-                if (type == ColorPaletteType.Default
-                    || type == ColorPaletteType.Pantone)
+                if (type == ColorPaletteType.Basic
+                    || type == ColorPaletteType.Predefined)
                 {
                     bRet = true;
                 }

@@ -53,12 +53,12 @@ namespace minoTec.Domain
 
         public bool IsCurrentFileIPDX
         {
-            get { return _currentImageType == ImageType.IPDX; }
+            get { return _currentImageType == ImageType.Ipdx; }
         }
 
         public bool IsNewFileIPDX
         {
-            get { return _newImageType == ImageType.IPDX; }
+            get { return _newImageType == ImageType.Ipdx; }
         } 
 
     }

@@ -71,7 +71,7 @@ namespace minoTec.Domain {
             if (node == null) {
                 return CustItemTreeNodeType.Unknown;
             } else if (node.Parent == null) {
-                return CustItemTreeNodeType.Root;
+                return CustItemTreeNodeType.Categories;
             } else if (node.Parent != null && node.Parent.Parent == null) {
                 return CustItemTreeNodeType.Category;
             }

@@ -22,6 +22,14 @@ namespace minoTec.Domain
       private WatermarkController _watermarkController;
       private ScreenOperationController _screenOperationController;
 
+      /// <summary>
+      /// The shared file dialogs and menus, for dialogs created outside this factory.
+      /// </summary>
+      public DialogResources DialogResources
+      {
+         get { return _dialogResources; }
+      }
+
       public DialogFactory(AppEnvironment appEnv, IFileService fileService, DialogResources dialogResources,
           ScreenOperationController screenOperationController, IImageProjectManager projectManager,
           IPicDocument picDoc, IPicBox picBox)

@@ -690,7 +690,7 @@ namespace minoTec.Domain
         /// <summary>
         /// Returns a ToolStripItem for the image operation menu, a MenuItem for the drag and drop
         /// menu, or null for an unknown menu id or item id. Both menus are selected with values
-        /// from ContextMenuIDDragDrop.
+        /// from ImageContextMenuType.
         /// </summary>
         private object GetMenuItem(int idMenu, int idItem)
         {
@@ -698,14 +698,14 @@ namespace minoTec.Domain
 
             switch (idMenu)
             {
-                case (int)ContextMenuIDDragDrop.ImageOperation: //image operation context menu
+                case (int)ImageContextMenuType.ImageOperation: //image operation context menu
                     if (_vMenuItemsImageOperation.ContainsKey(idItem))
                     {
                         menuItem = _vMenuItemsImageOperation[idItem];
                     }
                     break;
 
-                case (int)ContextMenuIDDragDrop.DragAndDrop: //drag and drop context menu
+                case (int)ImageContextMenuType.DragNDrop: //drag and drop context menu
                     if (_vMenuItemsDragDrop.ContainsKey(idItem))
                     {
                         menuItem = _vMenuItemsDragDrop[idItem];
@@ -1346,7 +1346,7 @@ namespace minoTec.Domain
             // Only the drag and drop menu is opened here. Any other menu id does nothing, because
             // the image operation menu opens itself through its ContextMenuStrip and its Opening
             // event.
-            if (idContextMenu == (int)ContextMenuIDDragDrop.DragAndDrop)
+            if (idContextMenu == (int)ImageContextMenuType.DragNDrop)
             {
                 // The caller passes screen coordinates, but ContextMenu.Show expects a point
                 // relative to the control. For example, with the control's client origin at screen

@@ -324,7 +324,10 @@ namespace minoTec.Domain
             {
                 // No context menu while a drawing tool is active, so a right click can be used by
                 // the tool itself. The editor may also veto the menu.
-                if (_mainToolboxControl.CurrentCategoryType == ButtonCategoryType.Drawing)
+                ButtonCategoryType category = _mainToolboxControl.CurrentCategoryType;
+                if (category != ButtonCategoryType.Unknown && category != ButtonCategoryType.Select
+                    && category != ButtonCategoryType.Vertex && category != ButtonCategoryType.Zoom
+                    && category != ButtonCategoryType.Pan)
                 {
                     return false;
                 }
@@ -862,7 +865,7 @@ namespace minoTec.Domain
                 {
                     // Update associated settings
                     // Because type can be determined as product type
-                    if (type != ImageType.Product)
+                    if (type != ImageType.Ipdx)
                     {
                         _docControl.UpdateDocAssociatedSettings(file);
                     }
@@ -1767,7 +1770,7 @@ namespace minoTec.Domain
         /// </summary>
         public bool EditCurrentShapeProperties()
         {
-            _propertyDialogController.ShowProperties(_owner, ShapeSettingsType.Pen);
+            _propertyDialogController.ShowProperties(_owner, ShapeSettingsType.Outline);
             UpdateControlStatus();
             return true;
         }
@@ -1783,7 +1786,7 @@ namespace minoTec.Domain
             try
             {
                 FormatPainterHelper.CopyFormattingToContainer(_edtController.SelectedShapes);
-                _toolboxMng.PushDefaultButton(SubActionType.Edit_FormatPainter);
+                _toolboxMng.PushDefaultButton(SubActionType.FormatPainter);
                 _mainImageControl.Focus();
             }
             finally
@@ -1804,7 +1807,7 @@ namespace minoTec.Domain
             ClearActionSession(updateToolbox);
             if (updateToolbox)
             {
-                _toolboxMng.PushDefaultButton(SubActionType.Unknown);
+                _toolboxMng.PushDefaultButton(SubActionType.None);
             }
             return true;
         }
@@ -2000,7 +2003,7 @@ namespace minoTec.Domain
         /// </summary>
         public bool EditAlignCenter()
         {
-            _edtController.AlignShapes(ObjectsAlignType.CenterAlign);
+            _edtController.AlignShapes(ObjectsAlignType.HorizontalCenter);
             UpdateControlStatus();
 
             return true;
@@ -2036,7 +2039,7 @@ namespace minoTec.Domain
         /// </summary>
         public bool EditAlignMiddle()
         {
-            _edtController.AlignShapes(ObjectsAlignType.MiddleAlign);
+            _edtController.AlignShapes(ObjectsAlignType.VerticalCenter);
             UpdateControlStatus();
 
             return true;
@@ -2060,7 +2063,7 @@ namespace minoTec.Domain
         /// </summary>
         public bool EditSameWidth()
         {
-            _edtController.MakeShapesSameSize(SameSizeOption.SameWidth);
+            _edtController.MakeShapesSameSize(SameSizeOption.Width);
             UpdateControlStatus();
 
             return true;
@@ -2071,7 +2074,7 @@ namespace minoTec.Domain
         /// </summary>
         public bool EditSameHeight()
         {
-            _edtController.MakeShapesSameSize(SameSizeOption.SameHeight);
+            _edtController.MakeShapesSameSize(SameSizeOption.Height);
             UpdateControlStatus();
 
             return true;
@@ -2083,7 +2086,7 @@ namespace minoTec.Domain
         /// </summary>
         public bool EditSameSize()
         {
-            _edtController.MakeShapesSameSize(SameSizeOption.SameSize);
+            _edtController.MakeShapesSameSize(SameSizeOption.Both);
             UpdateControlStatus();
 
             return true;
@@ -2095,7 +2098,7 @@ namespace minoTec.Domain
         /// </summary>
         public bool EditCentralizeHorizontal()
         {
-            _edtController.CentralizeShapes(CentralizeOption.CentralizeHorizontally);
+            _edtController.CentralizeShapes(CentralizeOption.Horizontal);
             UpdateControlStatus();
 
             return true;
@@ -2107,7 +2110,7 @@ namespace minoTec.Domain
         /// </summary>
         public bool EditCentralizeVertical()
         {
-            _edtController.CentralizeShapes(CentralizeOption.CentralizeVertically);
+            _edtController.CentralizeShapes(CentralizeOption.Vertical);
             UpdateControlStatus();
 
             return true;
@@ -2119,7 +2122,7 @@ namespace minoTec.Domain
         /// </summary>
         public bool EditSpacingEqualHorizontalSpace()
         {
-            _edtController.MakeEqualSpace(EqualSpaceOption.EqualHorizontalSpacing);
+            _edtController.MakeEqualSpace(EqualSpaceOption.HorizontalEqual);
             UpdateControlStatus();
 
             return true;
@@ -2131,7 +2134,7 @@ namespace minoTec.Domain
         /// </summary>
         public bool EditSpacingEqualVerticalSpace()
         {
-            _edtController.MakeEqualSpace(EqualSpaceOption.EqualVerticalSpacing);
+            _edtController.MakeEqualSpace(EqualSpaceOption.VerticalEqual);
             UpdateControlStatus();
 
             return true;
@@ -2291,7 +2294,7 @@ namespace minoTec.Domain
         public bool EditXFlip()
         {
             bool res = false;
-            if (_edtController.FlipShapes(FlipResult.HorizontalFlip))
+            if (_edtController.FlipShapes(FlipResult.FlipX))
             {
                 UpdateControlStatus();
                 res = true;
@@ -2307,7 +2310,7 @@ namespace minoTec.Domain
         public bool EditYFlip()
         {
             bool res = false;
-            if (_edtController.FlipShapes(FlipResult.VerticalFlip))
+            if (_edtController.FlipShapes(FlipResult.FlipY))
             {
                 UpdateControlStatus();
                 res = true;
@@ -2323,7 +2326,7 @@ namespace minoTec.Domain
         public bool EditXYFlip()
         {
             bool res = false;
-            if (_edtController.FlipShapes(FlipResult.XAndYFlip))
+            if (_edtController.FlipShapes(FlipResult.FlipXY))
             {
                 UpdateControlStatus();
                 res = true;
@@ -2523,7 +2526,7 @@ namespace minoTec.Domain
                 // then starts an interactive region selection, which ends in the
                 // AskToCopyImageRegion or AskToCancelCopyImageRegion handlers.
                 _knowAboutMsgBoxController.ShowMsgBoxIfNecessary("MsgBox_CopyImageRegion");
-                _toolboxMng.PushDefaultButton(SubActionType.CopyImageToClipboard_CopyImageRegion);
+                _toolboxMng.PushDefaultButton(SubActionType.DragToCopyImageRegion);
                 _mainImageControl.Focus();
             }
             finally
@@ -2727,7 +2730,7 @@ namespace minoTec.Domain
             bool res = false;
             // The controller is created per call because it holds no state between uses. The
             // picture box is refreshed even on cancel, to clear any preview.
-            var ctrler = new ConfigImageGridOverlayController(_controllersProxy, _appEnv, _edtController.CommandManager);
+            var ctrler = new ConfigImageGridOverlayController(_controllersProxy, _appEnv, (CommandManager)_edtController.CommandManager);
             if (ctrler.ConfigGridOverlay())
             {
                 _edtController.IsDirty = true;
@@ -3039,7 +3042,7 @@ namespace minoTec.Domain
                 // and return true. The actual measuring happens in the editor on later mouse
                 // input.
                 _knowAboutMsgBoxController.ShowMsgBoxIfNecessary("MsgBox_SetImageLengthScale");
-                _toolboxMng.PushDefaultButton(SubActionType.PixelLengthScale_DefineLengthInImageArea);
+                _toolboxMng.PushDefaultButton(SubActionType.ImageLengthScaleValueDefine);
 
                 _mainImageControl.Focus();
 
@@ -3080,7 +3083,7 @@ namespace minoTec.Domain
             try
             {
                 _knowAboutMsgBoxController.ShowMsgBoxIfNecessary("MsgBox_MeasureDistance");
-                _toolboxMng.PushDefaultButton(SubActionType.Measurement_MeasureImageDistance);
+                _toolboxMng.PushDefaultButton(SubActionType.ImageDistanceMeasurement);
 
                 _mainImageControl.Focus();
 
@@ -3103,7 +3106,7 @@ namespace minoTec.Domain
             try
             {
                 _knowAboutMsgBoxController.ShowMsgBoxIfNecessary("MsgBox_MeasureArea");
-                _toolboxMng.PushDefaultButton(SubActionType.Measurement_MeasureImageArea);
+                _toolboxMng.PushDefaultButton(SubActionType.ImageAreaMeasurement);
 
                 _mainImageControl.Focus();
 
@@ -3125,7 +3128,7 @@ namespace minoTec.Domain
             bool res = false;
             try
             {
-                _toolboxMng.PushDefaultButton(SubActionType.Measurement_MeasureImagePixelDistance);
+                _toolboxMng.PushDefaultButton(SubActionType.ImagePixelsMeasurement);
 
                 _mainImageControl.Focus();
 
@@ -3147,7 +3150,7 @@ namespace minoTec.Domain
             bool res = false;
             try
             {
-                _toolboxMng.PushDefaultButton(SubActionType.Measurement_MeasureImageDistanceWithDPI);
+                _toolboxMng.PushDefaultButton(SubActionType.ImageDPIMeasurement);
 
                 _mainImageControl.Focus();
 
@@ -3197,7 +3200,7 @@ namespace minoTec.Domain
                 UpdateWithCurrentLayout();
 
                 // let settings reap effects on runtime UI
-                SystemEnv.GetInstance().MessageCenter.FireEvent(SysEventType.Event_ConfigureSettings_Changed, this);
+                SystemEnv.GetInstance().MessageCenter.FireEvent(SysEventType.ConfigSettingsChanged, this);
             }
 
             return res;
@@ -3229,7 +3232,7 @@ namespace minoTec.Domain
                 UpdateWithCurrentLayout();
 
                 // let settings reap effects on runtime UI
-                SystemEnv.GetInstance().MessageCenter.FireEvent(SysEventType.Event_ConfigureSettings_Changed, this);
+                SystemEnv.GetInstance().MessageCenter.FireEvent(SysEventType.ConfigSettingsChanged, this);
             }
 
             return res;
@@ -3940,7 +3943,7 @@ namespace minoTec.Domain
 
 
             // Do the real job - save Document, or IPDX file
-            if (UtilImageType.GetImageTypeByFile(file) == ImageType.Product)
+            if (UtilImageType.GetImageTypeByFile(file) == ImageType.Ipdx)
             {
                 // A first save of a new, non-blank product file embeds the current image and keeps
                 // the returned file info. Later saves reuse the stored IPDXFileInfo.
@@ -4457,7 +4460,7 @@ namespace minoTec.Domain
             // Only the Unknown action keeps the format painter active. Any concrete tool choice
             // ends it.
             bool exit = true;
-            if (actionType == ImageActionType.Unknown)
+            if (actionType == ImageActionType.None)
             {
                 exit = false;
             }

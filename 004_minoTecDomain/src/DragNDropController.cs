@@ -24,7 +24,7 @@ namespace minoTec.Domain
         private string _dataDragFile = string.Empty;
         private NetworkImage _networkImage;
 
-        private DragSource _currentDragSource = DragSource.NONE;
+        private DragSource _currentDragSource = DragSource.Unknown;
 
         public DragNDropController(Control control, IDomainController domainController,
             IUIResourceManager uiResourceManager, IPicBox picBox, IProgressUpdater progressUpdater)
@@ -61,7 +61,7 @@ namespace minoTec.Domain
 
                 // Reset first, so that a later menu action cannot reuse the source of an earlier
                 // drop when this drop is ignored.
-                _currentDragSource = DragSource.NONE;
+                _currentDragSource = DragSource.Unknown;
                 IDataObject data = e.Data;
                 if (IsDragAllowed(e.Data))
                 {
@@ -181,7 +181,7 @@ namespace minoTec.Domain
             }
 
             // TEXT is set for completeness; no menu action handles it.
-            _currentDragSource = DragSource.TEXT;
+            _currentDragSource = DragSource.Text;
             if (CurrentShapesSupportTextDrag())
             {
                 SetTextForCurrentShape(strText);
@@ -209,12 +209,12 @@ namespace minoTec.Domain
             }
 
             _dataDragFile = imagefile;
-            _currentDragSource = DragSource.FILE;
+            _currentDragSource = DragSource.ImageFile;
             ImageType imageType = UtilImageType.GetImageTypeByFile(_dataDragFile);
             // SVG files and drops onto an empty canvas always open as a new document. Otherwise
             // Ctrl inserts an image shape directly, and without Ctrl the choice is left to the
             // popup menu.
-            if (_picBox.HasImageOpened && imageType != ImageType.SVG)
+            if (_picBox.HasImageOpened && imageType != ImageType.Svg)
             {
                 if (UtilKeyboard.IsCtrlKeyPressed())
                 {
@@ -238,7 +238,7 @@ namespace minoTec.Domain
                 return;
             }
 
-            _currentDragSource = DragSource.NETWORK;
+            _currentDragSource = DragSource.UrlImage;
             // The image is kept in a field because the menu action that uses it runs later.
             if (_picBox.HasImageOpened)
             {
@@ -384,7 +384,7 @@ namespace minoTec.Domain
 
                 string f = o.ToString();
                 ImageType type = UtilImageType.GetImageTypeByFile(f);
-                if (type != ImageType.Unrecognized)
+                if (type != ImageType.Unknown)
                 {
                     file = f;
                     break;
@@ -457,7 +457,7 @@ namespace minoTec.Domain
                 {
                     GC.Collect();
                     MemoryStream memoryStream = null;
-                    if (NetImageDownloader.DownloadImage(url, ref memoryStream) && memoryStream != null)
+                    if (NetImageDownloader.DownloadImage(url, out memoryStream) && memoryStream != null)
                     {
                         imageData = memoryStream.ToArray();
                     }
@@ -545,10 +545,10 @@ namespace minoTec.Domain
         {
             switch (_currentDragSource)
             {
-                case DragSource.FILE:
+                case DragSource.ImageFile:
                     AsynLoadImageFromFile(_dataDragFile);
                     break;
-                case DragSource.NETWORK:
+                case DragSource.UrlImage:
                     AsynLoadImageFromNetwork(_networkImage);
                     break;
             }
@@ -558,10 +558,10 @@ namespace minoTec.Domain
         {
             switch (_currentDragSource)
             {
-                case DragSource.FILE:
+                case DragSource.ImageFile:
                     AsynAddImageShapeFromFile();
                     break;
-                case DragSource.NETWORK:
+                case DragSource.UrlImage:
                     AsynAddImageShapeFromNetwork();
                     break;
             }
@@ -571,10 +571,10 @@ namespace minoTec.Domain
         {
             switch (_currentDragSource)
             {
-                case DragSource.FILE:
+                case DragSource.ImageFile:
                     AsynFillShapeWithImageFromFile();
                     break;
-                case DragSource.NETWORK:
+                case DragSource.UrlImage:
                     AsynFillShapeWithImageFromNetwork();
                     break;
             }
@@ -665,7 +665,7 @@ namespace minoTec.Domain
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                if (NetImageDownloader.DownloadImage(_networkImage.URL, ref mem) && mem != null)
+                if (NetImageDownloader.DownloadImage(_networkImage.URL, out mem) && mem != null)
                 {
                     img = new Bitmap(mem);
                     bLoaded = _domainController.LoadImage(img, mem, _networkImage.FileName);

@@ -81,6 +81,25 @@ namespace minoTec.Domain
             ActivateWorkbook(wb, ws);
         }
 
+        /// <summary>
+        /// Starts the spreadsheet application with a new workbook holding the image on its first
+        /// sheet. The exporter keeps the workbook until it closes, then hands itself back to the
+        /// manager.
+        /// </summary>
+        public void SendImageToNewWorkbook(ImageFileInfo data, MSExcelSettings settings)
+        {
+            ReleaseResources();
+
+            _app = new Excel.Application();
+            _app.WorkbookBeforeClose += OnWorkbookBeforeClose;
+            _workbook = _app.Workbooks.Add(Type.Missing);
+            dynamic dynSheet = _workbook.ActiveSheet;
+            _worksheet = dynSheet;
+
+            SendImageToWorksheet(_worksheet, data);
+            ActivateWorkbook(_workbook, _worksheet);
+        }
+
         private void ActivateWorkbook(Excel.Workbook workbook, Excel.Worksheet worksheet)
         {
             if (workbook != null && workbook.Windows.Count >= 1)

@@ -22,6 +22,6 @@ namespace minoTec.Domain
             get { return _type; }
         }
 
-        ImageType _type = ImageType.Undecided;
+        ImageType _type = ImageType.Unknown;
     }
 }

@@ -25,15 +25,15 @@ namespace minoTec.Domain
 
                 _cbListImageType = new ComboDropList();
                 _cbListImageType.Init(_cboxImageFormat);
-                _cbListImageType.AddItem((int)ImageType.NotSpecified, Properties.Resources.ExportImageSettingsControl_NotSpecified);
-                _cbListImageType.AddItem((int)ImageType.JPG,           "JPG");
-                _cbListImageType.AddItem((int)ImageType.PNG,           "PNG");
-                _cbListImageType.AddItem((int)ImageType.BMP,           "BMP");
-                _cbListImageType.AddItem((int)ImageType.GIF,           "GIF");
+                _cbListImageType.AddItem((int)ImageType.FollowProjectFile, Properties.Resources.ExportImageSettingsControl_NotSpecified);
+                _cbListImageType.AddItem((int)ImageType.Jpeg,           "JPG");
+                _cbListImageType.AddItem((int)ImageType.Png,           "PNG");
+                _cbListImageType.AddItem((int)ImageType.Bmp,           "BMP");
+                _cbListImageType.AddItem((int)ImageType.Gif,           "GIF");
 
                 _rgImageSize = new RadioButtonGroup();
-                _rgImageSize.AddButton(_rbOriginalSize, (int)ImageResizeMode.BasedOnParameters);
-                _rgImageSize.AddButton(_rbResize,       (int)ImageResizeMode.SpecifyOutputSize);
+                _rgImageSize.AddButton(_rbOriginalSize, (int)ImageResizeMode.KeepOriginalSize);
+                _rgImageSize.AddButton(_rbResize,       (int)ImageResizeMode.ByPercentage);
             }
             finally
             {
@@ -94,7 +94,7 @@ namespace minoTec.Domain
 
         private void SetUIStutus()
         {
-            _spinPercentage.Enabled = _data.ResizeMode == ImageResizeMode.SpecifyOutputSize;
+            _spinPercentage.Enabled = _data.ResizeMode == ImageResizeMode.ByPercentage;
         }
 
         private void CollectDataFromUI(bool bCollectExportFolder)
@@ -120,7 +120,7 @@ namespace minoTec.Domain
             // instead of an undefined enum value.
             if (imageType < 0)
             {
-                _data.ImageType = ImageType.NotSpecified;
+                _data.ImageType = ImageType.FollowProjectFile;
             }
             else
             {

@@ -38,9 +38,9 @@ namespace minoTec.Domain
             // Each button's ID is the numeric value of its ImageResizeMode, so the selected ID
             // casts straight to and from the mode.
             _rbGroupResizeOption = new RadioButtonGroup();
-            _rbGroupResizeOption.AddButton(_rbKeepOriginalSize, (int)ImageResizeMode.None);
-            _rbGroupResizeOption.AddButton(_rbResizeByPercentage, (int)ImageResizeMode.ScalingByPercentage);
-            _rbGroupResizeOption.AddButton(_rbResizeByPixel, (int)ImageResizeMode.ScalingByPixel);
+            _rbGroupResizeOption.AddButton(_rbKeepOriginalSize, (int)ImageResizeMode.KeepOriginalSize);
+            _rbGroupResizeOption.AddButton(_rbResizeByPercentage, (int)ImageResizeMode.ByPercentage);
+            _rbGroupResizeOption.AddButton(_rbResizeByPixel, (int)ImageResizeMode.ByPixel);
         }
 
         public void SetData(BatchImageConversionOptions data)
@@ -130,18 +130,18 @@ namespace minoTec.Domain
 
             // The inputs are enabled from the stored mode, not from the radio buttons, so
             // CollecteDataFromUI must run before this.
-            _txtWidthPercentage.Enabled = (settings.ResizeType == ImageResizeMode.ScalingByPercentage);
-            _txtHeightPercentage.Enabled = (settings.ResizeType == ImageResizeMode.ScalingByPercentage);
+            _txtWidthPercentage.Enabled = (settings.ResizeType == ImageResizeMode.ByPercentage);
+            _txtHeightPercentage.Enabled = (settings.ResizeType == ImageResizeMode.ByPercentage);
 
-            _txtWidthPixels.Enabled = (settings.ResizeType == ImageResizeMode.ScalingByPixel);
-            _txtHeightPixels.Enabled = (settings.ResizeType == ImageResizeMode.ScalingByPixel);
+            _txtWidthPixels.Enabled = (settings.ResizeType == ImageResizeMode.ByPixel);
+            _txtHeightPixels.Enabled = (settings.ResizeType == ImageResizeMode.ByPixel);
 
             // Keeping the aspect ratio and not enlarging only matter when the image is resized.
-            _cboxKeepAspectRatio.Enabled = (settings.ResizeType == ImageResizeMode.ScalingByPercentage)
-                || (settings.ResizeType == ImageResizeMode.ScalingByPixel);
+            _cboxKeepAspectRatio.Enabled = (settings.ResizeType == ImageResizeMode.ByPercentage)
+                || (settings.ResizeType == ImageResizeMode.ByPixel);
 
-            _cboxNoEnlarge.Enabled = (settings.ResizeType == ImageResizeMode.ScalingByPercentage)
-                || (settings.ResizeType == ImageResizeMode.ScalingByPixel);
+            _cboxNoEnlarge.Enabled = (settings.ResizeType == ImageResizeMode.ByPercentage)
+                || (settings.ResizeType == ImageResizeMode.ByPixel);
         }
 
         //--------------------------------------------------------
@@ -301,17 +301,17 @@ namespace minoTec.Domain
 
                 switch (_data.ResizeSettings.ResizeType)
                 {
-                case ImageResizeMode.ScalingByPercentage:
+                case ImageResizeMode.ByPercentage:
                     isValid = ValidateResizeByPercentage();
                     break;
 
-                case ImageResizeMode.ScalingByPixel:
+                case ImageResizeMode.ByPixel:
                     isValid = ValidateResizeByPixels();
                     break;
 
                 // With no resizing there is nothing to check. A mode that is not listed leaves
                 // isValid false, so the dialog stays open.
-                case ImageResizeMode.None:
+                case ImageResizeMode.KeepOriginalSize:
                     isValid = true;
                     break;
                 }

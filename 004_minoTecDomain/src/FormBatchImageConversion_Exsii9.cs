@@ -90,16 +90,16 @@ namespace minoTec.Domain
             // Each item id is the enum value cast to int. CollectDataFromUI casts CurrentItemInt
             // back to SourceImageFormat, so the ids must stay the enum values.
             _cboxDropListSourceFormat.AddItem(
-                (int)SourceImageFormat.RasterImageFile, 
+                (int)SourceImageFormat.Bmp, 
                 Properties.Resources.FormBatchImageConversion_SourceBitmapFiles);
             _cboxDropListSourceFormat.AddItem(
-                (int)SourceImageFormat.RasterPNG, 
+                (int)SourceImageFormat.Png, 
                 Properties.Resources.FormBatchImageConversion_SourcePNG);
             _cboxDropListSourceFormat.AddItem(
-                (int)SourceImageFormat.RasterJPEG,
+                (int)SourceImageFormat.Jpeg,
                 Properties.Resources.FormBatchImageConversion_SourceJPEG);
             _cboxDropListSourceFormat.AddItem(
-                (int)SourceImageFormat.RasterImageAll, 
+                (int)SourceImageFormat.All, 
                 Properties.Resources.FormBatchImageConversion_SourceAllImageFiles);
 
             // init destination image format combo box
@@ -107,16 +107,16 @@ namespace minoTec.Domain
             _cboxDropListDestinationFormat.Init(_cboxOutputFormat);
             // Item ids are OutputImageFormat values, read back by the cast in CollectDataFromUI.
             _cboxDropListDestinationFormat.AddItem(
-                (int)OutputImageFormat.RasterImageFile,
+                (int)OutputImageFormat.Bmp,
                 Properties.Resources.FormBatchImageConversion_OutputBitmapFiles);
             _cboxDropListDestinationFormat.AddItem(
-                (int)OutputImageFormat.RasterPNG,
+                (int)OutputImageFormat.Png,
                 Properties.Resources.FormBatchImageConversion_OutputPNG);
             _cboxDropListDestinationFormat.AddItem(
-                (int)OutputImageFormat.RasterJPEG,
+                (int)OutputImageFormat.Jpeg,
                 Properties.Resources.FormBatchImageConversion_OutputJPEG);
             _cboxDropListDestinationFormat.AddItem(
-                (int)OutputImageFormat.SourceAsIs, 
+                (int)OutputImageFormat.SameAsOriginal, 
                 Properties.Resources.FormBatchImageConversion_OutputSameAsSource);
         }
 

@@ -305,7 +305,7 @@ namespace minoTec.Domain
                 string pattern = "";
                 double offset = 0.0;
                 int index = CurrentItemIndex;
-                _dashEditor.GetData(ref pattern, ref offset);
+                _dashEditor.GetData(out pattern, out offset);
 
                 if (index >= 0)
                     item = _listBoxDashes.Items[index] as DashDef;

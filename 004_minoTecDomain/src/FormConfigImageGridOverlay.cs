@@ -756,7 +756,7 @@ namespace minoTec.Domain
             // 
             // _btnVerticalLineCalculator
             // 
-            this._btnVerticalLineCalculator.Arrow = RibbonMenuButton.EArrow.ToDown;
+            this._btnVerticalLineCalculator.Arrow = RibbonMenuButton.EArrow.Down;
             resources.ApplyResources(this._btnVerticalLineCalculator, "_btnVerticalLineCalculator");
             this._btnVerticalLineCalculator.BackColor = Color.Transparent;
             this._btnVerticalLineCalculator.ColorBase = Color.FromArgb(186, 209, 240);
@@ -809,7 +809,7 @@ namespace minoTec.Domain
             // 
             // _btnHorizontalLineCalculator
             // 
-            this._btnHorizontalLineCalculator.Arrow = RibbonMenuButton.EArrow.ToDown;
+            this._btnHorizontalLineCalculator.Arrow = RibbonMenuButton.EArrow.Down;
             resources.ApplyResources(this._btnHorizontalLineCalculator, "_btnHorizontalLineCalculator");
             this._btnHorizontalLineCalculator.BackColor = Color.Transparent;
             this._btnHorizontalLineCalculator.ColorBase = Color.FromArgb(186, 209, 240);
@@ -867,7 +867,7 @@ namespace minoTec.Domain
             this._linkControl.LineColor = Color.FromArgb(51, 122, 183);
             this._linkControl.LineHorizontalMargin = 0;
             this._linkControl.LineVerticalMargin = 3;
-            this._linkControl.LinkLineDirection = LinkLineDirection.Right;
+            this._linkControl.LinkLineDirection = LinkLineDirection.ToRight;
             this._linkControl.LinkLineVisible = true;
             resources.ApplyResources(this._linkControl, "_linkControl");
             this._linkControl.Name = "_linkControl";

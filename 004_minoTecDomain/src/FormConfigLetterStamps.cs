@@ -142,7 +142,7 @@ namespace minoTec.Domain
                 Properties.Resources.FormConfigNumberStamps_Circle);
             _dropListShapeType.AddItem((int)StampShapeType.Rectangle,
                 Properties.Resources.FormConfigNumberStamps_Rectangle);
-            _dropListShapeType.AddItem((int)StampShapeType.RoundedRectangle,
+            _dropListShapeType.AddItem((int)StampShapeType.RoundRectangle,
                 Properties.Resources.FormConfigNumberStamps_RoundedRectangle);
             _dropListShapeType.AddItem((int)StampShapeType.Diamond,
                 Properties.Resources.FormConfigNumberStamps_Diamond);
@@ -650,7 +650,7 @@ namespace minoTec.Domain
             UpdateShapeWithData(_shapePreview, _data);
             // Only the committed path refreshes effect resources. The transient path below just
             // reapplies properties during an ongoing edit.
-            _shapePreview.UpdateShapeEffectResource(ShapeSettingsType.Shape);
+            _shapePreview.UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         private void UpdatePreviewShapeWithTransientData()
@@ -1315,7 +1315,7 @@ namespace minoTec.Domain
             this._linkControl.LineColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(122)))), ((int)(((byte)(183)))));
             this._linkControl.LineHorizontalMargin = 0;
             this._linkControl.LineVerticalMargin = 3;
-            this._linkControl.LinkLineDirection = minoTec.Interface.LinkLineDirection.Horizontal;
+            this._linkControl.LinkLineDirection = minoTec.Interface.LinkLineDirection.ToRight;
             this._linkControl.LinkLineVisible = true;
             resources.ApplyResources(this._linkControl, "_linkControl");
             this._linkControl.Name = "_linkControl";

@@ -221,7 +221,7 @@ namespace minoTec.Domain
             // 
             // _btnSecondLevelNumbering
             // 
-            this._btnSecondLevelNumbering.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnSecondLevelNumbering.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnSecondLevelNumbering.BackColor = System.Drawing.Color.Transparent;
             this._btnSecondLevelNumbering.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnSecondLevelNumbering.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -303,7 +303,7 @@ namespace minoTec.Domain
             this._linkControl.LineColor = System.Drawing.Color.FromArgb(51, 122, 183);
             this._linkControl.LineHorizontalMargin = 0;
             this._linkControl.LineVerticalMargin = 3;
-            this._linkControl.LinkLineDirection = minoTec.Interface.LinkLineDirection.Horizontal;
+            this._linkControl.LinkLineDirection = minoTec.Interface.LinkLineDirection.ToRight;
             this._linkControl.LinkLineVisible = true;
             resources.ApplyResources(this._linkControl, "_linkControl");
             this._linkControl.Name = "_linkControl";

@@ -744,7 +744,7 @@ namespace minoTec.Domain
             {
                 Graphics g = e.Graphics;
 
-                using (AutoRestoreGraphics grs = new AutoRestoreGraphics(g, GraphicsQuality.HighQuality))
+                using (AutoRestoreGraphics grs = new AutoRestoreGraphics(g, GraphicsQuality.High))
                 {
                     Rectangle rect = new Rectangle(0, 0,
                         _panelPreview.Width, _panelPreview.Height);

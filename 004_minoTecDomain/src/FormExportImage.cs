@@ -68,8 +68,8 @@ namespace minoTec.Domain
         {
             _typesSupported = new ImageType[]
                                 {
-                                     ImageType.BMP, ImageType.PNG,
-                                     ImageType.JPEG, ImageType.GIF
+                                     ImageType.Bmp, ImageType.Png,
+                                     ImageType.Jpeg, ImageType.Gif
                                 };
             _frmOptions = new FormExportImageOptions();
 
@@ -341,7 +341,7 @@ namespace minoTec.Domain
             }
 			
 			ImageType type = UtilAppImage.GetImageType(strFileName);
-			if (type == ImageType.NONE)
+			if (type == ImageType.Unknown)
 			{
 				strFileName += ".jpg";
 			}
@@ -377,7 +377,7 @@ namespace minoTec.Domain
             // Empty input clears the name and folder, so ValidateData rejects it on OK.
             if (string.IsNullOrEmpty(strFile))
             {
-                _exportImageSettings.ImageType = ImageType.JPEG;
+                _exportImageSettings.ImageType = ImageType.Jpeg;
                 _exportImageSettings.FileName = "";
                 _exportFolder = "";
                 return;
@@ -394,8 +394,8 @@ namespace minoTec.Domain
             // JPEG so the type and extension stay in step.
             if (!IsImageTypeSupported(imgType))
             {
-				imgType = ImageType.JPEG;
-				strFileName = UtilImageFileName.GetImageFileName(strFileName, ImageType.JPEG);
+				imgType = ImageType.Jpeg;
+				strFileName = UtilImageFileName.GetImageFileName(strFileName, ImageType.Jpeg);
             }
 
             _exportImageSettings.ImageType = imgType;
@@ -423,9 +423,9 @@ namespace minoTec.Domain
 				_exportImageSettings.Clear();
 				_exportImageSettings.ImageType = _commonSettings.ImageType;
 				if (_exportImageSettings.ImageType == ImageType.FollowProjectFile ||
-					_exportImageSettings.ImageType == ImageType.NONE)
+					_exportImageSettings.ImageType == ImageType.Unknown)
 				{
-					_exportImageSettings.ImageType = ImageType.JPEG;
+					_exportImageSettings.ImageType = ImageType.Jpeg;
 				}
 
 				_exportImageSettings.JpegQuality = _commonSettings.JpegQuality;
@@ -448,7 +448,7 @@ namespace minoTec.Domain
 				ImageType projType = _imageTypeManager.GetImageTypeByExtension(strExt);
 				if (!IsImageTypeSupported(projType))
 				{
-					projType = ImageType.JPEG;
+					projType = ImageType.Jpeg;
 					strExt = UtilImageFileName.GetImageFileExt(projType);
 				}
 				_exportImageSettings.FileName = System.IO.Path.ChangeExtension(
@@ -469,10 +469,10 @@ namespace minoTec.Domain
 
             switch (data.ResizeMode)
             {
-                case ImageResizeMode.Original:
+                case ImageResizeMode.KeepOriginalSize:
                     break;
 
-                case ImageResizeMode.ZoomFactorPercentage:
+                case ImageResizeMode.ByPercentage:
                     // A non-positive factor leaves the canvas size. Otherwise it rounds half up:
                     // 150% of 801 x 600 gives (int)(1201.5 + 0.5) = 1202 by 900.
                     if (data.ImageZoomFactor > 0)
@@ -482,7 +482,7 @@ namespace minoTec.Domain
                     }
                     break;
 
-                case ImageResizeMode.ResizedSize:
+                case ImageResizeMode.ByPixel:
                     // Taken as stored. Init and the options dialog keep both values positive.
                     iWidth = data.ImageResizeWidth;
                     iHeight = data.ImageResizeHeight;

@@ -184,7 +184,7 @@ namespace minoTec.Domain
         #region 控制控件的使用
         private void SetControlStatus()
         {
-            _gboxJpeg.Enabled = (_exportSettings.ImageType == ImageType.JPEG);
+            _gboxJpeg.Enabled = (_exportSettings.ImageType == ImageType.Jpeg);
 		}
 		#endregion
 		#endregion

@@ -42,10 +42,10 @@ namespace minoTec.Domain
 
             _cboxDropListImageType = new CustomComboDropList();
             _cboxDropListImageType.Init(_cboxImageType);
-            _cboxDropListImageType.AddItem((int)ImageType.JPG, "Jpg");
-            _cboxDropListImageType.AddItem((int)ImageType.PNG, "Png");
-            _cboxDropListImageType.AddItem((int)ImageType.GIF, "Gif");
-            _cboxDropListImageType.AddItem((int)ImageType.BMP, "Bmp");
+            _cboxDropListImageType.AddItem((int)ImageType.Jpeg, "Jpg");
+            _cboxDropListImageType.AddItem((int)ImageType.Png, "Png");
+            _cboxDropListImageType.AddItem((int)ImageType.Gif, "Gif");
+            _cboxDropListImageType.AddItem((int)ImageType.Bmp, "Bmp");
         }
 
         public void Init(IPicBox picBox, IPicDocument picDoc,FtpImageData ftpSettings, FtpConnectionInfo ftpConnInfo)
@@ -241,10 +241,10 @@ namespace minoTec.Domain
         private bool IsImageTypeSupported(ImageType type)
         {
             bool supported = false;
-            if(type == ImageType.BMP ||
-               type == ImageType.GIF ||
-               type == ImageType.JPG ||
-               type == ImageType.PNG)
+            if(type == ImageType.Bmp ||
+               type == ImageType.Gif ||
+               type == ImageType.Jpeg ||
+               type == ImageType.Png)
             {
                 supported = true;
             }
@@ -313,7 +313,7 @@ namespace minoTec.Domain
             {
                 // Falls back to JPG for any type that has no entry in the combo list. This keeps
                 // CurrentItemInt in UpdateUI pointing at a real item.
-                _data.ImageType = ImageType.JPG;
+                _data.ImageType = ImageType.Jpeg;
             }
 
             // The export size always starts at the full canvas size, and the JPEG quality at 95,

@@ -33,7 +33,7 @@ namespace minoTec.Domain
             // _btnZoomToFit
             // 
             resources.ApplyResources(this._btnZoomToFit, "_btnZoomToFit");
-            this._btnZoomToFit.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.none;
+            this._btnZoomToFit.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.None;
             this._btnZoomToFit.BackColor = System.Drawing.Color.Transparent;
             this._btnZoomToFit.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnZoomToFit.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -45,9 +45,9 @@ namespace minoTec.Domain
             this._btnZoomToFit.FadingSpeed = 20;
             this._btnZoomToFit.FlatAppearance.BorderSize = 0;
             this._btnZoomToFit.ForeColor = System.Drawing.Color.DarkBlue;
-            this._btnZoomToFit.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.groupLast;
+            this._btnZoomToFit.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Right;
             this._btnZoomToFit.Image = global::minoTec.Domain.Properties.Resources.Zoom2Fit24;
-            this._btnZoomToFit.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Middle;
+            this._btnZoomToFit.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnZoomToFit.ImageOffsetX = 3;
             this._btnZoomToFit.ImageOffsetY = 4;
             this._btnZoomToFit.IsPressed = false;
@@ -56,8 +56,8 @@ namespace minoTec.Domain
             this._btnZoomToFit.MenuPos = new System.Drawing.Point(0, 0);
             this._btnZoomToFit.Name = "_btnZoomToFit";
             this._btnZoomToFit.Radius = 8;
-            this._btnZoomToFit.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.image;
-            this._btnZoomToFit.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.none;
+            this._btnZoomToFit.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnZoomToFit.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnZoomToFit.SplitDistance = 0;
             this._btnZoomToFit.Title = "";
             this._toolTip.SetToolTip(this._btnZoomToFit, resources.GetString("_btnZoomToFit.ToolTip"));
@@ -67,7 +67,7 @@ namespace minoTec.Domain
             // _btnZoomOut
             // 
             resources.ApplyResources(this._btnZoomOut, "_btnZoomOut");
-            this._btnZoomOut.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.none;
+            this._btnZoomOut.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.None;
             this._btnZoomOut.BackColor = System.Drawing.Color.Transparent;
             this._btnZoomOut.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnZoomOut.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -79,9 +79,9 @@ namespace minoTec.Domain
             this._btnZoomOut.FadingSpeed = 20;
             this._btnZoomOut.FlatAppearance.BorderSize = 0;
             this._btnZoomOut.ForeColor = System.Drawing.Color.DarkBlue;
-            this._btnZoomOut.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.groupMiddle;
+            this._btnZoomOut.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Middle;
             this._btnZoomOut.Image = global::minoTec.Domain.Properties.Resources.zoom_out24;
-            this._btnZoomOut.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Middle;
+            this._btnZoomOut.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnZoomOut.ImageOffsetX = 3;
             this._btnZoomOut.ImageOffsetY = 4;
             this._btnZoomOut.IsPressed = false;
@@ -90,8 +90,8 @@ namespace minoTec.Domain
             this._btnZoomOut.MenuPos = new System.Drawing.Point(0, 0);
             this._btnZoomOut.Name = "_btnZoomOut";
             this._btnZoomOut.Radius = 8;
-            this._btnZoomOut.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.image;
-            this._btnZoomOut.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.none;
+            this._btnZoomOut.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnZoomOut.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnZoomOut.SplitDistance = 0;
             this._btnZoomOut.Title = "";
             this._toolTip.SetToolTip(this._btnZoomOut, resources.GetString("_btnZoomOut.ToolTip"));
@@ -101,7 +101,7 @@ namespace minoTec.Domain
             // _btnZoomIn
             // 
             resources.ApplyResources(this._btnZoomIn, "_btnZoomIn");
-            this._btnZoomIn.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.none;
+            this._btnZoomIn.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.None;
             this._btnZoomIn.BackColor = System.Drawing.Color.Transparent;
             this._btnZoomIn.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnZoomIn.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -113,9 +113,9 @@ namespace minoTec.Domain
             this._btnZoomIn.FadingSpeed = 20;
             this._btnZoomIn.FlatAppearance.BorderSize = 0;
             this._btnZoomIn.ForeColor = System.Drawing.Color.DarkBlue;
-            this._btnZoomIn.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.groupFirst;
+            this._btnZoomIn.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Left;
             this._btnZoomIn.Image = global::minoTec.Domain.Properties.Resources.zoom_in24;
-            this._btnZoomIn.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Middle;
+            this._btnZoomIn.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnZoomIn.ImageOffsetX = 3;
             this._btnZoomIn.ImageOffsetY = 4;
             this._btnZoomIn.IsPressed = false;
@@ -124,8 +124,8 @@ namespace minoTec.Domain
             this._btnZoomIn.MenuPos = new System.Drawing.Point(0, 0);
             this._btnZoomIn.Name = "_btnZoomIn";
             this._btnZoomIn.Radius = 8;
-            this._btnZoomIn.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.image;
-            this._btnZoomIn.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.none;
+            this._btnZoomIn.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnZoomIn.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnZoomIn.SplitDistance = 0;
             this._btnZoomIn.Title = "";
             this._toolTip.SetToolTip(this._btnZoomIn, resources.GetString("_btnZoomIn.ToolTip"));
@@ -135,7 +135,7 @@ namespace minoTec.Domain
             // _btnExit
             // 
             resources.ApplyResources(this._btnExit, "_btnExit");
-            this._btnExit.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.none;
+            this._btnExit.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.None;
             this._btnExit.BackColor = System.Drawing.Color.Transparent;
             this._btnExit.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnExit.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -147,9 +147,9 @@ namespace minoTec.Domain
             this._btnExit.FadingSpeed = 20;
             this._btnExit.FlatAppearance.BorderSize = 0;
             this._btnExit.ForeColor = System.Drawing.Color.DarkBlue;
-            this._btnExit.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.groupOnly;
+            this._btnExit.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnExit.Image = global::minoTec.Domain.Properties.Resources.exit;
-            this._btnExit.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Middle;
+            this._btnExit.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnExit.ImageOffsetX = 3;
             this._btnExit.ImageOffsetY = 5;
             this._btnExit.IsPressed = false;
@@ -158,8 +158,8 @@ namespace minoTec.Domain
             this._btnExit.MenuPos = new System.Drawing.Point(0, 0);
             this._btnExit.Name = "_btnExit";
             this._btnExit.Radius = 8;
-            this._btnExit.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.image;
-            this._btnExit.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.none;
+            this._btnExit.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnExit.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnExit.SplitDistance = 0;
             this._btnExit.Title = "";
             this._toolTip.SetToolTip(this._btnExit, resources.GetString("_btnExit.ToolTip"));

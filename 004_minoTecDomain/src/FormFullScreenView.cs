@@ -462,7 +462,7 @@ namespace minoTec.Domain
         /// </summary>
         private void HideCursor()
         {
-            Cursor cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.HideMouse);
+            Cursor cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.CursorIDEmpty);
             Cursor = cursor;
         }
 

@@ -34,7 +34,7 @@ namespace minoTec.Domain
         /// before using, must call Init() first
         /// </summary>
         /// <param name="data">init data</param>
-        public void Init(ImageDisplaySettings data)
+        public void Init(IImageDisplaySettings data)
         {
             // Copies the values instead of keeping the caller's object, so Cancel leaves the
             // caller's settings untouched.

@@ -41,7 +41,7 @@ namespace minoTec.Domain
         /// Init Data
         /// </summary>
         /// <param name="data"></param>
-        public void Init( ImageDisplaySettings data )
+        public void Init( IImageDisplaySettings data )
         {
             // Copy into the existing _data rather than replacing it; replacing it would detach
             // _dataEmboss from the settings sent for processing.

@@ -28,7 +28,7 @@ namespace minoTec.Domain
         /// <summary>
         /// Init must run before the form loads, because Load uses _imageProcessor and _bmp.
         /// </summary>
-        public void Init(ImageDisplaySettings data)
+        public void Init(IImageDisplaySettings data)
         {
             // The data is copied into the existing object rather than replacing it, so
             // _dataHueSaturation keeps pointing at the adjustment inside _data.

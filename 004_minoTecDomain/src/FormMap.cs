@@ -80,9 +80,9 @@ namespace minoTec.Domain
 
             _cbListMapType = new ComboDropList();
             _cbListMapType.Init(_cboxMapType);
-            _cbListMapType.AddItem((int)MapType.Road, Properties.Resources.FormMap_RoadMap);
-            _cbListMapType.AddItem((int)MapType.Satellite, Properties.Resources.FormMap_SatelliteMap);
-            _cbListMapType.AddItem((int)MapType.Hybrid, Properties.Resources.FormMap_HybridMap);
+            _cbListMapType.AddItem((int)MapType.RoadMap, Properties.Resources.FormMap_RoadMap);
+            _cbListMapType.AddItem((int)MapType.SatelliteMap, Properties.Resources.FormMap_SatelliteMap);
+            _cbListMapType.AddItem((int)MapType.HybridMap, Properties.Resources.FormMap_HybridMap);
 
             IncreaseContentPainter contentPainter = new IncreaseContentPainter();
             contentPainter.BackColor = this._sliderZoomLevel.BackColor;

@@ -97,7 +97,7 @@ namespace minoTec.Domain
 			Bitmap bmp = null;
 			if (_img == null)
 			{
-				Color color = _settings.BackgroundColor.ToDotNetColor();
+				Color color = SimpleColor.ToDotNetColor(_settings.BackgroundColor);
 				bmp = UtilImage.CreateBlankImage(_settings.ImageWidth, _settings.ImageHeight, color);
 			}
 			else
@@ -168,7 +168,7 @@ namespace minoTec.Domain
 				_spinWidth.Value = _settings.ImageWidth;
 				_spinHeight.Value = _settings.ImageHeight;
 
-				_btnColorBGImage.CurrentColor = _settings.BackgroundColor.ToDotNetColor();
+				_btnColorBGImage.CurrentColor = SimpleColor.ToDotNetColor(_settings.BackgroundColor);
 				_rbCanvasColor.Checked = !_settings.IsTransparentBackground;
 				_rbCanvasTransparent.Checked = _settings.IsTransparentBackground;
 			}
@@ -198,7 +198,7 @@ namespace minoTec.Domain
 				Size size = new Size(settings.ImageWidth, settings.ImageHeight);
 				_imgPreview.SetImageSize(size, true);
 
-				_imgPreview.ImageBGColor=settings.BackgroundColor.ToDotNetColor();
+				_imgPreview.ImageBGColor=SimpleColor.ToDotNetColor(settings.BackgroundColor);
 
 				ShowZoomFactor();
 			}
@@ -266,7 +266,7 @@ namespace minoTec.Domain
 			// Rounds to the nearest integer DPI.
 			data.DPI = (int)(UtilScreen.ScreenDPI + 0.5);
 			data.PageSizeName = string.Empty;
-			data.PageUnit = DisplayUnit.du_pixel;
+			data.PageUnit = DisplayUnit.Pixel;
 			// In pixel units the page size equals the pixel size, so switching to the advanced
 			// dialog starts from the current canvas.
 			data.WidthInPageUnit = _settings.ImageWidth;
@@ -597,7 +597,7 @@ namespace minoTec.Domain
 			// 
 			// _btnImageSize
 			// 
-			this._btnImageSize.Arrow = RibbonMenuButton.EArrow.ToDown;
+			this._btnImageSize.Arrow = RibbonMenuButton.EArrow.Down;
 			resources.ApplyResources(this._btnImageSize, "_btnImageSize");
 			this._btnImageSize.BackColor = Color.Transparent;
 			this._btnImageSize.ColorBase = Color.FromArgb(186, 209, 240);
@@ -664,7 +664,7 @@ namespace minoTec.Domain
 			// 
 			// _btnColorBGImage
 			// 
-			this._btnColorBGImage.Arrow = RibbonMenuButton.EArrow.ToDown;
+			this._btnColorBGImage.Arrow = RibbonMenuButton.EArrow.Down;
 			this._btnColorBGImage.BackColor = Color.Transparent;
 			this._btnColorBGImage.ColorBarHeight = 13;
 			this._btnColorBGImage.ColorBarLeft = 4;

@@ -85,19 +85,19 @@ namespace minoTec.Domain
             {
                 _typesSupported = new ImageType[]
                 {
-                    ImageType.JPEG,
-                    ImageType.GIF,
-                    ImageType.PNG,
-                    ImageType.TIFF,
-                    ImageType.Bitmap
+                    ImageType.Jpeg,
+                    ImageType.Gif,
+                    ImageType.Png,
+                    ImageType.Tiff,
+                    ImageType.Bmp
                 };
 
                 _cboxDropListImageType = ComboDropListHelper.CreateComboDropListForImageType(_cboxImageType, _typesSupported);
 
                 _cboxDropListAutoType = new ComboDropList();
                 _cboxDropListAutoType.Init(_cboxAutoType);
-                _cboxDropListAutoType.AddItem((int)AutoFileNameType.Auto, Resources.FormNewImageFileSettings_AutoNumber);
-                _cboxDropListAutoType.AddItem((int)AutoFileNameType.Timestamp, Resources.FormNewImageFileSettings_Timestamp);
+                _cboxDropListAutoType.AddItem((int)AutoFileNameType.AutoNumber, Resources.FormNewImageFileSettings_AutoNumber);
+                _cboxDropListAutoType.AddItem((int)AutoFileNameType.TimeStamp, Resources.FormNewImageFileSettings_Timestamp);
 
                 // Value is set before Minimum: the designer value 4 already lies in 3..12, so
                 // neither assignment is clamped or throws. Reordering against other ranges can
@@ -220,7 +220,7 @@ namespace minoTec.Domain
         {
             // The number options only matter for the running-number mode; the timestamp mode hides
             // them.
-            _pnlAutoNumber.Visible = (_data.AutoFileNameType == AutoFileNameType.Auto);
+            _pnlAutoNumber.Visible = (_data.AutoFileNameType == AutoFileNameType.AutoNumber);
         }
 
         #endregion

@@ -272,8 +272,8 @@ namespace minoTec.Domain
             this._btnNewColor.Name = "_btnNewColor";
             this._btnNewColor.NoColorOptionCaption = "No Color";
             this._btnNewColor.Radius = 6;
-            this._btnNewColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.ImageOnly;
-            this._btnNewColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Both;
+            this._btnNewColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnNewColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnNewColor.SplitDistance = 13;
             this._btnNewColor.Title = "";
             this._toolTip.SetToolTip(this._btnNewColor, resources.GetString("_btnNewColor.ToolTip"));
@@ -304,8 +304,8 @@ namespace minoTec.Domain
             this._btnNewColorAlpha.MenuPos = new global::System.Drawing.Point(0, 0);
             this._btnNewColorAlpha.Name = "_btnNewColorAlpha";
             this._btnNewColorAlpha.Radius = 6;
-            this._btnNewColorAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.ImageOnly;
-            this._btnNewColorAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Both;
+            this._btnNewColorAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnNewColorAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnNewColorAlpha.SplitDistance = 13;
             this._btnNewColorAlpha.Title = "";
             this._toolTip.SetToolTip(this._btnNewColorAlpha, resources.GetString("_btnNewColorAlpha.ToolTip"));
@@ -380,8 +380,8 @@ namespace minoTec.Domain
             this._btnOldColor.Name = "_btnOldColor";
             this._btnOldColor.NoColorOptionCaption = "No Color";
             this._btnOldColor.Radius = 6;
-            this._btnOldColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.ImageOnly;
-            this._btnOldColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Both;
+            this._btnOldColor.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.No;
+            this._btnOldColor.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnOldColor.SplitDistance = 13;
             this._btnOldColor.Title = "";
             this._toolTip.SetToolTip(this._btnOldColor, resources.GetString("_btnOldColor.ToolTip"));

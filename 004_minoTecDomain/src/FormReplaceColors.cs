@@ -644,7 +644,7 @@ namespace minoTec.Domain
                 // Handled stops the grid from painting its empty text over it.
                 e.PaintBackground(e.CellBounds, true);
                 Graphics g = e.Graphics;
-                using (var ag = new AutoRestoreGraphics(g, GraphicsQuality.SourceCopy))
+                using (var ag = new AutoRestoreGraphics(g, GraphicsQuality.Low))
                 using (var cp = new ClipRegionSetter(g, e.ClipBounds))
                 {
                     bool isOldColor = (e.ColumnIndex == ColOldColorIndex);

@@ -143,7 +143,7 @@ namespace minoTec.Domain
                     _dataBinding.Add(s.Info);
                 }
                 _grdSnapshots.DataSource = _dataBinding;
-                _grdSnapshots.AutoResizeLastColumn(MinWidth_ColValue);
+                UtilUI.AutoResizeLastColumn(_grdSnapshots, MinWidth_ColValue);
             }
             finally
             {
@@ -177,8 +177,8 @@ namespace minoTec.Domain
                 this.Icon = SystemEnv.GetInstance().ApplicationIcon;
                 // Layout steps run before the grid is filled; the resize here works on the
                 // designer's columns and is done again in UpdateUI once the real columns exist.
-                _pnlBottom.HCenterControls(new Control[] { _btnRestore, _btnDelete, _btnClose });
-                _grdSnapshots.AutoResizeLastColumn(MinWidth_ColValue);
+                UtilUI.HCenterControls(_pnlBottom, new Control[] { _btnRestore, _btnDelete, _btnClose });
+                UtilUI.AutoResizeLastColumn(_grdSnapshots, MinWidth_ColValue);
                 // InitGrid must come before UpdateUI so AutoGenerateColumns is off before the data
                 // source is set.
                 InitGrid();
@@ -195,8 +195,8 @@ namespace minoTec.Domain
         {
             try
             {
-                _pnlBottom.HCenterControls(new Control[] { _btnRestore, _btnDelete, _btnClose });
-                _grdSnapshots.AutoResizeLastColumn(MinWidth_ColValue);
+                UtilUI.HCenterControls(_pnlBottom, new Control[] { _btnRestore, _btnDelete, _btnClose });
+                UtilUI.AutoResizeLastColumn(_grdSnapshots, MinWidth_ColValue);
             }
             catch (Exception ex)
             {

@@ -280,7 +280,7 @@ namespace minoTec.Domain
             try
             {
                 UpdateUI();
-                _pnlBottom.HCenterControls(new Control[] { _btnOK, _btnCancel });
+                UtilUI.HCenterControls(_pnlBottom, new Control[] { _btnOK, _btnCancel });
 
                 // The order matters: the copy feeds the intermediate image, and the thread must be
                 // created from that image before the first rotation is requested.
@@ -302,7 +302,7 @@ namespace minoTec.Domain
         {
             try
             {
-                _pnlBottom.HCenterControls(new Control[] { _btnOK, _btnCancel });
+                UtilUI.HCenterControls(_pnlBottom, new Control[] { _btnOK, _btnCancel });
             }
             catch (Exception ex)
             {
@@ -363,7 +363,7 @@ namespace minoTec.Domain
                 {
                     lock (_syncObject)
                     {
-                        _imageData = img.GetBitmapPixelsArray();
+                        _imageData = UtilBitmap.GetBitmapPixelsArray(img);
                         _previewImageWidth = img.Width;
                         _previewImageHeight = img.Height;
                         _previewImageFormat = img.PixelFormat;

@@ -69,7 +69,7 @@ namespace minoTec.Domain
             _data.CopyFrom(data);
 
             //强制设置为抓取屏幕
-            _data.CaptureType = ScreenCaptureType.CaptureScreen;
+            _data.CaptureType = ScreenCaptureType.EntireScreen;
         }
 
         /// <summary>

@@ -234,7 +234,7 @@ namespace minoTec.Domain
             dicTab.Add((int)AppSettingsType.NewImageDoc, _tabPageNewImage);
             dicTab.Add((int)AppSettingsType.ExportImage, _tabPageExportImage);
             dicTab.Add((int)AppSettingsType.ScreenCapture, _tabPageScreenCapture);
-            dicTab.Add((int)AppSettingsType.CommandLine, _tabPageExternalAppSettings);
+            dicTab.Add((int)AppSettingsType.ExternalApp, _tabPageExternalAppSettings);
             dicTab.Add((int)AppSettingsType.MSOffice, _tabPageOffice);
             dicTab.Add((int)AppSettingsType.Units, _tabPageUnits);
             dicTab.Add((int)AppSettingsType.ImageSizes, _tabPageImageSize);
@@ -793,7 +793,7 @@ namespace minoTec.Domain
             // 
             // _btnColorBGImage
             // 
-            this._btnColorBGImage.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnColorBGImage.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnColorBGImage.BackColor = System.Drawing.Color.Transparent;
             this._btnColorBGImage.ColorBarHeight = 13;
             this._btnColorBGImage.ColorBarLeft = 4;
@@ -1016,7 +1016,7 @@ namespace minoTec.Domain
             // _btnGuideAlpha
             // 
             this._btnGuideAlpha.AlphaValue = 255;
-            this._btnGuideAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnGuideAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnGuideAlpha.BackColor = System.Drawing.Color.Transparent;
             this._btnGuideAlpha.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnGuideAlpha.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -1046,7 +1046,7 @@ namespace minoTec.Domain
             // 
             // _btnGuideColor
             // 
-            this._btnGuideColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnGuideColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnGuideColor.BackColor = System.Drawing.Color.Transparent;
             this._btnGuideColor.ColorBarHeight = 3;
             this._btnGuideColor.ColorBarLeft = 4;
@@ -1084,7 +1084,7 @@ namespace minoTec.Domain
             // _btnGridAlpha
             // 
             this._btnGridAlpha.AlphaValue = 255;
-            this._btnGridAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnGridAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnGridAlpha.BackColor = System.Drawing.Color.Transparent;
             this._btnGridAlpha.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnGridAlpha.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);
@@ -1114,7 +1114,7 @@ namespace minoTec.Domain
             // 
             // _btnGridColor
             // 
-            this._btnGridColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnGridColor.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnGridColor.BackColor = System.Drawing.Color.Transparent;
             this._btnGridColor.ColorBarHeight = 3;
             this._btnGridColor.ColorBarLeft = 4;

@@ -425,7 +425,7 @@ namespace minoTec.Domain
             this._linkControl.LineColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(122)))), ((int)(((byte)(183)))));
             this._linkControl.LineHorizontalMargin = 0;
             this._linkControl.LineVerticalMargin = 3;
-            this._linkControl.LinkLineDirection = minoTec.Interface.LinkLineDirection.Vertical;
+            this._linkControl.LinkLineDirection = minoTec.Interface.LinkLineDirection.ToRight;
             this._linkControl.LinkLineVisible = true;
             resources.ApplyResources(this._linkControl, "_linkControl");
             this._linkControl.Name = "_linkControl";

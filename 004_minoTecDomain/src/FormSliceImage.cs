@@ -80,21 +80,21 @@ namespace minoTec.Domain
 
             //为工具栏按钮构建分组管理器；管理器内会自动维持按钮的分组和释放状态
             _btnGroupController = new ButtonGroupController();
-            _btnGroupController.AddButton((int)EditorMode.SelectShape, _toolButtonSelect);
-            _btnGroupController.AddButton((int)EditorMode.Navigate, _toolButtonPan);
+            _btnGroupController.AddButton((int)EditToolbarButton.Edit, _toolButtonSelect);
+            _btnGroupController.AddButton((int)EditToolbarButton.Pan, _toolButtonPan);
             _btnGroupController.ClickOnButton(_toolButtonSelect);
 
             //输出格式下拉列表框
             _cboxDropListOutputFormat = new CustomComboDropList();
             _cboxDropListOutputFormat.Init(_cboxOutputFormat);
-            _cboxDropListOutputFormat.AddItem((int)OutputImageFormat.BMP, FileTypeDesc.BMP);
-            _cboxDropListOutputFormat.AddItem((int)OutputImageFormat.PNG, FileTypeDesc.PNG);
+            _cboxDropListOutputFormat.AddItem((int)OutputImageFormat.Bmp, FileTypeDesc.BMP);
+            _cboxDropListOutputFormat.AddItem((int)OutputImageFormat.Png, FileTypeDesc.PNG);
             _cboxDropListOutputFormat.AddItem((int)OutputImageFormat.Jpeg, FileTypeDesc.JPEG);
 
             //创建用于Radio分组
             _rbGroupTileSizeMode = new RadioButtonGroup();
-            _rbGroupTileSizeMode.AddButton(_rbTileSize, (int)SliceImageTileSizeMode.SpecifyTileSize);
-            _rbGroupTileSizeMode.AddButton(_rbTileNumbers, (int)SliceImageTileSizeMode.SpecifyTileNumbers);
+            _rbGroupTileSizeMode.AddButton(_rbTileSize, (int)SliceImageTileSizeMode.ByTileSize);
+            _rbGroupTileSizeMode.AddButton(_rbTileNumbers, (int)SliceImageTileSizeMode.ByTileNumbers);
             _rbGroupTileSizeMode.AddButton(_rbArbitrary, (int)SliceImageTileSizeMode.Arbitrary);
 
             //指定输入范围
@@ -223,15 +223,15 @@ namespace minoTec.Domain
             _pnlSettings.Enabled = !b1;
 
             //控制边界固定的控件
-            _spinTileWidth.Enabled = _data.TileSizeMode == SliceImageTileSizeMode.SpecifyTileSize;
-            _spinTileHeight.Enabled = _data.TileSizeMode == SliceImageTileSizeMode.SpecifyTileSize;
+            _spinTileWidth.Enabled = _data.TileSizeMode == SliceImageTileSizeMode.ByTileSize;
+            _spinTileHeight.Enabled = _data.TileSizeMode == SliceImageTileSizeMode.ByTileSize;
 
             //控制行列规定的控件
-            _spinTileRows.Enabled = _data.TileSizeMode == SliceImageTileSizeMode.SpecifyTileNumbers;
-            _spinTileCols.Enabled = _data.TileSizeMode == SliceImageTileSizeMode.SpecifyTileNumbers;
+            _spinTileRows.Enabled = _data.TileSizeMode == SliceImageTileSizeMode.ByTileNumbers;
+            _spinTileCols.Enabled = _data.TileSizeMode == SliceImageTileSizeMode.ByTileNumbers;
 
             //高度和宽度联动
-            _linkControl.Enabled = _data.TileSizeMode == SliceImageTileSizeMode.SpecifyTileSize;
+            _linkControl.Enabled = _data.TileSizeMode == SliceImageTileSizeMode.ByTileSize;
 
             //JPEG质量滚动条
             _sliderJpegQuality.Enabled = _data.OutputImageFormat == OutputImageFormat.Jpeg;
@@ -282,7 +282,7 @@ namespace minoTec.Domain
 
             switch (preferredOutputFormat)
             {
-                case OutputImageFormat.Auto: //自动确定输出格式：和打开文件的格式一样；但JPEG、TIFF等有损格式会另行确定
+                case OutputImageFormat.SameAsOriginal: //自动确定输出格式：和打开文件的格式一样；但JPEG、TIFF等有损格式会另行确定
                     // A new file has no path to inspect, so the default Jpeg is used.
                     if (_projectManager.IsNewFile)
                     {
@@ -295,9 +295,9 @@ namespace minoTec.Domain
                         outputImageFormat = DetermineOutputImageFormatForFile(_projectManager.FilePath);
                     }
                     break;
-                case OutputImageFormat.BMP:
+                case OutputImageFormat.Bmp:
                 case OutputImageFormat.Jpeg:
-                case OutputImageFormat.PNG:
+                case OutputImageFormat.Png:
                     //用户指定了输出格式为BMP、PNG、JPEG中之一；因此，就按照用户设定的格式输出即可
                     outputImageFormat = preferredOutputFormat;
                     break;
@@ -313,11 +313,11 @@ namespace minoTec.Domain
             ImageType imageType = UtilImageType.GetImageTypeByFile(file);
             switch (imageType)
             {
-                case ImageType.BMP:
-                    imageFormat = OutputImageFormat.BMP;
+                case ImageType.Bmp:
+                    imageFormat = OutputImageFormat.Bmp;
                     break;
-                case ImageType.PNG:
-                    imageFormat = OutputImageFormat.PNG;
+                case ImageType.Png:
+                    imageFormat = OutputImageFormat.Png;
                     break;
                 // Any other source type, such as JPEG, TIFF or unknown, is written as Jpeg.
                 default:

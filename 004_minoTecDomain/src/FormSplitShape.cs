@@ -588,7 +588,7 @@ namespace minoTec.Domain
             resources.ApplyResources(this.lblSplitDirection, "lblSplitDirection");
             this.lblSplitDirection.Name = "lblSplitDirection";
             resources.ApplyResources(this._btnChoosePatterns, "_btnChoosePatterns");
-            this._btnChoosePatterns.Arrow = RibbonMenuButton.EArrow.Middle;
+            this._btnChoosePatterns.Arrow = RibbonMenuButton.EArrow.Down;
             this._btnChoosePatterns.BackColor = Color.Transparent;
             this._btnChoosePatterns.ColorBase = Color.FromArgb(186, 209, 240);
             this._btnChoosePatterns.ColorBaseStroke = Color.FromArgb(152, 187, 213);
@@ -608,8 +608,8 @@ namespace minoTec.Domain
             this._btnChoosePatterns.MenuPos = new Point(0, 0);
             this._btnChoosePatterns.Name = "_btnChoosePatterns";
             this._btnChoosePatterns.Radius = 6;
-            this._btnChoosePatterns.ShowBase = RibbonMenuButton.EShowbase.None;
-            this._btnChoosePatterns.SplitButton = RibbonMenuButton.ESplitbutton.Right;
+            this._btnChoosePatterns.ShowBase = RibbonMenuButton.EShowbase.No;
+            this._btnChoosePatterns.SplitButton = RibbonMenuButton.ESplitbutton.Yes;
             this._btnChoosePatterns.SplitDistance = 15;
             this._btnChoosePatterns.Title = "";
             this._btnChoosePatterns.UseVisualStyleBackColor = true;

@@ -76,15 +76,15 @@ namespace minoTec.Domain
         private void InitMembers()
         {
             _data = new ShapeSpatialData();
-            _currentUnit = DisplayUnit.Pixels;
+            _currentUnit = DisplayUnit.Pixel;
             _imageDPI = UtilScreen.ScreenDPI;
 
             _clistUnit = new ComboDropList();
             _clistUnit.Init(_cboxUnit);
 
             _clistUnit.AddItem(
-                (int)DisplayUnit.Pixels,
-                UnitHelper.GetPageUnitFullName(DisplayUnit.Pixels));
+                (int)DisplayUnit.Pixel,
+                UnitHelper.GetPageUnitFullName(DisplayUnit.Pixel));
 
             _clistUnit.AddItem(
                 (int)DisplayUnit.Centimeter,
@@ -95,16 +95,16 @@ namespace minoTec.Domain
                 UnitHelper.GetPageUnitFullName(DisplayUnit.Millimeter));
 
             _clistUnit.AddItem(
-                (int)DisplayUnit.Inches,
-                UnitHelper.GetPageUnitFullName(DisplayUnit.Inches));
+                (int)DisplayUnit.Inch,
+                UnitHelper.GetPageUnitFullName(DisplayUnit.Inch));
 
             _clistUnit.AddItem(
-                (int)DisplayUnit.Yards,
-                UnitHelper.GetPageUnitFullName(DisplayUnit.Yards));
+                (int)DisplayUnit.Yard,
+                UnitHelper.GetPageUnitFullName(DisplayUnit.Yard));
 
             _clistUnit.AddItem(
-                (int)DisplayUnit.Feet,
-                UnitHelper.GetPageUnitFullName(DisplayUnit.Feet));
+                (int)DisplayUnit.Foot,
+                UnitHelper.GetPageUnitFullName(DisplayUnit.Foot));
         }
 
         public void Init(double imageDPI)

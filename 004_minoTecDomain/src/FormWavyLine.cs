@@ -43,12 +43,12 @@ namespace minoTec.Domain
             _data = new WavyLineSettings();
 
             _rgLineType = new RadioButtonGroup();
-            _rgLineType.AddButton(_rbSmooth, (Int32)WavePatternType.SmoothWave);
-            _rgLineType.AddButton(_rbSmooth2, (Int32)WavePatternType.SmoothWave2);
+            _rgLineType.AddButton(_rbSmooth, (Int32)WavePatternType.CosineWave);
+            _rgLineType.AddButton(_rbSmooth2, (Int32)WavePatternType.SineWave);
             _rgLineType.AddButton(_rbHalfSmooth, (Int32)WavePatternType.HalfWave);
-            _rgLineType.AddButton(_rbCorner, (Int32)WavePatternType.ZigZag);
-            _rgLineType.AddButton(_rbCorner2, (Int32)WavePatternType.ZigZag2);
-            _rgLineType.AddButton(_rbSquare, (Int32)WavePatternType.SquareWave);
+            _rgLineType.AddButton(_rbCorner, (Int32)WavePatternType.ZigZagLine);
+            _rgLineType.AddButton(_rbCorner2, (Int32)WavePatternType.ZigZagLine2);
+            _rgLineType.AddButton(_rbSquare, (Int32)WavePatternType.SquareLine);
         }
 
 

@@ -26,27 +26,27 @@ namespace minoTec.Domain
         static GlobalHotkeyHelper()
         {
             // display names
-            s_names.Add(GlobalHotkeyType.CaptureEntireScreen, Resources.GlobalHotkeysHelper_CaptureEntireScreen);
-            s_names.Add(GlobalHotkeyType.CaptureRegion, Resources.GlobalHotkeysHelper_CaptureRegion);
-            s_names.Add(GlobalHotkeyType.CaptureFixedRegion, Resources.GlobalHotkeysHelper_CaptureFixedRegion);
-            s_names.Add(GlobalHotkeyType.CaptureWindow, Resources.GlobalHotkeysHelper_CaptureWindow);
-            s_names.Add(GlobalHotkeyType.CaptureToClipboard, Resources.GlobalHotkeysHelper_CaptureToClipboard);
+            s_names.Add(GlobalHotkeyType.ScreenCaptureEntireScreen, Resources.GlobalHotkeysHelper_CaptureEntireScreen);
+            s_names.Add(GlobalHotkeyType.ScreenCaptureRegion, Resources.GlobalHotkeysHelper_CaptureRegion);
+            s_names.Add(GlobalHotkeyType.ScreenCaptureFixedRegion, Resources.GlobalHotkeysHelper_CaptureFixedRegion);
+            s_names.Add(GlobalHotkeyType.ScreenCaptureWindow, Resources.GlobalHotkeysHelper_CaptureWindow);
+            s_names.Add(GlobalHotkeyType.ScreenCaptureClipboard, Resources.GlobalHotkeysHelper_CaptureToClipboard);
 
-            s_names.Add(GlobalHotkeyType.DelayedCapture, Resources.GlobalHotkeysHelper_DelayedCapture);
-            s_names.Add(GlobalHotkeyType.RepeatCapture, Resources.GlobalHotkeysHelper_RepeatCapture);
+            s_names.Add(GlobalHotkeyType.ScreenCaptureDelayed, Resources.GlobalHotkeysHelper_DelayedCapture);
+            s_names.Add(GlobalHotkeyType.ScreenCaptureRepeatLast, Resources.GlobalHotkeysHelper_RepeatCapture);
 
             // default settings
             s_defaultHotkeys = new HotkeySettings();
             // Every default is Keys.None with no modifiers, so no hotkey is bound until the user
             // sets one.
-            AddItem(s_defaultHotkeys, GlobalHotkeyType.CaptureEntireScreen, false, false, false, Keys.None);
-            AddItem(s_defaultHotkeys, GlobalHotkeyType.CaptureRegion, false, false, false, Keys.None);
-            AddItem(s_defaultHotkeys, GlobalHotkeyType.CaptureFixedRegion, false, false, false, Keys.None);
-            AddItem(s_defaultHotkeys, GlobalHotkeyType.CaptureWindow, false, false, false, Keys.None);
-            AddItem(s_defaultHotkeys, GlobalHotkeyType.CaptureToClipboard, false, false, false, Keys.None);
+            AddItem(s_defaultHotkeys, GlobalHotkeyType.ScreenCaptureEntireScreen, false, false, false, Keys.None);
+            AddItem(s_defaultHotkeys, GlobalHotkeyType.ScreenCaptureRegion, false, false, false, Keys.None);
+            AddItem(s_defaultHotkeys, GlobalHotkeyType.ScreenCaptureFixedRegion, false, false, false, Keys.None);
+            AddItem(s_defaultHotkeys, GlobalHotkeyType.ScreenCaptureWindow, false, false, false, Keys.None);
+            AddItem(s_defaultHotkeys, GlobalHotkeyType.ScreenCaptureClipboard, false, false, false, Keys.None);
 
-            AddItem(s_defaultHotkeys, GlobalHotkeyType.DelayedCapture, false, false, false, Keys.None);
-            AddItem(s_defaultHotkeys, GlobalHotkeyType.RepeatCapture, false, false, false, Keys.None);
+            AddItem(s_defaultHotkeys, GlobalHotkeyType.ScreenCaptureDelayed, false, false, false, Keys.None);
+            AddItem(s_defaultHotkeys, GlobalHotkeyType.ScreenCaptureRepeatLast, false, false, false, Keys.None);
 
             // default actions
             s_actions = new Dictionary<GlobalHotkeyType,SimpleAction>();
@@ -58,14 +58,14 @@ namespace minoTec.Domain
         /// </summary>
         public static void UpdateHotkeyNamesInCurrentCulture()
         {
-            s_names[GlobalHotkeyType.CaptureEntireScreen] = Resources.GlobalHotkeysHelper_CaptureEntireScreen;
-            s_names[GlobalHotkeyType.CaptureRegion] = Resources.GlobalHotkeysHelper_CaptureRegion;
-            s_names[GlobalHotkeyType.CaptureFixedRegion] = Resources.GlobalHotkeysHelper_CaptureFixedRegion;
-            s_names[GlobalHotkeyType.CaptureWindow] = Resources.GlobalHotkeysHelper_CaptureWindow;
-            s_names[GlobalHotkeyType.CaptureToClipboard] = Resources.GlobalHotkeysHelper_CaptureToClipboard;
+            s_names[GlobalHotkeyType.ScreenCaptureEntireScreen] = Resources.GlobalHotkeysHelper_CaptureEntireScreen;
+            s_names[GlobalHotkeyType.ScreenCaptureRegion] = Resources.GlobalHotkeysHelper_CaptureRegion;
+            s_names[GlobalHotkeyType.ScreenCaptureFixedRegion] = Resources.GlobalHotkeysHelper_CaptureFixedRegion;
+            s_names[GlobalHotkeyType.ScreenCaptureWindow] = Resources.GlobalHotkeysHelper_CaptureWindow;
+            s_names[GlobalHotkeyType.ScreenCaptureClipboard] = Resources.GlobalHotkeysHelper_CaptureToClipboard;
 
-            s_names[GlobalHotkeyType.DelayedCapture] = Resources.GlobalHotkeysHelper_DelayedCapture;
-            s_names[GlobalHotkeyType.RepeatCapture] = Resources.GlobalHotkeysHelper_RepeatCapture;
+            s_names[GlobalHotkeyType.ScreenCaptureDelayed] = Resources.GlobalHotkeysHelper_DelayedCapture;
+            s_names[GlobalHotkeyType.ScreenCaptureRepeatLast] = Resources.GlobalHotkeysHelper_RepeatCapture;
         }
 
         /// <summary>
@@ -145,13 +145,13 @@ namespace minoTec.Domain
         public static void UpdateHotkeyActions(IDomainController domainController)
         {
             s_actions.Clear();
-            s_actions.Add(GlobalHotkeyType.CaptureEntireScreen, domainController.CaptureEntireScreen);
-            s_actions.Add(GlobalHotkeyType.CaptureRegion, domainController.CaptureScreenRegion);
-            s_actions.Add(GlobalHotkeyType.CaptureFixedRegion, domainController.CaptureScreenFixedRegion);
-            s_actions.Add(GlobalHotkeyType.CaptureWindow, domainController.CaptureScreenWindow);
-            s_actions.Add(GlobalHotkeyType.CaptureToClipboard, domainController.CaptureScreenRegionToClipboard);
-            s_actions.Add(GlobalHotkeyType.DelayedCapture, domainController.DelayedCapture);
-            s_actions.Add(GlobalHotkeyType.RepeatCapture, domainController.CaptureScreenRepeatLast);
+            s_actions.Add(GlobalHotkeyType.ScreenCaptureEntireScreen, domainController.CaptureEntireScreen);
+            s_actions.Add(GlobalHotkeyType.ScreenCaptureRegion, domainController.CaptureScreenRegion);
+            s_actions.Add(GlobalHotkeyType.ScreenCaptureFixedRegion, domainController.CaptureScreenFixedRegion);
+            s_actions.Add(GlobalHotkeyType.ScreenCaptureWindow, domainController.CaptureScreenWindow);
+            s_actions.Add(GlobalHotkeyType.ScreenCaptureClipboard, domainController.CaptureScreenRegionToClipboard);
+            s_actions.Add(GlobalHotkeyType.ScreenCaptureDelayed, domainController.DelayedCapture);
+            s_actions.Add(GlobalHotkeyType.ScreenCaptureRepeatLast, domainController.CaptureScreenRepeatLast);
         }
 
         public static SimpleAction GetActionForHotkey(GlobalHotkeyType type)

@@ -252,19 +252,19 @@ namespace minoTec.Domain
                 // test corner points
                 if (UtilGraphic.IsPointWithinBuffer(x0, y0, (float)buffer, xImage, yImage))
                 {
-                    return EightWayDirection.TopLeft;
+                    return EightWayDirection.LeftTop;
                 }
                 else if (UtilGraphic.IsPointWithinBuffer(x1, y0, (float)buffer, xImage, yImage))
                 {
-                    return EightWayDirection.TopRight;
+                    return EightWayDirection.RightTop;
                 }
                 else if (UtilGraphic.IsPointWithinBuffer(x0, y1, (float)buffer, xImage, yImage))
                 {
-                    return EightWayDirection.BottomLeft;
+                    return EightWayDirection.LeftBottom;
                 }
                 else if (UtilGraphic.IsPointWithinBuffer(x1, y1, (float)buffer, xImage, yImage))
                 {
-                    return EightWayDirection.BottomRight;
+                    return EightWayDirection.RightBottom;
                 }
                 else if (xImage >= (float)(x0 - buffer) && xImage <= (float)(x0 + buffer))
                 {
@@ -526,28 +526,28 @@ namespace minoTec.Domain
                 case EightWayDirection.Left:
                     xImage = (float)left;
                     break;
-                case EightWayDirection.TopLeft:
+                case EightWayDirection.LeftTop:
                     xImage = (float)left;
                     yImage = (float)top;
                     break;
                 case EightWayDirection.Top:
                     yImage = (float)top;
                     break;
-                case EightWayDirection.TopRight:
+                case EightWayDirection.RightTop:
                     xImage = (float)right;
                     yImage = (float)top;
                     break;
                 case EightWayDirection.Right:
                     xImage = (float)right;
                     break;
-                case EightWayDirection.BottomRight:
+                case EightWayDirection.RightBottom:
                     xImage = (float)right;
                     yImage = (float)bottom;
                     break;
                 case EightWayDirection.Bottom:
                     yImage = (float)bottom;
                     break;
-                case EightWayDirection.BottomLeft:
+                case EightWayDirection.LeftBottom:
                     xImage = (float)left;
                     yImage = (float)bottom;
                     break;

@@ -19,8 +19,8 @@ namespace minoTec.Domain
 
     public ImageOrientationRotator()
     {
-      // TopLeft is the default for a new rotator, and it means no rotation is needed.
-      _orientation = VW.ExifImageOrientation.TopLeft;
+      // Horizontal (EXIF 1, top-left) is the default for a new rotator, and it means no rotation is needed.
+      _orientation = VW.ExifImageOrientation.Horizontal;
 
       _rotationTypeRecover = RotateFlipType.RotateNoneFlipNone;
     }
@@ -45,15 +45,15 @@ namespace minoTec.Domain
         {
           // Each case stores the opposite turn, so the two turns add up to 360 degrees and put the
           // image back.
-          case VW.ExifImageOrientation.LeftBottom:
+          case VW.ExifImageOrientation.RotateLeft90:
             _rotationTypeRecover = RotateFlipType.Rotate90FlipNone;
             img.RotateFlip(RotateFlipType.Rotate270FlipNone);
             break;
-          case VW.ExifImageOrientation.RightTop:
+          case VW.ExifImageOrientation.RotateRight90:
             _rotationTypeRecover = RotateFlipType.Rotate270FlipNone;
             img.RotateFlip(RotateFlipType.Rotate90FlipNone);
             break;
-          case VW.ExifImageOrientation.BottomRight:
+          case VW.ExifImageOrientation.RotateLeft180:
             _rotationTypeRecover = RotateFlipType.Rotate180FlipNone;
             img.RotateFlip(RotateFlipType.Rotate180FlipNone);
             break;

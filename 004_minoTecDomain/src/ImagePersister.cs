@@ -40,7 +40,7 @@ namespace minoTec.Domain
       }
 
       // IPDX targets are not written here; true only means that a name was chosen.
-      if (UtilImageType.GetImageTypeByFile(file) != VW.ImageType.IPDX)
+      if (UtilImageType.GetImageTypeByFile(file) != VW.ImageType.Ipdx)
       {
         // Image.Save without a format argument, so the encoder is chosen by the image, not by the
         // file extension.
@@ -102,7 +102,7 @@ namespace minoTec.Domain
       }
 
       VW.ImageType imageType = UtilImageType.GetImageTypeByFile(file);
-      if (imageType == VW.ImageType.IPDX)
+      if (imageType == VW.ImageType.Ipdx)
       {
         IMGDOC.IPDXPersister.Load(file, out bitmap, out stream, out ipdxInfo, out xmlData);
         return true;
@@ -123,7 +123,7 @@ namespace minoTec.Domain
       }
 
       VW.ImageType imageType = UtilImageType.GetImageTypeByFile(file);
-      if (imageType == VW.ImageType.IPDX)
+      if (imageType == VW.ImageType.Ipdx)
       {
         // This overload cannot return the IPDX data, so IPDX files are refused.
         throw new System.Exception(MessageResources.UnsupportedFileFormat);

@@ -25,49 +25,49 @@ namespace minoTec.Domain
         static ImagePropertyHelperForExporter()
         {
             s_preservedProperties = new HashSet<ImagePropertyType>();
-            s_preservedProperties.Add(ImagePropertyType.Copyright);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagCopyright);
             s_preservedProperties.Add(ImagePropertyType.DocumentName);
-            s_preservedProperties.Add(ImagePropertyType.EquipMake);
-            s_preservedProperties.Add(ImagePropertyType.EquipModel);
-            s_preservedProperties.Add(ImagePropertyType.SubjectDistance);
-            s_preservedProperties.Add(ImagePropertyType.SubjectLocation);
-            s_preservedProperties.Add(ImagePropertyType.UserComment);
-            s_preservedProperties.Add(ImagePropertyType.ExifVersion);
-            s_preservedProperties.Add(ImagePropertyType.GpsVersionID);
-            s_preservedProperties.Add(ImagePropertyType.GpsLatitudeRef);
-            s_preservedProperties.Add(ImagePropertyType.GpsLatitude);
-            s_preservedProperties.Add(ImagePropertyType.GpsLongitudeRef);
-            s_preservedProperties.Add(ImagePropertyType.GpsLongitude);
-            s_preservedProperties.Add(ImagePropertyType.GpsAltitudeRef);
-            s_preservedProperties.Add(ImagePropertyType.GpsAltitude);
-            s_preservedProperties.Add(ImagePropertyType.GpsTimeStamp);
-            s_preservedProperties.Add(ImagePropertyType.GpsSatellites);
-            s_preservedProperties.Add(ImagePropertyType.GpsStatus);
-            s_preservedProperties.Add(ImagePropertyType.GpsMeasureMode);
-            s_preservedProperties.Add(ImagePropertyType.GpsDop);
-            s_preservedProperties.Add(ImagePropertyType.GpsSpeedRef);
-            s_preservedProperties.Add(ImagePropertyType.GpsSpeed);
-            s_preservedProperties.Add(ImagePropertyType.GpsTrackRef);
-            s_preservedProperties.Add(ImagePropertyType.GpsTrack);
-            s_preservedProperties.Add(ImagePropertyType.GpsImgDirectionRef);
-            s_preservedProperties.Add(ImagePropertyType.GpsImgDirection);
-            s_preservedProperties.Add(ImagePropertyType.GpsMapDatum);
-            s_preservedProperties.Add(ImagePropertyType.GpsDestLatitudeRef);
-            s_preservedProperties.Add(ImagePropertyType.GpsDestLatitude);
-            s_preservedProperties.Add(ImagePropertyType.GpsDestLongitudeRef);
-            s_preservedProperties.Add(ImagePropertyType.GpsDestLongitude);
-            s_preservedProperties.Add(ImagePropertyType.GpsDestBearingRef);
-            s_preservedProperties.Add(ImagePropertyType.GpsDestBearing);
-            s_preservedProperties.Add(ImagePropertyType.GpsDestDistanceRef);
-            s_preservedProperties.Add(ImagePropertyType.GpsDestDistance);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagMake);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagModel);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagSubjectDistance);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagSubjectLocation);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagUserComment);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagExifVersion);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsVersion);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsLatitudeRef);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsLatitude);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsLongitudeRef);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsLongitude);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsAltitudeRef);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsAltitude);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsTimestamp);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsSatellites);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsStatus);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsMeasureMode);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsDop);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsSpeedRef);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsSpeed);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsTrackRef);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsTrack);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsImgDirectionRef);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsImgDirection);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsMapDatum);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsDestLatitudeRef);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsDestLatitude);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsDestLongitudeRef);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsDestLongitude);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsDestBearingRef);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsDestBearing);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsDestDistanceRef);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsDestDistance);
             s_preservedProperties.Add(ImagePropertyType.GpsProcessingMethod);
-            s_preservedProperties.Add(ImagePropertyType.GpsDateStamp);
-            s_preservedProperties.Add(ImagePropertyType.GpsIfd);
-            s_preservedProperties.Add(ImagePropertyType.ExifImageHistory);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsDateStamp);
+            s_preservedProperties.Add(ImagePropertyType.ExifTagGpsIfd);
+            s_preservedProperties.Add(ImagePropertyType.ImageHistory);
             s_preservedProperties.Add(ImagePropertyType.ImageHistory);
             s_preservedProperties.Add(ImagePropertyType.ImageID);
             s_preservedProperties.Add(ImagePropertyType.ImageNumber);
-            s_preservedProperties.Add(ImagePropertyType.ExifImageNumber);
+            s_preservedProperties.Add(ImagePropertyType.ImageNumber);
             s_preservedProperties.Add(ImagePropertyType.ImageTitle);
             s_preservedProperties.Add(ImagePropertyType.OwnerName);
             s_preservedProperties.Add(ImagePropertyType.PageName);
@@ -126,7 +126,7 @@ namespace minoTec.Domain
 
                 // PixelXDimension and PixelYDimension are kept only when they also pass the
                 // allow-list check above.
-                if (item.Id == (int)ImagePropertyType.PixelXDimension || item.Id == (int)ImagePropertyType.PixelYDimension)
+                if (item.Id == (int)ImagePropertyType.ExifTagPixelXDimension || item.Id == (int)ImagePropertyType.ExifTagPixelYDimension)
                 {
                     if (sameSize)
                     {

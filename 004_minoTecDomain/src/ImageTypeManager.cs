@@ -128,7 +128,7 @@ namespace minoTec.Domain
         {
             AddImageType(ImageType.Bmp, "Bitmap", ".bmp");
             AddImageType(ImageType.Png, "PNG", ".png");
-            AddImageType(ImageType.Jpg, "JPG", ".jpg", ".jpeg");
+            AddImageType(ImageType.Jpeg, "JPG", ".jpg", ".jpeg");
             AddImageType(ImageType.Tiff, "TIFF", ".tif", ".tiff");
             AddImageType(ImageType.Gif, "GIF", ".gif");
         }

@@ -177,7 +177,7 @@ namespace minoTec.Domain
         /// </summary>
         private void NotifyChanges()
         {
-            SysEventCenter evtCenter = SystemEnv.GetInstance().MessageCenter;
+            IMessageCenter evtCenter = SystemEnv.GetInstance().MessageCenter;
             evtCenter.FireEvent(SysEventType.RecentColorsChanged, this);
             evtCenter.FireEvent(SysEventType.ConfigSettingsChanged, this);
         }

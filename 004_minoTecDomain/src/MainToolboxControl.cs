@@ -172,22 +172,22 @@ namespace minoTec.Domain
 
             _btnInfoManager = new ToolButtonInfoManager();
 
-            _btnInfoManager.AddButtonInfo(_toolButtonArrow, ButtonCategoryType.Arrow);
+            _btnInfoManager.AddButtonInfo(_toolButtonArrow, ButtonCategoryType.Select);
             _btnInfoManager.AddButtonInfo(_toolButtonZoom, ButtonCategoryType.Zoom);
             _btnInfoManager.AddButtonInfo(_toolButtonPan, ButtonCategoryType.Pan);
             _btnInfoManager.AddButtonInfo(_toolButtonVertex, ButtonCategoryType.Vertex);
             _btnInfoManager.AddButtonInfo(_toolButtonText, ButtonCategoryType.Text);
-            _btnInfoManager.AddButtonInfo(_toolButtonPolyline, ButtonCategoryType.PolyLine);
+            _btnInfoManager.AddButtonInfo(_toolButtonPolyline, ButtonCategoryType.Line);
             _btnInfoManager.AddButtonInfo(_toolButtonPolygon, ButtonCategoryType.Polygon);
             _btnInfoManager.AddButtonInfo(_toolButtonStamps, ButtonCategoryType.Stamps);
             _btnInfoManager.AddButtonInfo(_toolButtonRect, ButtonCategoryType.Rectangle);
-            _btnInfoManager.AddButtonInfo(_toolButtonOval, ButtonCategoryType.Ellipse);
+            _btnInfoManager.AddButtonInfo(_toolButtonOval, ButtonCategoryType.Oval);
             _btnInfoManager.AddButtonInfo(_toolButtonRegularPolygon, ButtonCategoryType.RegularPolygon);
-            _btnInfoManager.AddButtonInfo(_toolButtonCallout, ButtonCategoryType.Callout);
+            _btnInfoManager.AddButtonInfo(_toolButtonCallout, ButtonCategoryType.CalloutBox);
             _btnInfoManager.AddButtonInfo(_toolButtonDimension, ButtonCategoryType.Dimension);
-            _btnInfoManager.AddButtonInfo(_toolButtonPic, ButtonCategoryType.Picture);
+            _btnInfoManager.AddButtonInfo(_toolButtonPic, ButtonCategoryType.Image);
             _btnInfoManager.AddButtonInfo(_toolButtonBlockArrow, ButtonCategoryType.BlockArrow);
-            _btnInfoManager.AddButtonInfo(_toolButtonFilter, ButtonCategoryType.Filter);
+            _btnInfoManager.AddButtonInfo(_toolButtonFilter, ButtonCategoryType.FilterTool);
 
             _indicator = new ButtonIndicator();
             // Indicator geometry is taken from the Arrow button and used for every button.

@@ -101,7 +101,7 @@ namespace minoTec.Domain
                         autoNumber = GetAutoNumberString(data);
                         break;
                     }
-                case AutoFileNameType.Timestamp:
+                case AutoFileNameType.TimeStamp:
                     {
                         autoNumber = UtilConverter.GetTimestampString(DateTime.Now);
                         break;

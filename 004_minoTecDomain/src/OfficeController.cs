@@ -66,6 +66,14 @@ namespace minoTec.Domain
         public bool SendCurrentImageToWord()
         {
             bool bSucceeded = false;
+
+            // Where the program is not registered (always so without COM, as under Mono) the user
+            // is told so, rather than meeting a failure from the interop call.
+            if (!OfficeHelper.IsWordAvailable)
+            {
+                UtilMsgBox.ShowErrorMsg(Properties.Resources.OfficeController_ErrNoWord);
+                return false;
+            }
             List<string> existingDocuments = null;
 
             try
@@ -101,6 +109,14 @@ namespace minoTec.Domain
         public bool SendCurrentImageToExcel()
         {
             bool bSucceeded = false;
+
+            // Where the program is not registered (always so without COM, as under Mono) the user
+            // is told so, rather than meeting a failure from the interop call.
+            if (!OfficeHelper.IsExcelAvailable)
+            {
+                UtilMsgBox.ShowErrorMsg(Properties.Resources.OfficeController_ErrNoExcel);
+                return false;
+            }
             List<string> existingWorkbooks = null;
 
             try
@@ -132,6 +148,14 @@ namespace minoTec.Domain
         public bool SendCurrentImageToPowerPoint()
         {
             bool bSucceeded = false;
+
+            // Where the program is not registered (always so without COM, as under Mono) the user
+            // is told so, rather than meeting a failure from the interop call.
+            if (!OfficeHelper.IsPowerPointAvailable)
+            {
+                UtilMsgBox.ShowErrorMsg(Properties.Resources.OfficeController_ErrNoPowerPoint);
+                return false;
+            }
             List<string> existingPresentations = null;
 
             try
@@ -163,6 +187,14 @@ namespace minoTec.Domain
         public bool SendCurrentImageToOutlook()
         {
             bool bSucceeded = false;
+
+            // Where the program is not registered (always so without COM, as under Mono) the user
+            // is told so, rather than meeting a failure from the interop call.
+            if (!OfficeHelper.IsOutlookAvailable)
+            {
+                UtilMsgBox.ShowErrorMsg(Properties.Resources.OfficeController_ErrNoOutlook);
+                return false;
+            }
 
             try
             {

@@ -111,6 +111,37 @@ namespace minoTec.Domain
         }
 
 
+        /// <summary>
+        /// Starts Outlook and builds the mail: header, the image attached and shown inline, and a
+        /// signature. A mail that will be shown gets Outlook's own signature when its inspector is
+        /// made, and that signature is saved; a mail sent at once has no inspector, so it gets the
+        /// saved one.
+        /// </summary>
+        private void ConstructEmail(ImageFileInfo data, MSOutlookSettings settings, bool forDisplay)
+        {
+            this.ReleaseResources();
+
+            this._app = new Outlook.Application();
+            ((Outlook.ApplicationEvents_11_Event)this._app).Quit += this.OnAppQuit;
+            this._mail = (Outlook.MailItem)this._app.CreateItem(Outlook.OlItemType.olMailItem);
+
+            if (forDisplay)
+            {
+                this._inspector = this._mail.GetInspector;
+                this.SaveSignature(this._mail);
+            }
+            else
+            {
+                this.TryAssignSignatureToEmail(this._mail);
+            }
+
+            this.ConstructHeaderForEmail(this._mail, data, settings);
+
+            string contentID = Guid.NewGuid().ToString("N");
+            this.ConstructAttachment(data.FileName, contentID);
+            this.ConstructHtmlBodyForEmail(this._mail, data.FileName, contentID);
+        }
+
         private void ConstructAttachment(string imageFile, string contentID)
         {
             int oAttachType = (int)Outlook.OlAttachmentType.olByValue;

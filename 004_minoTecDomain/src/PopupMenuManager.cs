@@ -125,7 +125,7 @@ namespace minoTec.Domain
 
             Guid defaultButtonId = _extendedButtons.GetDefaultButton(info.ID);
 
-            ExtendedButtonInfo[] buttons = _extendedButtons.GetButtonsForCategory(info.ID);
+            System.Collections.Generic.List<ExtendedButtonInfo> buttons = _extendedButtons.GetButtonsForCategory(info.ID);
             foreach (ExtendedButtonInfo button in buttons)
             {
                 System.Drawing.Image img = _extendedButtons.GetImageForButton(button.ID);

@@ -174,14 +174,14 @@ namespace minoTec.Domain
             float yImage, 
             out EightWayDirection direction)
         {
-            direction = EightWayDirection.Unknown;
+            direction = EightWayDirection.None;
             if (!_guideController.Visible)
             {
                 return false;
             }
 
             direction = _guideController.HitTestBoundary(xImage, yImage);
-            return direction != EightWayDirection.Unknown;
+            return direction != EightWayDirection.None;
         }
 
         /// <summary>

@@ -74,6 +74,23 @@ namespace minoTec.Domain
 			}
 		}
 
+		/// <summary>
+		/// Starts PowerPoint with a new presentation whose first slide holds the image. The
+		/// exporter keeps the presentation until it closes, then hands itself back to the manager.
+		/// </summary>
+		public void SendImageToNewPresentation(ImageFileInfo data, MSPowerPointSettings settings)
+		{
+			ReleaseResources();
+
+			_app = new Microsoft.Office.Interop.PowerPoint.Application();
+			_app.PresentationClose += OnPresentationClose;
+			_presentation = _app.Presentations.Add(Microsoft.Office.Core.MsoTriState.msoTrue);
+
+			Shape imageShape;
+			Slide slide = InsertShape(_presentation, data, settings, out imageShape);
+			ActivatePresentation(_presentation, slide);
+		}
+
 		private Slide InsertShape(Presentation presentation, ImageFileInfo data, MSPowerPointSettings settings, out Shape imageShape)
 		{
 			Slide slide = GetSlide(presentation, data, settings);

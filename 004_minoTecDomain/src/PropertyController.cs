@@ -40,7 +40,7 @@ namespace minoTec.Domain
 			get
 			{
 				return this._propertySettingsController.IsGroupRenderingAvailable
-					&& this._propertySettingsController.GroupRenderingType == GroupRenderingType.AllAsGroup;
+					&& this._propertySettingsController.GroupRenderingType == GroupRenderingType.Yes;
 			}
 		}
 		
@@ -93,10 +93,10 @@ namespace minoTec.Domain
 		{
 			ShapeSettingsType supportedSettingType = ShapeTypeInfo.GetSupportedSettings(this.GetCurrentShape());
 
-			_fontSettingsControl.Enabled = ((supportedSettingType & ShapeSettingsType.FontSettings) == ShapeSettingsType.FontSettings);
-			_lineSettingsControl.Enabled = ((supportedSettingType & ShapeSettingsType.OutlineSettings) == ShapeSettingsType.OutlineSettings);
-			_fillSettingsControl.Enabled = ((supportedSettingType & ShapeSettingsType.FillSettings) == ShapeSettingsType.FillSettings);
-			_textSettingsControl.Enabled = ((supportedSettingType & ShapeSettingsType.TextSettings) == ShapeSettingsType.TextSettings);
+			_fontSettingsControl.Enabled = ((supportedSettingType & ShapeSettingsType.Font) == ShapeSettingsType.Font);
+			_lineSettingsControl.Enabled = ((supportedSettingType & ShapeSettingsType.Outline) == ShapeSettingsType.Outline);
+			_fillSettingsControl.Enabled = ((supportedSettingType & ShapeSettingsType.Fill) == ShapeSettingsType.Fill);
+			_textSettingsControl.Enabled = ((supportedSettingType & ShapeSettingsType.Text) == ShapeSettingsType.Text);
 
 			foreach (var v in this._vSettingsControl)
 			{
@@ -149,32 +149,32 @@ namespace minoTec.Domain
 			{
 				SettingBucket settings = new SettingBucket();
 
-				ShapeElementaryPropertyType specifiedProperty = ShapeElementaryPropertyType.Unknown;
+				ShapeElementaryPropertyType specifiedProperty = ShapeElementaryPropertyType.None;
 
 				// line settings
 				if (sender == _lineSettingsControl)
 				{
 					specifiedProperty = _lineSettingsControl.LastChangedProperty;
 					this.GetOutlineSettingsFromUI();
-					this.AddSettingsTo((int)DataSettingType.LineSettings, _propertySettingsController.CurrentSettings, settings, specifiedProperty);
+					this.AddSettingsTo((int)DataSettingType.Outline, _propertySettingsController.CurrentSettings, settings, specifiedProperty);
 				}
 				else if (sender == _fillSettingsControl)
 				{// fill settings
 					specifiedProperty = _fillSettingsControl.LastChangedProperty;
 					this.GetFillSettingsFromUI();
-					this.AddSettingsTo((int)DataSettingType.FillSettings, _propertySettingsController.CurrentSettings, settings, specifiedProperty);
+					this.AddSettingsTo((int)DataSettingType.Fill, _propertySettingsController.CurrentSettings, settings, specifiedProperty);
 				}
 				else if (sender == _fontSettingsControl)
 				{// font settings
 					specifiedProperty = _fontSettingsControl.LastChangedProperty;
 					this.GetFontSettingsFromUI();
-					this.AddSettingsTo((int)DataSettingType.FontSettings, _propertySettingsController.CurrentSettings, settings, specifiedProperty);
+					this.AddSettingsTo((int)DataSettingType.Font, _propertySettingsController.CurrentSettings, settings, specifiedProperty);
 				}
 				else if (sender == _textSettingsControl)
 				{// text settings
 					specifiedProperty = _textSettingsControl.LastChangedProperty;
 					this.GetTextSettingsFromUI();
-					this.AddSettingsTo((int)DataSettingType.TextSettings, _propertySettingsController.CurrentSettings, settings, specifiedProperty);
+					this.AddSettingsTo((int)DataSettingType.Text, _propertySettingsController.CurrentSettings, settings, specifiedProperty);
 				}
 				else
 					return;
@@ -205,7 +205,7 @@ namespace minoTec.Domain
 			ShapeDataSettings data = null;
 			ShapeDataSettingItem dataItem = null;
 
-			ShapeElementaryPropertyType property = ShapeElementaryPropertyType.Unknown;
+			ShapeElementaryPropertyType property = ShapeElementaryPropertyType.None;
 			try
 			{
 				if (sender == _lineSettingsControl)
@@ -213,21 +213,21 @@ namespace minoTec.Domain
 					property = this._lineSettingsControl.LastChangedProperty;
 					OutlineSettings lineSettings = new OutlineSettings();
 					_lineSettingsControl.GetTransientData(lineSettings);
-					dataItem = new ShapeDataSettingItem(ShapeSettingsType.OutlineSettings, lineSettings, property);
+					dataItem = new ShapeDataSettingItem(ShapeSettingsType.Outline, lineSettings, property);
 				}
 				else if (sender == _fillSettingsControl)
 				{
 					property = this._fillSettingsControl.LastChangedProperty;
 					FillSettings fillSettings = new FillSettings();
 					_fillSettingsControl.GetTransientData(fillSettings);
-					dataItem = new ShapeDataSettingItem(ShapeSettingsType.FillSettings, fillSettings, property);
+					dataItem = new ShapeDataSettingItem(ShapeSettingsType.Fill, fillSettings, property);
 				}
 				else if (sender == _fontSettingsControl)
 				{
 					property = this._fontSettingsControl.LastChangedProperty;
 					FontSettings fontSettings = new FontSettings();
 					_fontSettingsControl.GetTransientData(fontSettings);
-					dataItem = new ShapeDataSettingItem(ShapeSettingsType.FontSettings, fontSettings, property);
+					dataItem = new ShapeDataSettingItem(ShapeSettingsType.Font, fontSettings, property);
 				}
 				else if (sender == _textSettingsControl)
 				{// text settings
@@ -235,7 +235,7 @@ namespace minoTec.Domain
 
 					BlockText textSettings = new BlockText();
 					_textSettingsControl.GetTransientData(textSettings);
-					dataItem = new ShapeDataSettingItem(ShapeSettingsType.TextSettings, textSettings, property);
+					dataItem = new ShapeDataSettingItem(ShapeSettingsType.Text, textSettings, property);
 				}
 
 				if (_edtController != null && dataItem != null)
@@ -278,22 +278,22 @@ namespace minoTec.Domain
 		{
 			if (settings != null)
 			{
-				if ((properties & ShapeSettingsType.FillSettings) == ShapeSettingsType.FillSettings)
+				if ((properties & ShapeSettingsType.Fill) == ShapeSettingsType.Fill)
 				{
 					this.UpdateFillSettings(settings);
 					this._fillSettingsControl.StartInput();
 				}
-				if ((properties & ShapeSettingsType.OutlineSettings) == ShapeSettingsType.OutlineSettings)
+				if ((properties & ShapeSettingsType.Outline) == ShapeSettingsType.Outline)
 				{
 					this.UpdateOutlineSettings(settings);
 					this._lineSettingsControl.StartInput();
 				}
-				if ((properties & ShapeSettingsType.FontSettings) == ShapeSettingsType.FontSettings)
+				if ((properties & ShapeSettingsType.Font) == ShapeSettingsType.Font)
 				{
 					this.UpdateFontSettings(settings);
 					this._fontSettingsControl.StartInput();
 				}
-				if ((properties & ShapeSettingsType.TextSettings) == ShapeSettingsType.TextSettings)
+				if ((properties & ShapeSettingsType.Text) == ShapeSettingsType.Text)
 				{
 					this.UpdateTextSettings(settings);
 					this._textSettingsControl.StartInput();
@@ -303,7 +303,7 @@ namespace minoTec.Domain
 
 		private void UpdateOutlineSettings(ISettingBucket settings)
 		{
-			OutlineSettings lineSettings = settings.GetDataSettings((int)DataSettingType.LineSettings) as OutlineSettings;
+			OutlineSettings lineSettings = settings.GetDataSettings((int)DataSettingType.Outline) as OutlineSettings;
 			if (lineSettings != null)
 			{
 				this._lineSettingsControl.UpdateData(lineSettings);
@@ -312,7 +312,7 @@ namespace minoTec.Domain
 
 		private void UpdateFillSettings(ISettingBucket settings)
 		{
-			FillSettings fillSettings = settings.GetDataSettings((int)DataSettingType.FillSettings) as FillSettings;
+			FillSettings fillSettings = settings.GetDataSettings((int)DataSettingType.Fill) as FillSettings;
 			if (fillSettings != null)
 			{
 				this._fillSettingsControl.UpdateData(fillSettings);
@@ -321,7 +321,7 @@ namespace minoTec.Domain
 
 		private void UpdateFontSettings(ISettingBucket settings)
 		{
-			FontSettings fontSettings = settings.GetDataSettings((int)DataSettingType.FontSettings) as FontSettings;
+			FontSettings fontSettings = settings.GetDataSettings((int)DataSettingType.Font) as FontSettings;
 			if (fontSettings != null)
 			{
 				this._fontSettingsControl.UpdateData(fontSettings);
@@ -330,7 +330,7 @@ namespace minoTec.Domain
 
 		private void UpdateTextSettings(ISettingBucket settings)
 		{
-			BlockText textSettings = settings.GetDataSettings((int)DataSettingType.TextSettings) as BlockText;
+			BlockText textSettings = settings.GetDataSettings((int)DataSettingType.Text) as BlockText;
 			if (textSettings != null)
 			{
 				this._textSettingsControl.UpdateData(textSettings);
@@ -340,25 +340,25 @@ namespace minoTec.Domain
 		private void GetFillSettingsFromUI()
 		{
 			this._fillSettingsControl.GetData(this._settingsFill);
-			this._propertySettingsController.UpdateCurrentSettingsWithData(DataSettingType.FillSettings, this._settingsFill);
+			this._propertySettingsController.UpdateCurrentSettingsWithData(DataSettingType.Fill, this._settingsFill);
 		}
 
 		private void GetOutlineSettingsFromUI()
 		{
 			this._lineSettingsControl.GetData(this._settingsOutline);
-			this._propertySettingsController.UpdateCurrentSettingsWithData(DataSettingType.LineSettings, this._settingsOutline);
+			this._propertySettingsController.UpdateCurrentSettingsWithData(DataSettingType.Outline, this._settingsOutline);
 		}
 
 		private void GetFontSettingsFromUI()
 		{
 			this._fontSettingsControl.GetData(this._settingsFont);
-			this._propertySettingsController.UpdateCurrentSettingsWithData(DataSettingType.FontSettings, this._settingsFont);
+			this._propertySettingsController.UpdateCurrentSettingsWithData(DataSettingType.Font, this._settingsFont);
 		}
 
 		private void GetTextSettingsFromUI()
 		{
 			this._textSettingsControl.GetData(this._settingsText);
-			this._propertySettingsController.UpdateCurrentSettingsWithData(DataSettingType.TextSettings, this._settingsText);
+			this._propertySettingsController.UpdateCurrentSettingsWithData(DataSettingType.Text, this._settingsText);
 		}
 
 		private IShape GetCurrentShape()
@@ -394,7 +394,7 @@ namespace minoTec.Domain
 		/// Nothing is copied when the source has no data for this type, so the destination keeps
 		/// whatever it had.
 		/// </summary>
-		private void AddSettingsTo(int dataType, ISettingBucket srcSettings, ISettingBucket destSettings, ShapeElementaryPropertyType specifiedProperty = ShapeElementaryPropertyType.Unknown)
+		private void AddSettingsTo(int dataType, ISettingBucket srcSettings, ISettingBucket destSettings, ShapeElementaryPropertyType specifiedProperty = ShapeElementaryPropertyType.None)
 		{
 			var srcSettingData = srcSettings.GetDataSettings(dataType);
 			if (srcSettingData != null)

@@ -45,7 +45,7 @@ namespace minoTec.Domain
             {
                 if (prjManager.IsNewFile) // New file
                 {
-                    if (files.NewImageType == ImageType.IPDX)
+                    if (files.NewImageType == ImageType.Ipdx)
                     {
                         // A blank new project has no bitmap to pack, so only the document and file
                         // info are saved.
@@ -71,7 +71,7 @@ namespace minoTec.Domain
                 }
                 else if (files.IsSameFile)
                 {
-                    if (files.NewImageType == ImageType.IPDX)
+                    if (files.NewImageType == ImageType.Ipdx)
                     {
                         IPDXPersister.UpdateDataXml(files.NewFile, (Document.Document)doc);
                     }
@@ -80,9 +80,9 @@ namespace minoTec.Domain
                         docController.SaveDocument(files.CurrentFile);
                     }
                 }
-                else if (files.CurrentImageType == ImageType.IPDX) // IPDX -> NEW IMAGE
+                else if (files.CurrentImageType == ImageType.Ipdx) // IPDX -> NEW IMAGE
                 {
-                    if (files.NewImageType == ImageType.IPDX)
+                    if (files.NewImageType == ImageType.Ipdx)
                     {
                         SaveIPDX2IPDX(files, (Document.Document)doc);
                     }
@@ -91,7 +91,7 @@ namespace minoTec.Domain
                         SaveIPDX2Image(files, (Document.Document)doc, docController);
                     }
                 }
-                else if (files.NewImageType == ImageType.IPDX) // NORMAL IMAGE -> IPDX
+                else if (files.NewImageType == ImageType.Ipdx) // NORMAL IMAGE -> IPDX
                 {
                     IPDXPersister.Save(files.NewFile, files.CurrentFile,
                         (Document.Document)doc, true);

@@ -279,7 +279,7 @@ namespace minoTec.Domain
             {
                 // The region is stored only on success, so a cancelled capture leaves the last
                 // repeatable capture unchanged.
-                operation.SetData(ScreenCaptureType.ScreenRegion, captureRegion);
+                operation.SetData(ScreenCaptureType.Region, captureRegion);
             }
             return bmp;
         }
@@ -310,7 +310,7 @@ namespace minoTec.Domain
             ScreenCaptureSettings settings = this._appSettings.ScreenCaptureSettings;
 
             using (FormScreenCaptureRegion dlg = new FormScreenCaptureRegion(this._appSettings.ScreenOperationSettings,
-                ScreenCaptureMode.Region))
+                ScreenCaptureMode.Variable))
             {
                 dlg.HasMagnifier = true;
                 dlg.MagnifierVisible = settings.ShowPixelMagnifier;
@@ -356,7 +356,7 @@ namespace minoTec.Domain
             Bitmap bmp = CaptureScreenRegionToBitmapNoMinimize(out captureRegion);
             if (bmp != null)
             {
-                captureOperation.SetData(ScreenCaptureType.ScreenRegionDelayed, captureRegion);
+                captureOperation.SetData(ScreenCaptureType.RegionDelayed, captureRegion);
             }
             return bmp;
         }
@@ -417,7 +417,7 @@ namespace minoTec.Domain
             // one used for the multi-screen capture.
             using (new DialogMinimizer(settings.DialogMinimizedTime, true))
             using (FormScreenCaptureRegion dlg = new FormScreenCaptureRegion(screenSettings,
-                ScreenCaptureMode.FixedRegion))
+                ScreenCaptureMode.Fixed))
             {
                 Bitmap screenImage = UtilScreen.CaptureEntireScreen(settings.CaptureCursor);
                 dlg.SetScreenImage(screenImage);
@@ -436,7 +436,7 @@ namespace minoTec.Domain
             }
             if (bmp != null)
             {
-                captureOperation.SetData(ScreenCaptureType.ScreenFixedRegion, captureRegion);
+                captureOperation.SetData(ScreenCaptureType.FixedRegion, captureRegion);
             }
             return bmp;
         }
@@ -485,7 +485,7 @@ namespace minoTec.Domain
                     {
                         // A window capture is recorded as a plain screen region, so a repeat grabs
                         // the same rectangle again rather than the window.
-                        captureOperation.SetData(ScreenCaptureType.ScreenRegion, captureRegion);
+                        captureOperation.SetData(ScreenCaptureType.Region, captureRegion);
                     }
                     return bmp;
         }
@@ -574,9 +574,7 @@ namespace minoTec.Domain
 
             if (null == delayedController)
             {
-                // The result of this call is discarded and bmp stays null, so without a delay
-                // controller this method returns null even when the capture succeeded.
-                InternalCaptureSingleScreenBitmap(captureOperation);
+                bmp = InternalCaptureSingleScreenBitmap(captureOperation);
             }
             else
             {
@@ -693,7 +691,7 @@ namespace minoTec.Domain
                     UtilClipBoard.CopyBitmapToClipboard(bmp);
                     // The operation is recorded only after the copy, so a cancelled selection
                     // keeps the previous repeat target.
-                    captureOperation.SetData(ScreenCaptureType.ScreenRegionToClipboard, captureRegion);
+                    captureOperation.SetData(ScreenCaptureType.RegionToClipboard, captureRegion);
 
                     success = true;
                 }
@@ -726,16 +724,16 @@ namespace minoTec.Domain
                 case ScreenCaptureType.EntireScreen:
                     bmp = this.DelayedCaptureEntireScreenToBitmap(captureOperation);
                     break;
-                case ScreenCaptureType.ScreenFixedRegion:
+                case ScreenCaptureType.FixedRegion:
                     bmp = this.CaptureScreenFixedRegionToBitmap(
                         captureOperation,
                         this._delayedCaptureController);
                     break;
-                case ScreenCaptureType.ScreenWindow:
+                case ScreenCaptureType.Window:
                     bmp = this.CaptureScreenWindowToBitmap(captureOperation, 
                         this._delayedCaptureController);
                     break;
-                case ScreenCaptureType.ScreenRegionToClipboard:
+                case ScreenCaptureType.RegionToClipboard:
                     // This path copies to the clipboard on its own and leaves bmp null, so
                     // ProcessScreenCapture gets nothing to deliver.
                     this.CaptureScreenRegionToClipboard(captureOperation, this._delayedCaptureController);
@@ -747,7 +745,7 @@ namespace minoTec.Domain
             // Every delayed path overwrites the recorded type with ScreenRegionDelayed, even after
             // a SetData call that stored another type. RepeatLastCapture then replays it as a
             // delayed capture of the stored region, whichever kind was chosen.
-            captureOperation.CaptureType = ScreenCaptureType.ScreenRegionDelayed;
+            captureOperation.CaptureType = ScreenCaptureType.RegionDelayed;
             return bmp;
         }
         private Bitmap DelayedCaptureEntireScreenToBitmap(ScreenCaptureOperation captureOperation)
@@ -773,7 +771,7 @@ namespace minoTec.Domain
             // window capture, leaves success false and nothing is captured.
             switch (this._appSettings.ScreenCaptureOperation.CaptureType)
             {
-                case ScreenCaptureType.ScreenRegionToClipboard:
+                case ScreenCaptureType.RegionToClipboard:
                     // Repeating a clipboard capture bypasses ProcessScreenCapture, so the save
                     // check and the configured destination are skipped and the image always goes
                     // to the clipboard.
@@ -785,11 +783,11 @@ namespace minoTec.Domain
                     // unchanged.
                     success = this.CaptureEntireScreenWithoutInfoUpdate();
                     break;
-                case ScreenCaptureType.ScreenRegion:
-                case ScreenCaptureType.ScreenFixedRegion:
+                case ScreenCaptureType.Region:
+                case ScreenCaptureType.FixedRegion:
                     success = this.CaptureScreenInCurrentRegion();
                     break;
-                case ScreenCaptureType.ScreenRegionDelayed:
+                case ScreenCaptureType.RegionDelayed:
                     success = this.DelayCaptureScreenInCurrentRegion();
                     break;
             }

@@ -71,14 +71,14 @@ namespace minoTec.Domain {
                 // The combo items carry the enum values as ints, so CollectDataFromUI and UpdateUI
                 // can cast in both directions; a destination added to the enum must also be added
                 // here.
-                this._cbListDestination.AddItem((int)ScreenCaptureDestination.EditorImageControl, Resources.ScreenCaptureSettingsControl_DestEditor);
+                this._cbListDestination.AddItem((int)ScreenCaptureDestination.NewImageWindow, Resources.ScreenCaptureSettingsControl_DestEditor);
                 this._cbListDestination.AddItem((int)ScreenCaptureDestination.Clipboard, Resources.ScreenCaptureSettingsControl_DestClipboard);
                 this._cbListDestination.AddItem((int)ScreenCaptureDestination.File, Resources.ScreenCaptureSettingsControl_DestFile);
-                this._cbListDestination.AddItem((int)ScreenCaptureDestination.ExternalProgram, Resources.ScreenCaptureSettingsControl_DestExternalApp);
-                this._cbListDestination.AddItem((int)ScreenCaptureDestination.SuggestWord, Resources.ScreenCaptureSettingsControl_DestWord);
-                this._cbListDestination.AddItem((int)ScreenCaptureDestination.SuggestExcel, Resources.ScreenCaptureSettingsControl_DestExcel);
-                this._cbListDestination.AddItem((int)ScreenCaptureDestination.SuggestPowerPoint, Resources.ScreenCaptureSettingsControl_DestPowerPoint);
-                this._cbListDestination.AddItem((int)ScreenCaptureDestination.SuggestOutlook, Resources.ScreenCaptureSettingsControl_DestOutlook);
+                this._cbListDestination.AddItem((int)ScreenCaptureDestination.ExternalApp, Resources.ScreenCaptureSettingsControl_DestExternalApp);
+                this._cbListDestination.AddItem((int)ScreenCaptureDestination.Word, Resources.ScreenCaptureSettingsControl_DestWord);
+                this._cbListDestination.AddItem((int)ScreenCaptureDestination.Excel, Resources.ScreenCaptureSettingsControl_DestExcel);
+                this._cbListDestination.AddItem((int)ScreenCaptureDestination.PowerPoint, Resources.ScreenCaptureSettingsControl_DestPowerPoint);
+                this._cbListDestination.AddItem((int)ScreenCaptureDestination.Outlook, Resources.ScreenCaptureSettingsControl_DestOutlook);
 
                 this._uiSeparator.Title = Resources.ScreenCaptureSettingsControl_ScreenCaptureTo;
             } finally {

@@ -52,7 +52,7 @@ namespace minoTec.Domain {
             : base(knowAboutMsgBoxController, operationSettings) {
             // Colours accumulate across clicks and are copied together when input ends.
             this._selectedColors = new List<Color>();
-            this._cursorType = CursorType.ColorPicker;
+            this._cursorType = CursorType.CursorIDColorPicker;
         }
         #endregion
 

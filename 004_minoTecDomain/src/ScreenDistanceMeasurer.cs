@@ -88,7 +88,7 @@ namespace minoTec.Domain {
         public ScreenDistanceMeasurer(KnowAboutMsgBoxController knowAboutMsgBoxController, ScreenOperationSettings operationSettings)
             : base(knowAboutMsgBoxController, operationSettings) {
 
-            this._cursorType = CursorType.DistanceMeasurer;
+            this._cursorType = CursorType.CursorIDCross;
             this._currentDistance = new HVDistance();
             this._listDistance = new List<HVDistance>();
         }

@@ -24,7 +24,7 @@ namespace minoTec.Domain
         public ScreenMagnifier(KnowAboutMsgBoxController knowAboutMsgBoxController, ScreenOperationSettings operationSettings)
             : base(knowAboutMsgBoxController, operationSettings)
         {
-            _cursorType = CursorType.Magnify;
+            _cursorType = CursorType.CursorIDZoom;
             _screenInfoDrawer = new ScreenCaptureInfoDrawer();
         }
 

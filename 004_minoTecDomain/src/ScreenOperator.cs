@@ -121,23 +121,23 @@ namespace minoTec.Domain
 
             switch (_controlPanelPosition)
             {
-                case ControlPanelPositionType.LeftTop:
+                case ControlPanelPositionType.Left:
                     {
                         // With 10 margin, a 200 wide panel and 5 buffer, the panel moves once the
                         // cursor is left of x 215 and above its bottom edge plus 5.
                         if (xMouse < panelInfo.Left + panelInfo.Width + _controlPanelHitTestBuffer
                         && yMouse < panelInfo.Top + panelInfo.Height + _controlPanelHitTestBuffer)
                         {
-                            fNewType = ControlPanelPositionType.RightBottom;
+                            fNewType = ControlPanelPositionType.Right;
                         }
                         break;
                     }
-                case ControlPanelPositionType.RightBottom:
+                case ControlPanelPositionType.Right:
                     {
                         if (xMouse > panelInfo.Left - _controlPanelHitTestBuffer
                             && yMouse > panelInfo.Top - _controlPanelHitTestBuffer)
                         {
-                            fNewType = ControlPanelPositionType.LeftTop;
+                            fNewType = ControlPanelPositionType.Left;
                         }
                         break;
                     }
@@ -157,11 +157,11 @@ namespace minoTec.Domain
             {
                 // Following panels start on the right and flip sides on their own; fixed panels
                 // start at the top-left corner.
-                _controlPanelPosition = ControlPanelPositionType.RightBottom;
+                _controlPanelPosition = ControlPanelPositionType.Right;
             }
             else
             {
-                _controlPanelPosition = ControlPanelPositionType.LeftTop;
+                _controlPanelPosition = ControlPanelPositionType.Left;
             }
             SetControlPanelPosition(_controlPanelPosition);
         }
@@ -301,7 +301,7 @@ namespace minoTec.Domain
                 return;
             }
 
-            if (type == ControlPanelPositionType.LeftTop)
+            if (type == ControlPanelPositionType.Left)
             {
                 left = _controlPanelMarginX;
                 top = _controlPanelMarginY;

@@ -59,7 +59,7 @@ namespace minoTec.Domain
         public ScreenProtractor(KnowAboutMsgBoxController knowAboutMsgBoxController, ScreenOperationSettings operationSettings)
             : base(knowAboutMsgBoxController, operationSettings)
         {
-            _cursorType = CursorType.Angle;
+            _cursorType = CursorType.CursorIDCross;
             _ptOriginal = new Point();
             _ptFirst = new Point();
             _ptSecond = new Point();

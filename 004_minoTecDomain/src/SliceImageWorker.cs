@@ -213,7 +213,7 @@ namespace minoTec.Domain
                 // to keep the same physical size.
                 srcBitmap.SetResolution(imgResolutionX, imgResolutionY);
                 // Metadata is copied only for JPEG output.
-                if (_data.OutputImageFormat == OutputImageFormat.OIF_Jpg)
+                if (_data.OutputImageFormat == OutputImageFormat.Jpeg)
                 {
                     //设置EXIF信息
                     List<PropertyItem> propertyItems = _picBox.GetOriginalImagePropertyItems();
@@ -356,16 +356,16 @@ namespace minoTec.Domain
             //decide the output file name extension - .bmp,.png, .jpg
             switch (format)
             {
-                case OutputImageFormat.OIF_Bmp:
-                    ext = UtilImageFileName.GetImageFileExt(ImageType.IT_Bmp);
+                case OutputImageFormat.Bmp:
+                    ext = UtilImageFileName.GetImageFileExt(ImageType.Bmp);
                     break;
-                case OutputImageFormat.OIF_Png:
-                    ext = UtilImageFileName.GetImageFileExt(ImageType.IT_Png);
+                case OutputImageFormat.Png:
+                    ext = UtilImageFileName.GetImageFileExt(ImageType.Png);
                     break;
                 // Any unknown format falls back to the JPEG extension.
                 default:
-                case OutputImageFormat.OIF_Jpg:
-                    ext = UtilImageFileName.GetImageFileExt(ImageType.IT_Jpg);
+                case OutputImageFormat.Jpeg:
+                    ext = UtilImageFileName.GetImageFileExt(ImageType.Jpeg);
                     break;
             }
 

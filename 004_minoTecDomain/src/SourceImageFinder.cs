@@ -27,7 +27,7 @@ namespace minoTec.Domain
 
         public SourceImageFinder()
         {
-            _format = SourceImageFormat.SIF_Unknown;
+            _format = SourceImageFormat.All;
             _files = new List<FileInfo>();
         }
 
@@ -73,13 +73,13 @@ namespace minoTec.Domain
             // An unknown format matches all four extensions; JPEG matches both ".jpg" and ".jpeg".
             switch (_format)
             {
-                case SourceImageFormat.SIF_Bmp:
+                case SourceImageFormat.Bmp:
                     patterns.Add(".bmp");
                     break;
-                case SourceImageFormat.SIF_Png:
+                case SourceImageFormat.Png:
                     patterns.Add(".png");
                     break;
-                case SourceImageFormat.SIF_Jpg:
+                case SourceImageFormat.Jpeg:
                     patterns.Add(".jpg");
                     patterns.Add(".jpeg");
                     break;

@@ -44,12 +44,12 @@ namespace minoTec.Domain
             _vBitmaps = new Dictionary<ShapeType, Bitmap>();
 
             // 仅添加针对特殊形状的图标，其他图标默认使用ShapeIcon类
-            _vBitmaps.Add(ShapeType.PixelationRect, Resources.PixelationRect);
-            _vBitmaps.Add(ShapeType.PixelationOval, Resources.PixelationOval);
-            _vBitmaps.Add(ShapeType.PixelationPolygon, Resources.PixelationPolygon);
-            _vBitmaps.Add(ShapeType.BlurRectangle, Resources.BlurRectangle);
-            _vBitmaps.Add(ShapeType.BlurOval, Resources.BlurOval);
-            _vBitmaps.Add(ShapeType.BlurPolygon, Resources.BlurPolygon);
+            _vBitmaps.Add(ShapeType.RectangularPixelation, Resources.PixelationRect);
+            _vBitmaps.Add(ShapeType.OvalPixelation, Resources.PixelationOval);
+            _vBitmaps.Add(ShapeType.PolygonPixelation, Resources.PixelationPolygon);
+            _vBitmaps.Add(ShapeType.RectangularBlur, Resources.BlurRectangle);
+            _vBitmaps.Add(ShapeType.OvalBlur, Resources.BlurOval);
+            _vBitmaps.Add(ShapeType.PolygonBlur, Resources.BlurPolygon);
         }
 
         public Bitmap GetBitmap(ShapeType type)

@@ -39,20 +39,20 @@ namespace minoTec.Domain
             _jaggedLine = new JaggedLineData();
 
             _splitDirection = LineOrientation.Horizontal;
-            _splitResult = SplitResult.No;
+            _splitResult = SplitResult.KeepBoth;
 
             Reset();
         }
 
         public void Reset()
         {
-            _splitResult = SplitResult.No;
+            _splitResult = SplitResult.KeepBoth;
             _splitDirection = LineOrientation.Horizontal;
             _jaggedLine.Reset();
 
             // Set after _jaggedLine.Reset so this pattern overrides whatever JaggedLineData
             // defaults to.
-            _jaggedLine.PatternType = JaggedEdgeType.double_arrow;
+            _jaggedLine.PatternType = JaggedEdgeType.CubicSine;
         }
 
         /// <summary>

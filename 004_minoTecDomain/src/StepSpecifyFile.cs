@@ -55,7 +55,7 @@ namespace minoTec.Domain
             // the data.
             _data.File = "";
 
-            if (defaultExportImageType == ImageType.None)
+            if (defaultExportImageType == ImageType.Unknown)
             {
                 UtilDialog.SetDefaultFileType(_saveFileDialog, _typesSupported, ImageType.Bmp);
             }

@@ -23,11 +23,11 @@ namespace minoTec.Domain
 		
 		private ImageType[] _imageTypes = new ImageType[] 
 		{ 
-			ImageType.Jpg, 
+			ImageType.Jpeg, 
 			ImageType.Bmp, 
 			ImageType.Png, 
 			ImageType.Gif, 
-			ImageType.IPDX					// ImageType.IPDX not supported unless parameter on method is set. 
+			ImageType.Ipdx					// ImageType.Ipdx not supported unless parameter on method is set. 
 		};		
 		
 		/// <summary>
@@ -376,7 +376,7 @@ namespace minoTec.Domain
 		
 			foreach (ImageType imageType in _imageTypes)
 			{
-				if (imageType != ImageType.IPDX)
+				if (imageType != ImageType.Ipdx)
 				{
 					supportedFileFormats.Add(imageType);
 				}

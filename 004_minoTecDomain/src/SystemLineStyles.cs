@@ -132,7 +132,7 @@ namespace minoTec.Domain
 			{
 				Color = new SimpleColor(r, g, b),
 				Thickness = thickness,
-				BasicLineType = BasicLineType.Solid
+				BasicLineType = BasicLineType.Basic
 			};
 			
 			return basicLine;
@@ -144,7 +144,7 @@ namespace minoTec.Domain
 			{
 				Color = new SimpleColor(a, r, g, b),
 				Thickness = thickness,
-				BasicLineType = BasicLineType.Solid
+				BasicLineType = BasicLineType.Basic
 			};
 			
 			return basicLine;
@@ -156,7 +156,7 @@ namespace minoTec.Domain
 			{
 				Color = new SimpleColor(r, g, b),
 				Thickness = thickness,
-				BasicLineType = BasicLineType.Solid,
+				BasicLineType = BasicLineType.Basic,
 				Dash = dash, 
 				DashOffset = dashOffset
 			};

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using minoTec.Controls.Docking;
 using minoTec.Interface;
 using minoTec.Render;
 using minoTec.Utility;
@@ -28,9 +27,9 @@ namespace minoTec.Domain
 				ToolButtonCategory vCategory = CurrentCategory;
 				if (vCategory != null)
 					return vCategory.DefaultButton;
-				else if (this._toolButtonsControl.CurrentCategoryType == ButtonCategoryType.ExtendedButtons)
-					return ImageActionType.ExtendedButton;
-				else return	ImageActionType.Null; //如果没有这一句的话, 一旦点击了不属于任何分类的按钮, 可能会发生一些不稳定的问题.(譬如点击扩展工具).
+				else if (this._toolButtonsControl.CurrentCategoryType == ButtonCategoryType.Extended)
+					return ImageActionType.Extended;
+				else return	ImageActionType.None; //如果没有这一句的话, 一旦点击了不属于任何分类的按钮, 可能会发生一些不稳定的问题.(譬如点击扩展工具).
 
 			}
 			set
@@ -129,20 +128,20 @@ namespace minoTec.Domain
 
 			// Each single-item category has only one possible default, so GetDefaultActions never
 			// saves it.
-			vCategory = new ToolButtonCategory(ButtonCategoryType.Basic);
+			vCategory = new ToolButtonCategory(ButtonCategoryType.Select);
 			vCategory.AddItem(ImageActionType.Select, Resources.Arrow,
 				Resources.ToolboxManager_Select);
 			_categories.AddCategory(vCategory);
 
 			// These vertex buttons are enabled or disabled as a group by SetStatus, depending on
 			// the selected shape.
-			vCategory = new ToolButtonCategory(ButtonCategoryType.ShapeVertex);
+			vCategory = new ToolButtonCategory(ButtonCategoryType.Vertex);
 			vCategory.AddItem(ImageActionType.AddVertex, Resources.AddVertex, Resources.ToolboxManager_AddVertex);
-			vCategory.AddItem(ImageActionType.DeleteVertex, Resources.DelVertex, Resources.ToolboxManager_DelVertex);
+			vCategory.AddItem(ImageActionType.DelVertex, Resources.DelVertex, Resources.ToolboxManager_DelVertex);
 			_categories.AddCategory(vCategory);
 
 			vCategory = new ToolButtonCategory(ButtonCategoryType.Zoom);
-			vCategory.AddItem(ImageActionType.ZoomInOut, Resources.Zoom, Resources.ToolboxManager_ZoomIn);
+			vCategory.AddItem(ImageActionType.Zoom, Resources.Zoom, Resources.ToolboxManager_ZoomIn);
 			_categories.AddCategory(vCategory);
 
 			vCategory = new ToolButtonCategory(ButtonCategoryType.Pan);
@@ -163,10 +162,10 @@ namespace minoTec.Domain
 			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.Line);
 			vCategory.AddItem(ImageActionType.Line, Resources.Line, Resources.ToolboxManager_Line);
 			vCategory.AddItem(ImageActionType.LineWithArrow, Resources.LineWithArrow, Resources.ToolboxManager_LineWithArrow);
-			vCategory.AddItem(ImageActionType.ElbowLineH, Resources.ElbowLineH, Resources.ToolboxManager_ElbowLineH);
-			vCategory.AddItem(ImageActionType.ElbowLineV, Resources.ElbowLineV, Resources.ToolboxManager_ElbowLineV);
+			vCategory.AddItem(ImageActionType.HorizontalElbowLine, Resources.ElbowLineH, Resources.ToolboxManager_ElbowLineH);
+			vCategory.AddItem(ImageActionType.VerticalElbowLine, Resources.ElbowLineV, Resources.ToolboxManager_ElbowLineV);
 			vCategory.AddItem(ImageActionType.Polyline, Resources.Polyline, Resources.ToolboxManager_Polyline);
-			vCategory.AddItem(ImageActionType.FreeHand, Resources.Freehand, Resources.ToolboxManager_Freehand);
+			vCategory.AddItem(ImageActionType.Freehand, Resources.Freehand, Resources.ToolboxManager_Freehand);
 			vCategory.AddItem(ImageActionType.SplineCurve, Resources.Spline, Resources.ToolboxManager_SplineCurve);
 			vCategory.AddItem(ImageActionType.BezierCurve, Resources.Bezier, Resources.ToolboxManager_BezierCurve);
 			_categories.AddCategory(vCategory);
@@ -183,8 +182,8 @@ namespace minoTec.Domain
 			vCategory.AddItem(ImageActionType.Parallelogram, Resources.Parallelogram, Resources.ToolboxManager_Parallelogram);
 			vCategory.AddItem(ImageActionType.LShape, Resources.LShape, Resources.ToolboxManager_LShape);
 			vCategory.AddItem(ImageActionType.TShape, Resources.TShape, Resources.ToolboxManager_TShape);
-            vCategory.AddItem(ImageActionType.Explosion35pt, Resources.Explosion1, Resources.ToolboxManager_Explosion);
-            vCategory.AddItem(ImageActionType.Explosion32pt, Resources.Explosion2, Resources.ToolboxManager_Explosion2);
+            vCategory.AddItem(ImageActionType.Explosion1, Resources.Explosion1, Resources.ToolboxManager_Explosion);
+            vCategory.AddItem(ImageActionType.Explosion2, Resources.Explosion2, Resources.ToolboxManager_Explosion2);
 			vCategory.AddItem(ImageActionType.SmoothPolygon, Resources.SmoothPolygon, Resources.ToolboxManager_SmoothPolygon);
 			vCategory.AddItem(ImageActionType.Cloud, Resources.Cloud, Resources.ToolboxManager_Cloud);
 			_categories.AddCategory(vCategory);
@@ -195,13 +194,13 @@ namespace minoTec.Domain
 			// 矩形类别
 			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.Rectangle);
 			vCategory.AddItem(ImageActionType.Rectangle, Resources.Rectangle, Resources.ToolboxManager_Rectangle);
-			vCategory.AddItem(ImageActionType.RoundRect, Resources.RoundRectangle, Resources.ToolboxManager_RoundRect);
-			vCategory.AddItem(ImageActionType.DiagonalRoundRect, Resources.DiagonalRoundRectangle, Resources.ToolboxManager_DiagonalRoundRect);
-			vCategory.AddItem(ImageActionType.SameSideRoundRect, Resources.SameSideRoundRectangle, Resources.ToolboxManager_SameSideRoundRect);
-			vCategory.AddItem(ImageActionType.DiagonalSnipRect, Resources.DiagonalSnipRectangle, Resources.ToolboxManager_DiagonalSnipRect);
-			vCategory.AddItem(ImageActionType.SameSideSnipRect, Resources.SameSideSnipRectangle, Resources.ToolboxManager_SameSideSnipRect);
+			vCategory.AddItem(ImageActionType.RoundRectangle, Resources.RoundRectangle, Resources.ToolboxManager_RoundRect);
+			vCategory.AddItem(ImageActionType.DiagonalRoundRectangle, Resources.DiagonalRoundRectangle, Resources.ToolboxManager_DiagonalRoundRect);
+			vCategory.AddItem(ImageActionType.SameSideRoundRectangle, Resources.SameSideRoundRectangle, Resources.ToolboxManager_SameSideRoundRect);
+			vCategory.AddItem(ImageActionType.DiagonalSnipRectangle, Resources.DiagonalSnipRectangle, Resources.ToolboxManager_DiagonalSnipRect);
+			vCategory.AddItem(ImageActionType.SameSideSnipRectangle, Resources.SameSideSnipRectangle, Resources.ToolboxManager_SameSideSnipRect);
 			vCategory.AddItem(ImageActionType.Plaque, Resources.Plaque, Resources.ToolboxManager_Plaque);
-			vCategory.AddItem(ImageActionType.JaggedRect, Resources.JaggedRect, Resources.ToolboxManager_JaggedRect);
+			vCategory.AddItem(ImageActionType.JaggedRectangle, Resources.JaggedRect, Resources.ToolboxManager_JaggedRect);
 			vCategory.AddItem(ImageActionType.Ribbon, Resources.Ribbon, Resources.ToolboxManager_Ribbon);
 			vCategory.AddItem(ImageActionType.SemiRibbon, Resources.SemiRibbon, Resources.ToolboxManager_SemiRibbon);
 			_categories.AddCategory(vCategory);
@@ -218,7 +217,7 @@ namespace minoTec.Domain
 			vCategory.AddItem(ImageActionType.Pie, Resources.Pie, Resources.ToolboxManager_Pie);
 			vCategory.AddItem(ImageActionType.Arc, Resources.Arc, Resources.ToolboxManager_Arc);
 			vCategory.AddItem(ImageActionType.Arc2, Resources.Arc2, Resources.ToolboxManager_Arc2);
-			vCategory.AddItem(ImageActionType.BloackArc, Resources.BloackArc, Resources.ToolboxManager_BlockArc);
+			vCategory.AddItem(ImageActionType.BlockArc, Resources.BloackArc, Resources.ToolboxManager_BlockArc);
 			vCategory.AddItem(ImageActionType.Chord, Resources.Chord, Resources.ToolboxManager_Chord);
 			vCategory.AddItem(ImageActionType.Stadium, Resources.Stadium, Resources.ToolboxManager_Stadium);
 			vCategory.AddItem(ImageActionType.SemiStadium, Resources.SemiStadium, Resources.ToolboxManager_SemiStadium);
@@ -230,7 +229,7 @@ namespace minoTec.Domain
 		/// </summary>
 		private void AddCategoryImage()
 		{
-			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.ImagePicture);
+			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.Image);
 			vCategory.AddItem(ImageActionType.Image, Resources.photo_landscape, Resources.ToolboxManager_Image);
 			_categories.AddCategory(vCategory);
 		}
@@ -240,7 +239,7 @@ namespace minoTec.Domain
 		/// </summary>
 		private void AddCategoryStamps()
 		{
-			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.Customized);
+			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.Stamps);
 			vCategory.AddItem(ImageActionType.NumberStamp, Resources.NumberStamp, Resources.ToolboxManager_NumberStamp);
 			vCategory.AddItem(ImageActionType.LetterStamp, Resources.LetterStamp, Resources.ToolboxManager_LetterStamp);
 			_categories.AddCategory(vCategory);
@@ -251,12 +250,12 @@ namespace minoTec.Domain
 		/// </summary>
 		private void AddCategoryArrow()
 		{
-			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.Arrow);
+			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.BlockArrow);
 			vCategory.AddItem(ImageActionType.BlockArrowRight, Resources.BlockArrowRight, Resources.ToolboxManager_RightArrow);
 			vCategory.AddItem(ImageActionType.BlockArrowDown, Resources.BlockArrowDown, Resources.ToolboxManager_DownArrow);
 			vCategory.AddItem(ImageActionType.BlockArrowLeftRight, Resources.BlockArrowLeftRight, Resources.ToolboxManager_LeftRightArrow);
 			vCategory.AddItem(ImageActionType.BlockArrowUpDown, Resources.BlockArrowUpDown, Resources.ToolboxManager_UpDownArrow);
-			vCategory.AddItem(ImageActionType.NotchedArrow, Resources.NotchedArrow, Resources.ToolboxManager_NotchedArrow);
+			vCategory.AddItem(ImageActionType.NotchedArrowRight, Resources.NotchedArrow, Resources.ToolboxManager_NotchedArrow);
 			vCategory.AddItem(ImageActionType.FlatArrowRight, Resources.FlatArrowRight, Resources.ToolboxManager_RightFlatArrow);
 			vCategory.AddItem(ImageActionType.FlatArrow2Right, Resources.FlatArrow2Right, Resources.ToolboxManager_RightFlatArrow2);
 			vCategory.AddItem(ImageActionType.PentagonArrow, Resources.PentagonArrow, Resources.ToolboxManager_PentagonArrow);
@@ -274,7 +273,7 @@ namespace minoTec.Domain
         private void AddCategoryDimension()
         {
             ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.Dimension);
-            vCategory.AddItem(ImageActionType.Dimension, Resources.Dimension, Resources.ToolboxManager_DimensionLine);
+            vCategory.AddItem(ImageActionType.LinearDimension, Resources.Dimension, Resources.ToolboxManager_DimensionLine);
             vCategory.AddItem(ImageActionType.AngularDimension, Resources.AngularDimension, Resources.ToolboxManager_AngularDimension);
             vCategory.AddItem(ImageActionType.LeaderLine, Resources.LeaderLine, Resources.ToolboxManager_LeaderLine);
             _categories.AddCategory(vCategory);
@@ -286,19 +285,19 @@ namespace minoTec.Domain
 		/// </summary>
 		private void AddCategoryCalloutBox()
 		{
-			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.Callout);
+			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.CalloutBox);
 			vCategory.AddItem(ImageActionType.CalloutRect, Resources.CalloutRect, Resources.ToolboxManager_CalloutRect);
 			vCategory.AddItem(ImageActionType.CalloutRoundRect, Resources.CalloutRoundRect, Resources.ToolboxManager_CalloutRoundRect);
 			vCategory.AddItem(ImageActionType.CalloutOval, Resources.CalloutOval, Resources.ToolboxManager_CalloutOval);
 			vCategory.AddItem(ImageActionType.CalloutOvalCurve, Resources.CalloutOvalCurve, Resources.ToolboxManager_CalloutOvalCurve);
 			vCategory.AddItem(ImageActionType.CalloutOvalLine, Resources.CalloutOvalLine, Resources.ToolboxManager_CalloutOvalLine);
 			vCategory.AddItem(ImageActionType.CalloutOvalLine2, Resources.CalloutOvalLine2, Resources.ToolboxManager_CalloutOvalLine2);
-			vCategory.AddItem(ImageActionType.CalloutLine, Resources.CalloutLine, Resources.ToolboxManager_CalloutLine);
-			vCategory.AddItem(ImageActionType.CalloutLineNoBorder, Resources.CalloutLine_NoBorder, Resources.ToolboxManager_CalloutLineNoBorder);
-			vCategory.AddItem(ImageActionType.CalloutLine1BarH, Resources.CalloutLine_HBar, Resources.ToolboxManager_CalloutLine1BarH);
-			vCategory.AddItem(ImageActionType.CalloutLine1BarV, Resources.CalloutLine_VBar, Resources.ToolboxManager_CalloutLine1BarV);
-			vCategory.AddItem(ImageActionType.CalloutLine2, Resources.CalloutLine2, Resources.ToolboxManager_CalloutLine2);
-			vCategory.AddItem(ImageActionType.CalloutLine2NoBorder, Resources.CalloutLine2_NoBorder, Resources.ToolboxManager_CalloutLine2NoBorder);
+			vCategory.AddItem(ImageActionType.CalloutRectLine, Resources.CalloutLine, Resources.ToolboxManager_CalloutLine);
+			vCategory.AddItem(ImageActionType.CalloutRectLine_NoBorder, Resources.CalloutLine_NoBorder, Resources.ToolboxManager_CalloutLineNoBorder);
+			vCategory.AddItem(ImageActionType.CalloutRectLine1BarH, Resources.CalloutLine_HBar, Resources.ToolboxManager_CalloutLine1BarH);
+			vCategory.AddItem(ImageActionType.CalloutRectLine1BarV, Resources.CalloutLine_VBar, Resources.ToolboxManager_CalloutLine1BarV);
+			vCategory.AddItem(ImageActionType.CalloutRectLine2, Resources.CalloutLine2, Resources.ToolboxManager_CalloutLine2);
+			vCategory.AddItem(ImageActionType.CalloutRectLine2_NoBorder, Resources.CalloutLine2_NoBorder, Resources.ToolboxManager_CalloutLine2NoBorder);
 			vCategory.AddItem(ImageActionType.CalloutCloud, Resources.CloudCallout, Resources.ToolboxManager_CalloutCloud);
 			_categories.AddCategory(vCategory);
 		}
@@ -307,9 +306,9 @@ namespace minoTec.Domain
 		{
 			// 正多边形类别
 			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.RegularPolygon);
-			vCategory.AddItem(ImageActionType.PolyTriangle, Resources.PolyTriangle, Resources.ToolboxManager_Triangle);
-			vCategory.AddItem(ImageActionType.PolyDiamond, Resources.PolyDiamond, Resources.ToolboxManager_Diamond);
-			vCategory.AddItem(ImageActionType.PolyPentagon, Resources.PolyPentagon, Resources.ToolboxManager_Pentagon);
+			vCategory.AddItem(ImageActionType.Triangle, Resources.PolyTriangle, Resources.ToolboxManager_Triangle);
+			vCategory.AddItem(ImageActionType.Diamond, Resources.PolyDiamond, Resources.ToolboxManager_Diamond);
+			vCategory.AddItem(ImageActionType.Pentagon, Resources.PolyPentagon, Resources.ToolboxManager_Pentagon);
 			vCategory.AddItem(ImageActionType.Hexagon, Resources.Hexagon, Resources.ToolboxManager_Hexagon);
 			vCategory.AddItem(ImageActionType.Octagon, Resources.Octagon, Resources.ToolboxManager_Octagon);
 			vCategory.AddItem(ImageActionType.Star8, Resources.Star8, Resources.ToolboxManager_Star8);
@@ -325,15 +324,15 @@ namespace minoTec.Domain
 		private void AddCategoryPixelation()
 		{
 			// 像素化类别
-			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.Pixelation);
+			ToolButtonCategory vCategory = new ToolButtonCategory(ButtonCategoryType.FilterTool);
 			vCategory.AddItem(ImageActionType.PixelationRect, Resources.PixelationRect, Resources.ToolboxManager_PixelationRect);
 			vCategory.AddItem(ImageActionType.PixelationOval, Resources.PixelationOval, Resources.ToolboxManager_PixelationOval);
 			vCategory.AddItem(ImageActionType.PixelationPolygon, Resources.PixelationPolygon, Resources.ToolboxManager_PixelationPolygon);
 			vCategory.AddItem(ImageActionType.BlurRect, Resources.BlurRectangle, Resources.ToolboxManager_BlurRect);
 			vCategory.AddItem(ImageActionType.BlurOval, Resources.BlurOval, Resources.ToolboxManager_BlurOval);
 			vCategory.AddItem(ImageActionType.BlurPolygon, Resources.BlurPolygon, Resources.ToolboxManager_BlurPolygon);
-			vCategory.AddItem(ImageActionType.HighlightRect, Resources.HighlighterRect, Resources.ToolboxManager_HighlightRect);
-			vCategory.AddItem(ImageActionType.HighlightPoly, Resources.HighlighterPoly, Resources.ToolboxManager_HighlightPolygon);
+			vCategory.AddItem(ImageActionType.HighlighterRect, Resources.HighlighterRect, Resources.ToolboxManager_HighlightRect);
+			vCategory.AddItem(ImageActionType.HighlighterPolygon, Resources.HighlighterPoly, Resources.ToolboxManager_HighlightPolygon);
 			_categories.AddCategory(vCategory);
 		}
 		#endregion
@@ -420,9 +419,9 @@ namespace minoTec.Domain
 
 			foreach (ButtonCategoryAction vItem in vActions)
 			{
-				// Null entries and entries holding ImageActionType.Null are skipped, so a partly
+				// Null entries and entries holding ImageActionType.None are skipped, so a partly
 				// empty saved list leaves those categories at their current default.
-				if (vItem == null || vItem.Action == ImageActionType.Null)
+				if (vItem == null || vItem.Action == ImageActionType.None)
 					continue;
 
 				// Saved categories that no longer exist are ignored rather than added.
@@ -441,7 +440,7 @@ namespace minoTec.Domain
 			bool vEditVertex = ShapeTypeInfo.SupportEditVertex(selectedShape);
 			// The vertex buttons follow the selected shape even when there is no image, but the
 			// next line disables the whole toolbox anyway.
-			this._toolButtonsControl.EnableCategoryButton(ButtonCategoryType.ShapeVertex, vEditVertex);
+			this._toolButtonsControl.EnableCategoryButton(ButtonCategoryType.Vertex, vEditVertex);
 
 			// Without an image no tool can be used, so this overrides every per-button enable
 			// state.
@@ -462,7 +461,7 @@ namespace minoTec.Domain
 			ImageActionType vAction = this.CurrentAction;
 
 			SelectedButtonChangedEventArgs vEvent;
-			if (vAction == ImageActionType.ExtendedButton)
+			if (vAction == ImageActionType.Extended)
 			{
 				// For extended buttons the item sent is the provider's default for the active
 				// extended category, not a button index.

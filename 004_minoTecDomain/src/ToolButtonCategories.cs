@@ -69,7 +69,7 @@ namespace minoTec.Domain
         /// <summary>
         /// NoView marks "no default yet"; the first AddItem replaces it with that item's action.
         /// </summary>
-        private ImageActionType _defaultButton = ImageActionType.NoView;
+        private ImageActionType _defaultButton = ImageActionType.None;
         public ButtonCategoryType ButtonCategoryType
         {
             get { return _type; }
@@ -80,7 +80,7 @@ namespace minoTec.Domain
             get
             {
                 // NoView is never looked up as an item, even if one was added with that action.
-                if (_defaultButton == ImageActionType.NoView)
+                if (_defaultButton == ImageActionType.None)
                     return null;
                 else
                     return SearchItem(_defaultButton);
@@ -159,7 +159,7 @@ namespace minoTec.Domain
             }
 
             // Only the first added action becomes the default; later adds never change it.
-            if (_defaultButton == ImageActionType.NoView)
+            if (_defaultButton == ImageActionType.None)
                 _defaultButton = buttonItem.Action;
         }
 
@@ -172,7 +172,7 @@ namespace minoTec.Domain
             if (index >= 0 && index < ButtonCounts)
                 return _vItems[index].Action;
 
-            return ImageActionType.NoView;
+            return ImageActionType.None;
         }
 
         /// <summary>
@@ -259,8 +259,8 @@ namespace minoTec.Domain
 
         public ButtonCategoryType GetButtonCategoryType(ToolStripButton btn)
         {
-            // Unregistered buttons report ButtonCategoryType.None.
-            ButtonCategoryType type = ButtonCategoryType.None;
+            // Unregistered buttons report ButtonCategoryType.Unknown.
+            ButtonCategoryType type = ButtonCategoryType.Unknown;
             ButtonItemInfo info = null;
             if (_vButtons.ContainsKey(btn))
                 info = _vButtons[btn];

@@ -436,7 +436,7 @@ namespace minoTec.Domain
                 if (f.ShowDialog() == DialogResult.OK)
                 {
                     NumeralSystem symbolCharCodeDisplayFormat = default(NumeralSystem);
-                    f.GetData(data, ref symbolCharCodeDisplayFormat);
+                    f.GetData(data, out symbolCharCodeDisplayFormat);
 
                     // The dialog's number display format is saved globally, not per style.
                     systemEnv.TextLists.SymbolCharCodeDisplayFormat = symbolCharCodeDisplayFormat;

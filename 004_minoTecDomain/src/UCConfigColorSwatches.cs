@@ -80,7 +80,7 @@ namespace minoTec.Domain {
         /// </summary>
         public void SetData(MyColorPalette data) {
             _data.CopyFrom(data);
-            _readOnly = (_data.PaletteType != ColorPaletteType.Customized);
+            _readOnly = (_data.PaletteType != ColorPaletteType.Custom);
             this.MakeDefaultSelection();
             this.SelectCurrentSwatchOnGrid();
             // Before the handle exists, the Load handler does the layout and UI update, so only

@@ -176,7 +176,7 @@ namespace minoTec.Domain
             this._btnImage.DropDownControl = null;
             this._btnImage.FadingSpeed = 35;
             this._btnImage.FlatAppearance.BorderSize = 0;
-            this._btnImage.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Alone;
+            this._btnImage.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnImage.Image = global::minoTec.Domain.Properties.Resources.photo_landscape;
             this._btnImage.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Center;
             this._btnImage.ImageOffsetX = 0;
@@ -187,8 +187,8 @@ namespace minoTec.Domain
             this._btnImage.MenuPos = new System.Drawing.Point(0, 0);
             this._btnImage.Name = "_btnImage";
             this._btnImage.Radius = 6;
-            this._btnImage.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnImage.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.None;
+            this._btnImage.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnImage.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.No;
             this._btnImage.SplitDistance = 0;
             this._btnImage.Title = "";
             this._toolTip.SetToolTip(this._btnImage, resources.GetString("_btnImage.ToolTip"));
@@ -199,7 +199,7 @@ namespace minoTec.Domain
             // 
             resources.ApplyResources(this._btnAlpha, "_btnAlpha");
             this._btnAlpha.AlphaValue = ((byte)(255));
-            this._btnAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.MenuLeft;
+            this._btnAlpha.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Right;
             this._btnAlpha.BackColor = System.Drawing.Color.Transparent;
             this._btnAlpha.ColorBase = System.Drawing.Color.FromArgb(((int)(((byte)(186)))), ((int)(((byte)(209)))), ((int)(((byte)(240)))));
             this._btnAlpha.ColorBaseStroke = System.Drawing.Color.FromArgb(((int)(((byte)(152)))), ((int)(((byte)(187)))), ((int)(((byte)(213)))));
@@ -209,7 +209,7 @@ namespace minoTec.Domain
             this._btnAlpha.ColorPressStroke = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
             this._btnAlpha.FadingSpeed = 35;
             this._btnAlpha.FlatAppearance.BorderSize = 0;
-            this._btnAlpha.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.Alone;
+            this._btnAlpha.GroupPos = minoTec.Utility.RibbonMenuButton.EGroupPos.None;
             this._btnAlpha.Image = global::minoTec.Domain.Properties.Resources.table_cell;
             this._btnAlpha.ImageLocation = minoTec.Utility.RibbonMenuButton.EImageLocation.Left;
             this._btnAlpha.ImageOffsetX = 3;
@@ -220,8 +220,8 @@ namespace minoTec.Domain
             this._btnAlpha.MenuPos = new System.Drawing.Point(0, 0);
             this._btnAlpha.Name = "_btnAlpha";
             this._btnAlpha.Radius = 6;
-            this._btnAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Always;
-            this._btnAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Right;
+            this._btnAlpha.ShowBase = minoTec.Utility.RibbonMenuButton.EShowbase.Yes;
+            this._btnAlpha.SplitButton = minoTec.Utility.RibbonMenuButton.ESplitbutton.Yes;
             this._btnAlpha.SplitDistance = 13;
             this._btnAlpha.Title = "";
             this._toolTip.SetToolTip(this._btnAlpha, resources.GetString("_btnAlpha.ToolTip"));

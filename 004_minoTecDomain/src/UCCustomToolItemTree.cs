@@ -133,10 +133,10 @@ namespace minoTec.Domain
 
             // Adding is allowed on the root, which adds a category, and on a category, which asks
             // the host for an item. Items cannot take children.
-            _btnAdd.Enabled = ( nodeType == CustItemTreeNodeType.Root ||
+            _btnAdd.Enabled = ( nodeType == CustItemTreeNodeType.Categories ||
                                 nodeType == CustItemTreeNodeType.Category );
             _btnDelete.Enabled = ( nodeType == CustItemTreeNodeType.Category ||
-                                   nodeType == CustItemTreeNodeType.DrawItem );
+                                   nodeType == CustItemTreeNodeType.Item );
             _btnMoveDown.Enabled = CanMoveDown( node );
             _btnMoveUp.Enabled = CanMoveUp( node );
         }
@@ -152,7 +152,7 @@ namespace minoTec.Domain
 
             var nodeType = _treeviewController.GetTreeNodeType( node );
             if ( nodeType == CustItemTreeNodeType.Category ||
-                 nodeType == CustItemTreeNodeType.DrawItem ) 
+                 nodeType == CustItemTreeNodeType.Item ) 
             {
                 // Index is the position among siblings. The first item in a category, or the first
                 // category, cannot move up.
@@ -173,7 +173,7 @@ namespace minoTec.Domain
 
             var nodeType = _treeviewController.GetTreeNodeType( node );
             if ( nodeType == CustItemTreeNodeType.Category ||
-                 nodeType == CustItemTreeNodeType.DrawItem ) 
+                 nodeType == CustItemTreeNodeType.Item ) 
             {
                 // A null NextNode means the node is the last of its siblings.
                 result = ( node.NextNode != null );
@@ -190,7 +190,7 @@ namespace minoTec.Domain
             var type = _treeviewController.GetCurrentTreeNodeType();
 
             return ( type == CustItemTreeNodeType.Category || 
-                     type == CustItemTreeNodeType.DrawItem );
+                     type == CustItemTreeNodeType.Item );
         }
 
         #region Event raising methods
@@ -260,7 +260,7 @@ namespace minoTec.Domain
             // expected to create the item and hand it back through AddNewItem.
             switch ( type )
             {
-            case CustItemTreeNodeType.Root:
+            case CustItemTreeNodeType.Categories:
                 AddNewCategory();
                 break;
 
@@ -437,12 +437,12 @@ namespace minoTec.Domain
                     _menuItemDelete.Text = Properties.Resources.UCCustomToolItemTree_DelCategory;
                     break;
 
-                case CustItemTreeNodeType.DrawItem:
+                case CustItemTreeNodeType.Item:
                     _menuItemDelete.Visible = true;
                     _menuItemDelete.Text = Properties.Resources.UCCustomToolItemTree_DelItem;
                     break;
 
-                case CustItemTreeNodeType.Root:
+                case CustItemTreeNodeType.Categories:
                     _menuItemAdd.Visible = true;
                     _menuItemAdd.Text = Properties.Resources.UCCustomToolItemTree_AddCategory;
                     break;
@@ -550,7 +550,7 @@ namespace minoTec.Domain
                     var targetType = _treeviewController.GetTreeNodeType( nodeDragTarget );
                     switch ( targetType )
                     {
-                    case CustItemTreeNodeType.DrawItem:
+                    case CustItemTreeNodeType.Item:
                         targetParentNode = nodeDragTarget.Parent;
                         break;
 

@@ -149,7 +149,7 @@ namespace minoTec.Domain
                         _data.Rotation = data.Rotation;
                         _data.ShapeData = PersistHelper.PersistShapeToString(data);
                         // Choosing a shape replaces any typed name with the shape type name.
-                        _data.Name = NameTypeConverter.GetShapeTypeName(data.Type);
+                        _data.Name = NameTypeConverter.GetShapeTypeName((ShapeType)data.Type);
 
                         _shapeController.SetShapeData(_data.ShapeData, _data.Rotation);
 

@@ -37,7 +37,7 @@ namespace minoTec.Domain
             try
             {
                 string strSourceFile = sourceFile.FullName;
-                if (!UtilImage.ReadImageFromFile(strSourceFile, ref img, ref stream, null))
+                if (!UtilImage.ReadImageFromFile(strSourceFile, out img, out stream, null))
                 {
                     strErr = "Failed to read '" + strSourceFile + "'.";
                     return false;
@@ -124,13 +124,13 @@ namespace minoTec.Domain
         private ImageType GetOutputImageType(SourceImageFileInfo sourceFile)
         {
             // PNG is the fallback for any format value not listed below.
-            ImageType type = ImageType.PNG;
+            ImageType type = ImageType.Png;
             switch (_settings.OutputImageFormat)
             {
-                case OutputImageFormat.SameAsInput: type = sourceFile.ImageType; break;
-                case OutputImageFormat.JPG: type = ImageType.JPG; break;
-                case OutputImageFormat.PNG: type = ImageType.PNG; break;
-                case OutputImageFormat.Bitmap: type = ImageType.BMP; break;
+                case OutputImageFormat.SameAsOriginal: type = sourceFile.ImageType; break;
+                case OutputImageFormat.Jpeg: type = ImageType.Jpeg; break;
+                case OutputImageFormat.Png: type = ImageType.Png; break;
+                case OutputImageFormat.Bmp: type = ImageType.Bmp; break;
             }
             return type;
         }

@@ -14,7 +14,8 @@ namespace minoTec.Domain
     using Document = Microsoft.Office.Interop.Word.Document;
 
     /// <summary>
-    /// Sends image captions into a Word document that is already open, through Word COM interop.
+    /// Sends an image with its caption into a new Word document or one that is already open,
+    /// through Word COM interop.
     /// </summary>
     internal class WordExporter : IOfficeExporter, IDisposable
     {
@@ -79,12 +80,38 @@ namespace minoTec.Domain
                 // Paragraph before image
                 range.InsertParagraphAfter();
 
+                // Image
+                AddImageToLastParagraph(range, data.FileName);
+
                 // Paragraph after image
                 range.InsertParagraphAfter();
 
                 // Text under image
                 AddImageTextToParagraph(range, data, settings, true);
             }
+        }
+
+        /// <summary>
+        /// Starts Word with a new document holding the image and its caption. The exporter keeps
+        /// the document until Word closes it, then hands itself back to the manager.
+        /// </summary>
+        public void SendImageToNewDocument(ImageFileInfo data, MSWordSettings settings)
+        {
+            ReleaseResources();
+
+            object missing = System.Type.Missing;
+            _app = new Application();
+            _app.DocumentBeforeClose += OnDocumentBeforeClose;
+            _wordDoc = _app.Documents.Add(ref missing, ref missing, ref missing, ref missing);
+
+            SetPageOrientation(_wordDoc, data, settings.PageOrientation);
+
+            Range range = _wordDoc.Content;
+            Paragraph p = AddImageToLastParagraph(range, data.FileName);
+            Paragraph pText = AddImageTextToParagraph(range, data, settings, true);
+            MoveCursorToParagraphEnd(pText ?? p);
+
+            ActivateDocument(_wordDoc);
         }
 
         // Ref: http://www.codeproject.com/Articles/44669/Automation-Hosting-of-MS-Word-and-Excel

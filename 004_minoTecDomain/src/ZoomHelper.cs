@@ -27,7 +27,7 @@ namespace minoTec.Domain
 
             // get view size
             int hCanvasSize = 0, vCanvasSize = 0;
-            imageSpaceConverter.GetViewSize(ref hCanvasSize, ref vCanvasSize);
+            imageSpaceConverter.GetViewSize(out hCanvasSize, out vCanvasSize);
             if (hCanvasSize <= 0 || vCanvasSize <= 0)
                 return false;
 

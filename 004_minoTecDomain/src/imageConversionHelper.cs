@@ -39,7 +39,7 @@ namespace minoTec.Domain
             ImageBasicMetaData metaData = new ImageBasicMetaData();
             try
             {
-                if (!UtilImage.ReadImageFromFile(sourceFile, ref bmpInUse, ref streamInUse ,null))
+                if (!UtilImage.ReadImageFromFile(sourceFile, out bmpInUse, out streamInUse ,null))
                 {
                     // On failure strErr is set and bmp stays null, so callers must check both.
                     strErr = "Failed to read '" + sourceFile + "'.";
@@ -199,23 +199,23 @@ namespace minoTec.Domain
         private static ImageType GetOutputImageType(ImageType soureImageType, OutputImageFormat outputFormat)
         {
             // PNG is the fallback for any output format not listed below.
-            ImageType imageType = ImageType.PNG;
+            ImageType imageType = ImageType.Png;
             switch (outputFormat)
             {
-                case OutputImageFormat.AsOriginalImageFormat:
+                case OutputImageFormat.SameAsOriginal:
                     imageType = soureImageType;
                     break;
 
-                case OutputImageFormat.BMP:
-                    imageType = ImageType.BMP;
+                case OutputImageFormat.Bmp:
+                    imageType = ImageType.Bmp;
                     break;
 
-                case OutputImageFormat.PNG:
-                    imageType = ImageType.PNG;
+                case OutputImageFormat.Png:
+                    imageType = ImageType.Png;
                     break;
 
-                case OutputImageFormat.JPG:
-                    imageType = ImageType.JPG;
+                case OutputImageFormat.Jpeg:
+                    imageType = ImageType.Jpeg;
                     break;
             }
             return imageType;
@@ -228,23 +228,23 @@ namespace minoTec.Domain
 
             switch (destImageType)
             {
-                case ImageType.BMP:
+                case ImageType.Bmp:
                     destImageFormat = ImageFormat.Bmp;
                     break;
 
-                case ImageType.GIF:
+                case ImageType.Gif:
                     destImageFormat = ImageFormat.Gif;
                     break;
 
-                case ImageType.TIF:
+                case ImageType.Tiff:
                     destImageFormat = ImageFormat.Tiff;
                     break;
 
-                case ImageType.JPG:
+                case ImageType.Jpeg:
                     destImageFormat = ImageFormat.Jpeg;
                     break;
 
-                case ImageType.PNG:
+                case ImageType.Png:
                 // Types with no matching case, including the default, are written as PNG.
                 default:
                     destImageFormat = ImageFormat.Png;
@@ -280,7 +280,7 @@ namespace minoTec.Domain
                         ref newWidth, ref newHeight);
                     break;
 
-                case ImageResizeMode.ByPixels:
+                case ImageResizeMode.ByPixel:
                     newWidth = settings.WidthPixels;
                     newHeight = settings.HeightPixels;
                     DetermineNewImageSize(originalWidth, originalHeight, 
@@ -288,7 +288,7 @@ namespace minoTec.Domain
                         ref newWidth, ref newHeight);
                     break;
 
-                case ImageResizeMode.NoResize:
+                case ImageResizeMode.KeepOriginalSize:
                 default:
                     newWidth = originalWidth;
                     newHeight = originalHeight;
@@ -329,10 +329,10 @@ namespace minoTec.Domain
                 switch (sourceOrientation)
                 {
                     // These four EXIF orientations are the ones that swap the image axes.
-                    case ExifImageOrientation.LeftTop:
-                    case ExifImageOrientation.RightTop:
-                    case ExifImageOrientation.RightBottom:
-                    case ExifImageOrientation.LeftBottom:
+                    case ExifImageOrientation.VerticalFlipRotateRight90:
+                    case ExifImageOrientation.RotateRight90:
+                    case ExifImageOrientation.HorizontalFlipRotateRight90:
+                    case ExifImageOrientation.RotateLeft90:
                         needRotation = true;
                         break;
                 }
@@ -369,7 +369,7 @@ namespace minoTec.Domain
 
             Rectangle sourceRect = new Rectangle(0, 0, sourceWidth, sourceHeight);
 
-            if (ImageResizeMode.ByPixels == resizeSettings.ResizeType &&
+            if (ImageResizeMode.ByPixel == resizeSettings.ResizeType &&
                !resizeSettings.KeepAspectRatio)
             {
                 // In pixel mode without a kept aspect ratio, the source area is set to the output

@@ -65,7 +65,7 @@ namespace minoTec.Domain
                 //save meta data to an image file:
                 //Just support JPG image file to store meta data
                 //because JPG is more popular in app's situation.
-                if (UtilAppImage.GetImageType(file) == ImageType.JPG)
+                if (UtilAppImage.GetImageType(file) == ImageType.Jpeg)
                 {
                     var propertyItems = _picBox.GetOriginalImagePropertyItems();
                     ImagePropertyHelperForExporter.SetImageMetaDataToDestImage(_picBox.GetImage(), propertyItems, bitmapOutput);

@@ -235,9 +235,9 @@ namespace minoTec.Editor
             ShapeAngularDimension shape = this._shape as ShapeAngularDimension;
             shape.SetExtensionLines(this._ptCenter, this._ptStart, this._ptEnd);
             ShapeAngularDimension.AutoUpdateText(shape);
-            // When the static setting asks for angles under 180, a sweep such as 270 is swapped to
+            // When the edit setting asks for angles under 180, a sweep such as 270 is swapped to
             // its other side, 90, each time the data is updated.
-            if (shape.SweepAngle > 180 && AngularDimensionSettings.MeasureAngularDimensionLessThan180 == true)
+            if (shape.SweepAngle > 180 && _editSettings.MeasureAngularDimensionLessThan180 == true)
             {
                 shape.SwapAngle(true);
             }

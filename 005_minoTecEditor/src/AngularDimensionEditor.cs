@@ -45,12 +45,12 @@ namespace minoTec.Editor
                 }
                 ptLst = CoordConverterHelper.Image2View(this._imageSpaceConverter, ptLst);
                 this._selectedShapeDrawer.DrawCirclePoints(g, ptLst);
-                if (this._controlPointManager.GetControlPoint(ControlPointType.ConfigArcSizeFactor, out pt) == true)
+                if (this._controlPointManager.GetControlPoint(ControlPointType.AngularDimensionArcSize, out pt) == true)
                 {
                     pt = CoordConverterHelper.Image2View(this._imageSpaceConverter, pt);
                     this._selectedShapeDrawer.DrawDiamondPoint(g, pt);
                 }
-                if (this._controlPointManager.GetControlPoint(ControlPointType.ConfigArcOriginFactor, out pt) == true)
+                if (this._controlPointManager.GetControlPoint(ControlPointType.AngularDimensionArcOrigin, out pt) == true)
                 {
                     pt = CoordConverterHelper.Image2View(this._imageSpaceConverter, pt);
                     this._selectedShapeDrawer.DrawDiamondPoint(g, pt);
@@ -72,10 +72,10 @@ namespace minoTec.Editor
                 // places the handle halfway along the start arm.
                 double arcSizeFactor = shape.Data.ArcSizeFactor;
                 PointF ptArcSize = UtilGraphic.CalcPointOnLineByDistanceFactor(ptCenter, ptStart, arcSizeFactor);
-                this._controlPointManager.AddControlPoint(ControlPointType.ConfigArcSizeFactor, ptArcSize);
+                this._controlPointManager.AddControlPoint(ControlPointType.AngularDimensionArcSize, ptArcSize);
                 double arcOriginFactor = shape.Data.ArcOrigin;
                 PointF ptArcOrigin = UtilGraphic.CalcPointOnLineByDistanceFactor(ptCenter, ptStart, arcOriginFactor);
-                this._controlPointManager.AddControlPoint(ControlPointType.ConfigArcOriginFactor, ptArcOrigin);
+                this._controlPointManager.AddControlPoint(ControlPointType.AngularDimensionArcOrigin, ptArcOrigin);
             }
         }
 
@@ -95,13 +95,13 @@ namespace minoTec.Editor
                 case ControlPointType.EndPoint:
                     angDim.SetEndPoint(pt, false);
                     break;
-                case ControlPointType.ConfigArcSizeFactor:
+                case ControlPointType.AngularDimensionArcSize:
                     {
                         double lenRatio = this.CalcRelativeLengthForPoint(angDim.Data.Center, angDim.Data.StartPoint, pt);
                         angDim.SetArcSize(lenRatio);
                     }
                     break;
-                case ControlPointType.ConfigArcOriginFactor:
+                case ControlPointType.AngularDimensionArcOrigin:
                     {
                         double lenRatio = this.CalcRelativeLengthForPoint(angDim.Data.Center, angDim.Data.StartPoint, pt);
                         angDim.SetArcOrigin(lenRatio);
@@ -122,26 +122,26 @@ namespace minoTec.Editor
             {
                 case ControlPointType.StartPoint:
                     {
-                        ShapeAngularDimension.CalcDataForSettingStartPoint(shape, pt, ref paraData);
+                        ShapeAngularDimension.CalcDataForSettingStartPoint(shape, pt, out paraData);
                         needCalc = true;
                     }
                     break;
                 case ControlPointType.EndPoint:
                     {
-                        ShapeAngularDimension.CalcDataForSettingEndPoint(shape, pt, ref paraData);
+                        ShapeAngularDimension.CalcDataForSettingEndPoint(shape, pt, out paraData);
                         needCalc = true;
                     }
                     break;
-                case ControlPointType.ConfigArcSizeFactor:
+                case ControlPointType.AngularDimensionArcSize:
                     {
                         double lenRatio = this.CalcRelativeLengthForPoint(shape.Data.Center, shape.Data.StartPoint, pt);
-                        ShapeAngularDimension.CalcDataForSettingArcSize(shape, lenRatio, ref paraData);
+                        ShapeAngularDimension.CalcDataForSettingArcSize(shape, lenRatio, out paraData);
                     }
                     break;
-                case ControlPointType.ConfigArcOriginFactor:
+                case ControlPointType.AngularDimensionArcOrigin:
                     {
                         double lenRatio = this.CalcRelativeLengthForPoint(shape.Data.Center, shape.Data.StartPoint, pt);
-                        ShapeAngularDimension.CalcDataForSettingArcOrigin(shape, lenRatio, ref paraData);
+                        ShapeAngularDimension.CalcDataForSettingArcOrigin(shape, lenRatio, out paraData);
                     }
                     break;
                 default:
@@ -151,7 +151,7 @@ namespace minoTec.Editor
             if (paraData != null)
             {
                 AngularDimensionDataWrapper paraDataWrapper = new AngularDimensionDataWrapper(paraData, needCalc);
-                ShapeDataItem paraDataItem = new ShapeDataItem(ShapePropertyType.AngularDimensionData, paraDataWrapper);
+                ShapeDataItem paraDataItem = new ShapeDataItem(ShapePropertyType.AngularDimension, paraDataWrapper);
                 this._editNotifier.FireEvent_AskToModifyShape(this._shape, paraDataItem);
             }
         }

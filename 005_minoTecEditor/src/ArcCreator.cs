@@ -25,13 +25,13 @@ namespace minoTec.Editor
             FlipResult decision = UtilFlip.DetermineFlipResultForBox(this._left, this._top, this._right, this._bottom);
             switch (decision)
             {
-                case FlipResult.Horizontal:
+                case FlipResult.FlipX:
                     arc.StartAngle = UtilFlip.HorizontalFlipAngle(angleOpposed);
                     break;
-                case FlipResult.Vertical:
+                case FlipResult.FlipY:
                     arc.StartAngle = UtilFlip.VerticalFlipAngle(angleOpposed);
                     break;
-                case FlipResult.XYFlip:
+                case FlipResult.FlipXY:
                     arc.StartAngle = UtilFlip.XYFlipAngle(angleStart);
                     break;
                 default:

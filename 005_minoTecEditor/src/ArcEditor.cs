@@ -13,18 +13,18 @@ namespace minoTec.Editor
     {
         public override void DrawControlPoints(Graphics g)
 		{
-			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.Start);
-			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.End);
+			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.ArcStart);
+			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.ArcEnd);
 		}
 
 		public override void DrawControlPointsWithTransformation(Graphics g)
 		{
 			EditorHelper.DrawControlPointsWithTransformation(g,
 				_controlPointManager, _imageSpaceConverter, _selectedShapeDrawer,
-				_shape.Center, ControlPointType.Start);
+				_shape.Center, ControlPointType.ArcStart);
 			EditorHelper.DrawControlPointsWithTransformation(g,
 				_controlPointManager, _imageSpaceConverter, _selectedShapeDrawer,
-				_shape.Center, ControlPointType.End);
+				_shape.Center, ControlPointType.ArcEnd);
 		}
 
 		protected override void SetCustomControlPoints()
@@ -34,8 +34,8 @@ namespace minoTec.Editor
 			ptStart = ConstructStartArcControlPoint();
 			ptEnd = ConstructEndArcControlPoint();
 
-			_controlPointManager.AddControlPoint(ControlPointType.Start, ptStart);
-			_controlPointManager.AddControlPoint(ControlPointType.End, ptEnd);
+			_controlPointManager.AddControlPoint(ControlPointType.ArcStart, ptStart);
+			_controlPointManager.AddControlPoint(ControlPointType.ArcEnd, ptEnd);
 		}
 
 		protected override void MoveCustomControlPointTo(
@@ -51,7 +51,7 @@ namespace minoTec.Editor
 				double clockAngleEnd = clockAngleBase + arc.SweepAngle;
 				switch (ptControl.Type)
 				{
-					case ControlPointType.Start:
+					case ControlPointType.ArcStart:
 						clockAngleBase = UtilGraphic.CalcLineAngleDegree(ptCenter, ptNew);
 						// The sweep is measured from the new start to the old end, so the end of
 						// the arc stays put while the start moves.
@@ -59,7 +59,7 @@ namespace minoTec.Editor
 						arc.StartAngle = clockAngleBase;
 						arc.SweepAngle = swipeAngle;
 						break;
-					case ControlPointType.End:
+					case ControlPointType.ArcEnd:
 						clockAngleEnd = UtilGraphic.CalcLineAngleDegree(ptCenter, ptNew);
 						// The start angle stays fixed and only the sweep changes, so dragging the
 						// end handle never moves the start.
@@ -89,12 +89,12 @@ namespace minoTec.Editor
 				double clockAngleEnd = clockAngleBase + arc.SweepAngle;
 				switch (ptControl.Type)
 				{
-					case ControlPointType.Start:
+					case ControlPointType.ArcStart:
 						clockAngleBase = UtilGraphic.CalcLineAngleDegree(ptCenter, ptNew);
 						double swipeAngle = UtilValue.NormalizeRotation(clockAngleEnd - clockAngleBase);
 						angleData = new ArcAngleData(clockAngleBase, swipeAngle);
 						break;
-					case ControlPointType.End:
+					case ControlPointType.ArcEnd:
 						clockAngleEnd = UtilGraphic.CalcLineAngleDegree(ptCenter, ptNew);
 						swipeAngle = UtilValue.NormalizeRotation(clockAngleEnd - clockAngleBase);
 						angleData = new ArcAngleData(clockAngleBase, swipeAngle);
@@ -120,8 +120,8 @@ namespace minoTec.Editor
 			// Frame corners and both angle handles can be snapped; all other handles are left as
 			// dragged.
 			if ((UtilEditShape.IsFrameCorner(_currentControlPoint))
-				|| (_currentControlPoint.Type == ControlPointType.Start)
-				|| (_currentControlPoint.Type == ControlPointType.End))
+				|| (_currentControlPoint.Type == ControlPointType.ArcStart)
+				|| (_currentControlPoint.Type == ControlPointType.ArcEnd))
 			{
 				return true;
 			}
@@ -149,8 +149,8 @@ namespace minoTec.Editor
 
 			switch (_currentControlPoint.Type)
 			{
-				case ControlPointType.Start:
-				case ControlPointType.End:
+				case ControlPointType.ArcStart:
+				case ControlPointType.ArcEnd:
 					NormalizeAnglePoint(shape.Center, ref xImagePosNew, ref yImagePosNew);
 					break;
 			}

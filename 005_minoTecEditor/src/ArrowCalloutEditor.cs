@@ -17,9 +17,9 @@ namespace minoTec.Editor
 
 		public override void DrawControlPoints(Graphics g)
 		{
-			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.Base);
-			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.Width);
-			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.Position);
+			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.ArrowBase);
+			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.ArrowWidth);
+			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.ArrowPosition);
 		}
 
 
@@ -27,13 +27,13 @@ namespace minoTec.Editor
 		{
 			EditorHelper.DrawControlPointsWithTransformation(g,
 				_controlPointManager, _imageSpaceConverter, _selectedShapeDrawer,
-				_shape.Center, ControlPointType.Base);
+				_shape.Center, ControlPointType.ArrowBase);
 			EditorHelper.DrawControlPointsWithTransformation(g,
 				_controlPointManager, _imageSpaceConverter, _selectedShapeDrawer,
-				_shape.Center, ControlPointType.Width);
+				_shape.Center, ControlPointType.ArrowWidth);
 			EditorHelper.DrawControlPointsWithTransformation(g,
 				_controlPointManager, _imageSpaceConverter, _selectedShapeDrawer,
-				_shape.Center, ControlPointType.Position);
+				_shape.Center, ControlPointType.ArrowPosition);
 		}
 
 		protected override void SetCustomControlPoints()
@@ -43,9 +43,9 @@ namespace minoTec.Editor
 			ConstructArrowControlPoints(out ptBase, out ptWidth, out ptPosition);
 
 			// Handles are added in this order: tip position, then width, then base.
-			_controlPointManager.AddControlPoint(ControlPointType.Position, ptPosition);
-			_controlPointManager.AddControlPoint(ControlPointType.Width, ptWidth);
-			_controlPointManager.AddControlPoint(ControlPointType.Base, ptBase);
+			_controlPointManager.AddControlPoint(ControlPointType.ArrowPosition, ptPosition);
+			_controlPointManager.AddControlPoint(ControlPointType.ArrowWidth, ptWidth);
+			_controlPointManager.AddControlPoint(ControlPointType.ArrowBase, ptBase);
 		}
 
 		protected override void MoveCustomControlPointTo(
@@ -58,7 +58,7 @@ namespace minoTec.Editor
 
 			switch (ptControl.Type)
 			{
-				case ControlPointType.Base:
+				case ControlPointType.ArrowBase:
 					double arrowLength;
 					double baseRatio;
 					GetDataForBasePoint(arrow, ptNew,
@@ -66,7 +66,7 @@ namespace minoTec.Editor
 					arrow.ArrowLength = arrowLength;
 					arrow.BaseWidth = baseRatio;
 					break;
-				case ControlPointType.Width:
+				case ControlPointType.ArrowWidth:
 					double arrowWidth;
 					double headWidth;
 					GetDataForArrowWidth(arrow, ptNew,
@@ -74,7 +74,7 @@ namespace minoTec.Editor
 					arrow.ArrowWidth = arrowWidth;
 					arrow.HeadWidth = headWidth;
 					break;
-				case ControlPointType.Position:
+				case ControlPointType.ArrowPosition:
 					double tipPosition;
 					GetDataForTipPosition(arrow, ptNew,
 						out tipPosition);
@@ -97,7 +97,7 @@ namespace minoTec.Editor
 			{
 				switch (ptControl.Type)
 				{
-					case ControlPointType.Base:
+					case ControlPointType.ArrowBase:
 						double arrowLength;
 						double baseRatio;
 						GetDataForBasePoint(arrow, ptNew,
@@ -105,7 +105,7 @@ namespace minoTec.Editor
 						data.ArrowLength = arrowLength;
 						data.BaseWidth = baseRatio;
 						break;
-					case ControlPointType.Width:
+					case ControlPointType.ArrowWidth:
 						double arrowWidth;
 						double headWidth;
 						GetDataForArrowWidth(arrow, ptNew,
@@ -113,7 +113,7 @@ namespace minoTec.Editor
 						data.ArrowWidth = arrowWidth;
 						data.HeadWidth = headWidth;
 						break;
-					case ControlPointType.Position:
+					case ControlPointType.ArrowPosition:
 						double tipPosition;
 						GetDataForTipPosition(arrow, ptNew,
 							out tipPosition);

@@ -36,7 +36,7 @@ namespace minoTec.Editor
 		protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
 		{
             ShapeArrowHead2 objShape = shape as ShapeArrowHead2;
-			if (ptControl.Type == ControlPointType.ArrowHeadShoulder) 
+			if (ptControl.Type == ControlPointType.ArrowShoulder) 
 			{
 				// The position is measured against BodyBox, while the handle is placed from Box.
 				// Keep both in mind when changing either side.
@@ -55,7 +55,7 @@ namespace minoTec.Editor
 													float x, float y)
 		{
 			ShapeArrowHead2 objShape = _shape as ShapeArrowHead2;
-			if (ptControl.Type == ControlPointType.ArrowHeadShoulder) 
+			if (ptControl.Type == ControlPointType.ArrowShoulder) 
 			{
 				double baseCurveControlPointPosition = CalcBaseControlPointPosition(
 					objShape.BodyBox, 
@@ -63,7 +63,7 @@ namespace minoTec.Editor
 					new PointF(x, y));
 
 				ShapeDataItem shapeState = new ShapeDataItem(
-					ShapePropertyType.BaseCurveControlPointPosition,
+					ShapePropertyType.ArrowHead2,
 					baseCurveControlPointPosition
 					);
 				

@@ -46,7 +46,7 @@ namespace minoTec.Editor
 		protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
 		{
 			ShapeArrowHead objShape = shape as ShapeArrowHead;
-			if (ptControl.Type == ControlPointType.ArrowHeadShoulder) 
+			if (ptControl.Type == ControlPointType.ArrowShoulder) 
 			{
 				float headWidth;
 				GetHeadWidth(objShape, 
@@ -62,14 +62,14 @@ namespace minoTec.Editor
 													float x, float y)
 		{
 			ShapeArrowHead objShape = _shape as ShapeArrowHead;
-			if (ptControl.Type == ControlPointType.ArrowHeadShoulder) 
+			if (ptControl.Type == ControlPointType.ArrowShoulder) 
 			{
 				float headWidth;
 				GetHeadWidth(objShape, ptControl, x, y, out headWidth);
 
 				double width = headWidth;
 				ShapeDataItem shapeState = new ShapeDataItem(
-					ShapePropertyType.HeadWidth,
+					ShapePropertyType.ArrowHead,
 					width
 					);
 				

@@ -25,14 +25,14 @@ namespace minoTec.Editor
  
 			// Draw normal points of polyline.
 			List<PointF> normalPoints 
-				= _controlPointManager.GetControlPoints(ControlPointType.Normal);
+				= _controlPointManager.GetControlPoints(ControlPointType.Vertex);
 			normalPoints = CoordConverterHelper.Image2View(_imageSpaceConverter, normalPoints);
 
 			_selectedShapeDrawer.DrawCirclePoints(g, normalPoints);
 
 			// Draw control points.
 			List<PointF> controlPoints 
-				= _controlPointManager.GetControlPoints(ControlPointType.PolylineControlPoint);
+				= _controlPointManager.GetControlPoints(ControlPointType.BezierControlPoint);
 #if EnableDoubleControlPoints
 
 			controlPoints = CoordConverterHelper.Image2View(_imageSpaceConverter, controlPoints);
@@ -54,7 +54,7 @@ namespace minoTec.Editor
 			{
 				foreach(PointF pt in vertices)
 				{
-					_controlPointManager.AddControlPoint(ControlPointType.Normal, pt);
+					_controlPointManager.AddControlPoint(ControlPointType.Vertex, pt);
 				}
 			}
 			IList<PointF> bezierControlPoints = objShape.BezierControlPoints;
@@ -62,7 +62,7 @@ namespace minoTec.Editor
 			{
 				foreach(PointF pt in bezierControlPoints)
 				{
-					_controlPointManager.AddControlPoint(ControlPointType.PolylineControlPoint, pt);
+					_controlPointManager.AddControlPoint(ControlPointType.BezierControlPoint, pt);
 				}
 			}
 		}
@@ -86,11 +86,11 @@ namespace minoTec.Editor
 
 			switch (ptControl.Type)
 			{
-				case ControlPointType.PolylineControlPoint:
+				case ControlPointType.BezierControlPoint:
 					// Move the bezier control point to the new point.
 					objShape.SetBezierControlPoint(i, pt);
 					break;
-				case ControlPointType.Normal:
+				case ControlPointType.Vertex:
 					objShape.SetVertex(i, pt);
 					break;
 			}
@@ -105,7 +105,7 @@ namespace minoTec.Editor
 			
 			switch (ptControl.Type)
 			{
-				case ControlPointType.Normal:
+				case ControlPointType.Vertex:
 				{
 					List<PointF> points = UtilData.ClonePoints(objShape.Points);
 					if (points != null && i >= 0 && i < points.Count)
@@ -121,14 +121,14 @@ namespace minoTec.Editor
 				}
 #if EnableDoubleControlPoints
 
-				case ControlPointType.PolylineControlPoint:
+				case ControlPointType.BezierControlPoint:
 				{
 					List<PointF> aAnchorB = UtilData.ClonePoints(objShape.BezierControlPoints);
 					if (aAnchorB != null && i >= 0 && i < aAnchorB.Count)
 					{
 						aAnchorB[i] = new PointF(x, y);
 						ShapeDataItem shapeState = new ShapeDataItem(
-							ShapePropertyType.BezierPoints,
+							ShapePropertyType.BezierControlPoints,
 							aAnchorB);
 					
 						_editNotifier.FireEvent_AskToModifyShape(_shape, shapeState);

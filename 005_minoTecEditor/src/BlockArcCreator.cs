@@ -29,13 +29,13 @@ namespace minoTec.Editor
             switch (UtilFlip.DetermineFlipResultForBox((double)_left, (double)_top, 
              	(double)_right, (double)_bottom))
             {
-             	case FlipResult.Horizontal:
+             	case FlipResult.FlipX:
              		objShape.StartAngle = UtilFlip.HorizontalFlipAngle(initialEndArcAngle);
              		break;
-             	case FlipResult.Vertical:
+             	case FlipResult.FlipY:
              		objShape.StartAngle = UtilFlip.VerticalFlipAngle(initialEndArcAngle);
              		break;
-             	case FlipResult.XY:
+             	case FlipResult.FlipXY:
              		objShape.StartAngle = UtilFlip.XYFlipAngle(initialStartArcAngle);
 					break;
              	default:

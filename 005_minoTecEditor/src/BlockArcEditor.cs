@@ -16,16 +16,16 @@ namespace minoTec.Editor
     {
         public override void DrawControlPoints(Graphics g)
         {
-            EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.BlockArcStart);
-            EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.BlockArcInner);
+            EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.ArcStart);
+            EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.InnerArc);
         }
 
         public override void DrawControlPointsWithTransformation(Graphics g)
         {
             EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter,
-                                                               _selectedShapeDrawer, _shape.Center, ControlPointType.BlockArcStart);
+                                                               _selectedShapeDrawer, _shape.Center, ControlPointType.ArcStart);
             EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter,
-                                                               _selectedShapeDrawer, _shape.Center, ControlPointType.BlockArcInner);
+                                                               _selectedShapeDrawer, _shape.Center, ControlPointType.InnerArc);
         }
 
         protected override void SetCustomControlPoints()
@@ -33,8 +33,8 @@ namespace minoTec.Editor
             PointF ptStart = ConstructStartArcControlPoint();
             PointF ptInner = ConstructInnerArcControlPoint();
 
-            _controlPointManager.AddControlPoint(ControlPointType.BlockArcStart, ptStart);
-            _controlPointManager.AddControlPoint(ControlPointType.BlockArcInner, ptInner);
+            _controlPointManager.AddControlPoint(ControlPointType.ArcStart, ptStart);
+            _controlPointManager.AddControlPoint(ControlPointType.InnerArc, ptInner);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace minoTec.Editor
 
                 switch (ptControl.Type)
                 {
-                    case ControlPointType.BlockArcStart:
+                    case ControlPointType.ArcStart:
                         start = UtilGraphic.CalcLineAngleDegree(center, ptTarget);
                         // Normalized so the sweep stays in range after crossing zero degrees, e.g.
                         // start 350 and stop 380 give a sweep of 30.
@@ -66,7 +66,7 @@ namespace minoTec.Editor
                         objShape.SweepAngle = sweep;
 
                         break;
-                    case ControlPointType.BlockArcInner:
+                    case ControlPointType.InnerArc:
                         // The inner handle moves only the end angle. The start angle stays fixed.
                         stop = UtilGraphic.CalcLineAngleDegree(center, ptTarget);
                         double sweep2 = UtilValue.NormalizeRotation(stop - start);
@@ -104,13 +104,13 @@ namespace minoTec.Editor
 
                 switch (ptControl.Type)
                 {
-                    case ControlPointType.BlockArcStart:
+                    case ControlPointType.ArcStart:
                         start = UtilGraphic.CalcLineAngleDegree(center, ptTarget);
                         double sweep = UtilValue.NormalizeRotation(stop - start);
                         objData = new BlockArcData(start, sweep, objShape.InnerArcSizeFactor);
 
                         break;
-                    case ControlPointType.BlockArcInner:
+                    case ControlPointType.InnerArc:
                         stop = UtilGraphic.CalcLineAngleDegree(center, ptTarget);
                         double sweep2 = UtilValue.NormalizeRotation(stop - start);
                         // This also writes the factor onto the shape directly, unlike the
@@ -125,7 +125,7 @@ namespace minoTec.Editor
                 // This stays null for any other handle type, and then no modify request is sent.
                 if (objData != null)
                 {
-                    objSdi = new ShapeDataItem(ShapePropertyType.BlockArc, objData);
+                    objSdi = new ShapeDataItem(ShapePropertyType.BlockArcData, objData);
                     _editNotifier.FireEvent_AskToModifyShape(_shape, objSdi);
                 }
             }
@@ -140,8 +140,8 @@ namespace minoTec.Editor
 
             // Only frame corners and the two angle handles snap. Other handles move freely.
             if (UtilEditShape.IsFrameCorner(_currentControlPoint) ||
-                _currentControlPoint.Type == ControlPointType.BlockArcStart ||
-                _currentControlPoint.Type == ControlPointType.BlockArcInner)
+                _currentControlPoint.Type == ControlPointType.ArcStart ||
+                _currentControlPoint.Type == ControlPointType.InnerArc)
             {
                 return true;
             }
@@ -173,8 +173,8 @@ namespace minoTec.Editor
                 ControlPointType type = _currentControlPoint.Type;
                 switch (type)
                 {
-                    case ControlPointType.BlockArcStart:
-                    case ControlPointType.BlockArcInner:
+                    case ControlPointType.ArcStart:
+                    case ControlPointType.InnerArc:
                         NormalizeAnglePoint(objShape.Center, ref xImagePosNew, ref yImagePosNew);
                         break;
                     default:

@@ -29,25 +29,25 @@ namespace minoTec.Editor
         public override void DrawControlPoints(Graphics g)
         {
             EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter,
-                                    _selectedShapeDrawer, ControlPointType.Shoulder);
+                                    _selectedShapeDrawer, ControlPointType.ArrowShoulder);
         }
 
         public override void DrawControlPointsWithTransformation(Graphics g)
         {
             EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter,
-                                    _selectedShapeDrawer, _shape.Center, ControlPointType.Shoulder);
+                                    _selectedShapeDrawer, _shape.Center, ControlPointType.ArrowShoulder);
         }
 
         protected override void SetCustomControlPoints()
         {
             PointF ptCtrl = ConstructShoulderControlPoint();
-            _controlPointManager.AddControlPoint(ControlPointType.Shoulder, ptCtrl);
+            _controlPointManager.AddControlPoint(ControlPointType.ArrowShoulder, ptCtrl);
         }
 
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
         {
             ShapeBlockArrow objShape = shape as ShapeBlockArrow;
-            if (ptControl.Type == ControlPointType.Shoulder)
+            if (ptControl.Type == ControlPointType.ArrowShoulder)
             {
                 float baseWidth, headWidth;
                 GetBaseAndHeadWidth(objShape, ptControl, x, y, out baseWidth, out headWidth);
@@ -63,7 +63,7 @@ namespace minoTec.Editor
         protected override void MoveCustomControlPointTo(ControlPoint ptControl, float x, float y)
         {
             ShapeBlockArrow objShape = _shape as ShapeBlockArrow;
-            if (ptControl.Type == ControlPointType.Shoulder)
+            if (ptControl.Type == ControlPointType.ArrowShoulder)
             {
                 float baseWidth, headWidth;
                 GetBaseAndHeadWidth(objShape, ptControl, x, y, out baseWidth, out headWidth);

@@ -13,20 +13,20 @@ namespace minoTec.Editor
 
         public BoxEditOperation()
         {
-            _typeControlPoint = ControlPointType.None;
+            _typeControlPoint = ControlPointType.Unknown;
 
             // Used as a set. Only the eight frame handles count as resize handles, so a None or
             // callout control point type is not a control point here.
             _vSupportedControlPoints = new Dictionary<ControlPointType, ControlPointType>();
 
-            _vSupportedControlPoints.Add(ControlPointType.MidLeft, ControlPointType.MidLeft);
-            _vSupportedControlPoints.Add(ControlPointType.TopLeft, ControlPointType.TopLeft);
-            _vSupportedControlPoints.Add(ControlPointType.TopMid, ControlPointType.TopMid);
-            _vSupportedControlPoints.Add(ControlPointType.TopRight, ControlPointType.TopRight);
-            _vSupportedControlPoints.Add(ControlPointType.MidRight, ControlPointType.MidRight);
-            _vSupportedControlPoints.Add(ControlPointType.BottomRight, ControlPointType.BottomRight);
-            _vSupportedControlPoints.Add(ControlPointType.BottomMid, ControlPointType.BottomMid);
-            _vSupportedControlPoints.Add(ControlPointType.BottomLeft, ControlPointType.BottomLeft);
+            _vSupportedControlPoints.Add(ControlPointType.FrameLeft, ControlPointType.FrameLeft);
+            _vSupportedControlPoints.Add(ControlPointType.FrameLeftTop, ControlPointType.FrameLeftTop);
+            _vSupportedControlPoints.Add(ControlPointType.FrameTop, ControlPointType.FrameTop);
+            _vSupportedControlPoints.Add(ControlPointType.FrameRightTop, ControlPointType.FrameRightTop);
+            _vSupportedControlPoints.Add(ControlPointType.FrameRight, ControlPointType.FrameRight);
+            _vSupportedControlPoints.Add(ControlPointType.FrameRightBottom, ControlPointType.FrameRightBottom);
+            _vSupportedControlPoints.Add(ControlPointType.FrameBottom, ControlPointType.FrameBottom);
+            _vSupportedControlPoints.Add(ControlPointType.FrameLeftBottom, ControlPointType.FrameLeftBottom);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace minoTec.Editor
 
         public void Clear()
         {
-            _typeControlPoint = ControlPointType.None;
+            _typeControlPoint = ControlPointType.Unknown;
             _isOnFrame = false;
         }
 

@@ -48,7 +48,7 @@ namespace minoTec.Editor
 
             // A miss is stored as None, which is not a resize handle, so only the frame flag can
             // still start an edit.
-            ControlPointType type = (cp != null) ? cp.Type : ControlPointType.None;
+            ControlPointType type = (cp != null) ? cp.Type : ControlPointType.Unknown;
             _editOperation.SetOperation(type, isOnFrame);
         }
 
@@ -73,45 +73,45 @@ namespace minoTec.Editor
             {
                 switch (_editOperation.ControlPointType)
                 {
-                    case ControlPointType.MidLeft:
+                    case ControlPointType.FrameLeft:
                         // Left-side handles keep Right fixed: X grows by the delta and Width
                         // shrinks by the same amount.
                         r.X = _rectBoxOrg.X + xDelta;
                         r.Width = _rectBoxOrg.Width - xDelta;
                         break;
 
-                    case ControlPointType.TopLeft:
+                    case ControlPointType.FrameLeftTop:
                         r.X = _rectBoxOrg.X + xDelta;
                         r.Width = _rectBoxOrg.Width - xDelta;
                         r.Y = _rectBoxOrg.Y + yDelta;
                         r.Height = _rectBoxOrg.Height - yDelta;
                         break;
 
-                    case ControlPointType.TopMid:
+                    case ControlPointType.FrameTop:
                         r.Y = _rectBoxOrg.Y + yDelta;
                         r.Height = _rectBoxOrg.Height - yDelta;
                         break;
 
-                    case ControlPointType.TopRight:
+                    case ControlPointType.FrameRightTop:
                         r.Width = _rectBoxOrg.Width + xDelta;
                         r.Y = _rectBoxOrg.Y + yDelta;
                         r.Height = _rectBoxOrg.Height - yDelta;
                         break;
 
-                    case ControlPointType.MidRight:
+                    case ControlPointType.FrameRight:
                         r.Width = _rectBoxOrg.Width + xDelta;
                         break;
 
-                    case ControlPointType.BottomRight:
+                    case ControlPointType.FrameRightBottom:
                         r.Width = _rectBoxOrg.Width + xDelta;
                         r.Height = _rectBoxOrg.Height + yDelta;
                         break;
 
-                    case ControlPointType.BottomMid:
+                    case ControlPointType.FrameBottom:
                         r.Height = _rectBoxOrg.Height + yDelta;
                         break;
 
-                    case ControlPointType.BottomLeft:
+                    case ControlPointType.FrameLeftBottom:
                         r.X = _rectBoxOrg.X + xDelta;
                         r.Width = _rectBoxOrg.Width - xDelta;
                         r.Height = _rectBoxOrg.Height + yDelta;
@@ -159,39 +159,39 @@ namespace minoTec.Editor
 
             switch (type)
             {
-                case ControlPointType.TopLeft:
+                case ControlPointType.FrameLeftTop:
                     left += xDelta;
                     top += yDelta;
                     break;
 
-                case ControlPointType.TopMid:
+                case ControlPointType.FrameTop:
                     top += yDelta;
                     break;
 
-                case ControlPointType.TopRight:
+                case ControlPointType.FrameRightTop:
                     right += xDelta;
                     top += yDelta;
                     break;
 
-                case ControlPointType.MidRight:
+                case ControlPointType.FrameRight:
                     right += xDelta;
                     break;
 
-                case ControlPointType.BottomRight:
+                case ControlPointType.FrameRightBottom:
                     right += xDelta;
                     bottom += yDelta;
                     break;
 
-                case ControlPointType.BottomMid:
+                case ControlPointType.FrameBottom:
                     bottom += yDelta;
                     break;
 
-                case ControlPointType.BottomLeft:
+                case ControlPointType.FrameLeftBottom:
                     left += xDelta;
                     bottom += yDelta;
                     break;
 
-                case ControlPointType.MidLeft:
+                case ControlPointType.FrameLeft:
                     left += xDelta;
                     break;
             }

@@ -17,12 +17,12 @@ namespace minoTec.Editor
         protected override void SetCustomControlPoints()
         {
             PointF pt = ((ShapeCalloutBoxRectLine1Bar)_shape).Tip;
-            _controlPointManager.AddControlPoint(ControlPointType.Tip, pt);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTip, pt);
 
             // The base point is stored relative to the box, so its handle is placed at the
             // physical position computed from it.
             pt = ((ShapeCalloutBoxRectLine1Bar)_shape).GetBasePointPhysicalPosition();
-            _controlPointManager.AddControlPoint(ControlPointType.BoxBasePoint, pt);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTipBaseCenter, pt);
         }
 
         /// <summary>
@@ -40,11 +40,11 @@ namespace minoTec.Editor
 
             switch (ptControl.Type)
             {
-                case ControlPointType.Tip:
+                case ControlPointType.CalloutTip:
                     sh.Tip = pt;
                     break;
 
-                case ControlPointType.BoxBasePoint:
+                case ControlPointType.CalloutTipBaseCenter:
                     // Moving the base point updates both the position along the side and the bar
                     // position, so the two stay consistent.
                     BoxBasePoint basePoint = CalcBasePoint(sh, pt);
@@ -71,12 +71,12 @@ namespace minoTec.Editor
 
             switch (ptControl.Type)
             {
-                case ControlPointType.Tip:
-                    ShapeDataItem data = new ShapeDataItem(ShapePropertyType.Tip, pt);
+                case ControlPointType.CalloutTip:
+                    ShapeDataItem data = new ShapeDataItem(ShapePropertyType.TipPoint, pt);
                     _editNotifier.FireEvent_AskToModifyShape(sh, data);
                     break;
 
-                case ControlPointType.BoxBasePoint:
+                case ControlPointType.CalloutTipBaseCenter:
                     {
                         BoxBasePoint basePoint = CalcBasePoint(sh, pt);
                         posBar = CalcBaseBarPosition(sh, pt);
@@ -99,14 +99,14 @@ namespace minoTec.Editor
         {
             // tip point
             PointF ptTip;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.Tip, out ptTip))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutTip, out ptTip))
             {
                 return null;
             }
 
             // base point
             PointF ptBase;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.BoxBasePoint, out ptBase))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutTipBaseCenter, out ptBase))
             {
                 return null;
             }
@@ -133,7 +133,7 @@ namespace minoTec.Editor
             }
 
             // constrain the tip end to be perpendicular to the belly line.
-            if (_currentControlPoint.Type == ControlPointType.Tip)
+            if (_currentControlPoint.Type == ControlPointType.CalloutTip)
             {
                 return true;
             }
@@ -172,7 +172,7 @@ namespace minoTec.Editor
             switch (_currentControlPoint.Type)
             {
                 // constrain the tip end to be perpendicular to the belly bar line.
-                case ControlPointType.Tip:
+                case ControlPointType.CalloutTip:
                     {
                         PointF lineAnchor = sh.GetBasePointPhysicalPosition();
 

@@ -16,14 +16,14 @@ namespace minoTec.Editor
         protected override void SetCustomControlPoints()
         {
             PointF pt = ((ShapeCalloutBoxRectLine2)_shape).Tip;
-            _controlPointManager.AddControlPoint(ControlPointType.Tip, pt);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTip, pt);
 
             pt = ((ShapeCalloutBoxRectLine2)_shape).GetBasePointPhysicalPosition();
-            _controlPointManager.AddControlPoint(ControlPointType.BoxBasePoint, pt);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTipBaseCenter, pt);
 
             pt = ((ShapeCalloutBoxRectLine2)_shape).MidPoint;
             // The mid point uses the generic ExtraPoint1 type.
-            _controlPointManager.AddControlPoint(ControlPointType.ExtraPoint1, pt);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutMid, pt);
         }
 
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
@@ -35,15 +35,15 @@ namespace minoTec.Editor
 
             switch (ptControl.Type)
             {
-                case ControlPointType.Tip:
+                case ControlPointType.CalloutTip:
                     sh.Tip = pt;
                     break;
 
-                case ControlPointType.ExtraPoint1:
+                case ControlPointType.CalloutMid:
                     sh.MidPoint = pt;
                     break;
 
-                case ControlPointType.BoxBasePoint:
+                case ControlPointType.CalloutTipBaseCenter:
                     // Only the position along the current side is taken, so this shape has no bar
                     // position to keep in step.
                     BoxBasePoint basePoint = CalcBasePoint(sh, pt);
@@ -51,7 +51,7 @@ namespace minoTec.Editor
                     break;
 
                 // ExtraPoint2 is accepted but has no effect on this shape.
-                case ControlPointType.ExtraPoint2:
+                case ControlPointType.CalloutTipBaseWidth:
                     break;
             }
         }
@@ -65,23 +65,23 @@ namespace minoTec.Editor
 
             switch (ptControl.Type)
             {
-                case ControlPointType.Tip:
+                case ControlPointType.CalloutTip:
                     {
-                        ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.Tip, pt);
+                        ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.TipPoint, pt);
 
                         _editNotifier.FireEvent_AskToModifyShape(sh, dataItem);
                         break;
                     }
 
-                case ControlPointType.ExtraPoint1:
+                case ControlPointType.CalloutMid:
                     {
-                        ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.MidPoint, pt);
+                        ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.TipMidPoint, pt);
 
                         _editNotifier.FireEvent_AskToModifyShape(sh, dataItem);
                         break;
                     }
 
-                case ControlPointType.BoxBasePoint:
+                case ControlPointType.CalloutTipBaseCenter:
                     {
                         BoxBasePoint basePoint = CalcBasePoint(sh, pt);
 
@@ -91,7 +91,7 @@ namespace minoTec.Editor
                         break;
                     }
 
-                case ControlPointType.ExtraPoint2:
+                case ControlPointType.CalloutTipBaseWidth:
                     break;
             }
         }
@@ -100,21 +100,21 @@ namespace minoTec.Editor
         {
             // tip point
             PointF ptTip;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.Tip, out ptTip))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutTip, out ptTip))
             {
                 return null;
             }
 
             // mid point
             PointF ptMid;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.ExtraPoint1, out ptMid))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutMid, out ptMid))
             {
                 return null;
             }
 
             // base point
             PointF ptBase;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.BoxBasePoint, out ptBase))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutTipBaseCenter, out ptBase))
             {
                 return null;
             }
@@ -140,13 +140,13 @@ namespace minoTec.Editor
             }
 
             // constrain the mid-point to be perpendicular to the belly line.
-            if (_currentControlPoint.Type == ControlPointType.ExtraPoint1)
+            if (_currentControlPoint.Type == ControlPointType.CalloutMid)
             {
                 return true;
             }
 
             // constrain the tip end to be perpendicular to the belly line.
-            if (_currentControlPoint.Type == ControlPointType.Tip)
+            if (_currentControlPoint.Type == ControlPointType.CalloutTip)
             {
                 return true;
             }
@@ -182,7 +182,7 @@ namespace minoTec.Editor
             switch (_currentControlPoint.Type)
             {
                     // constrain the mid-point to be perpendicular to the belly line.
-                case ControlPointType.ExtraPoint1:
+                case ControlPointType.CalloutMid:
                     {
                         PointF ptBase = sh.GetBasePointPhysicalPosition();
 
@@ -191,7 +191,7 @@ namespace minoTec.Editor
                     }
 
                 // constrain the tip end to be perpendicular to the belly line.
-                case ControlPointType.Tip:
+                case ControlPointType.CalloutTip:
                     {
                         // The stored mid point is used, not the pointer position being dragged.
                         PointF midPt = sh.MidPoint;

@@ -34,10 +34,10 @@ namespace minoTec.Editor
             // null reference.
             ShapeCalloutBoxRectLine shape = (ShapeCalloutBoxRectLine)_shape;
             PointF ptTip = shape.Tip;
-            _controlPointManager.AddControlPoint(ControlPointType.PT_TipVertex, ptTip);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTip, ptTip);
 
             PointF ptBase = shape.GetBasePointPhysicalPosition();
-            _controlPointManager.AddControlPoint(ControlPointType.PT_CalloutBoxRectLineVertex, ptBase);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTipBaseCenter, ptBase);
         }
 
         //应用控制点
@@ -47,10 +47,10 @@ namespace minoTec.Editor
             PointF ptDest = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.PT_TipVertex:
+                case ControlPointType.CalloutTip:
                     shapeLine.Tip = ptDest;
                     break;
-                case ControlPointType.PT_CalloutBoxRectLineVertex:
+                case ControlPointType.CalloutTipBaseCenter:
                     // The dragged base is snapped to the nearest side of the body box and stored
                     // as a side plus a fraction along it, so it stays on the box when the box is
                     // resized.
@@ -73,16 +73,16 @@ namespace minoTec.Editor
             PointF ptDest = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.PT_TipVertex:
-                    ShapeDataItem dataTip = new ShapeDataItem(ShapePropertyType.PT_LocationTip, ptDest);
+                case ControlPointType.CalloutTip:
+                    ShapeDataItem dataTip = new ShapeDataItem(ShapePropertyType.TipPoint, ptDest);
                     // Only a change request is raised here; the shape itself is updated by whoever
                     // handles the event.
                     _editNotifier.FireEvent_AskToModifyShape(shape, dataTip);
                     break;
-                case ControlPointType.PT_CalloutBoxRectLineVertex:
+                case ControlPointType.CalloutTipBaseCenter:
                     {
                         BoxBasePoint bbp = CalcBasePoint(shape, ptDest);
-                        ShapeDataItem data = new ShapeDataItem(ShapePropertyType.PT_BoxTipBasePoint2, bbp);
+                        ShapeDataItem data = new ShapeDataItem(ShapePropertyType.BoxBasePoint, bbp);
                         _editNotifier.FireEvent_AskToModifyShape(shape, data);
                     }
                     break;
@@ -104,7 +104,7 @@ namespace minoTec.Editor
             }
             // The base handle is left out on purpose, since its position is already forced onto
             // the box edge by CalcBasePoint.
-            if (_currentControlPoint.Type == ControlPointType.PT_TipVertex)
+            if (_currentControlPoint.Type == ControlPointType.CalloutTip)
             {
                 return true;
             }
@@ -133,7 +133,7 @@ namespace minoTec.Editor
 
             switch (_currentControlPoint.Type)
             {
-                case ControlPointType.PT_TipVertex:
+                case ControlPointType.CalloutTip:
                     {
                         // The tip snaps to rotation steps around the base point, which keeps the
                         // pointer line at stepped angles.
@@ -147,12 +147,12 @@ namespace minoTec.Editor
         protected virtual List<PointF> GetCustomControlPoints()
         {
             PointF ptTip;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.PT_TipVertex, out ptTip))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutTip, out ptTip))
             {
                 return null;
             }
             PointF ptBase;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.PT_CalloutBoxRectLineVertex, out ptBase))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutTipBaseCenter, out ptBase))
             {
                 return null;
             }
@@ -172,8 +172,8 @@ namespace minoTec.Editor
             BoxSide side = GetCloseBoxSide(r, pt);
             switch (side)
             {
-                case BoxSide.BS_Left:
-                case BoxSide.BS_Right:
+                case BoxSide.Left:
+                case BoxSide.Right:
                     // A zero-height or zero-width box leaves the position at 0 instead of dividing
                     // by zero.
                     if (r.Height > 0)
@@ -181,8 +181,8 @@ namespace minoTec.Editor
                         dPosition = (pt.Y - r.Y) / r.Height;
                     }
                     break;
-                case BoxSide.BS_Top:
-                case BoxSide.BS_Bottom:
+                case BoxSide.Top:
+                case BoxSide.Bottom:
                     if (r.Width > 0)
                     {
                         dPosition = (pt.X - r.X) / r.Width;
@@ -248,10 +248,10 @@ namespace minoTec.Editor
 
             // Ties go to Right, Bottom, and then to the horizontal pair, because every comparison
             // uses a strict less-than.
-            BoxSide sideVertical = dLeft < dRight ? BoxSide.BS_Left : BoxSide.BS_Right;
+            BoxSide sideVertical = dLeft < dRight ? BoxSide.Left : BoxSide.Right;
             double dVertical = dLeft < dRight ? dLeft : dRight;
 
-            BoxSide sideHorizontal = dUp < dDown ? BoxSide.BS_Top : BoxSide.BS_Bottom;
+            BoxSide sideHorizontal = dUp < dDown ? BoxSide.Top : BoxSide.Bottom;
             double dHorizontal = dUp < dDown ? dUp : dDown;
 
             if (dVertical < dHorizontal)

@@ -29,13 +29,13 @@ namespace minoTec.Editor
         {
             ShapeCalloutBoxOvalCurve shape = _shape as ShapeCalloutBoxOvalCurve;
             PointF ptTip = shape.Tip;
-            _controlPointManager.AddControlPoint(ControlPointType.PT_TipVertex, ptTip);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTip, ptTip);
 
             PointF ptBase = shape.GetBasePointPhysicalPosition();
-            _controlPointManager.AddControlPoint(ControlPointType.PT_CalloutBoxRectLineVertex, ptBase);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTipBaseCenter, ptBase);
 
             PointF ptBezier = shape.BezierControlPoint;
-            _controlPointManager.AddControlPoint(ControlPointType.PT_CalloutBoxOvalCurveVertex, ptBezier);
+            _controlPointManager.AddControlPoint(ControlPointType.BezierControlPoint, ptBezier);
         }
 
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
@@ -44,12 +44,12 @@ namespace minoTec.Editor
             PointF ptDest = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.PT_TipVertex:
+                case ControlPointType.CalloutTip:
                     // SetTip is used here instead of assigning Tip directly, unlike the line
                     // editor.
                     shapeCurve.SetTip(ptDest);
                     break;
-                case ControlPointType.PT_CalloutBoxRectLineVertex:
+                case ControlPointType.CalloutTipBaseCenter:
                     {
                         //计算图形中心点
                         PointF ptCenter = UtilGraphic.CalcRectangleFCenter(shapeCurve.BodyBox);
@@ -67,7 +67,7 @@ namespace minoTec.Editor
                         }
                     }
                     break;
-                case ControlPointType.PT_CalloutBoxOvalCurveVertex:
+                case ControlPointType.BezierControlPoint:
                     shapeCurve.BezierControlPoint = ptDest;
                     break;
 
@@ -86,10 +86,10 @@ namespace minoTec.Editor
             PointF ptDest = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.PT_TipVertex:
-                    data = new ShapeDataItem(ShapePropertyType.PT_LocationTip, ptDest);
+                case ControlPointType.CalloutTip:
+                    data = new ShapeDataItem(ShapePropertyType.TipPoint, ptDest);
                     break;
-                case ControlPointType.PT_CalloutBoxRectLineVertex:
+                case ControlPointType.CalloutTipBaseCenter:
                     PointF ptCenter = UtilGraphic.CalcRectangleFCenter(shape.BodyBox);
                     // When the point is on the centre, data stays null and no change request is
                     // raised.
@@ -99,11 +99,11 @@ namespace minoTec.Editor
 
                         dAngleForBasePoint = dAngleForBasePoint + 90;
 
-                        data = new ShapeDataItem(ShapePropertyType.PT_BoxTipBaseAngle, dAngleForBasePoint);
+                        data = new ShapeDataItem(ShapePropertyType.BasePointAngle, dAngleForBasePoint);
                     }
                     break;
-                case ControlPointType.PT_CalloutBoxOvalCurveVertex://自定义
-                    data = new ShapeDataItem(ShapePropertyType.PT_CalloutOvalControlPoint, ptDest);
+                case ControlPointType.BezierControlPoint://自定义
+                    data = new ShapeDataItem(ShapePropertyType.BezierControlPoint, ptDest);
                     break;
             }
             // A null data item means there is nothing to request, so the event is skipped.
@@ -118,17 +118,17 @@ namespace minoTec.Editor
         private List<PointF> GetCustomControlPoints()
         {
             PointF ptTip;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.PT_TipVertex, out ptTip))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutTip, out ptTip))
             {
                 return null;
             }
             PointF ptBase;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.PT_CalloutBoxRectLineVertex, out ptBase))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutTipBaseCenter, out ptBase))
             {
                 return null;
             }
             PointF ptBezier;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.PT_CalloutBoxOvalCurveVertex, out ptBezier))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.BezierControlPoint, out ptBezier))
             {
                 return null;
             }

@@ -15,10 +15,10 @@ namespace minoTec.Editor
         {
             ShapeCalloutBoxOval shape = (ShapeCalloutBoxOval)_shape;
             PointF ptTip = shape.Tip;
-            _controlPointManager.AddControlPoint(ControlPointType.PT_TipVertex, ptTip);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTip, ptTip);
 
             PointF ptAngle = CalcConeAnglePoint(shape);
-            _controlPointManager.AddControlPoint(ControlPointType.PT_CalloutBoxConeAngle, ptAngle);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutConeAngle, ptAngle);
         }
 
 
@@ -30,8 +30,8 @@ namespace minoTec.Editor
                 _imageSpaceConverter, _selectedShapeDrawer,
                 new ControlPointType[]
                     {
-                        ControlPointType.PT_TipVertex,
-                        ControlPointType.PT_CalloutBoxConeAngle,
+                        ControlPointType.CalloutTip,
+                        ControlPointType.CalloutConeAngle,
                     }
                 );
 
@@ -43,8 +43,8 @@ namespace minoTec.Editor
                 _imageSpaceConverter, _selectedShapeDrawer, _shape.Center,
                 new ControlPointType[]
                     {
-                        ControlPointType.PT_TipVertex,
-                        ControlPointType.PT_CalloutBoxConeAngle,
+                        ControlPointType.CalloutTip,
+                        ControlPointType.CalloutConeAngle,
                     }
                );
         }
@@ -58,13 +58,13 @@ namespace minoTec.Editor
 
             switch (ptControl.Type)
             {
-                case ControlPointType.PT_TipVertex:
+                case ControlPointType.CalloutTip:
                     {
                         PointF ptDest = new PointF(x, y);
                         shapeEllipse.SetTip(ptDest);
                     }
                     break;
-                case ControlPointType.PT_CalloutBoxConeAngle:
+                case ControlPointType.CalloutConeAngle:
                     {
                         PointF ptDest = new PointF(x, y);
                         double dAngle = CalcConeAngle(shapeEllipse, ptDest);
@@ -85,18 +85,18 @@ namespace minoTec.Editor
 
             switch (ptControl.Type)
             {
-                case ControlPointType.PT_TipVertex:
+                case ControlPointType.CalloutTip:
                     {
                         PointF ptDest = new PointF(x, y);
-                        ShapeDataItem dataTip = new ShapeDataItem(ShapePropertyType.PT_LocationTip, ptDest);
+                        ShapeDataItem dataTip = new ShapeDataItem(ShapePropertyType.TipPoint, ptDest);
                         _editNotifier.FireEvent_AskToModifyShape(_shape, dataTip);
                     }
                     break;
-                case ControlPointType.PT_CalloutBoxConeAngle:
+                case ControlPointType.CalloutConeAngle:
                     {
                         PointF ptDest = new PointF(x, y);
                         double dAngle = CalcConeAngle(shapeEllipse, ptDest);
-                        ShapeDataItem dataAngle = new ShapeDataItem(ShapePropertyType.PT_CallOutEllipseBaseAngle, dAngle);
+                        ShapeDataItem dataAngle = new ShapeDataItem(ShapePropertyType.ConeAngleForTipBase, dAngle);
                         _editNotifier.FireEvent_AskToModifyShape(_shape, dataAngle);
                     }
                     break;

@@ -29,29 +29,29 @@ namespace minoTec.Editor
         protected override void SetCustomControlPoints()
         {
             PointF ptTip = ((ShapeCalloutBoxOvalLine2)_shape).Tip;
-            _controlPointManager.AddControlPoint(ControlPointType.PT_TipVertex, ptTip);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTip, ptTip);
 
             PointF ptBase = ((ShapeCalloutBoxOvalLine2)_shape).GetBasePointPhysicalPosition();
-            _controlPointManager.AddControlPoint(ControlPointType.PT_CalloutBoxRectLineVertex, ptBase);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTipBaseCenter, ptBase);
 
             PointF ptMid = ((ShapeCalloutBoxOvalLine2)_shape).MidPoint;
-            _controlPointManager.AddControlPoint(ControlPointType.PT_CalloutBoxOvalLine2Vertex, ptMid);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutMid, ptMid);
         }
 
         protected List<PointF> GetCustomControlPoints()
         {
             PointF ptTip;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.PT_TipVertex, out ptTip))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutTip, out ptTip))
             {
                 return null;
             }
             PointF ptMid;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.PT_CalloutBoxOvalLine2Vertex, out ptMid))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutMid, out ptMid))
             {
                 return null;
             }
             PointF ptBase;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.PT_CalloutBoxRectLineVertex, out ptBase))
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutTipBaseCenter, out ptBase))
             {
                 return null;
             }
@@ -68,13 +68,13 @@ namespace minoTec.Editor
             PointF ptDest = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.PT_TipVertex:
+                case ControlPointType.CalloutTip:
                     shape2.Tip = ptDest;
                     break;
-                case ControlPointType.PT_CalloutBoxOvalLine2Vertex:
+                case ControlPointType.CalloutMid:
                     shape2.MidPoint = ptDest;
                     break;
-                case ControlPointType.PT_CalloutBoxRectLineVertex:
+                case ControlPointType.CalloutTipBaseCenter:
                     {
                         //计算图形中心点
                         PointF ptCenter = UtilGraphic.CalcRectangleFCenter(shape2.BodyBox);
@@ -105,14 +105,14 @@ namespace minoTec.Editor
             PointF ptDest = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.PT_TipVertex:
-                    data = new ShapeDataItem(ShapePropertyType.PT_LocationTip, ptDest);
+                case ControlPointType.CalloutTip:
+                    data = new ShapeDataItem(ShapePropertyType.TipPoint, ptDest);
 
                     break;
-                case ControlPointType.PT_CalloutBoxOvalLine2Vertex:
-                    data = new ShapeDataItem(ShapePropertyType.PT_LocationMidPoint, ptDest);
+                case ControlPointType.CalloutMid:
+                    data = new ShapeDataItem(ShapePropertyType.TipMidPoint, ptDest);
                     break;
-                case ControlPointType.PT_CalloutBoxRectLineVertex:
+                case ControlPointType.CalloutTipBaseCenter:
                     {
                         //计算图形中心点
                         PointF ptCenter = UtilGraphic.CalcRectangleFCenter(shape2.BodyBox);
@@ -124,7 +124,7 @@ namespace minoTec.Editor
                             // angle and the drawn base point match.
                             dAngleForBasePoint = dAngleForBasePoint + 90;
 
-                            data = new ShapeDataItem(ShapePropertyType.PT_BoxTipBaseAngle, dAngleForBasePoint);
+                            data = new ShapeDataItem(ShapePropertyType.BasePointAngle, dAngleForBasePoint);
                         }
                     }
                     break;
@@ -149,11 +149,11 @@ namespace minoTec.Editor
             }
             // Both the midpoint and the tip snap. The base does not, since it is held to the
             // ellipse by its angle.
-            if (_currentControlPoint.Type == ControlPointType.PT_CalloutBoxOvalLine2Vertex)
+            if (_currentControlPoint.Type == ControlPointType.CalloutMid)
             {
                 return true;
             }
-            if (_currentControlPoint.Type == ControlPointType.PT_TipVertex)
+            if (_currentControlPoint.Type == ControlPointType.CalloutTip)
             {
                 return true;
             }
@@ -180,7 +180,7 @@ namespace minoTec.Editor
 
             switch (_currentControlPoint.Type)
             {
-                case ControlPointType.PT_TipVertex:
+                case ControlPointType.CalloutTip:
                     {
                         // The tip snaps around the midpoint, not the base, so the second segment
                         // takes on stepped angles.
@@ -188,7 +188,7 @@ namespace minoTec.Editor
                         NormalizeTipLineVertex(ptMid, ref xImagePosNew, ref yImagePosNew);
                     }
                     break;
-                case ControlPointType.PT_CalloutBoxOvalLine2Vertex:
+                case ControlPointType.CalloutMid:
                     {
                         // The midpoint snaps around the base, so the first segment takes on
                         // stepped angles.

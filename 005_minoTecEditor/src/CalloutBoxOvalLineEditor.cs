@@ -33,7 +33,7 @@ namespace minoTec.Editor
         {
             // Insert control points to Control Point Manager.
             PointF ptTip = (_shape as ShapeCalloutBoxOvalLine).Tip;
-            _controlPointManager.AddControlPoint(ControlPointType.TipPoint, ptTip);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTip, ptTip);
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace minoTec.Editor
             PointF ptMove = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.TipPoint:
+                case ControlPointType.CalloutTip:
                     theShape.Tip = ptMove;
                     break;
             }
@@ -63,10 +63,10 @@ namespace minoTec.Editor
             PointF ptMove = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.TipPoint:
+                case ControlPointType.CalloutTip:
                     // The tip uses the same property type as the rectangular callout, so both
                     // shapes share one property for the tip.
-                    property = new ShapeDataItem(ShapePropertyType.CalloutBoxRect_Tip, ptMove);
+                    property = new ShapeDataItem(ShapePropertyType.TipPoint, ptMove);
                     break;
             }
             if (property != null)
@@ -88,7 +88,7 @@ namespace minoTec.Editor
                 // 周框控制点可标准化，使之吸附到水平或垂直的方向上。
                 return true;
 
-            if (_currentControlPoint.Type == ControlPointType.TipPoint)
+            if (_currentControlPoint.Type == ControlPointType.CalloutTip)
                 // 注解尖端控制点可标准化，使注解尖端和注解椭圆中心点的连线吸附到水平或垂直的方向上。
                 return true;
 
@@ -120,7 +120,7 @@ namespace minoTec.Editor
             {
                 switch (_currentControlPoint.Type)
                 {
-                    case ControlPointType.TipPoint:
+                    case ControlPointType.CalloutTip:
                         // The tip snaps relative to the shape center, so the tip-to-center line
                         // ends up horizontal or vertical.
                         PointF ptCenter = shape.Center;
@@ -136,7 +136,7 @@ namespace minoTec.Editor
         protected List<PointF> GetCustomControlPoints()
         {
             PointF ptTip;
-            if (!_controlPointManager.GetControlPoint(ControlPointType.TipPoint,
+            if (!_controlPointManager.GetControlPoint(ControlPointType.CalloutTip,
                 out ptTip))
                 return null;
 

@@ -52,9 +52,9 @@ namespace minoTec.Editor
         public override void DrawControlPoints(Graphics g)
         {
             EditorHelper.DrawControlPoints2(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer
-                , ControlPointType.TipPoint
-                , ControlPointType.InnerPoint
-                , ControlPointType.OuterPoint
+                , ControlPointType.CalloutTip
+                , ControlPointType.CalloutTipBaseCenter
+                , ControlPointType.CalloutTipBaseWidth
                 );
         }
 
@@ -62,9 +62,9 @@ namespace minoTec.Editor
         {
             EditorHelper.DrawControlPointsWithTransformation2(g, _controlPointManager, _imageSpaceConverter, 
                 _selectedShapeDrawer, _shape.Center
-                , ControlPointType.TipPoint
-                , ControlPointType.InnerPoint
-                , ControlPointType.OuterPoint
+                , ControlPointType.CalloutTip
+                , ControlPointType.CalloutTipBaseCenter
+                , ControlPointType.CalloutTipBaseWidth
                 );
         }
 
@@ -73,7 +73,7 @@ namespace minoTec.Editor
             ShapeCalloutBoxRect calloutShape = _shape as ShapeCalloutBoxRect;
 
             PointF ptTip = calloutShape.Tip;
-            _controlPointManager.AddControlPoint(ControlPointType.TipPoint, ptTip);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTip, ptTip);
 
             PointF ptBasePointInner, ptBasePointOuter;
             BoxSide side;
@@ -81,8 +81,8 @@ namespace minoTec.Editor
             // their arguments in a different order, so check which point each one treats as the
             // base center before reordering anything.
             calloutShape.CalcTipBasePoints(out ptBasePointInner, out ptBasePointOuter, out side);
-            _controlPointManager.AddControlPoint(ControlPointType.OuterPoint, ptBasePointOuter);
-            _controlPointManager.AddControlPoint(ControlPointType.InnerPoint, ptBasePointInner);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTipBaseWidth, ptBasePointOuter);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTipBaseCenter, ptBasePointInner);
         }
 
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
@@ -91,16 +91,16 @@ namespace minoTec.Editor
             PointF ptMove = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.TipPoint:
+                case ControlPointType.CalloutTip:
                     calloutShape.SetTip(ptMove);
                     break;
-                case ControlPointType.InnerPoint:
+                case ControlPointType.CalloutTipBaseCenter:
                     // The returned position is a fraction of the box side, clamped so the tip base
                     // stays inside the box.
                     double position = CalcTipBasePosition(calloutShape, ptMove);
                     calloutShape.TipBasePosition = position;
                     break;
-                case ControlPointType.OuterPoint:
+                case ControlPointType.CalloutTipBaseWidth:
                     double size = CalcTipBaseSize(calloutShape, ptMove);
                     calloutShape.TipBaseSize = size;
                     break;
@@ -115,16 +115,16 @@ namespace minoTec.Editor
             PointF ptMove = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.TipPoint:
-                    property = new ShapeDataItem(ShapePropertyType.CalloutBoxRect_Tip, ptMove);
+                case ControlPointType.CalloutTip:
+                    property = new ShapeDataItem(ShapePropertyType.TipPoint, ptMove);
                     break;
-                case ControlPointType.InnerPoint:
+                case ControlPointType.CalloutTipBaseCenter:
                     double position = CalcTipBasePosition(shape, ptMove);
-                    property = new ShapeDataItem(ShapePropertyType.CalloutBoxRect_TipBasePosition, position);
+                    property = new ShapeDataItem(ShapePropertyType.TipBasePosition, position);
                     break;
-                case ControlPointType.OuterPoint:
+                case ControlPointType.CalloutTipBaseWidth:
                     double size = CalcTipBaseSize(shape, ptMove);
-                    property = new ShapeDataItem(ShapePropertyType.CalloutBoxRect_TipBaseSize, size);
+                    property = new ShapeDataItem(ShapePropertyType.TipBaseSize, size);
                     break;
             }
             if (property != null)
@@ -162,12 +162,12 @@ namespace minoTec.Editor
             // Calculate tip base position
             switch (side)
             {
-                case BoxSide.BoxLeft:
-                case BoxSide.BoxRight:
+                case BoxSide.Left:
+                case BoxSide.Right:
                     position = (rf.Width > 0) ? (pt.X - rf.X) / rf.Width : 0;
                     break;
-                case BoxSide.BoxTop:
-                case BoxSide.BoxBottom:
+                case BoxSide.Top:
+                case BoxSide.Bottom:
                     position = (rf.Height > 0) ? (pt.Y - rf.Y) / rf.Height : 0;
                     break;
             }
@@ -202,15 +202,15 @@ namespace minoTec.Editor
             // Calculate tip base position
             switch (side)
             {
-                case BoxSide.BoxLeft:
-                case BoxSide.BoxRight:
+                case BoxSide.Left:
+                case BoxSide.Right:
                     if (rf.Width > 0 && ptBaseCenter.X > pt.X)
                     {
                         size = (ptBaseCenter.X - pt.X) * 2 / rf.Width;
                     }
                     break;
-                case BoxSide.BoxTop:
-                case BoxSide.BoxBottom:
+                case BoxSide.Top:
+                case BoxSide.Bottom:
                     if (rf.Height > 0 && ptBaseCenter.Y > pt.Y)
                     {
                         size = (ptBaseCenter.Y - pt.Y) * 2 / rf.Height;
@@ -239,14 +239,14 @@ namespace minoTec.Editor
 
             switch (side)
             {
-                case BoxSide.BoxLeft:
-                case BoxSide.BoxRight:
+                case BoxSide.Left:
+                case BoxSide.Right:
                     hs = (rBox.Width > 0) ? physicalTipBaseSize / rBox.Width / 2 : 0;
                     if (hs > 0.5)
                         hs = 0.5;
                     break;
-                case BoxSide.BoxTop:
-                case BoxSide.BoxBottom:
+                case BoxSide.Top:
+                case BoxSide.Bottom:
                     hs = (rBox.Height > 0) ? physicalTipBaseSize / rBox.Height / 2 : 0;
                     if (hs > 0.5)
                         hs = 0.5;
@@ -270,8 +270,8 @@ namespace minoTec.Editor
 
             switch (side)
             {
-                case BoxSide.BoxLeft:
-                case BoxSide.BoxRight:
+                case BoxSide.Left:
+                case BoxSide.Right:
                     double r = rBox.Right;
                     if (rBox.Width > 0 && ptBaseCenter.X + tipBaseSize * rBox.Width / 2 > r)
                     {
@@ -279,8 +279,8 @@ namespace minoTec.Editor
                         tipBaseSize = s;
                     }
                     break;
-                case BoxSide.BoxTop:
-                case BoxSide.BoxBottom:
+                case BoxSide.Top:
+                case BoxSide.Bottom:
                     r = rBox.Bottom;
                     if (rBox.Height > 0 && ptBaseCenter.Y + tipBaseSize * rBox.Height / 2 > r)
                     {

@@ -16,9 +16,9 @@ namespace minoTec.Editor
         public override void DrawControlPoints(Graphics g)
         {
             EditorHelper.DrawControlPoints2(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer
-                , ControlPointType.TipPoint
-                , ControlPointType.InnerPoint
-                , ControlPointType.OuterPoint
+                , ControlPointType.CalloutTip
+                , ControlPointType.CalloutTipBaseCenter
+                , ControlPointType.CalloutTipBaseWidth
                 , ControlPointType.RoundCorner
                 );
         }
@@ -27,9 +27,9 @@ namespace minoTec.Editor
         {
             EditorHelper.DrawControlPointsWithTransformation2(g, _controlPointManager, _imageSpaceConverter, 
                 _selectedShapeDrawer, _shape.Center
-                , ControlPointType.TipPoint
-                , ControlPointType.InnerPoint
-                , ControlPointType.OuterPoint
+                , ControlPointType.CalloutTip
+                , ControlPointType.CalloutTipBaseCenter
+                , ControlPointType.CalloutTipBaseWidth
                 , ControlPointType.RoundCorner
                 );
         }
@@ -39,13 +39,13 @@ namespace minoTec.Editor
             ShapeCalloutBoxRect calloutShape = _shape as ShapeCalloutBoxRect;
 
             PointF ptTip = calloutShape.Tip;
-            _controlPointManager.AddControlPoint(ControlPointType.TipPoint, ptTip);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTip, ptTip);
 
             PointF ptBasePointInner, ptBasePointOuter;
             BoxSide side;
             calloutShape.CalcTipBasePoints(out ptBasePointInner, out ptBasePointOuter, out side);
-            _controlPointManager.AddControlPoint(ControlPointType.OuterPoint, ptBasePointOuter);
-            _controlPointManager.AddControlPoint(ControlPointType.InnerPoint, ptBasePointInner);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTipBaseWidth, ptBasePointOuter);
+            _controlPointManager.AddControlPoint(ControlPointType.CalloutTipBaseCenter, ptBasePointInner);
 
             // Create the round corner control point.
             PointF ptCorner = ConstructRoundCornerControlPoint();
@@ -58,14 +58,14 @@ namespace minoTec.Editor
             PointF ptMove = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.TipPoint:
+                case ControlPointType.CalloutTip:
                     calloutShape.SetTip(ptMove);
                     break;
-                case ControlPointType.InnerPoint:
+                case ControlPointType.CalloutTipBaseCenter:
                     double position = CalcTipBasePosition(calloutShape, ptMove);
                     calloutShape.TipBasePosition = position;
                     break;
-                case ControlPointType.OuterPoint:
+                case ControlPointType.CalloutTipBaseWidth:
                     double size = CalcTipBaseSize(calloutShape, ptMove);
                     calloutShape.TipBaseSize = size;
                     break;
@@ -88,16 +88,16 @@ namespace minoTec.Editor
             PointF ptMove = new PointF(x, y);
             switch (ptControl.Type)
             {
-                case ControlPointType.TipPoint:
-                    property = new ShapeDataItem(ShapePropertyType.CalloutBoxRect_Tip, ptMove);
+                case ControlPointType.CalloutTip:
+                    property = new ShapeDataItem(ShapePropertyType.TipPoint, ptMove);
                     break;
-                case ControlPointType.InnerPoint:
+                case ControlPointType.CalloutTipBaseCenter:
                     double position = CalcTipBasePosition(shape, ptMove);
-                    property = new ShapeDataItem(ShapePropertyType.CalloutBoxRect_TipBasePosition , position);
+                    property = new ShapeDataItem(ShapePropertyType.TipBasePosition , position);
                     break;
-                case ControlPointType.OuterPoint:
+                case ControlPointType.CalloutTipBaseWidth:
                     double size = CalcTipBaseSize(shape, ptMove);
-                    property = new ShapeDataItem(ShapePropertyType.CalloutBoxRect_TipBaseSize, size);
+                    property = new ShapeDataItem(ShapePropertyType.TipBaseSize, size);
                     break;
                 case ControlPointType.RoundCorner:
                     RectangleF rf = shape.BodyBox;
@@ -142,15 +142,15 @@ namespace minoTec.Editor
             // Calculate tip base position
             switch (side)
             {
-                case BoxSide.BoxLeft:
-                case BoxSide.BoxRight:
+                case BoxSide.Left:
+                case BoxSide.Right:
                     if (rf.Width > 0 && ptBaseCenter.X > pt.X)
                     {
                         size = (ptBaseCenter.X - pt.X) * 2 / rf.Width;
                     }
                     break;
-                case BoxSide.BoxTop:
-                case BoxSide.BoxBottom:
+                case BoxSide.Top:
+                case BoxSide.Bottom:
                     if (rf.Height > 0 && ptBaseCenter.Y > pt.Y)
                     {
                         size = (ptBaseCenter.Y - pt.Y) * 2 / rf.Height;
@@ -185,12 +185,12 @@ namespace minoTec.Editor
             // Calculate tip base position
             switch (side)
             {
-                case BoxSide.BoxLeft:
-                case BoxSide.BoxRight:
+                case BoxSide.Left:
+                case BoxSide.Right:
                     position = (rf.Width > 0) ? (pt.X - rf.X) / rf.Width : 0;
                     break;
-                case BoxSide.BoxTop:
-                case BoxSide.BoxBottom:
+                case BoxSide.Top:
+                case BoxSide.Bottom:
                     position = (rf.Height > 0) ? (pt.Y - rf.Y) / rf.Height : 0;
                     break;
             }
@@ -227,15 +227,15 @@ namespace minoTec.Editor
 
             switch (side)
             {
-                case BoxSide.BoxLeft:
-                case BoxSide.BoxRight:
+                case BoxSide.Left:
+                case BoxSide.Right:
                     hs = (rBox.Width > 0) ? 
                         (physicalTipBaseSize / 2 + physicalCornerRadius) / rBox.Width : 0;
                     if (hs > 0.5)
                         hs = 0.5;
                     break;
-                case BoxSide.BoxTop:
-                case BoxSide.BoxBottom:
+                case BoxSide.Top:
+                case BoxSide.Bottom:
                     hs = (rBox.Height > 0) ?
                         (physicalTipBaseSize / 2 + physicalCornerRadius) / rBox.Height : 0;
                     if (hs > 0.5)
@@ -263,8 +263,8 @@ namespace minoTec.Editor
             // ignoring the rounding rectangles.
             switch (side)
             {
-                case BoxSide.BoxLeft:
-                case BoxSide.BoxRight:
+                case BoxSide.Left:
+                case BoxSide.Right:
                     double lMain = rBox.X + physicalCornerRadius;
                     double rMain = rBox.Right - physicalCornerRadius;
                     double fullBaseSize = tipBaseSize * rBox.Width;
@@ -283,8 +283,8 @@ namespace minoTec.Editor
                     }
                     break;
 
-                case BoxSide.BoxTop:
-                case BoxSide.BoxBottom:
+                case BoxSide.Top:
+                case BoxSide.Bottom:
                     double tMain = rBox.Y + physicalCornerRadius;
                     double bMain = rBox.Bottom - physicalCornerRadius;
                     fullBaseSize = tipBaseSize * rBox.Height;

@@ -19,7 +19,7 @@ namespace minoTec.Editor
 		protected override void SetCustomControlPoints()
 		{
 			PointF pt = ((ShapeCalloutCloud)_shape).Tip;
-			_controlPointManager.AddControlPoint( ControlPointType.Green, pt );
+			_controlPointManager.AddControlPoint( ControlPointType.CalloutTip, pt );
 		}
 
 		public override void DrawControlPoints( Graphics g )
@@ -27,7 +27,7 @@ namespace minoTec.Editor
 			// Only green handles are drawn by this override, so the tip handle is the one shown
 			// here.
 			EditorHelper.DrawControlPoints2( g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, 
-				new ControlPointType[] { ControlPointType.Green } );
+				new ControlPointType[] { ControlPointType.CalloutTip } );
 		}
 
 		public override void DrawControlPointsWithTransformation( Graphics g )
@@ -37,7 +37,7 @@ namespace minoTec.Editor
 				_imageSpaceConverter, 
 				_selectedShapeDrawer, 
 				_shape.Center,
-                new ControlPointType[] { ControlPointType.Green } );
+                new ControlPointType[] { ControlPointType.CalloutTip } );
 		}
 
 		/// <summary>
@@ -51,7 +51,7 @@ namespace minoTec.Editor
 			ControlPointType ptType = ptControl.Type;
 			switch( ptType )
 			{
-				case ControlPointType.Green:
+				case ControlPointType.CalloutTip:
 					PointF pt = new PointF( x, y );
 					pennant.SetTip( pt );
 					break;
@@ -67,9 +67,9 @@ namespace minoTec.Editor
 			ControlPointType ptType = ptControl.Type;
 			switch( ptType )
 			{
-				case ControlPointType.Green:
+				case ControlPointType.CalloutTip:
 					PointF pt = new PointF( x, y );
-					ShapeDataItem data = new ShapeDataItem( ShapePropertyType.Tip, pt );
+					ShapeDataItem data = new ShapeDataItem( ShapePropertyType.TipPoint, pt );
 					_editNotifier.FireEvent_AskToModifyShape( _shape, data );
 					break;
 			}

@@ -98,7 +98,7 @@ namespace minoTec.Editor
                 case MouseButtons.Right:
                     // A right click adds a vertex only while a spline is already under way; it
                     // never starts one.
-                    if( Assoc.RightClickFinshCreation && IsEditing )
+                    if( _editSettings.RightClickFinshCreation && IsEditing )
                     {
                         AddVertexAt( e.X, e.Y);
                     }
@@ -116,7 +116,7 @@ namespace minoTec.Editor
                 case MouseButtons.Right:
                     // Finishing on button release runs after the vertex that the same right click
                     // added on mouse-down.
-                    if( Assoc.RightClickFinshCreation && CanFinish )
+                    if( _editSettings.RightClickFinshCreation && CanFinish )
                     {
                         FinishOperation();
                     }

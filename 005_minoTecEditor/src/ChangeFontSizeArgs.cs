@@ -26,7 +26,7 @@ namespace minoTec.Editor
 		#region Constructors
 		public ChangeFontSizeArgs()
 		{
-			_operation = ChangeFontSizeOperation.Undefined;
+			_operation = ChangeFontSizeOperation.NoChange;
 		}
 		#endregion
 	}

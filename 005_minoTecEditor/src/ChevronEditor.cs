@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 
 using minoTec.Utility;
 using minoTec.Interface;
@@ -106,7 +105,7 @@ namespace minoTec.Editor
 
 				//Indirectly affect the shape
 				double headWidthD = ( double )headWidth;			
-				ShapeDataItem data = new ShapeDataItem( ShapePropertyType.HeadWidth, headWidthD );
+				ShapeDataItem data = new ShapeDataItem( ShapePropertyType.ArrowHead, headWidthD );
 				_editNotifier.FireEvent_AskToModifyShape( _shape, data );
 			}
 		}

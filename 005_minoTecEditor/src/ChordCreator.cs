@@ -24,15 +24,15 @@ namespace minoTec.Editor
 			FlipResult result = UtilFlip.DetermineFlipResultForBox(_left, _top, _right, _bottom);
 			switch (result)
 			{
-				case FlipResult.FLIP_LEFT_TO_RIGHT:
+				case FlipResult.FlipX:
 					// A single-axis flip mirrors the end angle of the default chord, not its
 					// start, so the mirrored end becomes the new start.
 					chord.StartAngle = UtilFlip.HorizontalFlipAngle(orgSweepAngle);
 					break;
-				case FlipResult.FLIP_TOP_TO_BOTTOM:
+				case FlipResult.FlipY:
 					chord.StartAngle = UtilFlip.VerticalFlipAngle(orgSweepAngle);
 					break;
-				case FlipResult.FLIP_XYPLANE:
+				case FlipResult.FlipXY:
 					chord.StartAngle = UtilFlip.XYFlipAngle(orgStartAngle);
 					break;
 				default:

@@ -17,7 +17,7 @@ namespace minoTec.Editor
 	{
 		protected ShapesCollection _shapes;
 		protected ShapeModifyController _modifyController;
-		private ObjectsAlignType _alignType = ObjectsAlignType.ALIGN_NONE;
+		private ObjectsAlignType _alignType = ObjectsAlignType.None;
 		private Dictionary<IShape, PointF> _vShapeMovement;
 
 		public CommandAlign(IPicDocument doc)
@@ -108,24 +108,24 @@ namespace minoTec.Editor
 				hasNoMovement = true;
 				switch (_alignType)
 				{
-					case ObjectsAlignType.ALIGN_LEFT:
+					case ObjectsAlignType.LeftAlign:
 						// For example, a reference left of 10 and a shape left of 40 give an
 						// offset of -30.
 						moveOffset.X = orgExtents.X - extents.X;
 						break;
-					case ObjectsAlignType.ALIGN_CENTER:
+					case ObjectsAlignType.HorizontalCenter:
 						moveOffset.X = orgCenter.X - center.X;
 						break;
-					case ObjectsAlignType.ALIGN_RIGHT:
+					case ObjectsAlignType.RightAlign:
 						moveOffset.X = orgExtents.Right - extents.Right;
 						break;
-					case ObjectsAlignType.ALIGN_TOP:
+					case ObjectsAlignType.TopAlign:
 						moveOffset.Y = orgExtents.Y - extents.Y;
 						break;
-					case ObjectsAlignType.ALIGN_VCENTER:
+					case ObjectsAlignType.VerticalCenter:
 						moveOffset.Y = orgCenter.Y - center.Y;
 						break;
-					case ObjectsAlignType.ALIGN_BOTTOM:
+					case ObjectsAlignType.BottomAlign:
 						moveOffset.Y = orgExtents.Bottom - extents.Bottom;
 						break;
 					default:

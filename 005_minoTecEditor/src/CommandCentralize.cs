@@ -92,12 +92,12 @@ namespace minoTec.Editor
 
 				switch (_option)
 				{
-					case CentralizeOption.HORIZONTAL_DIRECTION:
+					case CentralizeOption.Horizontal:
 						// For example, a canvas 0 to 800 and a 200 wide block give a target X of
 						// 300; a block at X 50 moves by 250.
 						_xDelta = lpRectDest.X - extents.X;
 						break;
-					case CentralizeOption.VERTICAL_DIRECTION:
+					case CentralizeOption.Vertical:
 						_yDelta = lpRectDest.Y - extents.Y;
 						break;
 				} // end switch

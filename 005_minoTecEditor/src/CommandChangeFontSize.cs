@@ -28,7 +28,7 @@ namespace minoTec.Editor
 			_name = Resources.CommandChangeFontSize_Name;
 
 			_orgShapeFontSize = new Dictionary<IShape, float>();
-			_operation = ChangeFontSizeOperation.NONE;
+			_operation = ChangeFontSizeOperation.NoChange;
 
 			SystemEnv env = SystemEnv.GetInstance();
 			_minFontSize = env.MinFontSize;
@@ -99,19 +99,19 @@ namespace minoTec.Editor
 			float fontSize = currentSize;
 			switch (operation)
 			{
-				case ChangeFontSizeOperation.INCREASE_BY_ONE:
+				case ChangeFontSizeOperation.IncreaseByOne:
 					fontSize = fontSize + 1;
 					break;
-				case ChangeFontSizeOperation.DECREASE_BY_ONE:
+				case ChangeFontSizeOperation.DecreaseByOne:
 					fontSize = fontSize - 1;
 					break;
-				case ChangeFontSizeOperation.INCREASE_TO_NEXT_DEFINED_SIZE:
+				case ChangeFontSizeOperation.IncreaseToNextLarger:
 					fontSize = FindNextLargerFont(currentSize);
 					break;
-				case ChangeFontSizeOperation.DECREASE_TO_NEXT_DEFINED_SIZE:
+				case ChangeFontSizeOperation.DecreaseToNextSmaller:
 					fontSize = FindNextSmallerFont(currentSize);
 					break;
-				case ChangeFontSizeOperation.NONE:
+				case ChangeFontSizeOperation.NoChange:
 				default:
 					break;
 			} // end switch

@@ -144,12 +144,12 @@ namespace minoTec.Editor
             // change that leaves the unit alone keeps any text the user typed.
             if (shape is ShapeScaleBar)
             {
-                ScaleBarSettings settingsnew = _dataNew.GetDataSettings(BucketItemType.ScaleBarItem) as ScaleBarSettings;
+                ScaleBarSettings settingsnew = _dataNew.GetDataSettings((int)DataSettingType.ScaleBar) as ScaleBarSettings;
                 ScaleBarSettings settingsold = null;
                 ISettingBucket bucketold = _dataOldMap.GetSettingBucket(shape);
                 if (bucketold != null)
                 {
-                    settingsold = bucketold.GetDataSettings(BucketItemType.ScaleBarItem) as ScaleBarSettings;
+                    settingsold = bucketold.GetDataSettings((int)DataSettingType.ScaleBar) as ScaleBarSettings;
                 }
 
                 // If either bucket has no scale bar settings, the text is left as it is.
@@ -199,7 +199,7 @@ namespace minoTec.Editor
             {
                 // Text is put back after the settings and auto-size, because changing the unit on
                 // Execute may have regenerated it.
-                BlockText blockText = bucketold.GetDataSettings(BucketItemType.GeometryItem) as BlockText;
+                BlockText blockText = bucketold.GetDataSettings((int)DataSettingType.Text) as BlockText;
                 if (blockText != null)
                 {
                     shape.BlockText.Text = blockText.Text;

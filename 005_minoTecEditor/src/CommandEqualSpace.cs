@@ -103,10 +103,10 @@ namespace minoTec.Editor
             {
                 switch (_option)
                 {
-                    case EqualSpaceOption.Horizontal:
+                    case EqualSpaceOption.HorizontalEqual:
                         DeterminMovementHorizontal();
                         break;
-                    case EqualSpaceOption.Vertical:
+                    case EqualSpaceOption.VerticalEqual:
                         DeterminMovementVertical();
                         break;
                 }

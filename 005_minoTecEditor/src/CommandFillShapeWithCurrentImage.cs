@@ -23,7 +23,7 @@ namespace minoTec.Editor
             _dataOld        = new FillWithCurrentImageSettings();
 
             // SolidColor is the default fill type to restore when SetData receives a null shape.
-            _fillTypeOld    = FillType.SolidColor;
+            _fillTypeOld    = FillType.Color;
             _name = Resources.CommandFillShapeWithCurrentImage_Name;
         }
 
@@ -55,7 +55,7 @@ namespace minoTec.Editor
             {
                 // The fill type is switched to the current-image fill before that fill's settings
                 // are copied in.
-                _shape.StyleSettings.FillSettings.FillType          = FillType.FillWithCurrentImage;
+                _shape.StyleSettings.FillSettings.FillType          = FillType.CurrentImage;
                 _shape.StyleSettings.FillSettings.FillWithCurrentImageSettings.CopyFrom(_dataCurrent);
             }
 

@@ -247,7 +247,7 @@ namespace minoTec.Editor
             // The four reorder methods below share CommandChangeOrder and differ only in the
             // ReorderShapeOption passed to Init.
             CommandChangeOrder command = new CommandChangeOrder(_doc);
-            command.Init(_modifyController, ReorderShapeOption.MoveForward);
+            command.Init(_modifyController, ReorderShapeOption.BRING_FORWARD);
             command.SetData(shapes);
             command.Execute();
             this.InsertCommand(command);
@@ -255,7 +255,7 @@ namespace minoTec.Editor
         public void AddCommandMoveBackward(ShapesCollection shapes)
         {
             CommandChangeOrder command = new CommandChangeOrder(_doc);
-            command.Init(_modifyController, ReorderShapeOption.MoveBackward);
+            command.Init(_modifyController, ReorderShapeOption.SEND_BACKWARD);
             command.SetData(shapes);
             command.Execute();
             this.InsertCommand(command);
@@ -263,7 +263,7 @@ namespace minoTec.Editor
         public void AddCommandMoveToFront(ShapesCollection shapes)
         {
             CommandChangeOrder command = new CommandChangeOrder(_doc);
-            command.Init(_modifyController, ReorderShapeOption.MoveToFront);
+            command.Init(_modifyController, ReorderShapeOption.BRING_TO_FRONT);
             command.SetData(shapes);
             command.Execute();
             this.InsertCommand(command);
@@ -271,7 +271,7 @@ namespace minoTec.Editor
         public void AddCommandMoveToBack(ShapesCollection shapes)
         {
             CommandChangeOrder command = new CommandChangeOrder(_doc);
-            command.Init(_modifyController, ReorderShapeOption.MoveToBack);
+            command.Init(_modifyController, ReorderShapeOption.SEND_TO_BACK);
             command.SetData(shapes);
             command.Execute();
             this.InsertCommand(command);
@@ -376,7 +376,7 @@ namespace minoTec.Editor
             // The single text setting is wrapped in a bucket so it can go through the same
             // CommandChangeProperties path used for several shapes.
             SettingBucket sb = new SettingBucket();
-            sb.SetDataSettings(ShapeDataType.TextProps, dataNew);
+            sb.SetDataSettings((int)DataSettingType.Text, dataNew);
             // This tells the command whether the text properties apply to the whole group or to a
             // single shape inside it.
             sb.IsGroupLevel = isGroupLevel;

@@ -102,11 +102,11 @@ namespace minoTec.Editor
 
             switch(shape.StyleSettings.FillSettings.FillType)
             {
-                case FillType.Picture:
+                case FillType.Image:
                     OffsetFillImageForSimpleShape(shape);
                     break;
 
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     OffsetFillWithCurrentImageForSimpleShape(shape);
                     break;
 
@@ -175,11 +175,11 @@ namespace minoTec.Editor
 
             switch(shape.StyleSettings.FillSettings.FillType)
             {
-                case FillType.Picture:
+                case FillType.Image:
                     skipChildrenShapes = OffsetFillImageForGroupShape(shape);
                     break;
 
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     skipChildrenShapes = OffsetFillWithCurrentImageForGroupShape(shape);
                     break;
 
@@ -264,7 +264,7 @@ namespace minoTec.Editor
             {
                 double originalOffsetX = settings.Offset.X;
                 double originalOffsetY = settings.Offset.Y;
-                if (settings.Align == AlignType.MidCentre)
+                if (settings.Align == AlignType.Center)
                 {
                     double zoomFactor = UtilShape.CalcImageActualZoomFactor(settings, shapeSize, imageSize);
                     originalOffsetX = (shapeSize.Width - imageSize.Width * zoomFactor) / 2;
@@ -275,8 +275,8 @@ namespace minoTec.Editor
                 settings.Offset.Y = originalOffsetY + yDelta;
                 // Align becomes None and stretch becomes NonUniform so the explicit offset is used
                 // from now on; undo restores both from the backup.
-                settings.Align = AlignType.None;
-                settings.StretchType = ImageStretchType.NonUniform;
+                settings.Align = AlignType.LeftTop;
+                settings.StretchType = ImageStretchType.OriginalSize;
             }
         }
 
@@ -327,11 +327,11 @@ namespace minoTec.Editor
 
             switch (shape.StyleSettings.FillSettings.FillType)
             {
-                case FillType.Picture:
+                case FillType.Image:
                     BackupStretchSettings(shape);
                     break;
 
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     BackupFillWithCurrentImageSettings(shape);
                     break;
 
@@ -376,11 +376,11 @@ namespace minoTec.Editor
 
             switch (shape.StyleSettings.FillSettings.FillType)
             {
-                case FillType.Picture:
+                case FillType.Image:
                     RestoreStretchSettingsForSimpleShape(shape);
                     break;
 
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     RestoreFillWithCurrentImageForSimpleShape(shape);
                     break;
 
@@ -422,11 +422,11 @@ namespace minoTec.Editor
 
             switch (shape.StyleSettings.FillSettings.FillType)
             {
-                case FillType.Picture:
+                case FillType.Image:
                     shouldSkipChildrenShapes = RestoreStretchSettingsForGroupShape(shape);
                     break;
 
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     shouldSkipChildrenShapes = RestoreFillWithCurrentImageForGroupShape(shape);
                     break;
 

@@ -141,7 +141,7 @@ namespace minoTec.Editor
         }
         private void UnsetAutoSizeForText(IShape shape)
         {
-            if (shape != null && shape.Type == (int)ShapeType.TextBlock)
+            if (shape != null && shape.Type == (int)ShapeType.Text)
             {
                 ShapeText textBlock = shape as ShapeText;
                 if (textBlock != null)
@@ -153,7 +153,7 @@ namespace minoTec.Editor
 
         private void RestoreOrignialAutoSizeForText(IShape shape, bool autoSize)
         {
-            if (shape != null && shape.Type == (int)ShapeType.TextBlock)
+            if (shape != null && shape.Type == (int)ShapeType.Text)
             {
                 ShapeText textBlock = shape as ShapeText;
                 if (textBlock != null)

@@ -92,7 +92,7 @@ namespace minoTec.Editor
 
         private void BackupScaleBarText()
         {
-            List<IShape> shapes = _doc.GetShapesByType(Interface.ShapeType.ScaleBar);
+            List<IShape> shapes = _doc.GetShapesByType((int)Interface.ShapeType.ScaleBar);
             // When the query returns null, the map from the previous run is kept rather than
             // cleared.
             if (shapes == null)

@@ -68,7 +68,7 @@ namespace minoTec.Editor
 
             // The bucket is expected to hold a RoundCornersSettings under this key; the cast
             // throws if another type is stored.
-            RoundCornersSettings settingNew = (RoundCornersSettings)_dataNew.GetDataSettings(SettingBucketItemType.RoundCorners);
+            RoundCornersSettings settingNew = (RoundCornersSettings)_dataNew.GetDataSettings((int)DataSettingType.RoundCornersEffect);
 
             shape.StyleSettings.EffectSettings.RoundCorners.CopyFrom(settingNew);
 
@@ -86,7 +86,7 @@ namespace minoTec.Editor
             // Shapes with no saved bucket keep their current corners on undo.
             if (setting != null)
             {
-                RoundCornersSettings settingOld = (RoundCornersSettings)setting.GetDataSettings(SettingBucketItemType.RoundCorners);
+                RoundCornersSettings settingOld = (RoundCornersSettings)setting.GetDataSettings((int)DataSettingType.RoundCornersEffect);
 
                 shape.StyleSettings.EffectSettings.RoundCorners.CopyFrom(settingOld);
 

@@ -56,8 +56,8 @@ namespace minoTec.Editor
 			if (shape != null)
 			{
 				// The cast assumes the bucket holds WavyLineSettings under
-				// SettingDataType.WavyLine; other data there throws InvalidCastException.
-				WavyLineSettings wavyLineSettings = (WavyLineSettings)_dataNew.GetDataSettings(SettingDataType.WavyLine);
+				// DataSettingType.WavyLine; other data there throws InvalidCastException.
+				WavyLineSettings wavyLineSettings = (WavyLineSettings)_dataNew.GetDataSettings((int)DataSettingType.WavyLine);
 				shape.StyleSettings.EffectSettings.WavyLineSettings.CopyFrom(wavyLineSettings);
 				// Settings are copied into the shape's own object, so the cached wavy-line
 				// resource must be rebuilt afterwards.
@@ -73,7 +73,7 @@ namespace minoTec.Editor
 				// Shapes with no recorded old bucket keep their current wavy line when undone.
 				if (settingOld != null)
 				{
-					WavyLineSettings wavyLineSettingsOld = (WavyLineSettings)settingOld.GetDataSettings(SettingDataType.WavyLine);
+					WavyLineSettings wavyLineSettingsOld = (WavyLineSettings)settingOld.GetDataSettings((int)DataSettingType.WavyLine);
 					shape.StyleSettings.EffectSettings.WavyLineSettings.CopyFrom(wavyLineSettingsOld);
 					shape.UpdateWavyLineResource();
 				}

@@ -75,7 +75,7 @@ namespace minoTec.Editor
 
             switch (shape.StyleSettings.FillSettings.FillType)
             {
-                case FillType.ftEmbeddedImage:
+                case FillType.Image:
                     {
                         // The backup dictionary doubles as a visited set, so a shape reached twice
                         // in one traversal is zoomed only once.
@@ -86,7 +86,7 @@ namespace minoTec.Editor
                         }
                     }
                     break;
-                case FillType.ftCurrentImage:
+                case FillType.CurrentImage:
                     {
                         if (! _originalFillWithCurrentImageSettings.ContainsKey(shape))
                         {
@@ -115,7 +115,7 @@ namespace minoTec.Editor
             {
                 switch (shape.StyleSettings.FillSettings.FillType)
                 {
-                    case FillType.ftEmbeddedImage:
+                    case FillType.Image:
                         {
                             if (!_originalStretchSettings.ContainsKey(shape))
                             {
@@ -125,7 +125,7 @@ namespace minoTec.Editor
                             }
                         }
                         break;
-                    case FillType.ftCurrentImage:
+                    case FillType.CurrentImage:
                         {
                             if (!_originalFillWithCurrentImageSettings.ContainsKey(shape))
                             {
@@ -151,10 +151,10 @@ namespace minoTec.Editor
             {
                 switch (shape.StyleSettings.FillSettings.FillType)
                 {
-                    case FillType.ftEmbeddedImage:
+                    case FillType.Image:
                         RestoreStrechSettings(shape);
                         break;
-                    case FillType.ftCurrentImage:
+                    case FillType.CurrentImage:
                         RestoreFillWithCurrentImageSettings(shape);
                         break;
                     default:
@@ -189,8 +189,8 @@ namespace minoTec.Editor
                 return;
 
             settings.ZoomFactor *= zoomMultiplier;
-            settings.StretchType = ImageStretchType.ResizeAsZoomFactor;
-            if (settings.Align == AlignType.AlignNone)
+            settings.StretchType = ImageStretchType.ZoomByPercent;
+            if (settings.Align == AlignType.LeftTop)
             {
                 double offsetX, offsetY;
                 // This runs after StretchType has already been changed, so the ResizeToShape
@@ -213,7 +213,7 @@ namespace minoTec.Editor
             double originOffsetY = settings.Offset.Y;
 
             ImageStretchType stretchType = settings.StretchType;
-            if (stretchType == ImageStretchType.ResizeToShape)
+            if (stretchType == ImageStretchType.FitToFill)
             {
                 //when stretch type is fit, when zoom in, we need to change the original offset to 0,0
                 //so that, we can get a expected new offset
@@ -258,10 +258,10 @@ namespace minoTec.Editor
 
             switch (shape.StyleSettings.FillSettings.FillType)
             {
-                case FillType.ftEmbeddedImage:
+                case FillType.Image:
                     BackupStretchSettings(shape);
                     break;
-                case FillType.ftCurrentImage:
+                case FillType.CurrentImage:
                     BackupFillWithCurrentImageSettings(shape);
                     break;
                 default:

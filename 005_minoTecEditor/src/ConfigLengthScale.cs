@@ -39,7 +39,7 @@ namespace minoTec.Editor
             if ( data.DistanceInPixels < 1 )
                 return false;
 
-            UnitID defaultUnitId = _settings.UnitSettings.LengthUnits.DefaultUnit;
+            string defaultUnitId = _settings.UnitSettings.LengthUnits.DefaultUnit;
             data.UnitID = defaultUnitId;
             using (FormSetLengthScale frm = new FormSetLengthScale(_settings.UnitSettings.LengthUnits, _settings.GeneralSettings, false, true, _settings.EditSettings.AutoCreateDimensionLine))
             {
@@ -60,7 +60,7 @@ namespace minoTec.Editor
             bool ret = false;
             // The dialog offers to create a length-scale shape automatically only when the
             // document has none yet.
-            bool automaticCreateLengthScale = ! _picDoc.HasShapeType(PicShapeType.typeLengthScale);
+            bool automaticCreateLengthScale = ! _picDoc.HasShapeType((int)ShapeType.LengthScale);
             using (FormSetLengthScale frm = new FormSetLengthScale(_settings.UnitSettings.LengthUnits, _settings.GeneralSettings, automaticCreateLengthScale, false, false))
             {
                 frm.SetData(data);

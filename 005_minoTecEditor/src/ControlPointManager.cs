@@ -85,16 +85,16 @@ namespace minoTec.Editor
         /// </summary>
         public void SetFrameControlPoints(RectangleF r)
         {
-            this.SetControlPoint(ControlPointType.TopLeft, r.Left, r.Top);
-            this.SetControlPoint(ControlPointType.TopMiddle, (r.Left + r.Right) / 2f, r.Top);
-            this.SetControlPoint(ControlPointType.TopRight, r.Right, r.Top);
+            this.SetControlPoint(ControlPointType.FrameLeftTop, r.Left, r.Top);
+            this.SetControlPoint(ControlPointType.FrameTop, (r.Left + r.Right) / 2f, r.Top);
+            this.SetControlPoint(ControlPointType.FrameRightTop, r.Right, r.Top);
 
-            this.SetControlPoint(ControlPointType.RightMiddle, r.Right, (r.Top + r.Bottom) / 2f);
-            this.SetControlPoint(ControlPointType.BottomRight, r.Right, r.Bottom);
-            this.SetControlPoint(ControlPointType.BottomMiddle, (r.Left + r.Right) / 2f, r.Bottom);
-            this.SetControlPoint(ControlPointType.BottomLeft, r.Left, r.Bottom);
+            this.SetControlPoint(ControlPointType.FrameRight, r.Right, (r.Top + r.Bottom) / 2f);
+            this.SetControlPoint(ControlPointType.FrameRightBottom, r.Right, r.Bottom);
+            this.SetControlPoint(ControlPointType.FrameBottom, (r.Left + r.Right) / 2f, r.Bottom);
+            this.SetControlPoint(ControlPointType.FrameLeftBottom, r.Left, r.Bottom);
 
-            this.SetControlPoint(ControlPointType.LeftMiddle, r.Left, (r.Top + r.Bottom) / 2f);
+            this.SetControlPoint(ControlPointType.FrameLeft, r.Left, (r.Top + r.Bottom) / 2f);
         }
 
         public List<PointF> GetControlPoints(ControlPointType type)

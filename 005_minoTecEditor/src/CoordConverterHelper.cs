@@ -109,7 +109,7 @@ namespace minoTec.Editor
             RectangleF canvasRect = new RectangleF();
             float left = 0, top = 0;
 
-            imageSpaceConverter.ViewToCanvas(r.Left, r.Top, ref left, ref top);
+            imageSpaceConverter.ViewToCanvas(r.Left, r.Top, out left, out top);
             canvasRect.X = left;
             canvasRect.Y = top;
 

@@ -41,14 +41,5 @@ namespace minoTec.Editor {
     ConrolPoint = 3,
   }
 
-  /// <summary>
-  /// 创建引线的步骤
-  /// </summary>
-  internal enum CreateLeaderLineStatus {
-    Unknown = -1,
-    WillCreatePointTo = 0,
-    WillCreateMidPoint = 1,
-    WillCreateStartPoint = 2,
-    Done = 3,
-  }
+  // CreateLeaderLineStatus (the leader line steps) is declared in LeaderLineCreator.cs.
 }

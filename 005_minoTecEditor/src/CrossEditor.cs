@@ -27,13 +27,13 @@ namespace minoTec.Editor
         public override void DrawControlPoints(Graphics g)
         {
             EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter,
-                _selectedShapeDrawer, ControlPointType.ControlPointInternal);
+                _selectedShapeDrawer, ControlPointType.BlockInternalPoint);
         }
 
         public override void DrawControlPointsWithTransformation(Graphics g)
         {
             EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter,
-                _selectedShapeDrawer, _shape.Center, ControlPointType.ControlPointInternal);
+                _selectedShapeDrawer, _shape.Center, ControlPointType.BlockInternalPoint);
         }
         #endregion
 
@@ -41,7 +41,7 @@ namespace minoTec.Editor
         protected override void SetCustomControlPoints()
         {
             PointF pt = ConstructInternalControlPoint();
-            _controlPointManager.AddControlPoint(ControlPointType.ControlPointInternal, pt);
+            _controlPointManager.AddControlPoint(ControlPointType.BlockInternalPoint, pt);
         }
         /// <summary>
         /// This overload writes to the given shape directly. The other overload sends a modify
@@ -50,7 +50,7 @@ namespace minoTec.Editor
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
         {
             ShapeCross crossShape = shape as ShapeCross;
-            if (ptControl.Type == ControlPointType.ControlPointInternal)
+            if (ptControl.Type == ControlPointType.BlockInternalPoint)
             {
                 double cxInternal, cyInternal;
                 GetInternalSize(crossShape, x, y, out cxInternal, out cyInternal);
@@ -61,7 +61,7 @@ namespace minoTec.Editor
         protected override void MoveCustomControlPointTo(ControlPoint ptControl, float x, float y)
         {
             ShapeCross ct = _shape as ShapeCross;
-            if (ptControl.Type == ControlPointType.ControlPointInternal)
+            if (ptControl.Type == ControlPointType.BlockInternalPoint)
             {
                 double cxInternal, cyInternal;
                 GetInternalSize(ct, x, y, out cxInternal, out cyInternal);
@@ -71,7 +71,7 @@ namespace minoTec.Editor
                 data.CYInternal = cyInternal;
 
                 // The block data carries only the internal ratios.
-                ShapeDataItem item = new ShapeDataItem(ShapePropertyType.spBlock, data);
+                ShapeDataItem item = new ShapeDataItem(ShapePropertyType.Block, data);
                 //modify mode,so fire ask to modify shape event.
                 _editNotifier.FireEvent_AskToModifyShape(_shape, item);
             }

@@ -37,7 +37,7 @@ namespace minoTec.Editor
 
 			foreach (PointF pt in lstBeziers)
 			{
-				_controlPointManager.AddControlPoint(ControlPointType.CurveBezier, pt);
+				_controlPointManager.AddControlPoint(ControlPointType.BezierControlPoint, pt);
 			}
 		}
 
@@ -57,7 +57,7 @@ namespace minoTec.Editor
 
 			switch (ptControl.Type)
 			{
-				case ControlPointType.CurveBezier:
+				case ControlPointType.BezierControlPoint:
 					shapeCurve.SetBezierControlPoint(index, ptClient);
 					break;
 
@@ -98,14 +98,14 @@ namespace minoTec.Editor
                     }
 					break;
 
-                case ControlPointType.CurveBezier:
+                case ControlPointType.BezierControlPoint:
                     {
                         List<PointF> lstPoints = UtilData.ClonePoints(shapeCurve.BezierControlPoints);
 
                         if ((lstPoints != null) && (index >= 0) && (index < lstPoints.Count))
                         {
                             lstPoints[index] = new PointF(x, y);
-                            ShapeDataItem item = new ShapeDataItem(ShapePropertyType.ControlPoints, lstPoints);
+                            ShapeDataItem item = new ShapeDataItem(ShapePropertyType.BezierControlPoints, lstPoints);
                             _editNotifier.FireEvent_AskToModifyShape(_shape, item);
                         }
                     }

@@ -92,23 +92,23 @@ namespace minoTec.Editor
 
 			switch (type)
 			{
-				case ControlPointType.SizeE:
-				case ControlPointType.SizeW:
+				case ControlPointType.FrameRight:
+				case ControlPointType.FrameLeft:
 					return EditCursorType.SizeWE;
 
-				case ControlPointType.SizeN:
-				case ControlPointType.SizeS:
+				case ControlPointType.FrameTop:
+				case ControlPointType.FrameBottom:
 					return EditCursorType.SizeNS;
 
-				case ControlPointType.SizeNW:
-				case ControlPointType.SizeSE:
+				case ControlPointType.FrameLeftTop:
+				case ControlPointType.FrameRightBottom:
 					return EditCursorType.SizeNWSE;
 
-				case ControlPointType.SizeNE:
-				case ControlPointType.SizeSW:
+				case ControlPointType.FrameRightTop:
+				case ControlPointType.FrameLeftBottom:
 					return EditCursorType.SizeNESW;
 
-				case ControlPointType.RotateNW:
+				case ControlPointType.Rotation:
 					return EditCursorType.Rotate;
 
 				default:
@@ -126,31 +126,31 @@ namespace minoTec.Editor
 
 			switch (type)
 			{
-				case ControlPointType.SizeW:
+				case ControlPointType.FrameLeft:
 					cursorType = _sizeCursorController.GetCursorType(SizeDirection.West, rotation);
 					break;
-				case ControlPointType.SizeE:
+				case ControlPointType.FrameRight:
 					cursorType = _sizeCursorController.GetCursorType(SizeDirection.East, rotation);
 					break;
-				case ControlPointType.SizeN:
+				case ControlPointType.FrameTop:
 					cursorType = _sizeCursorController.GetCursorType(SizeDirection.North, rotation);
 					break;
-				case ControlPointType.SizeS:
+				case ControlPointType.FrameBottom:
 					cursorType = _sizeCursorController.GetCursorType(SizeDirection.South, rotation);
 					break;
-				case ControlPointType.SizeNW:
+				case ControlPointType.FrameLeftTop:
 					cursorType = _sizeCursorController.GetCursorType(SizeDirection.NorthWest, rotation);
 					break;
-				case ControlPointType.SizeSE:
+				case ControlPointType.FrameRightBottom:
 					cursorType = _sizeCursorController.GetCursorType(SizeDirection.SouthEast, rotation);
 					break;
-				case ControlPointType.SizeNE:
+				case ControlPointType.FrameRightTop:
 					cursorType = _sizeCursorController.GetCursorType(SizeDirection.NorthEast, rotation);
 					break;
-				case ControlPointType.SizeSW:
+				case ControlPointType.FrameLeftBottom:
 					cursorType = _sizeCursorController.GetCursorType(SizeDirection.SouthWest, rotation);
 					break;
-				case ControlPointType.RotateNW:
+				case ControlPointType.Rotation:
 					cursorType = EditCursorType.Rotate;
 					break;
 

@@ -84,7 +84,7 @@ namespace minoTec.Editor
 					ConfigShape(_shape as ShapeImage);
 					break;
 
-				case ExtendedToolboxItemType.CommonShape:
+				case ExtendedToolboxItemType.Shape:
 					_shape = PersistHelper.RestoreShapeFromString(_customToolItem.ShapeData);
 					if (_shape != null)
 						_shape.UpdateResource();

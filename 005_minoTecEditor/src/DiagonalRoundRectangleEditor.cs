@@ -13,17 +13,17 @@ namespace minoTec.Editor
 	{
 		public override void DrawControlPoints(Graphics g)
 		{
-			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.RoundCornerLeft);
-			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.RoundCornerRight);
+			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.RoundCorner);
+			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.RoundCorner2);
 		}
 
 
 		public override void DrawControlPointsWithTransformation(Graphics g)
 		{
 			EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter,
-				_selectedShapeDrawer, _shape.Center, ControlPointType.RoundCornerLeft);
+				_selectedShapeDrawer, _shape.Center, ControlPointType.RoundCorner);
 			EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter,
-				_selectedShapeDrawer, _shape.Center, ControlPointType.RoundCornerRight);
+				_selectedShapeDrawer, _shape.Center, ControlPointType.RoundCorner2);
 		}
 
 		protected override void SetCustomControlPoints()
@@ -31,8 +31,8 @@ namespace minoTec.Editor
 			PointF ptRoundCorner1, ptRoundCorner2;
 			ConstructRoundCornerControlPoint(out ptRoundCorner1, out ptRoundCorner2);
 
-			_controlPointManager.AddControlPoint(ControlPointType.RoundCornerLeft, ptRoundCorner1);
-			_controlPointManager.AddControlPoint(ControlPointType.RoundCornerRight, ptRoundCorner2);
+			_controlPointManager.AddControlPoint(ControlPointType.RoundCorner, ptRoundCorner1);
+			_controlPointManager.AddControlPoint(ControlPointType.RoundCorner2, ptRoundCorner2);
 		}
 
 		/// <summary>
@@ -54,13 +54,13 @@ namespace minoTec.Editor
 			float xRight = rect.Right - 1;
 			switch (ptControl.Type)
 			{
-				case ControlPointType.RoundCornerLeft:
+				case ControlPointType.RoundCorner:
 					double xLeftEdge = x - xLeft;
 					double roundRadiusLeft = ShapeHelper.CalculateCornerRadius(rect, xLeftEdge);
 					chamferRect.RoundCornerRadius = roundRadiusLeft;
 					break;
 
-				case ControlPointType.RoundCornerRight:
+				case ControlPointType.RoundCorner2:
 					double xRightEdge = xRight - x;
 					double roundRadiusRight = ShapeHelper.CalculateCornerRadius(rect, xRightEdge);
 					chamferRect.RoundCornerRadius2 = roundRadiusRight;
@@ -87,14 +87,14 @@ namespace minoTec.Editor
 			float xRight = rcPhysical.Right - 1;
 			switch (ptControl.Type)
 			{
-				case ControlPointType.RoundCornerLeft:
+				case ControlPointType.RoundCorner:
 					double xLeftEdge = x - xLeft;
 					double roundRadiusLeft = ShapeHelper.CalculateCornerRadius(rcPhysical, xLeftEdge);
 					item = ShapeDataItemHelper.CreateRectangleCornerData(roundRadiusLeft, rect.RoundCornerRadius2);
 					_editNotifier.FireEvent_AskToModifyShape(_shape, item);
 					break;
 
-				case ControlPointType.RoundCornerRight:
+				case ControlPointType.RoundCorner2:
 					double xRightEdge = xRight - x;
 					double roundRadiusRight = ShapeHelper.CalculateCornerRadius(rcPhysical, xRightEdge);
 					item = ShapeDataItemHelper.CreateRectangleCornerData(rect.RoundCornerRadius, roundRadiusRight);

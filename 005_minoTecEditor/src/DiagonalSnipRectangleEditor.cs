@@ -14,17 +14,17 @@ namespace minoTec.Editor
 		public override void DrawControlPoints(Graphics g)
 		{
 			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer,
-				ControlPointType.RoundCornerLeft);
+				ControlPointType.RoundCorner);
 			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer,
-				ControlPointType.RoundCornerRight);
+				ControlPointType.RoundCorner2);
 		}
 
 		public override void DrawControlPointsWithTransformation(Graphics g)
 		{
 			EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter,
-				_selectedShapeDrawer, _shape.Center, ControlPointType.RoundCornerLeft);
+				_selectedShapeDrawer, _shape.Center, ControlPointType.RoundCorner);
 			EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter,
-				_selectedShapeDrawer, _shape.Center, ControlPointType.RoundCornerRight);
+				_selectedShapeDrawer, _shape.Center, ControlPointType.RoundCorner2);
 		}
 
 		protected override void SetCustomControlPoints()
@@ -32,8 +32,8 @@ namespace minoTec.Editor
 			PointF ptRoundCorner1, ptRoundCorner2;
 			ConstructSnipCornerControlPoint(out ptRoundCorner1, out ptRoundCorner2);
 
-			_controlPointManager.AddControlPoint(ControlPointType.RoundCornerLeft, ptRoundCorner1);
-			_controlPointManager.AddControlPoint(ControlPointType.RoundCornerRight, ptRoundCorner2);
+			_controlPointManager.AddControlPoint(ControlPointType.RoundCorner, ptRoundCorner1);
+			_controlPointManager.AddControlPoint(ControlPointType.RoundCorner2, ptRoundCorner2);
 		}
 
 		protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
@@ -46,13 +46,13 @@ namespace minoTec.Editor
 			float xLeft = rect.Left;
 			switch (ptControl.Type)
 			{
-				case ControlPointType.RoundCornerLeft:
+				case ControlPointType.RoundCorner:
 					double xLeftEdge = x - xLeft;
 					double roundRadiusLeft = ShapeHelper.CalculateCornerRadius(rect, xLeftEdge);
 					sliceRect.RoundCornerRadius = roundRadiusLeft;
 					break;
 
-				case ControlPointType.RoundCornerRight:
+				case ControlPointType.RoundCorner2:
 					// The second radius is measured from the left edge as well, matching where
 					// ConstructSnipCornerControlPoint places that handle.
 					double xRightEdge = x - xLeft;
@@ -79,14 +79,14 @@ namespace minoTec.Editor
 			float xLeft = rcPhysical.Left;
 			switch (ptControl.Type)
 			{
-				case ControlPointType.RoundCornerLeft:
+				case ControlPointType.RoundCorner:
 					double xLeftEdge = x - xLeft;
 					double roundRadiusLeft = ShapeHelper.CalculateCornerRadius(rcPhysical, xLeftEdge);
 					item = ShapeDataItemHelper.CreateRectangleCornerData(roundRadiusLeft, rect.RoundCornerRadius2);
 					_editNotifier.FireEvent_AskToModifyShape(_shape, item);
 					break;
 
-				case ControlPointType.RoundCornerRight:
+				case ControlPointType.RoundCorner2:
 					double xRightEdge = x - xLeft;
 					double roundRadiusRight = ShapeHelper.CalculateCornerRadius(rcPhysical, xRightEdge);
 					item = ShapeDataItemHelper.CreateRectangleCornerData(rect.RoundCornerRadius, roundRadiusRight);

@@ -48,7 +48,7 @@ namespace minoTec.Editor
             // DiagonalStripeInternal is passed separately so the helper can tell the extra handle
             // apart from the frame handles when drawing.
             EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter,
-                    _selectedShapeDrawer, ControlPointType.DiagonalStripeInternal);
+                    _selectedShapeDrawer, ControlPointType.BlockInternalPoint);
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace minoTec.Editor
             // follow a rotated shape.
             EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager,
                     _imageSpaceConverter, _selectedShapeDrawer, _shape.Center,
-                    ControlPointType.DiagonalStripeInternal);
+                    ControlPointType.BlockInternalPoint);
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace minoTec.Editor
             // The handle position comes from the current CXInternal, so it must be rebuilt after
             // CXInternal or BodyBox changes.
             PointF ptPos = ConstructInternalControlPoint();
-            _controlPointManager.AddControlPoint(ControlPointType.DiagonalStripeInternal, ptPos);
+            _controlPointManager.AddControlPoint(ControlPointType.BlockInternalPoint, ptPos);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace minoTec.Editor
             // leaves _shape untouched and asks for the change through _editNotifier instead.
             ShapeDiagonalStripe shapeInt = shape as ShapeDiagonalStripe;
             // Frame handles never reach this method. Only the internal handle changes CXInternal.
-            if (ptControl.Type == ControlPointType.DiagonalStripeInternal)
+            if (ptControl.Type == ControlPointType.BlockInternalPoint)
             {
                 double cxRatio;
                 // cxRatio is always within [0,1] when it comes back, so CXInternal cannot leave
@@ -100,7 +100,7 @@ namespace minoTec.Editor
         protected override void MoveCustomControlPointTo(ControlPoint ptControl, float x, float y)
         {
             ShapeDiagonalStripe shapeInt = _shape as ShapeDiagonalStripe;
-            if (ptControl.Type == ControlPointType.DiagonalStripeInternal)
+            if (ptControl.Type == ControlPointType.BlockInternalPoint)
             {
                 double cxRatio;
                 GetInternalSize(shapeInt, x, y, out cxRatio);
@@ -109,7 +109,7 @@ namespace minoTec.Editor
                 // it to _shape.
                 BlockData blockData = new BlockData();
                 blockData.CXInternal = cxRatio;
-                ShapeDataItem item = new ShapeDataItem(ShapePropertyType.BlockData, blockData);
+                ShapeDataItem item = new ShapeDataItem(ShapePropertyType.Block, blockData);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, item);
             }
         }

@@ -337,8 +337,8 @@ namespace minoTec.Editor
                 settings.Offset.Y = offsetY + yDelta;
                 // Alignment and stretch are fixed so the new offset is used as given. A stretched
                 // image would otherwise ignore it.
-                settings.Align = AlignType.UpperLeft;
-                settings.StretchType = ImageStretchType.NotStretched;
+                settings.Align = AlignType.LeftTop;
+                settings.StretchType = ImageStretchType.OriginalSize;
             }
         }
 
@@ -415,11 +415,11 @@ namespace minoTec.Editor
                 switch (shape.StyleSettings.FillSettings.FillType)
                 {
                     // fill with image
-                    case FillType.TextureFill:
+                    case FillType.Image:
                         OffsetFillImageForSimpleShape(shape);
                         break;
                         // fill with current image
-                    case FillType.PatternFill:
+                    case FillType.CurrentImage:
                         OffsetFillWithCurrentImageForSimpleShape(shape);
                         break;
                 }
@@ -482,11 +482,11 @@ namespace minoTec.Editor
                 switch (shape.StyleSettings.FillSettings.FillType)
                 {
                     // fill with image
-                    case FillType.TextureFill:
+                    case FillType.Image:
                         cloned = OffsetFillImageForGroupShape(shape);
                         break;
                         // fill with current image
-                    case FillType.PatternFill:
+                    case FillType.CurrentImage:
                         cloned = OffsetFillWithCurrentImageForGroupShape(shape);
                         break;
                 }
@@ -536,11 +536,11 @@ namespace minoTec.Editor
                 switch (shape.StyleSettings.FillSettings.FillType)
                 {
                     // fill with image
-                    case FillType.TextureFill:
+                    case FillType.Image:
                         StoreFillImageForSimpleShape(shape);
                         break;
                         // fill with current image
-                    case FillType.PatternFill:
+                    case FillType.CurrentImage:
                         StoreFillWithCurrentImageForSimpleShape(shape);
                         break;
                 }
@@ -596,11 +596,11 @@ namespace minoTec.Editor
                 switch (shape.StyleSettings.FillSettings.FillType)
                 {
                     // fill with image
-                    case FillType.TextureFill:
+                    case FillType.Image:
                         cloned = StoreFillImageForGroupShape(shape);
                         break;
                         // fill with current image
-                    case FillType.PatternFill:
+                    case FillType.CurrentImage:
                         cloned = StoreFillWithCurrentImageForGroupShape(shape);
                         break;
                 }
@@ -652,11 +652,11 @@ namespace minoTec.Editor
                 switch (shape.StyleSettings.FillSettings.FillType)
                 {
                     // fill with image
-                    case FillType.TextureFill:
+                    case FillType.Image:
                         RestoreFillImageForSimpleShape(shape);
                         break;
                         // fill with current image
-                    case FillType.PatternFill:
+                    case FillType.CurrentImage:
                         RestoreFillWithCurrentImageForSimpleShape(shape);
                         break;
                 }
@@ -701,11 +701,11 @@ namespace minoTec.Editor
                 switch (shape.StyleSettings.FillSettings.FillType)
                 {
                     // fill with image
-                    case FillType.TextureFill:
+                    case FillType.Image:
                         cloned = RestoreFillImageForGroupShape(shape);
                         break;
                         // fill with current image
-                    case FillType.PatternFill:
+                    case FillType.CurrentImage:
                         cloned = RestoreFillWithCurrentImageForGroupShape(shape);
                         break;
                 }

@@ -173,7 +173,7 @@ namespace minoTec.Editor
         {
             get
             {
-                if (this._currentActionInfo.ActionType == ImageActionType.Selection)
+                if (this._currentActionInfo.ActionType == ImageActionType.Select)
                     return (this._currentActionInfo.SubActionType == SubActionType.Selection);
 
                 return false;
@@ -190,8 +190,8 @@ namespace minoTec.Editor
                 if (this._currentActionInfo == null)
                     return false;
                 
-                if (this._currentActionInfo.ActionType == ImageActionType.Selection)
-                    return (this._currentActionInfo.SubActionType == SubActionType.UsingFormatPainter);
+                if (this._currentActionInfo.ActionType == ImageActionType.Select)
+                    return (this._currentActionInfo.SubActionType == SubActionType.FormatPainter);
 
                 return false;
             }
@@ -422,108 +422,23 @@ namespace minoTec.Editor
 
         /// <summary>
         /// Maps each action type to the controller that receives its input. Selection, Pan and Zoom
-        /// go to the modify controller; every Create_ type goes to the create controller. An action
-        /// type added later but left out of this map gets no handler, and input for it is silently
-        /// ignored. Dictionary.Add throws on a duplicate key, so each type may appear only once.
+        /// and the vertex tools go to the modify controller; every drawing type goes to the create
+        /// controller. Dictionary.Add throws on a duplicate key, so each type may appear only once.
         /// </summary>
         private void InitEditEventHandlers()
         {
             this._editEventHandlers = new Dictionary<ImageActionType, IEditEventHandler>();
-            this._editEventHandlers.Add(ImageActionType.Selection, this._modifyController);
+            this._editEventHandlers.Add(ImageActionType.Select, this._modifyController);
             this._editEventHandlers.Add(ImageActionType.Pan, this._modifyController);
             this._editEventHandlers.Add(ImageActionType.Zoom, this._modifyController);
-            this._editEventHandlers.Add(ImageActionType.Create_Polygon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Rectangle, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_RoundRectangle, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Ellipse, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Triangle, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Tetragon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Pentagon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Hexagon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Heptagon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Octagon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Nonagon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Decagon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Hendecagon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Dodecagon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Irregular, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Move, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Resize, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_PanImage, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ZoomImage, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Eraser, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Networks, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_LineSegment, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_FreeLine, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_StraightArrow, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ZigzagLine, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ArbitraryZigzagLine, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ColumnarBar, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_BarChart, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_StackedBarChart, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_PinPoint, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_GelElectrophoresisBar, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ScatterPlot, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Histogram, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_LinePlot, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_PieChart, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Bezier, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Path, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ColumnarScatterPlot, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Protrusion, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Cylinder, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_CustomTool, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Ring, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Sector, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_SectorBar, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_FlapIcon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Text, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Freehand, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_MovePreview, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterRegion, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterBulge, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterPinch, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterSwirl, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterNoise, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterEmboss, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterFrostedGlass, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterOilPaint, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterMosaic, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterSlash, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterFlame, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterExplosion, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_SetImageLengthScale, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_LinearDimension, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ForceAnalysis, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Straps, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_FlexingSensor, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Gear, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ToothWheel, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_MidairForceField, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_MorphShape, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_Arc, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_AngularDimension, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_OrthogonalMeasurement, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_OrthogonalMeasurementFree, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_MeasureArc, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_MeasureArcCounterClockwise, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_MovingPath, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ScaleBar, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_HoleIcon, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterThreshold, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterAdjustColors, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterSharpen, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterLighting, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterBlur, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterGrayscale, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterInvert, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterSepia, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterPosterize, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterEdgeDetect, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterVignette, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterRipple, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterWave, this._createController);
-            this._editEventHandlers.Add(ImageActionType.Create_ImageFilterSketch, this._createController);
+            this._editEventHandlers.Add(ImageActionType.AddVertex, this._modifyController);
+            this._editEventHandlers.Add(ImageActionType.DelVertex, this._modifyController);
+            // Every drawing tool, from Text on, goes to the create controller.
+            foreach (ImageActionType actionType in Enum.GetValues(typeof(ImageActionType)))
+            {
+                if (actionType >= ImageActionType.Text)
+                    this._editEventHandlers.Add(actionType, this._createController);
+            }
         }
 
         #endregion
@@ -1379,7 +1294,7 @@ namespace minoTec.Editor
 
         private void DrawActiveLayer(Graphics g, IImageSpaceConverter imageSpaceConverter)
         {
-            ShapeLayer layer = this._picDoc.ActiveLayer;
+            Layer layer = this._picDoc.ActiveLayer;
             if (layer != null)
                 layer.Draw(g, imageSpaceConverter);
         }
@@ -1412,7 +1327,7 @@ namespace minoTec.Editor
         private bool IsCreatorAction(ImageActionInfo action)
         {
             SubActionType actionType = this._currentActionInfo.SubActionType;
-            return (action != null && action.ActionType == ImageActionType.Selection &&
+            return (action != null && action.ActionType == ImageActionType.Select &&
                 (actionType== SubActionType.CreateMove ||
                 actionType  == SubActionType.PanImage ||
                 actionType  == SubActionType.ZoomImage ||
@@ -1508,8 +1423,8 @@ namespace minoTec.Editor
         private bool ShouldKeepCurrentActionAfterShapeCreation()
         {
             ImageActionType actionType = this._toolBox.CurrentAction;
-            if (actionType == ImageActionType.Create_Irregular ||
-                actionType == ImageActionType.Create_Freehand)
+            if (actionType == ImageActionType.Pen ||
+                actionType == ImageActionType.Freehand)
             {
                 return (true);
             }
@@ -1531,7 +1446,7 @@ namespace minoTec.Editor
             {
                 foreach (IShape shape in shapes)
                 {
-                    if (shape != null && shape.Type == ShapeType.ScaleBar)
+                    if (shape != null && shape.Type == (int)ShapeType.ScaleBar)
                     {
                         bFound = true;
                         break;
@@ -1601,17 +1516,17 @@ namespace minoTec.Editor
                     }
                     else
                     {
-                        ShapeGlowSettings glowSettings = ShapePropertiesHelper.GetGlowSettingsFromBucket(settingsNew);
+                        GlowSettings glowSettings = ShapePropertiesHelper.GetGlowSettingsFromBucket(settingsNew);
                         if (glowSettings != null)
                             this._commandManager.AddCommandSetShapeGlow(shapes, settingsNew, settingsOld);
                         else
                         {
-                            ShapeWavyLineSettings wavyLineSettings = ShapePropertiesHelper.GetWavyLineSettingsFromBucket(settingsNew);
+                            WavyLineSettings wavyLineSettings = ShapePropertiesHelper.GetWavyLineSettingsFromBucket(settingsNew);
                             if (wavyLineSettings != null)
                                 this._commandManager.AddCommandSetShapeWavyLine(shapes, settingsNew, settingsOld);
                             else
                             {
-                                ShapeRoundCornersSettings roundCornersSettings = ShapePropertiesHelper.GetRoundCornersSettingsFromBucket(settingsNew);
+                                RoundCornersSettings roundCornersSettings = ShapePropertiesHelper.GetRoundCornersSettingsFromBucket(settingsNew);
                                 if (roundCornersSettings != null)
                                     this._commandManager.AddCommandSetShapeRoundCorners(shapes, settingsNew, settingsOld);
                                 else

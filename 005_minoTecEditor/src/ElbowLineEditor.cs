@@ -27,12 +27,12 @@ namespace minoTec.Editor
         /// </summary>
         public override void DrawControlPoints(Graphics g)
         {
-            List<PointF> vCircleCPs = _controlPointManager.GetControlPoints(ControlPointType.Circle);
+            List<PointF> vCircleCPs = _controlPointManager.GetControlPoints(ControlPointType.Vertex);
             vCircleCPs = CoordConverterHelper.Image2View(_imageSpaceConverter, vCircleCPs);
             _selectedShapeDrawer.DrawCirclePoints(g, vCircleCPs);
 
             PointF ptMid;
-            bool result = _controlPointManager.GetControlPoint(ControlPointType.Rhombus, out ptMid);
+            bool result = _controlPointManager.GetControlPoint(ControlPointType.ElbowLineMidPoint, out ptMid);
             if (result == true)
             {
                 ptMid = CoordConverterHelper.Image2View(_imageSpaceConverter, ptMid);
@@ -49,13 +49,13 @@ namespace minoTec.Editor
             PointF ptCenter = _shape.Center;
             ptCenter = CoordConverterHelper.Image2View(_imageSpaceConverter, ptCenter);
 
-            List<PointF> vCircleCPs = _controlPointManager.GetControlPoints(ControlPointType.Circle);
+            List<PointF> vCircleCPs = _controlPointManager.GetControlPoints(ControlPointType.Vertex);
             vCircleCPs = CoordConverterHelper.Image2View(_imageSpaceConverter, vCircleCPs);
             UtilGraphic.RelateToPoint(vCircleCPs, ptCenter);
             _selectedShapeDrawer.DrawCirclePoints(g, vCircleCPs);
 
             PointF ptMid;
-            bool result = _controlPointManager.GetControlPoint(ControlPointType.Rhombus, out ptMid);
+            bool result = _controlPointManager.GetControlPoint(ControlPointType.ElbowLineMidPoint, out ptMid);
             if (result == true)
             {
                 ptMid = CoordConverterHelper.Image2View(_imageSpaceConverter, ptMid);
@@ -78,12 +78,12 @@ namespace minoTec.Editor
             {
                 foreach(PointF pt in pts)
                 {
-                    _controlPointManager.AddControlPoint(ControlPointType.Circle, pt);
+                    _controlPointManager.AddControlPoint(ControlPointType.Vertex, pt);
                 }
             }
 
             PointF ptMid = ConstructMidControlPoint();
-            _controlPointManager.AddControlPoint(ControlPointType.Rhombus, ptMid);
+            _controlPointManager.AddControlPoint(ControlPointType.ElbowLineMidPoint, ptMid);
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace minoTec.Editor
 
             switch (ptControl.Type)
             {
-                case ControlPointType.Circle:
+                case ControlPointType.Vertex:
                     // Index 0 is Point1 and index 1 is Point2; any other index changes nothing.
                     int nCPIndex = _controlPointManager.SearchControlPointByType(ptControl);
                     switch (nCPIndex)
@@ -115,7 +115,7 @@ namespace minoTec.Editor
                             break;
                     }
                     break;
-                case ControlPointType.Rhombus:
+                case ControlPointType.ElbowLineMidPoint:
                     MoveMidPointTo(shape as ShapeElbowLine, x, y);
                     break;
             }
@@ -136,7 +136,7 @@ namespace minoTec.Editor
 
             switch (ptControl.Type)
             {
-                case ControlPointType.Circle:
+                case ControlPointType.Vertex:
                     int nCPIndex = _controlPointManager.SearchControlPointByType(ptControl);
                     switch (nCPIndex)
                     {
@@ -148,7 +148,7 @@ namespace minoTec.Editor
                             break;
                     }
                     break;
-                case ControlPointType.Rhombus:
+                case ControlPointType.ElbowLineMidPoint:
                     data.MidPointPosition = CalcMidPointOnNewPosition(data, x, y);
                     break;
             }

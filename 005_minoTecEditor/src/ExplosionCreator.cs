@@ -81,7 +81,7 @@ namespace minoTec.Editor
         {
             // Each table row becomes one polygon vertex, in table order.
             _vPoints = new System.Collections.Generic.List<Point2D>();
-            double[,] data = (type == ExplosionShapeType.TYPE1) ? _data1 : _data2;
+            double[,] data = (type == ExplosionShapeType.Type1) ? _data1 : _data2;
             int nLength = data.GetLength(0);
             for (int i = 0; i < nLength; i++)
             {

@@ -26,22 +26,22 @@ namespace minoTec.Editor
         public override void DrawControlPoints(Graphics g)
         {
             EditorHelper.DrawControlPoints2(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer
-                                            , new ControlPointType[] { ControlPointType.PT_TopLeftMostRightShouldHandle, ControlPointType.PT_HeadStart2Handle });
+                                            , new ControlPointType[] { ControlPointType.ArrowShoulder, ControlPointType.ArrowShoulder2 });
         }
 
         public override void DrawControlPointsWithTransformation(Graphics g)
         {
             EditorHelper.DrawControlPointsWithTransformation2(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, _shape.Center,
-                                                              new ControlPointType[] { ControlPointType.PT_TopLeftMostRightShouldHandle, ControlPointType.PT_HeadStart2Handle });
+                                                              new ControlPointType[] { ControlPointType.ArrowShoulder, ControlPointType.ArrowShoulder2 });
         }
 
         protected override void SetCustomControlPoints()
         {
             PointF ptShoulder = ConstructShoulderControlPoint();
-            _controlPointManager.AddControlPoint(ControlPointType.PT_TopLeftMostRightShouldHandle, ptShoulder);
+            _controlPointManager.AddControlPoint(ControlPointType.ArrowShoulder, ptShoulder);
 
             ptShoulder = ConstructShoulderControlPoint2();
-            _controlPointManager.AddControlPoint(ControlPointType.PT_HeadStart2Handle, ptShoulder);
+            _controlPointManager.AddControlPoint(ControlPointType.ArrowShoulder2, ptShoulder);
         }
 
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
@@ -50,7 +50,7 @@ namespace minoTec.Editor
 
             switch (ptControl.Type)
             {
-                case ControlPointType.PT_TopLeftMostRightShouldHandle:
+                case ControlPointType.ArrowShoulder:
 
                     float baseWidth, headWidth;
                     GetBaseAndHeadWidth(objShape, ptControl, x, y, out baseWidth, out headWidth);
@@ -67,7 +67,7 @@ namespace minoTec.Editor
 
                     break;
 
-                case ControlPointType.PT_HeadStart2Handle:
+                case ControlPointType.ArrowShoulder2:
 
                     float headWidth2;
                     GetHeadWidth2(objShape, ptControl, x, y, out headWidth2);
@@ -90,13 +90,13 @@ namespace minoTec.Editor
         {
             switch (ptControl.Type)
             {
-                case ControlPointType.PT_TopLeftMostRightShouldHandle:
+                case ControlPointType.ArrowShoulder:
 
                     MoveArrowShoulderPointTo(ptControl, x, y);
 
                     break;
 
-                case ControlPointType.PT_HeadStart2Handle:
+                case ControlPointType.ArrowShoulder2:
 
                     MoveArrowShoulderPoint2To(ptControl, x, y);
 
@@ -122,15 +122,15 @@ namespace minoTec.Editor
 
             switch (direction)
             {
-                case ArrowDirection.ARROW_LEFT:
+                case ArrowDirection.Left:
                     ptShoulder = ConstructShoulderControlPointLeft2();
                     break;
 
-                case ArrowDirection.ARROW_UP:
+                case ArrowDirection.Up:
                     ptShoulder = ConstructShoulderControlPointUp2();
                     break;
 
-                case ArrowDirection.ARROW_DOWN:
+                case ArrowDirection.Down:
                     ptShoulder = ConstructShoulderControlPointDown2();
                     break;
 
@@ -211,7 +211,7 @@ namespace minoTec.Editor
 
             // 发出更新图形数据内容的事件
             FlatArrowData tmpData = _currentData.Clone() as FlatArrowData;
-            ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.PT_FlatArrowData, tmpData);
+            ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.FlatArrow, tmpData);
             _editNotifier.FireEvent_AskToModifyShape(_shape, dataItem);
         }
 
@@ -232,7 +232,7 @@ namespace minoTec.Editor
 
             // 发出更新图形数据内容的事件
             FlatArrowData tmpData = _currentData.Clone() as FlatArrowData;
-            ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.PT_FlatArrowData, tmpData);
+            ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.FlatArrow, tmpData);
             _editNotifier.FireEvent_AskToModifyShape(_shape, dataItem);
         }
 
@@ -315,15 +315,15 @@ namespace minoTec.Editor
 
             switch (direction)
             {
-                case ArrowDirection.ARROW_LEFT:
+                case ArrowDirection.Left:
                     CalcArrowHeadWidth2Left(r, ptShoulder, out headWidth2);
                     break;
 
-                case ArrowDirection.ARROW_UP:
+                case ArrowDirection.Up:
                     CalcArrowHeadWidth2Up(r, ptShoulder, out headWidth2);
                     break;
 
-                case ArrowDirection.ARROW_DOWN:
+                case ArrowDirection.Down:
                     CalcArrowHeadWidth2Down(r, ptShoulder, out headWidth2);
                     break;
 

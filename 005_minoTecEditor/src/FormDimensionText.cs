@@ -28,7 +28,7 @@ namespace minoTec.Editor
 
         private string _text = "";
 
-        private TextRightToLeft _rtl = TextRightToLeft.Undefined;  // 表单输入的文本范围，因为仅仅需要范围，
+        private TextRightToLeft _rtl = TextRightToLeft.Unknown;  // 表单输入的文本范围，因为仅仅需要范围，
                                                                    // 省导致了IBlockText接口的引用
 
         public FormDimensionText()
@@ -112,7 +112,7 @@ namespace minoTec.Editor
             try
             {
                 char charSpecial = '\0';
-                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(ref charSpecial))
+                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(out charSpecial))
                 {
                     UtilUI.InsertCharToTextBox(txtBoxDimension, charSpecial);
                     txtBoxDimension.Focus();

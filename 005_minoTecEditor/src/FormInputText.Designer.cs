@@ -66,7 +66,7 @@ namespace minoTec.Editor
             // 
             // _btnSpecialCharSymbol
             // 
-            this._btnSpecialCharSymbol.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.ToDown;
+            this._btnSpecialCharSymbol.Arrow = minoTec.Utility.RibbonMenuButton.EArrow.Down;
             this._btnSpecialCharSymbol.BackColor = System.Drawing.Color.Transparent;
             this._btnSpecialCharSymbol.ColorBase = System.Drawing.Color.FromArgb(186, 209, 240);
             this._btnSpecialCharSymbol.ColorBaseStroke = System.Drawing.Color.FromArgb(152, 187, 213);

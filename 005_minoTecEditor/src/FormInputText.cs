@@ -28,7 +28,7 @@ namespace minoTec.Editor
             get { return _rtl; }
             set { _rtl = value; }
         }
-        private TextRightToLeft _rtl = TextRightToLeft.Auto;
+        private TextRightToLeft _rtl = TextRightToLeft.Unknown;
 
         /// <summary>
         /// 初始化

@@ -23,7 +23,7 @@ namespace minoTec.Editor
         /// takes precedence over the boundary.
         /// </summary>
         private LineOrientation _currentLine = LineOrientation.Unknown;
-        private EightWayDirection _currentBoundaryDirection = EightWayDirection.Unknown;
+        private EightWayDirection _currentBoundaryDirection = EightWayDirection.None;
 
         /// <summary>
         /// Boundary at drag start; every move is applied to this copy so deltas never accumulate
@@ -62,7 +62,7 @@ namespace minoTec.Editor
         public bool HitTestGuideLines(float xImage, float yImage)
         {
             _currentLine = LineOrientation.Unknown;
-            _currentBoundaryDirection = EightWayDirection.Unknown;
+            _currentBoundaryDirection = EightWayDirection.None;
 
             if (_gridGuideController.HitTestGuideLines(xImage, yImage, out _currentLine))
             {
@@ -151,7 +151,7 @@ namespace minoTec.Editor
             }
             else
             {
-                if (_currentBoundaryDirection != EightWayDirection.Unknown)
+                if (_currentBoundaryDirection != EightWayDirection.None)
                 {
                     RectangleF rectF = _orgBoundary;
                     this._boundaryEditor.UpdateBoundaryWithDelta(_currentBoundaryDirection, dltX, dltY, IsShiftKeyPressed, ref rectF);
@@ -196,7 +196,7 @@ namespace minoTec.Editor
                 }
                 else
                 {
-                    if (_currentBoundaryDirection != EightWayDirection.Unknown)
+                    if (_currentBoundaryDirection != EightWayDirection.None)
                     {
                         RectangleF rectF = _orgBoundary;
                         this._boundaryEditor.UpdateBoundaryWithDelta(_currentBoundaryDirection, dltX, dltY, IsShiftKeyPressed, ref rectF);
@@ -415,16 +415,16 @@ namespace minoTec.Editor
                 case EightWayDirection.Right:
                     cursorType = EditCursorType.SizeWE;
                     break;                
-                case EightWayDirection.Up:
-                case EightWayDirection.Down:
+                case EightWayDirection.Top:
+                case EightWayDirection.Bottom:
                     cursorType = EditCursorType.SizeNS;
                     break;                
-                case EightWayDirection.UpLeft:
-                case EightWayDirection.DownRight:
+                case EightWayDirection.LeftTop:
+                case EightWayDirection.RightBottom:
                     cursorType = EditCursorType.SizeNWSE;
                     break;                
-                case EightWayDirection.UpRight:
-                case EightWayDirection.DownLeft:
+                case EightWayDirection.RightTop:
+                case EightWayDirection.LeftBottom:
                     cursorType = EditCursorType.SizeNESW;
                     break;
                 default:

@@ -27,7 +27,7 @@ namespace minoTec.Editor
         {
             StyleSettings ss = this._shape.StyleSettings;
 
-            ss.FillSettings.FillType = FillType.SolidColor;
+            ss.FillSettings.FillType = FillType.Color;
             ss.FillSettings.Color = SimpleColor.FromDotNetColor(Constants.DefaultMeasureAreaFillColor);
             ss.LineSettings.Color = SimpleColor.FromDotNetColor(Constants.DefaultMeasureAreaBorderColor);
         }

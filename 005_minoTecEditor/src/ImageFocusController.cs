@@ -22,7 +22,7 @@ namespace minoTec.Editor
         /// <summary>
         /// Fill type and settings saved at start so the preview can be undone on Clear or commit.
         /// </summary>
-        private FillType _originalFillType = FillType.SolidColor;
+        private FillType _originalFillType = FillType.Color;
         private FillWithCurrentImageSettings _originalData = null;
         private FillWithCurrentImageSettings _currentData = null;
 
@@ -52,7 +52,7 @@ namespace minoTec.Editor
                 _currentData.CopyFrom(_currentShape.StyleSettings.FillSettings.FillWithCurrentImageSettings);
 
                 // 独立的含义
-                _currentShape.StyleSettings.FillSettings.FillType = FillType.CurrentBitmap;
+                _currentShape.StyleSettings.FillSettings.FillType = FillType.CurrentImage;
 
                 _isActive = true;
                 res = true;

@@ -243,7 +243,7 @@ namespace minoTec.Editor
             _currentSettings.VerticalFlip = _originalSettings.VerticalFlip;
             switch (position)
             {
-                case PointLinePosition.PT_POSITION_RIGHT_BTM:
+                case PointLinePosition.Right:
                     {
                         if (_useTopPoint)
                         {
@@ -280,7 +280,7 @@ namespace minoTec.Editor
                         result = true;
                     }
                     break;
-                case PointLinePosition.PT_POSITION_LEFT_TOP:
+                case PointLinePosition.Left:
                     {
                         if (_useTopPoint)
                         {
@@ -311,7 +311,7 @@ namespace minoTec.Editor
                         result = true;
                     }
                     break;
-                case PointLinePosition.PT_POSITION_ON_LINE:
+                case PointLinePosition.On:
                     {
                         // A pointer exactly on the base line flattens the edge; the flip keeps the
                         // original value set above.
@@ -368,7 +368,7 @@ namespace minoTec.Editor
                 {
                     var offset = Math.Abs(_irregularLineManager.BasePointOffset);
                     bool offsetSign = _irregularLineManager.BasePointOffset < 0;
-                    UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, offset, offsetSign, ref _ptLineFrom, ref _ptLineTo);
+                    UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, offset, offsetSign, out _ptLineFrom, out _ptLineTo);
                 }
             }
             
@@ -377,8 +377,8 @@ namespace minoTec.Editor
             _ptBaseLineTo = UtilGraphic.CalcPointOnLine(_ptLineTo, _ptLineFrom, rightOffsetOfLine);
 
             //计算平行线，包括上面的线和下面的线。
-            UtilGraphic.TransferLineInParallel(_ptBaseLineFrom, _ptBaseLineTo, heightTop, true, ref _ptTopLineFrom, ref _ptTopLineTo);
-            UtilGraphic.TransferLineInParallel(_ptBaseLineFrom, _ptBaseLineTo, heightBottom, false, ref _ptBottomLineFrom, ref _ptBottomLineTo);
+            UtilGraphic.TransferLineInParallel(_ptBaseLineFrom, _ptBaseLineTo, heightTop, true, out _ptTopLineFrom, out _ptTopLineTo);
+            UtilGraphic.TransferLineInParallel(_ptBaseLineFrom, _ptBaseLineTo, heightBottom, false, out _ptBottomLineFrom, out _ptBottomLineTo);
 
             //计算控制点。
             CalcTopAndBottomPoints(out _topPoint, out _bottomPoint);
@@ -473,7 +473,7 @@ namespace minoTec.Editor
         private IrregularLineControlPoints _irregularLineControlPoints = null;
 
         //曲尺线类型，默认是无效状态
-        private JaggedEdgeType _linePattern = JaggedEdgeType.NoJaggedEdge;
+        private JaggedEdgeType _linePattern = JaggedEdgeType.None;
 
         //获取和设置所控制的边的属性。
         public BoxSide Side
@@ -553,13 +553,13 @@ namespace minoTec.Editor
             if (IsWavyLine)
             {
                 var ptLine = _wavyLineControlPoints.WaveHeightPoint;
-                ControlPoint pt = new ControlPoint(ControlPointType.LINE_WAVE_HEIGHT, subType, ptLine.X, ptLine.Y);
+                ControlPoint pt = new ControlPoint(ControlPointType.WaveHeight, subType, ptLine.X, ptLine.Y);
                 list.Add(pt);
             }
             else if (IsIrregularLine)
             {
                 var ptLine = _irregularLineControlPoints.HeightPoint;
-                ControlPoint pt = new ControlPoint(ControlPointType.LINE_JAGGED_HEIGHT, subType, ptLine.X, ptLine.Y);
+                ControlPoint pt = new ControlPoint(ControlPointType.IrregularHeight, subType, ptLine.X, ptLine.Y);
                 list.Add(pt);
             }
 
@@ -646,10 +646,10 @@ namespace minoTec.Editor
             // Each side gets exactly one controller. GetController looks them up by side, so
             // duplicate sides would make the later ones unreachable.
             _ptControllers = new List<JaggedLineControlPoints>();
-            _ptControllers.Add(new JaggedLineControlPoints(BoxSide.BS_TOP, selectedShapeDraw));
-            _ptControllers.Add(new JaggedLineControlPoints(BoxSide.BS_RIGHT, selectedShapeDraw));
-            _ptControllers.Add(new JaggedLineControlPoints(BoxSide.BS_BOTTOM, selectedShapeDraw));
-            _ptControllers.Add(new JaggedLineControlPoints(BoxSide.BS_LEFT, selectedShapeDraw));
+            _ptControllers.Add(new JaggedLineControlPoints(BoxSide.Top, selectedShapeDraw));
+            _ptControllers.Add(new JaggedLineControlPoints(BoxSide.Right, selectedShapeDraw));
+            _ptControllers.Add(new JaggedLineControlPoints(BoxSide.Bottom, selectedShapeDraw));
+            _ptControllers.Add(new JaggedLineControlPoints(BoxSide.Left, selectedShapeDraw));
         }
 
         //更新控制点。
@@ -752,16 +752,16 @@ namespace minoTec.Editor
 
             switch (side)
             {
-                case BoxSide.BS_LEFT:
+                case BoxSide.Left:
                     lineData = data.LeftSide;
                     break;
-                case BoxSide.BS_TOP:
+                case BoxSide.Top:
                     lineData = data.TopSide;
                     break;
-                case BoxSide.BS_RIGHT:
+                case BoxSide.Right:
                     lineData = data.RightSide;
                     break;
-                case BoxSide.BS_BOTTOM:
+                case BoxSide.Bottom:
                     lineData = data.BottomSide;
                     break;
                 default:
@@ -778,22 +778,22 @@ namespace minoTec.Editor
             ptTo = new PointF();
             switch (side)
             {
-                case BoxSide.BS_LEFT:
+                case BoxSide.Left:
                     // The left and right edges run from bottom to top, and the top and bottom
                     // edges run from left to right. This direction sets which side counts as top
                     // for the parallel lines.
                     ptFrom = new PointF(r.X, r.Bottom);
                     ptTo = new PointF(r.X, r.Y);
                     break;
-                case BoxSide.BS_TOP:
+                case BoxSide.Top:
                     ptFrom = new PointF(r.X, r.Y);
                     ptTo = new PointF(r.Right, r.Y);
                     break;
-                case BoxSide.BS_RIGHT:
+                case BoxSide.Right:
                     ptFrom = new PointF(r.Right, r.Bottom);
                     ptTo = new PointF(r.Right, r.Top);
                     break;
-                case BoxSide.BS_BOTTOM:
+                case BoxSide.Bottom:
                     ptFrom = new PointF(r.X, r.Bottom);
                     ptTo = new PointF(r.Right, r.Bottom);
                     break;

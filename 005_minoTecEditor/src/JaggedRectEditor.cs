@@ -50,12 +50,12 @@ namespace minoTec.Editor
             //根据具体的控制点，确定具体的块，及其所属的控制器。
             switch (ptControl.Type)
             {
-                case ControlPointType.LINE_WAVE_HEIGHT:
+                case ControlPointType.WaveHeight:
                     // The return value is ignored here, because the shape data is always rewritten
                     // below.
                     _jaggedControlPointManager.MoveWaveHeightPointTo((BoxSide) ptControl.SubType, x, y);
                     break;
-                case ControlPointType.LINE_JAGGED_HEIGHT:
+                case ControlPointType.IrregularHeight:
                     _jaggedControlPointManager.MoveIrregularPointTo((BoxSide) ptControl.SubType, x, y);
                     break;
                 default:
@@ -75,10 +75,10 @@ namespace minoTec.Editor
             //再执行自己的。
             switch (ptControl.Type)
             {
-                case ControlPointType.LINE_WAVE_HEIGHT:
+                case ControlPointType.WaveHeight:
                     needupdateData = _jaggedControlPointManager.MoveWaveHeightPointTo((BoxSide)ptControl.SubType, x, y);
                     break;
-                case ControlPointType.LINE_JAGGED_HEIGHT:
+                case ControlPointType.IrregularHeight:
                     needupdateData = _jaggedControlPointManager.MoveIrregularPointTo((BoxSide)ptControl.SubType, x, y);
                     break;
                 default:
@@ -106,8 +106,8 @@ namespace minoTec.Editor
             //更新控制点管理器，这样管理器就保存了控制点。
             _jaggedControlPointManager.UpdateControlPoints(_imageSpaceConverter, rect.BodyBox, rect.JaggedRectData);
             //删除旧的控制点。
-            _controlPointManager.RemoveControlPointByType(ControlPointType.LINE_WAVE_HEIGHT);
-            _controlPointManager.RemoveControlPointByType(ControlPointType.LINE_JAGGED_HEIGHT);
+            _controlPointManager.RemoveControlPointByType(ControlPointType.WaveHeight);
+            _controlPointManager.RemoveControlPointByType(ControlPointType.IrregularHeight);
             //添加新的控制点。
             foreach (var ctrl in _jaggedControlPointManager.GetControlPoints())
             {
@@ -136,7 +136,7 @@ namespace minoTec.Editor
             //获取编辑数据。
             JaggedRectData data = new JaggedRectData();
             _jaggedControlPointManager.GetData(data);
-            ShapeDataItem item = new ShapeDataItem(ShapePropertyType.SPT_JAGGED_RECT_DATA, data);
+            ShapeDataItem item = new ShapeDataItem(ShapePropertyType.JaggedRectData, data);
             _editNotifier.FireEvent_AskToModifyShape(_shape, item);
         }
     }

@@ -28,7 +28,7 @@ namespace minoTec.Editor
 			EditorHelper.DrawControlPoints(g, _controlPointManager, 
 											_imageSpaceConverter, 
 											_selectedShapeDrawer, 
-											ControlPointType.LhsapeThickness);
+											ControlPointType.LShapeThicknessPoint);
 		}
 
 		public override void DrawControlPointsWithTransformation(Graphics g)	
@@ -37,7 +37,7 @@ namespace minoTec.Editor
 																_imageSpaceConverter, 
 																_selectedShapeDrawer,
 																_shape.Center,
-																ControlPointType.LhsapeThickness);
+																ControlPointType.LShapeThicknessPoint);
 		}
 
 		/////////////////////////////////////////////////////////////
@@ -47,7 +47,7 @@ namespace minoTec.Editor
 			PointF pt = ConstructThicknessControlPoint();
 
 			//register
-			_controlPointManager.AddControlPoint(ControlPointType.LhsapeThickness, pt);
+			_controlPointManager.AddControlPoint(ControlPointType.LShapeThicknessPoint, pt);
 		}
 
 		/////////////////////////////////////////////////////////////
@@ -56,7 +56,7 @@ namespace minoTec.Editor
 		{
 			ShapeL objLShape = shape as ShapeL;
 
-			if (ptControl.Type == ControlPointType.LhsapeThickness)
+			if (ptControl.Type == ControlPointType.LShapeThicknessPoint)
 			{
 				double dThickness;
 
@@ -70,7 +70,7 @@ namespace minoTec.Editor
 		{
 			ShapeL objShape = _shape as ShapeL;
 
-			if (ptControl.Type == ControlPointType.LhsapeThickness)
+			if (ptControl.Type == ControlPointType.LShapeThicknessPoint)
 			{
 				double thickness;
 				GetData(objShape, x, y, out thickness);
@@ -142,15 +142,15 @@ namespace minoTec.Editor
 			// TopLeft corner at (0,0) and the mouse at (12,30), the thickness is min(12,30) = 12.
 			switch (shape.Corner)
 			{
-				case RectCorner.TopLeft:
+				case RectCorner.LeftTop:
 					w = x - rc.Left;
 					h = y - rc.Top;
 					break;
-				case RectCorner.TopRight:
+				case RectCorner.RightTop:
 					w = rc.Right - x;
 					h = y - rc.Top;
 					break;
-				case RectCorner.BottomRight:
+				case RectCorner.RightBottom:
 					w = rc.Right - x;
 					h = rc.Bottom - y;
 					break;
@@ -190,15 +190,15 @@ namespace minoTec.Editor
 
 			switch (shape.Corner)
 			{
-				case RectCorner.TopLeft:
+				case RectCorner.LeftTop:
 					xCenter = rc.Left + dThickness;
 					yCenter = rc.Top + dThickness;
 					break;
-				case RectCorner.TopRight:
+				case RectCorner.RightTop:
 					xCenter = rc.Right - dThickness;
 					yCenter = rc.Top + dThickness;
 					break;
-				case RectCorner.BottomRight:
+				case RectCorner.RightBottom:
 					xCenter = rc.Right - dThickness;
 					yCenter = rc.Bottom - dThickness;
 					break;

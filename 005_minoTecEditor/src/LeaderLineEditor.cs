@@ -57,11 +57,11 @@ namespace minoTec.Editor
                 PointF ptControl;
                 // Each handle is drawn only if the manager reports it, so a missing point is
                 // skipped rather than drawn at the origin.
-                if ( _controlPointManager.GetControlPoint( ControlPointType.ControlPoint_StartPoint, out ptControl ) )
+                if ( _controlPointManager.GetControlPoint( ControlPointType.StartPoint, out ptControl ) )
                     ptsCircle.Add( ptControl );
-                if ( _controlPointManager.GetControlPoint( ControlPointType.ControlPoint_MidPoint, out ptControl ) )
+                if ( _controlPointManager.GetControlPoint( ControlPointType.MidPoint, out ptControl ) )
                     ptsCircle.Add( ptControl );
-                if ( _controlPointManager.GetControlPoint( ControlPointType.ControlPoint_PointTo, out ptControl ) )
+                if ( _controlPointManager.GetControlPoint( ControlPointType.EndPoint, out ptControl ) )
                     ptsCircle.Add( ptControl );
 
                 // 2. batch processing
@@ -77,9 +77,9 @@ namespace minoTec.Editor
 			ShapeLeaderLine shapeLeaderLine = _shape as ShapeLeaderLine;
 			if ( shapeLeaderLine != null )
 			{
-				_controlPointManager.AddControlPoint( ControlPointType.ControlPoint_StartPoint, shapeLeaderLine.StartPoint );
-				_controlPointManager.AddControlPoint( ControlPointType.ControlPoint_MidPoint, shapeLeaderLine.MidPoint );
-                _controlPointManager.AddControlPoint( ControlPointType.ControlPoint_PointTo, shapeLeaderLine.PointTo );
+				_controlPointManager.AddControlPoint( ControlPointType.StartPoint, shapeLeaderLine.StartPoint );
+				_controlPointManager.AddControlPoint( ControlPointType.MidPoint, shapeLeaderLine.MidPoint );
+                _controlPointManager.AddControlPoint( ControlPointType.EndPoint, shapeLeaderLine.PointTo );
 			}
 		}
 
@@ -98,7 +98,7 @@ namespace minoTec.Editor
             double distanceNew = shapeLeaderLine.MidPointDistance;
             switch ( ptControl.Type )
             {
-                case ControlPointType.ControlPoint_StartPoint:
+                case ControlPointType.StartPoint:
                     {
                         CalcStartPoint( shapeLeaderLine.StartPoint, ref ptNew, shapeLeaderLine.PointTo, ref dirNew, ref distanceNew );
                         shapeLeaderLine.StartPoint = ptNew;
@@ -106,14 +106,14 @@ namespace minoTec.Editor
                         shapeLeaderLine.MidPointDistance = distanceNew;
                         break;
                     }
-                case ControlPointType.ControlPoint_MidPoint:
+                case ControlPointType.MidPoint:
                     {
                         CalcMidPoint(  shapeLeaderLine.StartPoint, ptNew, shapeLeaderLine.PointTo, ref dirNew, out distanceNew );
                         shapeLeaderLine.Direction = dirNew;
                         shapeLeaderLine.MidPointDistance = distanceNew;
                         break;
                     }
-                case ControlPointType.ControlPoint_PointTo:
+                case ControlPointType.EndPoint:
                     {
                         shapeLeaderLine.PointTo = ptNew;
                         break;
@@ -143,7 +143,7 @@ namespace minoTec.Editor
                 double distanceNew = bizData.MidPointDistance;
                 switch (ptControl.Type)
                 {
-                    case ControlPointType.ControlPoint_StartPoint:
+                    case ControlPointType.StartPoint:
                         {
                             CalcStartPoint(bizData.StartPoint, ref ptNew, bizData.PointTo, ref dirNew, ref distanceNew);
                             bizData.StartPoint = ptNew;
@@ -151,14 +151,14 @@ namespace minoTec.Editor
                             bizData.MidPointDistance = distanceNew;
                             break;
                         }
-                    case ControlPointType.ControlPoint_MidPoint:
+                    case ControlPointType.MidPoint:
                         {
                             CalcMidPoint(bizData.StartPoint, ptNew, bizData.PointTo, ref dirNew, out distanceNew);
                             bizData.Direction = dirNew;
                             bizData.MidPointDistance = distanceNew;
                             break;
                         }
-                    case ControlPointType.ControlPoint_PointTo:
+                    case ControlPointType.EndPoint:
                         {
                             bizData.PointTo = ptNew;
                             break;
@@ -234,7 +234,7 @@ namespace minoTec.Editor
             // IsFrameCorner.
             switch ( _currentControlPoint.Type )
             {
-                case ControlPointType.ControlPoint_PointTo:
+                case ControlPointType.EndPoint:
                 {
                     res = true;
                     break;
@@ -255,7 +255,7 @@ namespace minoTec.Editor
             {
                 switch ( _currentControlPoint.Type )
                 {
-                    case ControlPointType.ControlPoint_PointTo:
+                    case ControlPointType.EndPoint:
                     {
                         ShapeLeaderLine shapeLeaderLine = _shape as ShapeLeaderLine;
                         if ( shapeLeaderLine != null )
@@ -395,7 +395,7 @@ namespace minoTec.Editor
 
             switch ( controlPointType )
             {
-                case ControlPointType.ControlPoint_TopLeft:
+                case ControlPointType.FrameLeftTop:
                     {
                         // For example, xEnd 0, distance 20, width 80: a pointer at x 30 gives
                         // distance 30, start x 30 and width 70.
@@ -407,34 +407,34 @@ namespace minoTec.Editor
                         height =  ( yStart - yMouse ) * 2;
                         break;
                     }
-                case ControlPointType.ControlPoint_MidTop:
+                case ControlPointType.FrameTop:
                     {
                         height = ( yStart - yMouse ) * 2;
                         break;
                     }
-                case ControlPointType.ControlPoint_TopRight:
+                case ControlPointType.FrameRightTop:
                     {
                         width = xMouse - xStart;
                         height = ( yStart - yMouse ) * 2;
                         break;
                     }
-                case ControlPointType.ControlPoint_MidRight:
+                case ControlPointType.FrameRight:
                     {
                         width = xMouse - xStart;
                         break;
                     }
-                case ControlPointType.ControlPoint_BottomRight:
+                case ControlPointType.FrameRightBottom:
                     {
                         width = xMouse - xStart;
                         height = ( yMouse - yStart ) * 2;
                         break;
                     }
-                case ControlPointType.ControlPoint_MidBottom:
+                case ControlPointType.FrameBottom:
                     {
                         height = ( yMouse - yStart ) * 2;
                         break;
                     }
-                case ControlPointType.ControlPoint_BottomLeft:
+                case ControlPointType.FrameLeftBottom:
                     {
                         midPointDistance = xMouse - xEnd;
                         UtilValueRange.ClampDouble( ref midPointDistance, 0, wholeWidth );
@@ -463,23 +463,23 @@ namespace minoTec.Editor
 
             switch (controlPointType)
             {
-                case ControlPointType.ControlPoint_MidLeft:
+                case ControlPointType.FrameLeft:
                     {
                         width = xStart - xMouse;
                         break;
                     }
-                case ControlPointType.ControlPoint_TopLeft:
+                case ControlPointType.FrameLeftTop:
                     {
                         width = xStart - xMouse;
                         height = (yStart - yMouse)*2;
                         break;
                     }
-                case ControlPointType.ControlPoint_MidTop:
+                case ControlPointType.FrameTop:
                     {
                         height = ( yStart - yMouse ) * 2;
                         break;
                     }
-                case ControlPointType.ControlPoint_TopRight:
+                case ControlPointType.FrameRightTop:
                     {
                         midPointDistance = xEnd - xMouse;
                         UtilValueRange.ClampDouble( ref midPointDistance, 0, wholeWidth );
@@ -489,7 +489,7 @@ namespace minoTec.Editor
                         height = ( yStart - yMouse ) * 2;
                         break;
                     }
-                case ControlPointType.ControlPoint_BottomRight:
+                case ControlPointType.FrameRightBottom:
                     {
                         midPointDistance = xEnd - xMouse;
                         UtilValueRange.ClampDouble(ref midPointDistance, 0, wholeWidth);
@@ -499,12 +499,12 @@ namespace minoTec.Editor
                         height = (yMouse - yStart) * 2;
                         break;
                     }
-                case ControlPointType.ControlPoint_MidBottom:
+                case ControlPointType.FrameBottom:
                     {
                         height = ( yMouse - yStart ) * 2;
                         break;
                     }
-                case ControlPointType.ControlPoint_BottomLeft:
+                case ControlPointType.FrameLeftBottom:
                     {
                         width = xStart - xMouse;
                         height = (yMouse - yStart) * 2;
@@ -530,12 +530,12 @@ namespace minoTec.Editor
 
             switch ( controlPointType )
             {
-                case ControlPointType.ControlPoint_MidLeft:
+                case ControlPointType.FrameLeft:
                     {
                         width = ( xStart - xMouse ) * 2;
                         break;
                     }
-                case ControlPointType.ControlPoint_TopLeft:
+                case ControlPointType.FrameLeftTop:
                 {
                     width = ( xStart - xMouse ) * 2;
                     midPointDistance = yMouse - yEnd;
@@ -545,7 +545,7 @@ namespace minoTec.Editor
                     height = wholeHeight - midPointDistance;
                     break;
                 }
-                case ControlPointType.ControlPoint_TopRight:
+                case ControlPointType.FrameRightTop:
                 {
                     width = ( xMouse - xStart ) * 2;
                     midPointDistance = yMouse - yEnd;
@@ -555,23 +555,23 @@ namespace minoTec.Editor
                     height = wholeHeight - midPointDistance;
                     break;
                 }
-                case ControlPointType.ControlPoint_MidRight:
+                case ControlPointType.FrameRight:
                 {
                     width = ( xMouse - xStart ) * 2;
                     break;
                 }
-                case ControlPointType.ControlPoint_BottomRight:
+                case ControlPointType.FrameRightBottom:
                 {
                     width = ( xMouse - xStart ) * 2;
                     height = yMouse - yStart;
                     break;
                 }
-                case ControlPointType.ControlPoint_MidBottom:
+                case ControlPointType.FrameBottom:
                 {
                     height = yMouse - yStart;
                     break;
                 }
-                case ControlPointType.ControlPoint_BottomLeft:
+                case ControlPointType.FrameLeftBottom:
                 {
                     width = ( xStart - xMouse ) * 2;
                     height = yMouse - yStart;
@@ -596,34 +596,34 @@ namespace minoTec.Editor
 
             switch ( controlPointType )
             {
-                case ControlPointType.ControlPoint_MidLeft:
+                case ControlPointType.FrameLeft:
                     {
                         width = ( xStart - xMouse ) * 2;
                         break;
                     }
-                case ControlPointType.ControlPoint_TopLeft:
+                case ControlPointType.FrameLeftTop:
                 {
                     width = ( xStart - xMouse ) * 2;
                     height = yStart - yMouse;
                     break;
                 }
-                case ControlPointType.ControlPoint_MidTop:
+                case ControlPointType.FrameTop:
                 {
                     height = yStart - yMouse;
                     break;
                 }
-                case ControlPointType.ControlPoint_TopRight:
+                case ControlPointType.FrameRightTop:
                 {
                     width = ( xMouse - xStart ) * 2;
                     height = yStart - yMouse;
                     break;
                 }
-                case ControlPointType.ControlPoint_MidRight:
+                case ControlPointType.FrameRight:
                 {
                     width = ( xMouse - xStart ) * 2;
                     break;
                 }
-                case ControlPointType.ControlPoint_BottomRight:
+                case ControlPointType.FrameRightBottom:
                 {
                     width = ( xMouse - xStart ) * 2;
                     midPointDistance = yEnd - yMouse;
@@ -632,7 +632,7 @@ namespace minoTec.Editor
                     height = wholeHeight - midPointDistance;
                     break;
                 }
-                case ControlPointType.ControlPoint_BottomLeft:
+                case ControlPointType.FrameLeftBottom:
                 {
                     width = ( xStart - xMouse ) * 2;
                     midPointDistance = yEnd - yMouse;

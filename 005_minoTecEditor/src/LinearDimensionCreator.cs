@@ -354,14 +354,14 @@ namespace minoTec.Editor
 			switch (UtilGraphic.DeterminePointOnLineSide(_ptStart, _ptEnd, new PointF(xImage, yImage)))
 			{
 				case PointLinePosition.Left:
-					UtilGraphic.TransferLineInParallel(_ptStart, _ptEnd, dDist, true, ref ptStart, ref ptEnd);
+					UtilGraphic.TransferLineInParallel(_ptStart, _ptEnd, dDist, true, out ptStart, out ptEnd);
 
 					shape.WitnessLine.StartRight = dWitnessLineLength;
 					shape.WitnessLine.EndRight = dWitnessLineLength;			
 					break;
 
 				case PointLinePosition.Right:
-					UtilGraphic.TransferLineInParallel(_ptStart, _ptEnd, dDist, false, ref ptStart, ref ptEnd);
+					UtilGraphic.TransferLineInParallel(_ptStart, _ptEnd, dDist, false, out ptStart, out ptEnd);
 
 					shape.WitnessLine.StartLeft = dWitnessLineLength;
 					shape.WitnessLine.EndLeft = dWitnessLineLength;

@@ -28,11 +28,11 @@ namespace minoTec.Editor
 				List<PointF> ptVertices = new List<PointF>();
 				PointF ptControl;
 
-				if (_controlPointManager.GetControlPoint(ControlPointType.LinearDimensionStart, out ptControl))
+				if (_controlPointManager.GetControlPoint(ControlPointType.StartPoint, out ptControl))
 				{
 					ptVertices.Add(ptControl);
 				}
-				if (_controlPointManager.GetControlPoint(ControlPointType.LinearDimensionEnd, out ptControl))
+				if (_controlPointManager.GetControlPoint(ControlPointType.EndPoint, out ptControl))
 				{
 					ptVertices.Add(ptControl);
 				}
@@ -44,7 +44,7 @@ namespace minoTec.Editor
 
 				if (dimension.HasWitnessLine)
 				{
-					ptVertices = _controlPointManager.GetControlPoints(ControlPointType.LinearDimensionWitnessLineVertex);
+					ptVertices = _controlPointManager.GetControlPoints(ControlPointType.WitnessLinePoint);
 					ptVertices = CoordConverterHelper.Image2View(_imageSpaceConverter, ptVertices);
 
 					_selectedShapeDrawer.DrawDiamondPoints(g, ptVertices,
@@ -68,19 +68,19 @@ namespace minoTec.Editor
 			if (dimension != null)
 			{
 				//vertex of witness lines
-				dimension.GetStartWitnesslLine(ref ptStartVertex, ref ptEndVertex);
+				dimension.GetStartWitnesslLine(out ptStartVertex, out ptEndVertex);
 				// The order matters: the witness vertices are added first, in the order start pair
 				// then end pair. MoveWitnessLineVertexTo relies on the search index, where 0 and 1
 				// are the start left and right, and 2 and 3 are the end left and right.
-				_controlPointManager.AddControlPoint(ControlPointType.LinearDimensionWitnessLineVertex, ptStartVertex);
-				_controlPointManager.AddControlPoint(ControlPointType.LinearDimensionWitnessLineVertex, ptEndVertex);
+				_controlPointManager.AddControlPoint(ControlPointType.WitnessLinePoint, ptStartVertex);
+				_controlPointManager.AddControlPoint(ControlPointType.WitnessLinePoint, ptEndVertex);
 
-				dimension.GetEndWitnessLine(ref ptStartVertex, ref ptEndVertex);
-				_controlPointManager.AddControlPoint(ControlPointType.LinearDimensionWitnessLineVertex, ptStartVertex);
-				_controlPointManager.AddControlPoint(ControlPointType.LinearDimensionWitnessLineVertex, ptEndVertex);
+				dimension.GetEndWitnessLine(out ptStartVertex, out ptEndVertex);
+				_controlPointManager.AddControlPoint(ControlPointType.WitnessLinePoint, ptStartVertex);
+				_controlPointManager.AddControlPoint(ControlPointType.WitnessLinePoint, ptEndVertex);
 
-				_controlPointManager.AddControlPoint(ControlPointType.LinearDimensionStart, dimension.StartAt);
-				_controlPointManager.AddControlPoint(ControlPointType.LinearDimensionEnd, dimension.EndAt);
+				_controlPointManager.AddControlPoint(ControlPointType.StartPoint, dimension.StartAt);
+				_controlPointManager.AddControlPoint(ControlPointType.EndPoint, dimension.EndAt);
 			}
 		}
 
@@ -95,20 +95,20 @@ namespace minoTec.Editor
 
 			switch (ptControl.Type)
 			{
-				case ControlPointType.LinearDimensionStart:
+				case ControlPointType.StartPoint:
 					dimension.StartAt = pt;
 					break;
-				case ControlPointType.LinearDimensionEnd:
+				case ControlPointType.EndPoint:
 					dimension.EndAt = pt;
 					break;
-				case ControlPointType.LinearDimensionWitnessLineVertex:
+				case ControlPointType.WitnessLinePoint:
 					if (dimension.HasWitnessLine)
 					{
 						MoveWitnessLineVertexTo(dimension, ptControl, x, y);
 					}
 						// Witness vertex drags are ignored when the shape has no witness lines.
 						break;
-				case ControlPointType.LinearDimensionText:
+				case ControlPointType.MidPoint:
 					//do nothing
 					break;
 			}
@@ -136,13 +136,13 @@ namespace minoTec.Editor
 
 			switch (ptControl.Type)
 			{
-				case ControlPointType.LinearDimensionStart:
+				case ControlPointType.StartPoint:
 					lddInit.StartPoint = pt;
 					break;
-				case ControlPointType.LinearDimensionEnd:
+				case ControlPointType.EndPoint:
 					lddInit.EndPoint = pt;
 					break;
-				case ControlPointType.LinearDimensionWitnessLineVertex:
+				case ControlPointType.WitnessLinePoint:
 					if (bHasWitnessLine)
 					{
 						//Move the witness line and records data
@@ -165,9 +165,9 @@ namespace minoTec.Editor
 
 			switch (_currentControlPoint.Type)
 			{
-				case ControlPointType.LinearDimensionStart:
-				case ControlPointType.LinearDimensionEnd:
-				case ControlPointType.LinearDimensionWitnessLineVertex:
+				case ControlPointType.StartPoint:
+				case ControlPointType.EndPoint:
+				case ControlPointType.WitnessLinePoint:
 					bNormalizable = true;
 					break;
 			}
@@ -186,14 +186,14 @@ namespace minoTec.Editor
 
 			switch (_currentControlPoint.Type)
 			{
-				case ControlPointType.LinearDimensionStart:
+				case ControlPointType.StartPoint:
 					// Each endpoint is snapped relative to the opposite endpoint. Witness vertices
 					// can be normalized too, but they are not moved here.
 					PointF ptEnd = (_shape as ShapeLinearDimension).EndAt;
 					RotationNormalizer.GetInstance().NormalizeRotation(ptEnd.X, ptEnd.Y, 
 																	ref xImagePosNew, ref yImagePosNew);
 					break;
-				case ControlPointType.LinearDimensionEnd:
+				case ControlPointType.EndPoint:
 					PointF ptStart = (_shape as ShapeLinearDimension).StartAt;
 					RotationNormalizer.GetInstance().NormalizeRotation(ptStart.X, ptStart.Y, 
 																	ref xImagePosNew, ref yImagePosNew);

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 
 using minoTec.Utility;
 using minoTec.Render;

@@ -21,16 +21,16 @@ namespace minoTec.Editor
 				// The drag direction decides the shear: dragging right and down shears left, and
 				// flipping either axis reverses it.
 				if(_bottom > _top)
-					shape.ShearDirection = ShearDirection.ToLeft;
+					shape.ShearDirection = ShearDirection.Right2Left;
 				else  // _bottom < _top
-					shape.ShearDirection = ShearDirection.ToRight;
+					shape.ShearDirection = ShearDirection.Left2Right;
 			}
 			else  // _right < _left
 			{
 				if(_bottom > _top)
-					shape.ShearDirection = ShearDirection.ToRight;
+					shape.ShearDirection = ShearDirection.Left2Right;
 				else  // _bottom < _top
-					shape.ShearDirection = ShearDirection.ToLeft;
+					shape.ShearDirection = ShearDirection.Right2Left;
 			}
 		}
         

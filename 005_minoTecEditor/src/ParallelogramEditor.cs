@@ -25,29 +25,29 @@ namespace minoTec.Editor
 
 		public override void DrawControlPoints(Graphics g)
 		{
-			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.BaseOffset);
+			EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.ParallelogramBasePoint);
 		}
 
 		public override void DrawControlPointsWithTransformation(Graphics g)
 		{
 			EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, 
-                _shape.Center, ControlPointType.BaseOffset);
+                _shape.Center, ControlPointType.ParallelogramBasePoint);
 		}
 		protected override void SetCustomControlPoints()
 		{
 			// The parallelogram adds a single handle of its own, the base offset, on the top edge
 			// of the box.
 			PointF ptOffset = ConstructBaseOffsetControlPoint();
-			_controlPointManager.AddControlPoint(ControlPointType.BaseOffset, ptOffset);
+			_controlPointManager.AddControlPoint(ControlPointType.ParallelogramBasePoint, ptOffset);
 		}
 
 		protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
 		{
 			ShapeParallelogram thisShape = shape as ShapeParallelogram;
 			{
-				if(ptControl.Type == ControlPointType.BaseOffset)
+				if(ptControl.Type == ControlPointType.ParallelogramBasePoint)
 				{
-					ShearDirection sd = ShearDirection.ToRight;
+					ShearDirection sd = ShearDirection.Left2Right;
 					double secondaryBaseOffset = 0.0;
 
 					// This overload changes the shape directly, while the other overload routes
@@ -66,14 +66,14 @@ namespace minoTec.Editor
 		protected override void MoveCustomControlPointTo(ControlPoint ptControl, float x, float y)
 		{
 			ShapeParallelogram shape = _shape as ShapeParallelogram;
-			ShearDirection sd = ShearDirection.ToRight;
+			ShearDirection sd = ShearDirection.Left2Right;
 			double secondaryBaseOffset = 0.0;
 
-			if(ptControl.Type == ControlPointType.BaseOffset)
+			if(ptControl.Type == ControlPointType.ParallelogramBasePoint)
 			{
 				GetData(shape, x,y, out sd, out secondaryBaseOffset);
                 ParallelogramData data = new ParallelogramData(sd, secondaryBaseOffset);
-                ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.PrmParallelogram, data);
+                ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.Parallelogram, data);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, dataItem);
             }
 
@@ -90,7 +90,7 @@ namespace minoTec.Editor
 
             double y = r.Top;
             double x;
-            if (ShearDirection.ToLeft == shape.ShearDirection)
+            if (ShearDirection.Right2Left == shape.ShearDirection)
             {
                 x = r.Left + shape.SecondaryBaseOffset;
             }
@@ -127,7 +127,7 @@ namespace minoTec.Editor
                              out double secondaryBaseOffset)
 		{
 			// With a null shape the outputs stay at a left shear and zero offset.
-			shearDirection = ShearDirection.ToLeft;
+			shearDirection = ShearDirection.Right2Left;
 			secondaryBaseOffset = 0;
 
 			if(shape == null)
@@ -139,7 +139,7 @@ namespace minoTec.Editor
 			// A box of zero width leaves the offset at 0 and so avoids an empty clamp range.
 			if (r.Width > 0)
 			{
-				if (shearDirection == ShearDirection.ToRight)
+				if (shearDirection == ShearDirection.Left2Right)
 				{
 					secondaryBaseOffset = r.Right - x;
 				}

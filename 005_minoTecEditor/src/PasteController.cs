@@ -48,7 +48,7 @@ namespace minoTec.Editor
             string strShapesContent = PersistHelper.PersistShapesToString(shapeList);
 
             // for bitmap type
-            using (Bitmap shapeBitmap = _bitmapCreator.CreateBitmapFromShapes(shapeList, ImageType.Bitmap))
+            using (Bitmap shapeBitmap = _bitmapCreator.CreateBitmapFromShapes(shapeList, ImageType.Bmp))
             {
                 // The shapes go on the clipboard both as custom text data and as a bitmap, so
                 // other applications can paste a picture.
@@ -71,7 +71,7 @@ namespace minoTec.Editor
             string strShapesContent = PersistHelper.PersistShapesToString(shapeList);
 
             // for bitmap type
-            using (Bitmap shapeBitmap = _bitmapCreator.CreateBitmapFromShapes(shapeList, ImageType.Bitmap))
+            using (Bitmap shapeBitmap = _bitmapCreator.CreateBitmapFromShapes(shapeList, ImageType.Bmp))
             {
                 UtilClipBoard.CopyCustomDataClipboard("minoTec_ShapesData", strShapesContent, shapeBitmap);
             }
@@ -177,7 +177,7 @@ namespace minoTec.Editor
             if (obj != null)
             {
                 // Update ScaleBar unit once 
-                if (obj.Type == ShapeType.ScaleBar)
+                if (obj.Type == (int)ShapeType.ScaleBar)
                 {
                     ScaleBarHelper.CheckScaleBarUnit(_picDoc, obj as ShapeScaleBar);
                 }
@@ -204,7 +204,7 @@ namespace minoTec.Editor
                 if (obj != null)
                 {
                     // Update ScaleBar unit once 
-                    if (obj.Type == ShapeType.ScaleBar)
+                    if (obj.Type == (int)ShapeType.ScaleBar)
                     {
                         ScaleBarHelper.CheckScaleBarUnit(_picDoc, obj as ShapeScaleBar);
                     }

@@ -42,7 +42,7 @@ namespace minoTec.Editor
 		{
 			ShapePentagonArrow thisShape = shape as ShapePentagonArrow;
 			{
-				if(ptControl.Type == ControlPointType.ShoulderOffset)
+				if(ptControl.Type == ControlPointType.ArrowShoulder)
 				{
 					float headWidth;
 					GetHeadWidth(thisShape, ptControl, x,y, out headWidth);
@@ -60,12 +60,12 @@ namespace minoTec.Editor
 			ShapePentagonArrow shape = _shape as ShapePentagonArrow;
 			float headWidth;
 
-			if (ptControl.Type == ControlPointType.ShoulderOffset)
+			if (ptControl.Type == ControlPointType.ArrowShoulder)
 			{
 				GetHeadWidth(shape, ptControl, x,y, out headWidth);
 
                 double dHeadWidth = headWidth;
-                ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.HeadWidth, dHeadWidth);
+                ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.ArrowHead, dHeadWidth);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, dataItem);
 			}
 		}

@@ -17,13 +17,13 @@ namespace minoTec.Editor
             // end angle becomes the new start, so the sweep runs the same way.
             switch (UtilFlip.DetermineFlipResultForBox(_left, _top, _right, _bottom))
             {
-                case FlipResult.FlipHorizontally:
+                case FlipResult.FlipX:
                     shape.StartAngle = UtilFlip.HorizontalFlipAngle(endAngle);
                     break;
-                case FlipResult.FlipVertically:
+                case FlipResult.FlipY:
                     shape.StartAngle = UtilFlip.VerticalFlipAngle(endAngle);
                     break;
-                case FlipResult.FlipXAndY:
+                case FlipResult.FlipXY:
                     // A flip on both axes keeps the order of the angles, so the start angle itself
                     // is flipped.
                     shape.StartAngle = UtilFlip.XYFlipAngle(startAngle);

@@ -97,7 +97,7 @@ namespace minoTec.Editor
 				points[shapeIndex] = ptCurrent;
 				points[iTail] = ptTail;
 
-				var shapeData = new ShapeDataItem(ShapePropertyType.PolygonData, points);
+				var shapeData = new ShapeDataItem(ShapePropertyType.Points, points);
 				_editNotifier.FireEvent_AskToModifyShape(_shape, shapeData);
 			}
 		}

@@ -88,7 +88,7 @@ namespace minoTec.Editor
 					}
 					break;
 				case MouseButtons.Right:
-					if (aa.RightClickFinshCreation && IsEditing)
+					if (_editSettings.RightClickFinshCreation && IsEditing)
 					{
 						// A right-click adds the clicked point on mouse down, and then mouse up
 						// finishes the shape. With fewer than the minimum vertices, editing simply
@@ -108,7 +108,7 @@ namespace minoTec.Editor
 			switch (e.Button)
 			{
 				case MouseButtons.Right:
-					if (aa.RightClickFinshCreation && CanFinish)
+					if (_editSettings.RightClickFinshCreation && CanFinish)
 					{
 						FinishOperation();
 					}

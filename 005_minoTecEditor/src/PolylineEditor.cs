@@ -68,7 +68,7 @@ namespace minoTec.Editor
 
         public override void DrawControlPoints(Graphics g)
         {
-            List<PointF> controlPoints = _controlPointManager.GetControlPoints(ControlPointType.Normal);
+            List<PointF> controlPoints = _controlPointManager.GetControlPoints(ControlPointType.Vertex);
             controlPoints = CoordConverterHelper.Image2View(_imageSpaceConverter, controlPoints);
             _selectedShapeDrawer.DrawCirclePoints(g, controlPoints);
 
@@ -79,7 +79,7 @@ namespace minoTec.Editor
         public override void DrawControlPointsWithTransformation(Graphics g)
         {
             PointF[] controlPoints = null;
-            List<PointF> list = _controlPointManager.GetControlPoints(ControlPointType.Normal);
+            List<PointF> list = _controlPointManager.GetControlPoints(ControlPointType.Vertex);
             list = CoordConverterHelper.Image2View(_imageSpaceConverter, list);
             if (list != null)
             {
@@ -119,7 +119,7 @@ namespace minoTec.Editor
             {
                 foreach (PointF ptImagePos in listDraw)
                 {
-                    _controlPointManager.AddControlPoint(ControlPointType.Normal, ptImagePos);
+                    _controlPointManager.AddControlPoint(ControlPointType.Vertex, ptImagePos);
                 }
             }
 
@@ -141,16 +141,16 @@ namespace minoTec.Editor
             ShapeLine line = shape as ShapeLine;
             switch (ptControl.Type)
             {
-                case ControlPointType.Normal:
+                case ControlPointType.Vertex:
                     MoveVertex(line, ptControl, x, y);
                     break;
-                case ControlPointType.WaveStart:
+                case ControlPointType.WaveOffsetAtStart:
                     // The helper updates its own copy of the settings first; those settings are
                     // then copied into the shape.
                     _wavyLineControlPoints.MoveOffsetStartControlPointTo(x, y);
                     UpdateWavyLineForShape(line);
                     break;
-                case ControlPointType.WaveEnd:
+                case ControlPointType.WaveOffsetAtEnd:
                     _wavyLineControlPoints.MoveOffsetEndControlPointTo(x, y);
                     UpdateWavyLineForShape(line);
                     break;
@@ -166,14 +166,14 @@ namespace minoTec.Editor
         {
             switch (ptControl.Type)
             {
-                case ControlPointType.Normal:
+                case ControlPointType.Vertex:
                     MoveVertex(ptControl, x, y);
                     break;
-                case ControlPointType.WaveStart:
+                case ControlPointType.WaveOffsetAtStart:
                     _wavyLineControlPoints.MoveOffsetStartControlPointTo(x, y);
                     AskToUpdateWavyLineForCurrentShape();
                     break;
-                case ControlPointType.WaveEnd:
+                case ControlPointType.WaveOffsetAtEnd:
                     _wavyLineControlPoints.MoveOffsetEndControlPointTo(x, y);
                     AskToUpdateWavyLineForCurrentShape();
                     break;
@@ -215,7 +215,7 @@ namespace minoTec.Editor
                 return true;
             }
 
-            return (_currentControlPoint.Type == ControlPointType.Normal);
+            return (_currentControlPoint.Type == ControlPointType.Vertex);
         }
 
         public override void ConstrainCurrentControlPoint(float xImagePos, float yImagePos,
@@ -230,7 +230,7 @@ namespace minoTec.Editor
                     ConstrainCornerControlPoint(xImagePos, yImagePos,
                                                 out xImagePosNew, out yImagePosNew);
                 }
-                else if (_currentControlPoint.Type == ControlPointType.Normal)
+                else if (_currentControlPoint.Type == ControlPointType.Vertex)
                 {
                     // Index of the handle among Normal points, which is the vertex index.
                     int index = _controlPointManager.SearchControlPointByType(_currentControlPoint);
@@ -315,14 +315,14 @@ namespace minoTec.Editor
             // hit-tested.
             if (_wavyLineControlPoints.HasWavyLine)
             {
-                _controlPointManager.SetControlPoint(ControlPointType.WaveStart, _wavyLineControlPoints.WaveStartPoint);
-                _controlPointManager.SetControlPoint(ControlPointType.WaveEnd, _wavyLineControlPoints.WaveEndPoint);
+                _controlPointManager.SetControlPoint(ControlPointType.WaveOffsetAtStart, _wavyLineControlPoints.WaveStartPoint);
+                _controlPointManager.SetControlPoint(ControlPointType.WaveOffsetAtEnd, _wavyLineControlPoints.WaveEndPoint);
                 _controlPointManager.SetControlPoint(ControlPointType.WaveHeight, _wavyLineControlPoints.WaveHeightPoint);
             }
             else
             {
-                _controlPointManager.RemoveControlPointByType(ControlPointType.WaveStart);
-                _controlPointManager.RemoveControlPointByType(ControlPointType.WaveEnd);
+                _controlPointManager.RemoveControlPointByType(ControlPointType.WaveOffsetAtStart);
+                _controlPointManager.RemoveControlPointByType(ControlPointType.WaveOffsetAtEnd);
                 _controlPointManager.RemoveControlPointByType(ControlPointType.WaveHeight);
             }
         }
@@ -355,7 +355,7 @@ namespace minoTec.Editor
                 ptPos.X = x;
                 ptPos.Y = y;
                 list[index] = ptPos;
-                ShapeDataItem item = new ShapeDataItem(ShapePropertyType.PointList, list);
+                ShapeDataItem item = new ShapeDataItem(ShapePropertyType.Points, list);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, item);
             }
         }
@@ -376,7 +376,7 @@ namespace minoTec.Editor
             WavyLineSettings settings = new WavyLineSettings();
             settings.CopyFrom(_wavyLineControlPoints.WavyLineSettings);
 
-            ShapeDataItem item = new ShapeDataItem(ShapePropertyType.WavyLineSettings, settings);
+            ShapeDataItem item = new ShapeDataItem(ShapePropertyType.WavyLineData, settings);
             _editNotifier.FireEvent_AskToModifyShape(_shape, item);
         }
 

@@ -144,7 +144,7 @@ namespace minoTec.Editor
 
             switch (shape.Type)
             {
-                case ShapeType.Triangle:
+                case (int)ShapeType.Triangle:
                     {
                         ShapeTriangle objTriangle = shape as ShapeTriangle;
                         FlipResult flip = UtilEditShape.DetermineFlipForBoxResize(boxOld, type, x, y);
@@ -152,7 +152,7 @@ namespace minoTec.Editor
                         break;
                     }
 
-                case ShapeType.Pentagon:
+                case (int)ShapeType.Pentagon:
                     {
                         ShapePentagon objPentagon = shape as ShapePentagon;
                         FlipResult flip = UtilEditShape.DetermineFlipForBoxResize(boxOld, type, x, y);

@@ -24,19 +24,19 @@ namespace minoTec.Editor
         public override void DrawControlPoints(Graphics g)
         {
             EditorHelper.DrawControlPoints(g, this._controlPointManager, this._imageSpaceConverter,
-                this._selectedShapeDrawer, ControlPointType.RibbonTipSize);
+                this._selectedShapeDrawer, ControlPointType.RibbonTipPoint);
         }
 
         public override void DrawControlPointsWithTransformation(Graphics g)
         {
             EditorHelper.DrawControlPointsWithTransformation(g, this._controlPointManager, this._imageSpaceConverter,
-                this._selectedShapeDrawer, this._shape.Center, ControlPointType.RibbonTipSize);
+                this._selectedShapeDrawer, this._shape.Center, ControlPointType.RibbonTipPoint);
         }
 
         protected override void SetCustomControlPoints()
         {
             PointF ptControl = this.ConstructTipControlPoint();
-            this._controlPointManager.AddControlPoint(ControlPointType.RibbonTipSize, ptControl);
+            this._controlPointManager.AddControlPoint(ControlPointType.RibbonTipPoint, ptControl);
         }
 
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
@@ -44,7 +44,7 @@ namespace minoTec.Editor
             ShapeRibbon objRibbon = shape as ShapeRibbon;
             switch (ptControl.Type)
             {
-                case ControlPointType.RibbonTipSize:
+                case ControlPointType.RibbonTipPoint:
                     this.MoveTipPointTo(objRibbon, x, y);
                     break;
                 default:
@@ -66,7 +66,7 @@ namespace minoTec.Editor
             {
                 switch (ptControl.Type)
                 {
-                    case ControlPointType.RibbonTipSize:
+                    case ControlPointType.RibbonTipPoint:
                     {
                         double tipWidth = objRibbon.BodyBox.Right - x;
                         val = new RibbonData(ShapeRibbon.CalcRibbonTipSize(objRibbon.BodyBox, tipWidth));
@@ -76,7 +76,7 @@ namespace minoTec.Editor
 
                 if (null != val)
                 {
-                    ShapeDataItem item = new ShapeDataItem(ShapePropertyType.RibbonData, val);
+                    ShapeDataItem item = new ShapeDataItem(ShapePropertyType.Ribbon, val);
                     this._editNotifier.FireEvent_AskToModifyShape(this._shape, item);
                 }
             }

@@ -93,7 +93,7 @@ namespace minoTec.Editor
             double distance = UtilGraphic.CalcDistance(x0, y0, x1, y1);
 
             // 4. Calc new position
-            UtilGraphic.CalcPointWithAngleAndDistance(x0, y0, rotation + 90.0, distance, ref x1, ref y1);
+            UtilGraphic.CalcPointWithAngleAndDistance(x0, y0, rotation + 90.0, distance, out x1, out y1);
         }
 
         public void NormalizeRotation(int x0, int y0, ref int x1, ref int y1)

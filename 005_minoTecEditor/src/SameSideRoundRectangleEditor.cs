@@ -15,7 +15,7 @@ namespace minoTec.Editor
             EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter,
                 _selectedShapeDrawer, ControlPointType.RoundCorner);
             EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter,
-                _selectedShapeDrawer, ControlPointType.SameSideRoundCorner);
+                _selectedShapeDrawer, ControlPointType.RoundCorner2);
         }
 
         public override void DrawControlPointsWithTransformation(Graphics g)
@@ -23,7 +23,7 @@ namespace minoTec.Editor
             EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter,
                 _selectedShapeDrawer, _shape.Center, ControlPointType.RoundCorner);
             EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter,
-                _selectedShapeDrawer, _shape.Center, ControlPointType.SameSideRoundCorner);
+                _selectedShapeDrawer, _shape.Center, ControlPointType.RoundCorner2);
         }
 
         protected override void SetCustomControlPoints()
@@ -32,7 +32,7 @@ namespace minoTec.Editor
             ConstructRoundCornerControlPoint(out ptControl1, out ptControl2);
 
             _controlPointManager.AddControlPoint(ControlPointType.RoundCorner, ptControl1);
-            _controlPointManager.AddControlPoint(ControlPointType.SameSideRoundCorner, ptControl2);
+            _controlPointManager.AddControlPoint(ControlPointType.RoundCorner2, ptControl2);
         }
 
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
@@ -53,7 +53,7 @@ namespace minoTec.Editor
                             objRoundRectangle.RoundCornerRadius = val;
                             break;
                         }
-                    case ControlPointType.SameSideRoundCorner:
+                    case ControlPointType.RoundCorner2:
                         {
                             double cornerRadius = x - left;
                             double val = ShapeHelper.CalculateCornerRadius(rt, cornerRadius);
@@ -87,7 +87,7 @@ namespace minoTec.Editor
                             break;
                         }
 
-                    case ControlPointType.SameSideRoundCorner:
+                    case ControlPointType.RoundCorner2:
                         {
                             double cornerRadius = x - left;
                             double r1 = ShapeHelper.CalculateCornerRadius(rt, cornerRadius);

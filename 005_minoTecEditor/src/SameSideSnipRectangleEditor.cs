@@ -19,14 +19,14 @@ namespace minoTec.Editor
                 _controlPointManager,
                 _imageSpaceConverter,
                 _selectedShapeDrawer,
-                ControlPointType.SingleRound);
+                ControlPointType.RoundCorner);
             // The second handle has its own control point type, so it is drawn in a separate call
             // and is kept apart from the first.
             EditorHelper.DrawControlPoints(g,
                 _controlPointManager,
                 _imageSpaceConverter,
                 _selectedShapeDrawer,
-                ControlPointType.SingleRound2);
+                ControlPointType.RoundCorner2);
         }
 
         /// <summary> 
@@ -40,7 +40,7 @@ namespace minoTec.Editor
                 _imageSpaceConverter,
                 _selectedShapeDrawer,
                 _shape.Center,
-                ControlPointType.SingleRound);
+                ControlPointType.RoundCorner);
 
             // Both handle sets rotate about the shape center, so the handles follow a rotated
             // body.
@@ -49,7 +49,7 @@ namespace minoTec.Editor
                 _imageSpaceConverter,
                 _selectedShapeDrawer,
                 _shape.Center,
-                ControlPointType.SingleRound2);
+                ControlPointType.RoundCorner2);
         }
 
         protected override void SetCustomControlPoints()
@@ -59,9 +59,9 @@ namespace minoTec.Editor
             // radii are set or the handles land at stale places.
             ConstructSnipCornerControlPoint(out ptSnipCorner1, out ptSnipCorner2);
             _controlPointManager.AddControlPoint(
-                ControlPointType.SingleRound, ptSnipCorner1);
+                ControlPointType.RoundCorner, ptSnipCorner1);
             _controlPointManager.AddControlPoint(
-                ControlPointType.SingleRound2, ptSnipCorner2);
+                ControlPointType.RoundCorner2, ptSnipCorner2);
         }
 
         // move custom control point
@@ -79,7 +79,7 @@ namespace minoTec.Editor
 
                 switch (ptControl.Type)
                 {
-                    case ControlPointType.SingleRound:
+                    case ControlPointType.RoundCorner:
                         // Only the horizontal distance from the left edge matters; y is ignored,
                         // so dragging up or down does not change the radius. For example, with
                         // r.Left at 100 and x at 130, the offset is 30.
@@ -92,7 +92,7 @@ namespace minoTec.Editor
                         shp.RoundCornerRadius = radiusData1;
                         break;
 
-                    case ControlPointType.SingleRound2:
+                    case ControlPointType.RoundCorner2:
                         double roundCorner2 = x - xLeft;
                        
                         double radiusData2 =
@@ -126,7 +126,7 @@ namespace minoTec.Editor
 
                 switch (ptControl.Type)
                 {
-                    case ControlPointType.SingleRound:
+                    case ControlPointType.RoundCorner:
                         double roundCorner1 = x - xLeft;
 
                         double radiusData1 =
@@ -140,7 +140,7 @@ namespace minoTec.Editor
              
                         break;
 
-                    case ControlPointType.SingleRound2:
+                    case ControlPointType.RoundCorner2:
                         double roundCorner2 = x - xLeft;
 
                         double radiusData2 =

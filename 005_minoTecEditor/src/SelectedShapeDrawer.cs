@@ -118,10 +118,10 @@ namespace minoTec.Editor
             // draw the point
             switch (pt.Type)
             {
-                case ControlPointType.UpperEdge:
-                case ControlPointType.LowerEdge:
-                case ControlPointType.LeftEdge:
-                case ControlPointType.RightEdge:
+                case ControlPointType.FrameTop:
+                case ControlPointType.FrameBottom:
+                case ControlPointType.FrameLeft:
+                case ControlPointType.FrameRight:
                     
                     // Edge handles are drawn as squares, and every other type is drawn as a
                     // circle.

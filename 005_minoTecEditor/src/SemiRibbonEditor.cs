@@ -29,20 +29,20 @@ namespace minoTec.Editor
 		
         public override void DrawControlPoints(Graphics g)
         {
-            EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.RibbonTip);
+            EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, ControlPointType.RibbonTipPoint);
         }
 
         public override void DrawControlPointsWithTransformation(Graphics g)
         {
             EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer, 
-                _shape.Center, ControlPointType.RibbonTip);
+                _shape.Center, ControlPointType.RibbonTipPoint);
         }
 
         protected override void SetCustomControlPoints()
         {
             PointF ptPosition = ConstructTipControlPoint();
 
-            _controlPointManager.AddControlPoint(ControlPointType.RibbonTip, ptPosition);
+            _controlPointManager.AddControlPoint(ControlPointType.RibbonTipPoint, ptPosition);
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace minoTec.Editor
             ShapeSemiRibbon ribbon = shape as ShapeSemiRibbon;
             ControlPointType typePoint = ptControl.Type;
 
-            if (typePoint == ControlPointType.RibbonTip)
+            if (typePoint == ControlPointType.RibbonTipPoint)
             {
                 MoveTipPointTo(ribbon, x, y);
             }
@@ -73,7 +73,7 @@ namespace minoTec.Editor
             {
                 ControlPointType activeControlPonitType = ptControl.Type;
 
-                if(activeControlPonitType == ControlPointType.RibbonTip)
+                if(activeControlPonitType == ControlPointType.RibbonTipPoint)
                 {
                     double physicalTipSize = CalcPhysicalTipSize(ribbon, x);
                     ribbonSize = new RibbonData(ShapeSemiRibbon.CalcRibbonTipSize(ribbon.BodyBox, physicalTipSize));
@@ -81,7 +81,7 @@ namespace minoTec.Editor
 
                 if(ribbonSize != null)
                 {
-                    ShapeDataItem item = new ShapeDataItem(ShapePropertyType.RibbonShape,  ribbonSize);
+                    ShapeDataItem item = new ShapeDataItem(ShapePropertyType.Ribbon,  ribbonSize);
                     _editNotifier.FireEvent_AskToModifyShape(_shape, item);
                 }
                 

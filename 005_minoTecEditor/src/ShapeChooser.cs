@@ -211,14 +211,14 @@ namespace minoTec.Editor
                 case (int)ShapeType.Cloud:
                     b = HitTestCloud(shape as ShapeCloud, xImage, yImage, buffer);
                     break;
-                case (int)ShapeType.ForwardRightDoubleArrow:
-                case (int)ShapeType.ForwardRightHalfArrow:
-                case (int)ShapeType.ForwardRightTipArrow:
-                case (int)ShapeType.BackwardLeftDoubleArrow:
-                case (int)ShapeType.BackwardLeftHalfArrow:
-                case (int)ShapeType.BackwardLeftTipArrow:
-                case (int)ShapeType.ParallelLines:
-                case (int)ShapeType.IBeams:
+                case (int)ShapeType.Cross:
+                case (int)ShapeType.DiagonalStripe:
+                case (int)ShapeType.Trapezoid:
+                case (int)ShapeType.Parallelogram:
+                case (int)ShapeType.L:
+                case (int)ShapeType.T:
+                case (int)ShapeType.Ribbon:
+                case (int)ShapeType.SemiRibbon:
                     // These eight arrow and bar kinds share one outline-polygon test through
                     // ShapeBlock. Each of them must therefore be a ShapeBlock, or the cast yields
                     // null and the click never hits.
@@ -242,7 +242,7 @@ namespace minoTec.Editor
                 case (int)ShapeType.CalloutBoxRectLine2:
                     b = HitTestCalloutBoxRectLine2(shape as ShapeCalloutBoxRectLine2, xImage, yImage, buffer);
                     break;
-                case (int)ShapeType.CalloutBoxRectLineBar:
+                case (int)ShapeType.CalloutBoxRectLine1Bar:
                     b = HitTestCalloutBoxRectLine1Bar(shape as ShapeCalloutBoxRectLine1Bar, xImage, yImage, buffer);
                     break;
                 case (int)ShapeType.CalloutBoxOvalCurve:
@@ -263,17 +263,17 @@ namespace minoTec.Editor
                     b = HitTestRectangle(shape as ShapeImage, xImage, yImage, buffer);
                     break;
 
-                case (int)ShapeType.BlockArrowClassicDown:
-                case (int)ShapeType.BlockArrowClassicLeft:
-                case (int)ShapeType.BlockArrowClassicRight:                
-                case (int)ShapeType.BlockArrowClassicUp:
-                case (int)ShapeType.BlockArrowJogLiftDown:
-                case (int)ShapeType.BlockArrowJogLiftLeft:
-                case (int)ShapeType.BlockArrowJogLiftRight:
-                case (int)ShapeType.BlockArrowJogLiftUp:
-                case (int)ShapeType.BlockArrowNotchDownChip:
-                case (int)ShapeType.BlockArrowNotchLeftChip:
-                case (int)ShapeType.BlockArrowNotchRightChip:
+                case (int)ShapeType.BlockArrow:
+                case (int)ShapeType.BlockArrowDouble:
+                case (int)ShapeType.BlockArrowL:                
+                case (int)ShapeType.FlatArrow:
+                case (int)ShapeType.FlatArrow2:
+                case (int)ShapeType.PentagonArrow:
+                case (int)ShapeType.ChevronArrow:
+                case (int)ShapeType.ArrowHead:
+                case (int)ShapeType.ArrowHead2:
+                case (int)ShapeType.ArrowCallout:
+                case (int)ShapeType.NotchedArrow:
                     // All block arrow directions share one polygon test. Direction only matters
                     // through the outline points each shape builds.
                     b = HitTestBlockArrow(shape as ShapeBlockArrow, xImage, yImage, buffer);
@@ -289,9 +289,9 @@ namespace minoTec.Editor
                     b = HitTestAngularDimension(shape as ShapeAngularDimension, xImage, yImage, buffer);
                     break;
 
-                case (int)ShapeType.OpenCurve:
-                case (int)ShapeType.ClosedCurve:
-                case (int)ShapeType.SealedCurve:
+                case (int)ShapeType.BezierCurve:
+                case (int)ShapeType.CubicBezierCurve:
+                case (int)ShapeType.CardinalSpline:
                     // All three curve kinds are tested as polylines against the view-space click.
                     // Closed and sealed curves therefore hit only near their drawn path, not
                     // inside the enclosed area.
@@ -301,11 +301,11 @@ namespace minoTec.Editor
                 case (int)ShapeType.Triangle:
                 case (int)ShapeType.Pentagon:
                 case (int)ShapeType.Octagon:
-                case (int)ShapeType.Hexgon:
-                case (int)ShapeType.Heptagon:
-                case (int)ShapeType.Star5:
-                case (int)ShapeType.Star6:
-                case (int)ShapeType.Star7:
+                case (int)ShapeType.Hexagon:
+                case (int)ShapeType.Diamond:
+                case (int)ShapeType.Star12:
+                case (int)ShapeType.Star48:
+                case (int)ShapeType.Star64:
                 case (int)ShapeType.Star8:
                 case (int)ShapeType.Star10:
                 case (int)ShapeType.Star24:
@@ -319,20 +319,20 @@ namespace minoTec.Editor
                     b = HitTestScaleBar(shape as ShapeScaleBar, xImage, yImage, buffer);
                     break;
 
-                case (int)ShapeType.MaskRectangle:
-                case (int)ShapeType.NoteRectangle:
-                case (int)ShapeType.MarkRectangle:
+                case (int)ShapeType.RectangularPixelation:
+                case (int)ShapeType.RectangularBlur:
+                case (int)ShapeType.RectangularHighlighter:
                     // Mask, note and mark rectangles reuse the ordinary rectangle test, including
                     // its rounded-corner and rotation handling.
                     b = HitTestRectangle(shape as ShapeRectangle, xImage, yImage, buffer);
                     break;
-                case (int)ShapeType.MaskOval:
-                case (int)ShapeType.MarkOval:
+                case (int)ShapeType.OvalPixelation:
+                case (int)ShapeType.OvalBlur:
                     b = HitTestOval(shape as ShapeOval, xImage, yImage, buffer);
                     break;
-                case (int)ShapeType.MaskPolygon:
-                case (int)ShapeType.NotePolygon:
-                case (int)ShapeType.MarkPolygon:
+                case (int)ShapeType.PolygonPixelation:
+                case (int)ShapeType.PolygonBlur:
+                case (int)ShapeType.PolygonHighlighter:
                     b = HitTestPolygon(shape as ShapePolygon, xImage, yImage, buffer);
                     break;                
                 case (int)ShapeType.Group:
@@ -424,14 +424,14 @@ namespace minoTec.Editor
                 case (int)ShapeType.Cloud:
                     b = IntersectTestCloud(shape as ShapeCloud, rImage);
                     break;
-                case (int)ShapeType.ForwardRightDoubleArrow:
-                case (int)ShapeType.ForwardRightHalfArrow:
-                case (int)ShapeType.ForwardRightTipArrow:
-                case (int)ShapeType.BackwardLeftDoubleArrow:
-                case (int)ShapeType.BackwardLeftHalfArrow:
-                case (int)ShapeType.BackwardLeftTipArrow:
-                case (int)ShapeType.ParallelLines:
-                case (int)ShapeType.IBeams:
+                case (int)ShapeType.Cross:
+                case (int)ShapeType.DiagonalStripe:
+                case (int)ShapeType.Trapezoid:
+                case (int)ShapeType.Parallelogram:
+                case (int)ShapeType.L:
+                case (int)ShapeType.T:
+                case (int)ShapeType.Ribbon:
+                case (int)ShapeType.SemiRibbon:
                        b = IntersectTestBlock(shape as ShapeBlock, rImage);
                         break;
                 case (int)ShapeType.Text:
@@ -452,7 +452,7 @@ namespace minoTec.Editor
                 case (int)ShapeType.CalloutBoxRectLine2:
                     b = IntersectTestCalloutBoxRectLine2(shape as ShapeCalloutBoxRectLine2, rImage);
                     break;
-                case (int)ShapeType.CalloutBoxRectLineBar:
+                case (int)ShapeType.CalloutBoxRectLine1Bar:
                     b = IntersectTestCalloutBoxRectLine1Bar(shape as ShapeCalloutBoxRectLine1Bar, rImage);
                     break;
                 case (int)ShapeType.CalloutBoxOvalCurve:
@@ -473,17 +473,17 @@ namespace minoTec.Editor
                     b = IntersectTestRectangle(shape as ShapeImage, rImage);
                     break;
 
-                case (int)ShapeType.BlockArrowClassicDown:
-                case (int)ShapeType.BlockArrowClassicLeft:
-                case (int)ShapeType.BlockArrowClassicRight:
-                case (int)ShapeType.BlockArrowClassicUp:
-                case (int)ShapeType.BlockArrowJogLiftDown:
-                case (int)ShapeType.BlockArrowJogLiftLeft:
-                case (int)ShapeType.BlockArrowJogLiftRight:
-                case (int)ShapeType.BlockArrowJogLiftUp:
-                case (int)ShapeType.BlockArrowNotchDownChip:
-                case (int)ShapeType.BlockArrowNotchLeftChip:
-                case (int)ShapeType.BlockArrowNotchRightChip:
+                case (int)ShapeType.BlockArrow:
+                case (int)ShapeType.BlockArrowDouble:
+                case (int)ShapeType.BlockArrowL:
+                case (int)ShapeType.FlatArrow:
+                case (int)ShapeType.FlatArrow2:
+                case (int)ShapeType.PentagonArrow:
+                case (int)ShapeType.ChevronArrow:
+                case (int)ShapeType.ArrowHead:
+                case (int)ShapeType.ArrowHead2:
+                case (int)ShapeType.ArrowCallout:
+                case (int)ShapeType.NotchedArrow:
                     b = IntersectTestBlockArrow(shape as ShapeBlockArrow, rImage);                   
                     break;
 
@@ -497,9 +497,9 @@ namespace minoTec.Editor
                     b = IntersectTestAngularDimension(shape as ShapeAngularDimension, rImage);
                     break;
 
-                case (int)ShapeType.OpenCurve:
-                case (int)ShapeType.ClosedCurve:
-                case (int)ShapeType.SealedCurve:
+                case (int)ShapeType.BezierCurve:
+                case (int)ShapeType.CubicBezierCurve:
+                case (int)ShapeType.CardinalSpline:
                     // Curves use the view-space rectangle like their hit test, and only their
                     // interpolated polyline counts.
                     b = IntersectTestCurve(shape as ShapeCurve, rView);
@@ -508,11 +508,11 @@ namespace minoTec.Editor
                 case (int)ShapeType.Triangle:
                 case (int)ShapeType.Pentagon:
                 case (int)ShapeType.Octagon:
-                case (int)ShapeType.Hexgon:
-                case (int)ShapeType.Heptagon:
-                case (int)ShapeType.Star5:
-                case (int)ShapeType.Star6:
-                case (int)ShapeType.Star7:
+                case (int)ShapeType.Hexagon:
+                case (int)ShapeType.Diamond:
+                case (int)ShapeType.Star12:
+                case (int)ShapeType.Star48:
+                case (int)ShapeType.Star64:
                 case (int)ShapeType.Star8:
                 case (int)ShapeType.Star10:
                 case (int)ShapeType.Star24:
@@ -523,18 +523,18 @@ namespace minoTec.Editor
                 case (int)ShapeType.ScaleBar:
                     b = IntersectTestScaleBar(shape as ShapeScaleBar, rImage);
                     break;
-                case (int)ShapeType.MaskRectangle:
-                case (int)ShapeType.NoteRectangle:
-                case (int)ShapeType.MarkRectangle:
+                case (int)ShapeType.RectangularPixelation:
+                case (int)ShapeType.RectangularBlur:
+                case (int)ShapeType.RectangularHighlighter:
                     b = IntersectTestRectangle(shape as ShapeRectangle, rImage);
                     break;
-                case (int)ShapeType.MaskOval:
-                case (int)ShapeType.MarkOval:
+                case (int)ShapeType.OvalPixelation:
+                case (int)ShapeType.OvalBlur:
                     b = IntersectTestOval(shape as ShapeOval, rImage);
                     break;
-                case (int)ShapeType.MaskPolygon:
-                case (int)ShapeType.NotePolygon:
-                case (int)ShapeType.MarkPolygon:
+                case (int)ShapeType.PolygonPixelation:
+                case (int)ShapeType.PolygonBlur:
+                case (int)ShapeType.PolygonHighlighter:
                     b = IntersectTestPolygon(shape as ShapePolygon, rImage);
                     break;                
                 case (int)ShapeType.Group:
@@ -2959,7 +2959,7 @@ namespace minoTec.Editor
             PointF p1 = new PointF();
             PointF p2 = new PointF();
             // The bar ends are computed in physical image coordinates, like the base point.
-            shape.CalcPhysicalPositionForBarPoints(ref p1, ref p2);
+            shape.CalcPhysicalPositionForBarPoints(out p1, out p2);
 
 
             PointF pt = new PointF(x, y);
@@ -2997,7 +2997,7 @@ namespace minoTec.Editor
             PointF backPoint = shape.GetBasePointPhysicalPosition();
             PointF p1 = new PointF();
             PointF p2 = new PointF();
-            shape.CalcPhysicalPositionForBarPoints(ref p1, ref p2);
+            shape.CalcPhysicalPositionForBarPoints(out p1, out p2);
             
             PointF pt = new PointF(x, y);
 
@@ -3039,7 +3039,7 @@ namespace minoTec.Editor
             PointF backPoint = shape.GetBasePointPhysicalPosition();
             PointF p1 = new PointF();
             PointF p2 = new PointF();
-            shape.CalcPhysicalPositionForBarPoints(ref p1, ref p2);
+            shape.CalcPhysicalPositionForBarPoints(out p1, out p2);
             // Converted to radians for RotatePoint.
             double angle = UnitConverter.Degree2Radian(shape.Rotation);
 
@@ -3072,7 +3072,7 @@ namespace minoTec.Editor
             PointF backPoint = shape.GetBasePointPhysicalPosition();
             PointF p1 = new PointF();
             PointF p2 = new PointF();
-            shape.CalcPhysicalPositionForBarPoints(ref p1, ref p2);
+            shape.CalcPhysicalPositionForBarPoints(out p1, out p2);
 
             if (RectIntersectTester.IntersectWithLine(rImage, backPoint, tip))
             {
@@ -4065,14 +4065,14 @@ namespace minoTec.Editor
             // Witness lines count only when the shape reports it has them.
             if (shape.HasWitnessLine)
             {
-                shape.GetStartWitnesslLine(ref dimLineStart, ref dimLineEnd);
+                shape.GetStartWitnesslLine(out dimLineStart, out dimLineEnd);
             
                 if (HitTester.HitTestLine(dimLineStart, dimLineEnd, pt, buffer))
                 {
                     return true;
                 }
             
-                shape.GetEndWitnessLine(ref dimLineStart, ref dimLineEnd);
+                shape.GetEndWitnessLine(out dimLineStart, out dimLineEnd);
                 if (HitTester.HitTestLine(dimLineStart, dimLineEnd, pt, buffer))
                 {
                     return true;
@@ -4103,14 +4103,14 @@ namespace minoTec.Editor
             }
             if (shape.HasWitnessLine)
             {
-                shape.GetStartWitnesslLine(ref dimLineStart, ref dimLineEnd);
+                shape.GetStartWitnesslLine(out dimLineStart, out dimLineEnd);
 
                 if (RectIntersectTester.IntersectWithLine(rTest, dimLineStart, dimLineEnd))
                 {
                     return true;
                 }
 
-                shape.GetEndWitnessLine(ref dimLineStart, ref dimLineEnd);
+                shape.GetEndWitnessLine(out dimLineStart, out dimLineEnd);
                 if (RectIntersectTester.IntersectWithLine(rTest, dimLineStart, dimLineEnd))
                 {
                     return true;
@@ -4214,7 +4214,7 @@ namespace minoTec.Editor
             double startAngle = 0, sweepAngle = 0;
             // GetTransientData fills the arc's bounds and angles into these locals. The zero
             // values are only placeholders that the call overwrites.
-            shape.GetTransientData(ref r, ref startAngle, ref sweepAngle);
+            shape.GetTransientData(out r, out startAngle, out sweepAngle);
             // Only the arc stroke, widened by the buffer, counts; the area inside does not.
             if (HitTester.HitTestArc(r, startAngle, sweepAngle, pt, buffer))
             {
@@ -4256,7 +4256,7 @@ namespace minoTec.Editor
             RectangleF r = new RectangleF();
             double startAngle = 0, sweepAngle = 0;            
             // The arc values are filled by the shape before the arc test, as in the hit test.
-            shape.GetTransientData(ref r, ref startAngle, ref sweepAngle);
+            shape.GetTransientData(out r, out startAngle, out sweepAngle);
             // No rotation is passed; the arc data is already in image space.
             if (RectIntersectTester.IntersectWithArc(rImage, r, startAngle, sweepAngle))
             {

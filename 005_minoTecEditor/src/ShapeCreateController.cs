@@ -105,7 +105,7 @@ namespace minoTec.Editor
 
         public void RecreateShapeCreator()
         {
-            if (_currentActionInfo.ActionType != ActionType.NONE)
+            if (_currentActionInfo.ActionType != ImageActionType.None)
             {
                 if (_currentCreator != null && !_currentCreator.IsDone)
                 {

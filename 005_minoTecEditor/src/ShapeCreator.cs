@@ -13,7 +13,7 @@ namespace minoTec.Editor
     /// </summary>
     class ShapeCreator : IShapeCreator
     {
-        protected FillType _initialFillType = FillType.SolidFill;
+        protected FillType _initialFillType = FillType.Color;
         /// <summary>
         /// Edit state is a flag combined with a non-null shape; the flag alone does not mean a
         /// shape exists.
@@ -253,7 +253,7 @@ namespace minoTec.Editor
             // re-sync the fill.
             if (UtilKeyboard.IsKeyDown(Keys.T))
             {
-                _shape.StyleSettings.FillSettings.FillType = FillType.NoFill;
+                _shape.StyleSettings.FillSettings.FillType = FillType.None;
             }
             else
             {

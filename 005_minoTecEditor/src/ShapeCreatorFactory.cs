@@ -39,295 +39,295 @@ namespace minoTec.Editor
             ShapeCreator shapeCreator = null;
             switch (actionInfo.ActionType)
             {
-                case ImageActionType.DrawingGraphics:
+                case ImageActionType.Select:
                     // Measurement and scale tools share one action type and are told apart by the
                     // sub-action; an unmatched sub-action gives null and skips initialisation
                     // below.
                     shapeCreator = CreateCreatorForSubType(actionInfo.SubActionType);
                     break;
-                case ImageActionType.DrawingLine:
+                case ImageActionType.Line:
                     shapeCreator = new LineCreator();
                     break;
-                case ImageActionType.DrawingArrowLine:
+                case ImageActionType.LineWithArrow:
                     shapeCreator = new ArrowLineCreator();
                     break;
-                case ImageActionType.DrawingPolyline:
+                case ImageActionType.Polyline:
                     shapeCreator = new PolylineCreator();
                     break;
-                case ImageActionType.DrawingRightAngleLine:
-                    shapeCreator = new ElbowLineCreator(ElbowLineType.RightAngle);
+                case ImageActionType.HorizontalElbowLine:
+                    shapeCreator = new ElbowLineCreator(ElbowLineType.Horizontal);
                     break;
-                case ImageActionType.DrawingTwoSegmentLine:
-                    shapeCreator = new ElbowLineCreator(ElbowLineType.TwoSegment);
+                case ImageActionType.VerticalElbowLine:
+                    shapeCreator = new ElbowLineCreator(ElbowLineType.Vertical);
                     break;
-                case ImageActionType.DrawingFreehand:
+                case ImageActionType.Freehand:
                     shapeCreator = new FreehandCreator();
                     break;
-                case ImageActionType.DrawingPolygon:
+                case ImageActionType.Polygon:
                     shapeCreator = new PolygonCreator();
                     break;
-                case ImageActionType.DrawingFreeSmooth:
+                case ImageActionType.SmoothPolygon:
                     shapeCreator = new SmoothPolygonCreator();
                     break;
-                case ImageActionType.DrawingCloud:
+                case ImageActionType.Cloud:
                     shapeCreator = new CloudCreator();
                     break;
-                case ImageActionType.DrawingCross:
+                case ImageActionType.Cross:
                     shapeCreator = new CrossCreator();
                     break;
-                case ImageActionType.DrawingDiagonalStripe:
+                case ImageActionType.DiagonalStripe:
                     shapeCreator = new DiagonalStripeCreator();
                     break;
-                case ImageActionType.DrawingTrapezoid:
+                case ImageActionType.Trapezoid:
                     shapeCreator = new TrapezoidCreator();
                     break;
-                case ImageActionType.DrawingParallelogram:
+                case ImageActionType.Parallelogram:
                     shapeCreator = new ParallelogramCreator();
                     break;
-                case ImageActionType.DrawingLShape:
+                case ImageActionType.LShape:
                     shapeCreator = new LShapeCreator();
                     break;
-                case ImageActionType.DrawingTShape:
+                case ImageActionType.TShape:
                     shapeCreator = new TShapeCreator();
                     break;
-                case ImageActionType.DrawingRibbon:
+                case ImageActionType.Ribbon:
                     shapeCreator = new RibbonCreator();
                     break;
-                case ImageActionType.DrawingSemiRibbon:
+                case ImageActionType.SemiRibbon:
                     shapeCreator = new SemiRibbonCreator();
                     break;
-                case ImageActionType.DrawingRect:
+                case ImageActionType.Rectangle:
                     shapeCreator = new RectangleCreator();
                     break;
-                case ImageActionType.DrawingRoundRect:
+                case ImageActionType.RoundRectangle:
                     shapeCreator = new RoundRectangleCreator();
                     break;
-                case ImageActionType.DrawingSnip1Rect:
+                case ImageActionType.DiagonalRoundRectangle:
                     shapeCreator = new DiagonalRoundRectangleCreator();
                     break;
-                case ImageActionType.DrawingSnip2SameRect:
+                case ImageActionType.SameSideRoundRectangle:
                     shapeCreator = new SameSideRoundRectangleCreator();
                     break;
-                case ImageActionType.DrawingSnipDiagonalRect:
+                case ImageActionType.DiagonalSnipRectangle:
                     shapeCreator = new DiagonalSnipRectangleCreator();
                     break;
-                case ImageActionType.DrawingSnipSameSideRect:
+                case ImageActionType.SameSideSnipRectangle:
                     shapeCreator = new SameSideSnipRectangleCreator();
                     break;
-                case ImageActionType.DrawingPlaque:
+                case ImageActionType.Plaque:
                     shapeCreator = new PlaqueCreator();
                     break;
-                case ImageActionType.DrawingJaggedRect:
+                case ImageActionType.JaggedRectangle:
                     shapeCreator = new JaggedRectCreator();
                     break;
-                case ImageActionType.DrawingOval:
+                case ImageActionType.Oval:
                     shapeCreator = new OvalCreator();
                     break;
-                case ImageActionType.DrawingPie:
+                case ImageActionType.Pie:
                     shapeCreator = new PieCreator();
                     break;
-                case ImageActionType.DrawingArc:
+                case ImageActionType.Arc:
                     shapeCreator = new ArcCreator();
                     break;
-                case ImageActionType.DrawingArc2:
+                case ImageActionType.Arc2:
                     shapeCreator = new Arc2Creator();
                     break;
-                case ImageActionType.DrawingBlockArc:
+                case ImageActionType.BlockArc:
                     shapeCreator = new BlockArcCreator();
                     break;
-                case ImageActionType.DrawingChordArc:
+                case ImageActionType.Chord:
                     shapeCreator = new ChordCreator();
                     break;
-                case ImageActionType.DrawingStadium:
+                case ImageActionType.Stadium:
                     shapeCreator = new StadiumCreator();
                     break;
-                case ImageActionType.DrawingSemiStadium:
+                case ImageActionType.SemiStadium:
                     shapeCreator = new SemiStadiumCreator();
                     break;
-                case ImageActionType.DrawingCalloutRect:
+                case ImageActionType.CalloutRect:
                     shapeCreator = new CalloutRectCreator();
                     break;
-                case ImageActionType.DrawingCalloutRoundRect:
+                case ImageActionType.CalloutRoundRect:
                     shapeCreator = new CalloutRoundRectCreator();
                     break;
-                case ImageActionType.DrawingCalloutOval:
+                case ImageActionType.CalloutOval:
                     shapeCreator = new CalloutOvalCreator();
                     break;
-                case ImageActionType.DrawingCalloutRectLine:
+                case ImageActionType.CalloutRectLine:
                     // The flag chooses between the rectangle-bordered and plain variant of the
                     // same callout-line tool; the same split applies to the next three cases.
                     shapeCreator = new CalloutLineCreator(true);
                     break;
-                case ImageActionType.DrawingCalloutLine:
+                case ImageActionType.CalloutRectLine_NoBorder:
                     shapeCreator = new CalloutLineCreator(false);
                     break;
-                case ImageActionType.DrawingCalloutRectLine2:
+                case ImageActionType.CalloutRectLine2:
                     shapeCreator = new CalloutLine2Creator(true);
                     break;
-                case ImageActionType.DrawingCalloutLine2:
+                case ImageActionType.CalloutRectLine2_NoBorder:
                     shapeCreator = new CalloutLine2Creator(false);
                     break;
-                case ImageActionType.DrawingCalloutRectLine1Bar:
+                case ImageActionType.CalloutRectLine1BarH:
                     // Orientation is the only difference between the two one-bar callout variants.
                     shapeCreator = new CalloutLine1BarCreator(LineOrientation.Horizontal);
                     break;
-                case ImageActionType.DrawingCalloutLine1Bar:
+                case ImageActionType.CalloutRectLine1BarV:
                     shapeCreator = new CalloutLine1BarCreator(LineOrientation.Vertical);
                     break;
-                case ImageActionType.DrawingCalloutOval2:
+                case ImageActionType.CalloutOvalCurve:
                     shapeCreator = new CalloutOvalCurveCreator();
                     break;
-                case ImageActionType.DrawingCalloutOvalLine:
+                case ImageActionType.CalloutOvalLine:
                     shapeCreator = new CalloutOvalLineCreator();
                     break;
-                case ImageActionType.DrawingCalloutOvalLine2:
+                case ImageActionType.CalloutOvalLine2:
                     shapeCreator = new CalloutOvalLine2Creator();
                     break;
-                case ImageActionType.DrawingCalloutCloud:
+                case ImageActionType.CalloutCloud:
                     shapeCreator = new CalloutCloudCreator();
                     break;
-                case ImageActionType.DrawingPicture:
+                case ImageActionType.Image:
                     shapeCreator = new ImageCreator();
                     break;
-                case ImageActionType.DrawingText:
+                case ImageActionType.Text:
                     // Only text, dimension and leader tools receive the special-character symbol
                     // settings.
                     shapeCreator = new TextCreator(_settings.SpecialCharSymbolSettings);
                     break;
-                case ImageActionType.DrawingBlockArrowUp:
+                case ImageActionType.BlockArrowRight:
                     shapeCreator = new BlockArrowCreator(ArrowDirection.Right);
                     break;
-                case ImageActionType.DrawingBlockArrowDown:
+                case ImageActionType.BlockArrowDown:
                     shapeCreator = new BlockArrowCreator(ArrowDirection.Down);
                     break;
-                case ImageActionType.DrawingBlockArrowDouble:
-                    shapeCreator = new BlockArrowDoubleCreator(ArrowDirection.HorizontalDouble);
+                case ImageActionType.BlockArrowLeftRight:
+                    shapeCreator = new BlockArrowDoubleCreator(ArrowDirection.LeftRight);
                     break;
-                case ImageActionType.DrawingBlockArrowDoubleUpDown:
-                    shapeCreator = new BlockArrowDoubleCreator(ArrowDirection.VerticalDouble);
+                case ImageActionType.BlockArrowUpDown:
+                    shapeCreator = new BlockArrowDoubleCreator(ArrowDirection.UpDown);
                     break;
-                case ImageActionType.DrawingBlockArrow:
+                case ImageActionType.BlockArrowL:
                     shapeCreator = new BlockArrowLCreator();
                     break;
-                case ImageActionType.DrawingFlatArrow:
+                case ImageActionType.FlatArrowRight:
                     shapeCreator = new FlatArrowCreator(ArrowDirection.Right);
                     break;
-                case ImageActionType.DrawingFlatArrow2:
+                case ImageActionType.FlatArrow2Right:
                     shapeCreator = new FlatArrow2Creator(ArrowDirection.Right);
                     break;
-                case ImageActionType.DrawingPentagonArrow:
+                case ImageActionType.PentagonArrow:
                     shapeCreator = new PentagonArrowCreator(ArrowDirection.Right);
                     break;
-                case ImageActionType.DrawingChevron:
+                case ImageActionType.Chevron:
                     shapeCreator = new ChevronCreator(ArrowDirection.Right);
                     break;
-                case ImageActionType.DrawingArrowHead:
+                case ImageActionType.ArrowHead:
                     shapeCreator = new ArrowHeadCreator(ArrowDirection.Left);
                     break;
-                case ImageActionType.DrawingArrowHead2:
+                case ImageActionType.ArrowHead2:
                     shapeCreator = new ArrowHead2Creator(ArrowDirection.Left);
                     break;
-                case ImageActionType.DrawingArrowCallout:
+                case ImageActionType.ArrowCalloutRight:
                     shapeCreator = new ArrowCalloutCreator(ArrowDirection.Right);
                     break;
-                case ImageActionType.DrawingArrowCalloutDoubleHorizontal:
+                case ImageActionType.ArrowCalloutDown:
                     shapeCreator = new ArrowCalloutCreator(ArrowDirection.Down);
                     break;
-                case ImageActionType.DrawingNotchedArrow:
+                case ImageActionType.NotchedArrowRight:
                     shapeCreator = new NotchedArrowCreator(ArrowDirection.Right);
                     break;
-                case ImageActionType.DrawingLinearDimension:
+                case ImageActionType.LinearDimension:
                     // Reads the document's scale info and length units now, so a scale defined
                     // after this point is not seen by a creator that already exists.
                     shapeCreator = new LinearDimensionCreator(_settings.SpecialCharSymbolSettings, _settings.EditSettings, _settings.UnitSettings.LengthUnits, _picDoc.ScaleInfo);
                     break;
-                case ImageActionType.DrawingLeaderLine:
+                case ImageActionType.LeaderLine:
                     shapeCreator = new LeaderLineCreator(_settings.SpecialCharSymbolSettings, _configShapeProperties);
                     break;
-                case ImageActionType.DrawingDirectionalArrowLine:
+                case ImageActionType.AngularDimension:
                     shapeCreator = new AngularDimensionCreator(_settings.SpecialCharSymbolSettings, _configShapeProperties);
                     break;
-                case ImageActionType.DrawingCardinalSpline:
+                case ImageActionType.SplineCurve:
                     shapeCreator = new CardinalSplineCreator();
                     break;
-                case ImageActionType.DrawingBezier:
+                case ImageActionType.BezierCurve:
                     shapeCreator = new BezierCurveCreator();
                     break;
-                case ImageActionType.DrawingTriangle:
+                case ImageActionType.Triangle:
                     shapeCreator = new RegularPolygonCreator(ShapeType.Triangle);
                     break;
-                case ImageActionType.DrawingIsosTriangle:
-                    shapeCreator = new RegularPolygonCreator(ShapeType.IsosTriangle);
+                case ImageActionType.Octagon:
+                    shapeCreator = new RegularPolygonCreator(ShapeType.Octagon);
                     break;
-                case ImageActionType.DrawingDiamond:
+                case ImageActionType.Diamond:
                     shapeCreator = new RegularPolygonCreator(ShapeType.Diamond);
                     break;
-                case ImageActionType.DrawingPentagon:
+                case ImageActionType.Pentagon:
                     shapeCreator = new RegularPolygonCreator(ShapeType.Pentagon);
                     break;
-                case ImageActionType.DrawingHexagon:
+                case ImageActionType.Hexagon:
                     shapeCreator = new RegularPolygonCreator(ShapeType.Hexagon);
                     break;
-                case ImageActionType.DrawingStar4:
-                    shapeCreator = new StarPolygonCreator(ShapeType.Star4);
+                case ImageActionType.Star24:
+                    shapeCreator = new StarPolygonCreator(ShapeType.Star24);
                     break;
-                case ImageActionType.DrawingStar5:
-                    shapeCreator = new StarPolygonCreator(ShapeType.Star5);
+                case ImageActionType.Star32:
+                    shapeCreator = new StarPolygonCreator(ShapeType.Star32);
                     break;
-                case ImageActionType.DrawingStar6:
-                    shapeCreator = new StarPolygonCreator(ShapeType.Star6);
+                case ImageActionType.Star48:
+                    shapeCreator = new StarPolygonCreator(ShapeType.Star48);
                     break;
-                case ImageActionType.DrawingStar7:
-                    shapeCreator = new StarPolygonCreator(ShapeType.Star7);
+                case ImageActionType.Star64:
+                    shapeCreator = new StarPolygonCreator(ShapeType.Star64);
                     break;
-                case ImageActionType.DrawingStar8:
+                case ImageActionType.Star8:
                     shapeCreator = new StarPolygonCreator(ShapeType.Star8);
                     break;
-                case ImageActionType.DrawingStar10:
+                case ImageActionType.Star10:
                     shapeCreator = new StarPolygonCreator(ShapeType.Star10);
                     break;
-                case ImageActionType.DrawingStar12:
+                case ImageActionType.Star12:
                     shapeCreator = new StarPolygonCreator(ShapeType.Star12);
                     break;
-                case ImageActionType.DrawingExplosion1:
-                    shapeCreator = new ExplosionCreator(ExplosionShapeType.Explosion1);
+                case ImageActionType.Explosion1:
+                    shapeCreator = new ExplosionCreator(ExplosionShapeType.Type1);
                     break;
-                case ImageActionType.DrawingExplosion2:
-                    shapeCreator = new ExplosionCreator(ExplosionShapeType.Explosion2);
+                case ImageActionType.Explosion2:
+                    shapeCreator = new ExplosionCreator(ExplosionShapeType.Type2);
                     break;
-                case ImageActionType.DrawingPixelationRect:
+                case ImageActionType.PixelationRect:
                     shapeCreator = new RectangularPixelationCreator();
                     break;
-                case ImageActionType.DrawingPixelationOval:
+                case ImageActionType.PixelationOval:
                     shapeCreator = new OvalPixelationCreator();
                     break;
-                case ImageActionType.DrawingPixelationFreehand:
+                case ImageActionType.PixelationPolygon:
                     shapeCreator = new PolygonPixelationCreator();
                     break;
-                case ImageActionType.DrawingBlurRect:
+                case ImageActionType.BlurRect:
                     shapeCreator = new RectangularBlurCreator();
                     break;
-                case ImageActionType.DrawingBlurOval:
+                case ImageActionType.BlurOval:
                     shapeCreator = new OvalBlurCreator();
                     break;
-                case ImageActionType.DrawingBlurFreehand:
+                case ImageActionType.BlurPolygon:
                     shapeCreator = new PolygonBlurCreator();
                     break;
-                case ImageActionType.DrawingHighlighterRect:
+                case ImageActionType.HighlighterRect:
                     shapeCreator = new RectangluarHighlighterCreator(_configShapeProperties);
                     break;
-                case ImageActionType.DrawingHighlighterFreehand:
+                case ImageActionType.HighlighterPolygon:
                     shapeCreator = new PolygonHighlighterCreator(_configShapeProperties);
                     break;
-                case ImageActionType.DrawingNumberStamp:
+                case ImageActionType.NumberStamp:
                     // Stamp creators get the document so that a number or letter sequence can be
                     // kept per document rather than per creator.
                     shapeCreator = new NumberStampCreator(_picDoc, _settings.NumberStampSettings);
                     break;
-                case ImageActionType.DrawingLetterStamp:
+                case ImageActionType.LetterStamp:
                     shapeCreator = new LetterStampCreator(_picDoc, _settings.LetterStampSettings);
                     break;
-                case ImageActionType.DrawingCustomTool:
+                case ImageActionType.Extended:
                     // The custom tool comes from the action info itself rather than from the
                     // factory's settings, so it must be filled in for this action type.
                     shapeCreator = new CustomToolCreator(actionInfo.CustomToolItem);

@@ -106,7 +106,7 @@ namespace minoTec.Editor
                 // The handle sits on the top edge of the bar, centered horizontally.
                 PointF ptAdjust = new PointF(ctCenter.X, r.Y);
                 _controlPointManager.AddControlPoint(
-                    ControlPointType.ScaleBarRectRound, ptAdjust);
+                    ControlPointType.ScaleBarThickness, ptAdjust);
             }
         }
 
@@ -117,7 +117,7 @@ namespace minoTec.Editor
             // override.
             if (_shape is ShapeScaleBar
                 && _controlPointManager.GetControlPoint(
-                ControlPointType.ScaleBarRectRound, out pt))
+                ControlPointType.ScaleBarThickness, out pt))
             {
                 pt = CoordConverterHelper.Image2View(_imageSpaceConverter, pt);
                 _selectedShapeDrawer.DrawDiamondPoint(g, pt);
@@ -141,7 +141,7 @@ namespace minoTec.Editor
 
             switch (ptControl.Type)
             {
-                case ControlPointType.ScaleBarRectRound:
+                case ControlPointType.ScaleBarThickness:
                     // The thickness is the distance from the bar center up to the pointer. For
                     // example, a center y of 50 and a pointer at 44 give a thickness of 6.
                     double yOffset = ctCenter.Y - pt.Y;
@@ -176,7 +176,7 @@ namespace minoTec.Editor
 
             switch (ptControl.Type)
             {
-                case ControlPointType.ScaleBarRectRound:
+                case ControlPointType.ScaleBarThickness:
                     double yOffset = ctCenter.Y - pt.Y;
 
                     // This uses the same bounds as the direct edit, but the change is only

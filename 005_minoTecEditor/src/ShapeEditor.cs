@@ -324,7 +324,7 @@ namespace minoTec.Editor
 
             PointF ptRotationControl;
             // When the shape has no rotation handle, the method returns 0.
-            if (_controlPointManager.GetControlPoint(ControlPointType.Rotate, out ptRotationControl))
+            if (_controlPointManager.GetControlPoint(ControlPointType.Rotation, out ptRotationControl))
             {
                 rotation = CalcRotation(_shape, ptRotationControl, xNew, yNew);
             }
@@ -387,7 +387,7 @@ namespace minoTec.Editor
             {
                 RectangleF rBody = GetBodyBox();
                 PointF ptRotationControl;
-                if (_controlPointManager.GetControlPoint(ControlPointType.Rotate, out ptRotationControl))
+                if (_controlPointManager.GetControlPoint(ControlPointType.Rotation, out ptRotationControl))
                 {
                     rBody = CoordConverterHelper.Image2View(_imageSpaceConverter, rBody);
                     ptRotationControl = CoordConverterHelper.Image2View(_imageSpaceConverter, ptRotationControl);
@@ -407,7 +407,7 @@ namespace minoTec.Editor
                 UtilGraphic.RelateToPoint(ref r, ptCenter);
 
                 PointF ptRotationControl;
-                if (_controlPointManager.GetControlPoint(ControlPointType.Rotate, out ptRotationControl))
+                if (_controlPointManager.GetControlPoint(ControlPointType.Rotation, out ptRotationControl))
                 {
                     ptRotationControl = CoordConverterHelper.Image2View(_imageSpaceConverter, ptRotationControl);
                     // The handle is shifted by the same center as the frame, so both are drawn in
@@ -452,7 +452,7 @@ namespace minoTec.Editor
         protected virtual void MoveRotationControlPointTo(IShape shape, float x, float y)
         {
             PointF ptRotateControl;
-            if (_controlPointManager.GetControlPoint(ControlPointType.Rotate, out ptRotateControl))
+            if (_controlPointManager.GetControlPoint(ControlPointType.Rotation, out ptRotateControl))
             {
                 // The preview sets the absolute angle on the clone directly, rather than the
                 // change that MoveRotationControlPointTo(float, float) sends.
@@ -496,7 +496,7 @@ namespace minoTec.Editor
         protected virtual void MoveRotationControlPointTo(float x, float y)
         {
             PointF ptRotateControl;
-            if (_controlPointManager.GetControlPoint(ControlPointType.Rotate, out ptRotateControl))
+            if (_controlPointManager.GetControlPoint(ControlPointType.Rotation, out ptRotateControl))
             {
                 // The notifier is given the change relative to the current angle, not the absolute
                 // angle. For example, going from 30 to 75 degrees sends 45.
@@ -577,7 +577,7 @@ namespace minoTec.Editor
             {
                 RectangleF rectBody = GetBodyBox();
                 PointF ptRotate = CalcRotationControlPointPos(rectBody);
-                _controlPointManager.SetControlPoint(ControlPointType.Rotate, ptRotate);
+                _controlPointManager.SetControlPoint(ControlPointType.Rotation, ptRotate);
             }
 
         }
@@ -649,7 +649,7 @@ namespace minoTec.Editor
                 {
                     MoveFrameControlPointTo(shape, ptControl.Type, x, y);
                 }
-                else if (ptControl.Type == ControlPointType.Rotate)
+                else if (ptControl.Type == ControlPointType.Rotation)
                 {
                     MoveRotationControlPointTo(shape, x, y);
                 }
@@ -690,7 +690,7 @@ namespace minoTec.Editor
                 {
                     MoveFrameControlPointTo(ptControl.Type, x, y);
                 }
-                else if (ptControl.Type == ControlPointType.Rotate)
+                else if (ptControl.Type == ControlPointType.Rotation)
                 {
                     MoveRotationControlPointTo(x, y);
                 }
@@ -720,7 +720,7 @@ namespace minoTec.Editor
             // Rotates the shape's new center about the old center by the shape's angle and
             // translates the shape by the difference. For example, at 90 degrees, a center that
             // moved from (0,0) to (10,0) ends up at (0,10).
-            Transformer transformer = new Transformer(UnitConverter.Degree2Radian(rotation), 1, 1, 0, 0, ptCenter.X, ptCenter.Y);
+            SimpleTransformer transformer = new SimpleTransformer(rotation, ptCenter.X, ptCenter.Y);
             PointF c0 = shape.Center;
             PointF c1 = shape.Center;
             transformer.TransformPoint(ref c1);
@@ -734,7 +734,7 @@ namespace minoTec.Editor
         /// </summary>
         protected void AdjustCenterForShape(ref RectangleF r, double rotation, PointF ptCenter)
         {
-            Transformer transformer = new Transformer(UnitConverter.Degree2Radian(rotation), 1, 1, 0, 0, ptCenter.X, ptCenter.Y);
+            SimpleTransformer transformer = new SimpleTransformer(rotation, ptCenter.X, ptCenter.Y);
             PointF c0 = UtilGraphic.CalcRectangleFCenter(r);
             PointF c1 = c0;
             transformer.TransformPoint(ref c1);
@@ -748,7 +748,7 @@ namespace minoTec.Editor
         /// </summary>
         protected virtual void AdjustCenterForBox(RectangleF rBox, double rotation, PointF ptCenter)
         {
-            Transformer transformer = new Transformer(UnitConverter.Degree2Radian(rotation), 1, 1, 0, 0, ptCenter.X, ptCenter.Y);
+            SimpleTransformer transformer = new SimpleTransformer(rotation, ptCenter.X, ptCenter.Y);
             PointF c0 = UtilGraphic.GetRectangleCenter(rBox);
             PointF c1 = c0;
             transformer.TransformPoint(ref c1);
@@ -761,7 +761,7 @@ namespace minoTec.Editor
             // This relies on Frame0 through Frame7 being consecutive enum values. They run
             // clockwise from the top-left: 0 top-left, 1 top, 2 top-right, 3 right, 4
             // bottom-right, 5 bottom, 6 bottom-left, 7 left.
-            if (type >= ControlPointType.Frame0 && type <= ControlPointType.Frame7)
+            if (type >= ControlPointType.FrameLeftTop && type <= ControlPointType.FrameLeft)
             {
                 result = true;
             }
@@ -777,28 +777,28 @@ namespace minoTec.Editor
 
             switch (type)
             {
-                case ControlPointType.Frame0:
+                case ControlPointType.FrameLeftTop:
                     left = x; top = y;
                     break;
-                case ControlPointType.Frame1:
+                case ControlPointType.FrameTop:
                     top = y;
                     break;
-                case ControlPointType.Frame2:
+                case ControlPointType.FrameRightTop:
                     right = x; top = y;
                     break;
-                case ControlPointType.Frame3:
+                case ControlPointType.FrameRight:
                     right = x;
                     break;
-                case ControlPointType.Frame4:
+                case ControlPointType.FrameRightBottom:
                     right = x; bottom = y;
                     break;
-                case ControlPointType.Frame5:
+                case ControlPointType.FrameBottom:
                     bottom = y;
                     break;
-                case ControlPointType.Frame6:
+                case ControlPointType.FrameLeftBottom:
                     left = x; bottom = y;
                     break;
-                case ControlPointType.Frame7:
+                case ControlPointType.FrameLeft:
                     left = x;
                     break;
                 default:
@@ -830,7 +830,7 @@ namespace minoTec.Editor
             // and a drag is in progress.
             if (!ShapeSupportsRotation())
                 return false;
-            if (_currentControlPoint == null || (_currentControlPoint.Type != ControlPointType.Rotate))
+            if (_currentControlPoint == null || (_currentControlPoint.Type != ControlPointType.Rotation))
                 return false;
             if (!_dragShape.IsDragging)
                 return false;
@@ -893,17 +893,17 @@ namespace minoTec.Editor
             // return false.
             switch (type)
             {
-                case ControlPointType.Frame0:
-                    result = _controlPointManager.GetControlPoint(ControlPointType.Frame4, out pt);
+                case ControlPointType.FrameLeftTop:
+                    result = _controlPointManager.GetControlPoint(ControlPointType.FrameRightBottom, out pt);
                     break;
-                case ControlPointType.Frame2:
-                    result = _controlPointManager.GetControlPoint(ControlPointType.Frame6, out pt);
+                case ControlPointType.FrameRightTop:
+                    result = _controlPointManager.GetControlPoint(ControlPointType.FrameLeftBottom, out pt);
                     break;
-                case ControlPointType.Frame4:
-                    result = _controlPointManager.GetControlPoint(ControlPointType.Frame0, out pt);
+                case ControlPointType.FrameRightBottom:
+                    result = _controlPointManager.GetControlPoint(ControlPointType.FrameLeftTop, out pt);
                     break;
-                case ControlPointType.Frame6:
-                    result = _controlPointManager.GetControlPoint(ControlPointType.Frame2, out pt);
+                case ControlPointType.FrameLeftBottom:
+                    result = _controlPointManager.GetControlPoint(ControlPointType.FrameRightTop, out pt);
                     break;
 
 

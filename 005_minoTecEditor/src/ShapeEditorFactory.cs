@@ -85,306 +85,306 @@ namespace minoTec.Editor
             // default and gets no editor.
             switch (shape.Type)
             {
-                case (int)ShapeType.PolylineType:
+                case (int)ShapeType.Line:
                     editor = new PolylineEditor();
                     break;
 
-                case (int)ShapeType.ElbowLineType:
+                case (int)ShapeType.ElbowLine:
                     editor = new ElbowLineEditor();
                     break;
 
-                case (int)ShapeType.PolygonType:
+                case (int)ShapeType.Polygon:
                     editor = new PolygonEditor();
                     break;
 
-                case (int)ShapeType.SmoothPolygonType:
+                case (int)ShapeType.SmoothPolygon:
                     editor = new SmoothPolygonEditor();
                     break;
 
-                case (int)ShapeType.CloudType:
+                case (int)ShapeType.Cloud:
                     editor = new CloudEditor();
                     break;
 
-                case (int)ShapeType.CrossType:
+                case (int)ShapeType.Cross:
                     editor = new CrossEditor();
                     break;
 
-                case (int)ShapeType.DiagonalStripeType:
+                case (int)ShapeType.DiagonalStripe:
                     editor = new DiagonalStripeEditor();
                     break;
 
-                case (int)ShapeType.TrapezoidType:
+                case (int)ShapeType.Trapezoid:
                     editor = new TrapezoidEditor();
                     break;
 
-                case (int)ShapeType.ParallelogramType:
+                case (int)ShapeType.Parallelogram:
                     editor = new ParallelogramEditor();
                     break;
 
-                case (int)ShapeType.LShapeType:
+                case (int)ShapeType.L:
                     editor = new LShapeEditor();
                     break;
 
-                case (int)ShapeType.TShapeType:
+                case (int)ShapeType.T:
                     editor = new TShapeEditor();
                     break;
 
-                case (int)ShapeType.RibbonType:
+                case (int)ShapeType.Ribbon:
                     editor = new RibbonEditor();
                     break;
 
-                case (int)ShapeType.SemiRibbonType:
+                case (int)ShapeType.SemiRibbon:
                     editor = new SemiRibbonEditor();
                     break;
 
-                case (int)ShapeType.CardinalSplineType:
+                case (int)ShapeType.CardinalSpline:
                     editor = new CardinalSplineEditor();
                     break;
 
-                case (int)ShapeType.BezierCurveType:
+                case (int)ShapeType.BezierCurve:
                     editor = new BezierCurveEditor();
                     break;
 
-                case (int)ShapeType.CubicBezierCurveType:
+                case (int)ShapeType.CubicBezierCurve:
                     editor = new CubicBezierCurveEditor();
                     break;
 
-                case (int)ShapeType.RectangleType:
+                case (int)ShapeType.Rectangle:
                     // A plain rectangle is split by its IsRounded flag, so one ShapeType value can
                     // map to two editor classes.
                     editor = (IsRoundRectangle(shape) ? new RoundRectangleEditor() : new RectangleEditor());
                     break;
 
-                case (int)ShapeType.RoundRectangleType:
+                case (int)ShapeType.DiagonalRoundRectangle:
                     // RoundRectangleType gets the diagonal round-rectangle editor. The plain
                     // rounded rectangle is handled through RectangleType above.
                     editor = new DiagonalRoundRectangleEditor();
                     break;
 
-                case (int)ShapeType.SameSideRoundRectangleType:
+                case (int)ShapeType.SameSideRoundRectangle:
                     editor = new SameSideRoundRectangleEditor();
                     break;
 
-                case (int)ShapeType.DiagonalSnipRectangleType:
+                case (int)ShapeType.DiagonalSnipRectangle:
                     editor = new DiagonalSnipRectangleEditor();
                     break;
 
-                case (int)ShapeType.SameSideSnipRectangleType:
+                case (int)ShapeType.SameSideSnipRectangle:
                     editor = new SameSideSnipRectangleEditor();
                     break;
 
-                case (int)ShapeType.PlaqueType:
+                case (int)ShapeType.Plaque:
                     editor = new PlaqueEditor();
                     break;
 
-                case (int)ShapeType.JaggedRoundRectangleType:
+                case (int)ShapeType.JaggedRectangle:
                     editor = new JaggedRectEditor();
                     break;
 
-                case (int)ShapeType.SignShapeType:
+                case (int)ShapeType.Image:
                     // Sign shapes reuse the plain rectangle editor rather than a dedicated one.
                     editor = new RectangleEditor();
                     break;
 
-                case (int)ShapeType.OvalType:
+                case (int)ShapeType.Oval:
                     editor = new OvalEditor();
                     break;
 
-                case (int)ShapeType.PieType:
+                case (int)ShapeType.Pie:
                     editor = new PieEditor();
                     break;
 
-                case (int)ShapeType.ArcType:
+                case (int)ShapeType.Arc:
                     editor = new ArcEditor();
                     break;
 
-                case (int)ShapeType.Arc2Type:
+                case (int)ShapeType.Arc2:
                     editor = new Arc2Editor();
                     break;
 
-                case (int)ShapeType.BlockArcType:
+                case (int)ShapeType.BlockArc:
                     editor = new BlockArcEditor();
                     break;
 
-                case (int)ShapeType.ChordType:
+                case (int)ShapeType.Chord:
                     editor = new ChordEditor();
                     break;
 
-                case (int)ShapeType.StadiumType:
+                case (int)ShapeType.Stadium:
                     editor = new StadiumEditor();
                     break;
 
-                case (int)ShapeType.SemiStadiumType:
+                case (int)ShapeType.SemiStadium:
                     editor = new SemiStadiumEditor();
                     break;
 
-                case (int)ShapeType.CalloutBoxRectType:
+                case (int)ShapeType.CalloutBoxRect:
                     editor = new CalloutBoxRectEditor();
                     break;
 
-                case (int)ShapeType.CalloutBoxRoundRectType:
+                case (int)ShapeType.CalloutBoxRoundRect:
                     editor = new CalloutBoxRoundRectEditor();
                     break;
 
-                case (int)ShapeType.CalloutBoxOvalType:
+                case (int)ShapeType.CalloutBoxOval:
                     editor = new CalloutBoxOvalEditor();
                     break;
 
-                case (int)ShapeType.CalloutBoxLineType:
+                case (int)ShapeType.CalloutBoxRectLine:
                     editor = new CalloutBoxLineEditor();
                     break;
 
-                case (int)ShapeType.CalloutBoxLine2Type:
+                case (int)ShapeType.CalloutBoxRectLine2:
                     editor = new CalloutBoxLine2Editor();
                     break;
 
-                case (int)ShapeType.CalloutBoxLine1BarType:
+                case (int)ShapeType.CalloutBoxRectLine1Bar:
                     editor = new CalloutBoxLine1BarEditor();
                     break;
 
-                case (int)ShapeType.CalloutBoxOvalCurveType:
+                case (int)ShapeType.CalloutBoxOvalCurve:
                     editor = new CalloutBoxOvalCurveEditor();
                     break;
 
-                case (int)ShapeType.CalloutBoxOvalLineType:
+                case (int)ShapeType.CalloutBoxOvalLine:
                     editor = new CalloutBoxOvalLineEditor();
                     break;
 
-                case (int)ShapeType.CalloutBoxOvalLine2Type:
+                case (int)ShapeType.CalloutBoxOvalLine2:
                     editor = new CalloutBoxOvalLine2Editor();
                     break;
 
-                case (int)ShapeType.CalloutShapeType:
+                case (int)ShapeType.CalloutCloud:
                     editor = new CalloutCloudEditor();
                     break;
 
-                case (int)ShapeType.ArrowShapeType:
+                case (int)ShapeType.BlockArrow:
                 // Shapes of both the arrow-shape type and the arrow-head type are edited by the
                 // same block-arrow editor.
-                case (int)ShapeType.ArrowHeadType:
+                case (int)ShapeType.BlockArrowL:
                     editor = new BlockArrowEditor();
                     break;
 
-                case (int)ShapeType.ArrowDoubleType:
+                case (int)ShapeType.BlockArrowDouble:
                     editor = new BlockArrowDoubleEditor();
                     break;
 
-                case (int)ShapeType.FlatArrowType:
+                case (int)ShapeType.FlatArrow:
                     editor = new FlatArrowEditor();
                     break;
 
-                case (int)ShapeType.FlatArrow2Type:
+                case (int)ShapeType.FlatArrow2:
                     editor = new FlatArrow2Editor();
                     break;
 
-                case (int)ShapeType.PentagonArrowType:
+                case (int)ShapeType.PentagonArrow:
                     editor = new PentagonArrowEditor();
                     break;
 
-                case (int)ShapeType.ChevronArrowType:
+                case (int)ShapeType.ChevronArrow:
                     editor = new ChevronEditor();
                     break;
 
-                case (int)ShapeType.ArrowHeadCurveType:
+                case (int)ShapeType.ArrowHead:
                     editor = new ArrowHeadEditor();
                     break;
 
-                case (int)ShapeType.ArrowHeadLineType:
+                case (int)ShapeType.ArrowHead2:
                     editor = new ArrowHead2Editor();
                     break;
 
-                case (int)ShapeType.ArrowCalloutType:
+                case (int)ShapeType.ArrowCallout:
                     editor = new ArrowCalloutEditor();
                     break;
 
-                case (int)ShapeType.NotchedArrowType:
+                case (int)ShapeType.NotchedArrow:
                     editor = new NotchedArrowEditor();
                     break;
 
-                case (int)ShapeType.LinearDimensionType:
+                case (int)ShapeType.LinearDimension:
                     editor = new LinearDimensionEditor();
                     break;
 
-                case (int)ShapeType.LeaderLineType:
+                case (int)ShapeType.LeaderLine:
                     editor = new LeaderLineEditor();
                     break;
 
-                case (int)ShapeType.AngularDimensionType:
+                case (int)ShapeType.AngularDimension:
                     // This is the only editor that takes settings at construction. It throws if
                     // Init was not called with settings.
                     editor = new AngularDimensionEditor(_settings.EditSettings);
                     break;
 
-                case (int)ShapeType.TextType:
+                case (int)ShapeType.Text:
                     editor = new TextEditor();
                     break;
 
                 //正多边形
-                case (int)ShapeType.Polygon3Type:
-                case (int)ShapeType.Polygon4Type:
-                case (int)ShapeType.Polygon5Type:
-                case (int)ShapeType.Polygon6Type:
-                case (int)ShapeType.Polygon8Type:
+                case (int)ShapeType.Triangle:
+                case (int)ShapeType.Diamond:
+                case (int)ShapeType.Pentagon:
+                case (int)ShapeType.Hexagon:
+                case (int)ShapeType.Octagon:
                     // One editor class serves all regular polygons. It receives the concrete type
                     // so it can tell the side count apart.
                     editor = new RegularPolygonEditor((ShapeType)shape.Type);
                     break;
 
                 //星形
-                case (int)ShapeType.Star4Type:
-                case (int)ShapeType.Star5Type:
-                case (int)ShapeType.Star6Type:
-                case (int)ShapeType.Star7Type:
-                case (int)ShapeType.Star8Type:
-                case (int)ShapeType.Star10Type:
-                case (int)ShapeType.Star12Type:
+                case (int)ShapeType.Star24:
+                case (int)ShapeType.Star32:
+                case (int)ShapeType.Star48:
+                case (int)ShapeType.Star64:
+                case (int)ShapeType.Star8:
+                case (int)ShapeType.Star10:
+                case (int)ShapeType.Star12:
                     // The star type is passed through so one editor class can serve every point
                     // count listed.
                     editor = new StarPolygonEditor((ShapeType)shape.Type);
                     break;
 
                 //地图比例尺
-                case (int)ShapeType.ScaleBarType:
+                case (int)ShapeType.ScaleBar:
                     editor = new ScaleBarEditor();
                     break;
 
                 //马赛克
-                case (int)ShapeType.RectPixelsType:
+                case (int)ShapeType.RectangularPixelation:
                     editor = new RectangularPixelationEditor();
                     break;
 
-                case (int)ShapeType.OvalPixelsType:
+                case (int)ShapeType.OvalPixelation:
                     editor = new OvalPixelationEditor();
                     break;
 
-                case (int)ShapeType.PolygonPixelsType:
+                case (int)ShapeType.PolygonPixelation:
                     editor = new PolygonPixelationEditor();
                     break;
 
                 //模糊
-                case (int)ShapeType.RectBluringType:
+                case (int)ShapeType.RectangularBlur:
                     editor = new RectangularBlurEditor();
                     break;
 
-                case (int)ShapeType.OvalBluringType:
+                case (int)ShapeType.OvalBlur:
                     editor = new OvalBlurEditor();
                     break;
 
-                case (int)ShapeType.PolygonBluringType:
+                case (int)ShapeType.PolygonBlur:
                     editor = new PolygonBlurEditor();
                     break;
 
                 //高亮
-                case (int)ShapeType.RectHighlighterType:
+                case (int)ShapeType.RectangularHighlighter:
                     editor = new RectangularHighlighterEditor();
                     break;
 
-                case (int)ShapeType.PolygonHighlighterType:
+                case (int)ShapeType.PolygonHighlighter:
                     editor = new PolygonHighlighterEditor();
                     break;
 
                 //图元组
-                case (int)ShapeType.GroupShapeType:
+                case (int)ShapeType.Group:
                     editor = new GroupShapeEditor();
                     break;
 

@@ -90,7 +90,7 @@ namespace minoTec.Editor
             {
                 bool bReady = false;
                 if (_currentActionInfo != null &&
-                    _currentActionInfo.ActionType == ImageActionType.Edit &&
+                    _currentActionInfo.ActionType == ImageActionType.Select &&
                     _currentActionInfo.SubActionType == SubActionType.FormatPainter)
                 {
                     bReady = true;
@@ -468,14 +468,13 @@ namespace minoTec.Editor
                                 SelectNext();
                                 break;
 
-                            // Ctrl+[ pairs with a font-and-shape decrease, while Ctrl+] pairs with
-                            // a font-only increase. The Ctrl+Shift+comma and Ctrl+Shift+period
-                            // combinations carry the opposite pairing.
+                            // Ctrl+[ and Ctrl+] step the font size by one; Ctrl+Shift+comma and
+                            // Ctrl+Shift+period step to the next defined size.
                             case Keys.OemOpenBrackets:
                                 if (bCtrl)
                                 {
                                     FireEvent_AskToChangeFontSize(coll,
-                                        ChangeFontSizeOperation.DecreaseFontAndShapeSize);
+                                        ChangeFontSizeOperation.DecreaseByOne);
                                 }
                                 break;
 
@@ -483,7 +482,7 @@ namespace minoTec.Editor
                                 if (bCtrl)
                                 {
                                     FireEvent_AskToChangeFontSize(coll,
-                                        ChangeFontSizeOperation.IncreaseFontSize);
+                                        ChangeFontSizeOperation.IncreaseByOne);
                                 }
                                 break;
 
@@ -493,7 +492,7 @@ namespace minoTec.Editor
                                 if (bCtrl && bShift)
                                 {
                                     FireEvent_AskToChangeFontSize(coll,
-                                        ChangeFontSizeOperation.DecreaseFontSize);
+                                        ChangeFontSizeOperation.DecreaseToNextSmaller);
                                 }
                                 break;
 
@@ -501,7 +500,7 @@ namespace minoTec.Editor
                                 if (bCtrl && bShift)
                                 {
                                     FireEvent_AskToChangeFontSize(coll,
-                                        ChangeFontSizeOperation.IncreaseFontAndShapeSize);
+                                        ChangeFontSizeOperation.IncreaseToNextLarger);
                                 }
                                 break;
 
@@ -764,14 +763,14 @@ namespace minoTec.Editor
 
             switch (_currentActionInfo.ActionType)
             {
-                case ImageActionType.Edit:
+                case ImageActionType.Select:
                     // If in edit mode
                     _status = GetEditStatusFromSubActionType(_currentActionInfo.SubActionType);
 
                     break;
 
                 case ImageActionType.AddVertex:
-                case ImageActionType.DeleteVertex:
+                case ImageActionType.DelVertex:
                     // If in Vertex Editor mode
                     _status = EditStatus.EditVertex;
 
@@ -1153,7 +1152,7 @@ namespace minoTec.Editor
 
             switch (_currentActionInfo.ActionType)
             {
-                case ImageActionType.DeleteVertex:
+                case ImageActionType.DelVertex:
                     if (_vertexEditor.HitTestShapeVertex(xImage, yImage) >= 0)
                     {
                         cType = EditCursorType.Delete;

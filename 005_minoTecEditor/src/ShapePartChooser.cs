@@ -178,7 +178,7 @@ namespace minoTec.Editor
             // A linear dimension with no witness line does not show its x2y2 point, so that point
             // must not be picked.
             if (dime != null && 
-                controlPoint.Type == ControlPointType.x2y2_InLinearDimension &&
+                controlPoint.Type == ControlPointType.WitnessLinePoint &&
                 dime.HasWitnessLine == false)
             {
                 return false;

@@ -108,7 +108,7 @@ namespace minoTec.Editor
             _splitDirection = LineOrientation.Horizontal;
             // With Mid the split takes two cuts; whether a result needs only one cut is decided by
             // SplitShapeHelper.IsOneStageSplit.
-            _splitResult = SplitResult.Mid;
+            _splitResult = SplitResult.KeepMid;
 
             // 分割线使用数据
             _jaggedLine = new JaggedLineData();
@@ -289,7 +289,7 @@ namespace minoTec.Editor
 
             List<PointF> pts = GetPointsInViewCoord(offsetX, offsetY);
 
-            UtilDrawing.DrawLines(g, pts.ToArray(), Constants.DefaultHighLightDrawing);
+            UtilDrawing.DrawLines(g, pts.ToArray(), Constants.DefaultHighLightDrawing, 1);
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace minoTec.Editor
 
             List<PointF> pts = GetPointsInViewCoord(offsetX, offsetY);
 
-            UtilDrawing.DrawLines(g, pts.ToArray(), Constants.DefaultHighLightDrawing);
+            UtilDrawing.DrawLines(g, pts.ToArray(), Constants.DefaultHighLightDrawing, 1);
         }
 
         /// <summary>
@@ -334,10 +334,10 @@ namespace minoTec.Editor
             {
                 // Keeping the bottom means the top part is cut off, so the area highlighted is the
                 // one on the other side of the kept part.
-                case SplitResult.Bottom:
+                case SplitResult.KeepSecond:
                     DrawHorizontalCutOffBottomArea(g);
                     break;
-                case SplitResult.Top:
+                case SplitResult.KeepFirst:
                     DrawHorizontalCutOffTopArea(g);
                     break;
                 default:
@@ -375,8 +375,8 @@ namespace minoTec.Editor
 
             // Corners are rotated and moved to view coordinates just like the line points, so the
             // filled polygon lines up with the line for a rotated shape.
-            PointF ptUnrotatedCornerTopLeft = GetCornerPointInViewCoord(RectCorner.TopLeft);
-            PointF ptUnrotatedCornerTopRight = GetCornerPointInViewCoord(RectCorner.TopRight);
+            PointF ptUnrotatedCornerTopLeft = GetCornerPointInViewCoord(RectCorner.LeftTop);
+            PointF ptUnrotatedCornerTopRight = GetCornerPointInViewCoord(RectCorner.RightTop);
 
             // The corner order wraps around the line ends so the polygon does not cross itself:
             // corner, line from left to right, opposite corner.
@@ -397,8 +397,8 @@ namespace minoTec.Editor
 
             List<PointF> pts1InViewCoord = GetPointsInViewCoord(offsetX, offsetY1);
 
-            PointF ptUnrotatedCornerBottomLeft = GetCornerPointInViewCoord(RectCorner.BottomLeft);
-            PointF ptUnrotatedCornerBottomRight = GetCornerPointInViewCoord(RectCorner.BottomRight);
+            PointF ptUnrotatedCornerBottomLeft = GetCornerPointInViewCoord(RectCorner.LeftBottom);
+            PointF ptUnrotatedCornerBottomRight = GetCornerPointInViewCoord(RectCorner.RightBottom);
 
             List<PointF> pts = ConstructPolygonFromPoints(ptUnrotatedCornerBottomLeft, pts1InViewCoord, ptUnrotatedCornerBottomRight);
 
@@ -416,10 +416,10 @@ namespace minoTec.Editor
             {
                 // For a vertical split Bottom stands for keeping the right part, so the left part
                 // is highlighted; Top stands for keeping the left part.
-                case SplitResult.Bottom:
+                case SplitResult.KeepSecond:
                     DrawVerticalCutOffRightArea(g);
                     break;
-                case SplitResult.Top:
+                case SplitResult.KeepFirst:
                     DrawVerticalCutOffLeftArea(g);
                     break;
                 default:
@@ -455,8 +455,8 @@ namespace minoTec.Editor
 
             List<PointF> pts1InViewCoord = GetPointsInViewCoord(offsetX1, offsetY);
 
-            PointF ptUnrotatedCornerTopLeft = GetCornerPointInViewCoord(RectCorner.TopLeft);
-            PointF ptUnrotatedCornerBottomLeft = GetCornerPointInViewCoord(RectCorner.BottomLeft);
+            PointF ptUnrotatedCornerTopLeft = GetCornerPointInViewCoord(RectCorner.LeftTop);
+            PointF ptUnrotatedCornerBottomLeft = GetCornerPointInViewCoord(RectCorner.LeftBottom);
 
             // Vertical lines run from the bottom up, so the polygon starts at the bottom corner
             // and ends at the top corner on the same side.
@@ -477,8 +477,8 @@ namespace minoTec.Editor
 
             List<PointF> pts1InViewCoord = GetPointsInViewCoord(offsetX1, offsetY);
 
-            PointF ptUnrotatedCornerTopRight = GetCornerPointInViewCoord(RectCorner.TopRight);
-            PointF ptUnrotatedCornerBottomRight = GetCornerPointInViewCoord(RectCorner.BottomRight);
+            PointF ptUnrotatedCornerTopRight = GetCornerPointInViewCoord(RectCorner.RightTop);
+            PointF ptUnrotatedCornerBottomRight = GetCornerPointInViewCoord(RectCorner.RightBottom);
 
             List<PointF> pts = ConstructPolygonFromPoints(ptUnrotatedCornerBottomRight, pts1InViewCoord, ptUnrotatedCornerTopRight);
 
@@ -543,7 +543,7 @@ namespace minoTec.Editor
         {
             if (pts != null)
             {
-                UtilDrawing.DrawLines(g, pts.ToArray(), Constants.DefaultHighLightDrawing);
+                UtilDrawing.DrawLines(g, pts.ToArray(), Constants.DefaultHighLightDrawing, 1);
             }
         }
 

@@ -26,7 +26,7 @@ namespace minoTec.Editor
             }
 
             ShapeLine line = shapes[0] as ShapeLine;
-            if (line == null || line.Type != ShapeType.Line)
+            if (line == null || line.Type != (int)ShapeType.Line)
             {
                 return false;
             }
@@ -44,7 +44,7 @@ namespace minoTec.Editor
         public static bool SupportCloseOperation(IShape shape)
         {
             ShapeLine line = shape as ShapeLine;
-            if (line == null || line.Type != ShapeType.Line)
+            if (line == null || line.Type != (int)ShapeType.Line)
             {
                 return false;
             }
@@ -79,8 +79,8 @@ namespace minoTec.Editor
             ShapeLine line2 = shape2 as ShapeLine;
             // Both must be plain line shapes; types derived from ShapeLine with another Type value
             // are refused.
-            if (line1 == null || line1.Type != ShapeType.Line ||
-                line2 == null || line2.Type != ShapeType.Line)
+            if (line1 == null || line1.Type != (int)ShapeType.Line ||
+                line2 == null || line2.Type != (int)ShapeType.Line)
             {
                 return false;
             }

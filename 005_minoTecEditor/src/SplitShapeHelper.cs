@@ -55,7 +55,7 @@ namespace minoTec.Editor
         /// <returns></returns>
         public static bool IsOneStageSplit(SplitResult splitResult)
         {
-            return splitResult == SplitResult.TopOrLeft || splitResult == SplitResult.BottomOrRight;
+            return splitResult == SplitResult.KeepFirst || splitResult == SplitResult.KeepSecond;
         }
 
         #endregion
@@ -90,12 +90,12 @@ namespace minoTec.Editor
                 // dropped.
                 switch (operation.SplitResult)
                 {
-                    case SplitResult.TopOrLeft:
+                    case SplitResult.KeepFirst:
                         // The upper piece takes the jagged line on its bottom side, because that
                         // is where it was cut.
                         newShape1 = CreateJaggedRectangle(rBox, operation.JaggedLine, operation.StartPosition, BoxSide.Bottom);
                         break;
-                    case SplitResult.BottomOrRight:
+                    case SplitResult.KeepSecond:
                         newShape2 = CreateJaggedRectangle(rBox, operation.JaggedLine, operation.StartPosition, BoxSide.Top);
                         break;
                     default:
@@ -147,10 +147,10 @@ namespace minoTec.Editor
             {
                 switch (operation.SplitResult)
                 {
-                    case SplitResult.TopOrLeft:
+                    case SplitResult.KeepFirst:
                         newShape1 = CreateJaggedRectangle(rBox, operation.JaggedLine, operation.StartPosition, BoxSide.Right);
                         break;
-                    case SplitResult.BottomOrRight:
+                    case SplitResult.KeepSecond:
                         newShape2 = CreateJaggedRectangle(rBox, operation.JaggedLine, operation.StartPosition, BoxSide.Left);
                         break;
                     default:
@@ -243,10 +243,10 @@ namespace minoTec.Editor
         {
             return new JaggedRectData
             {
-                LeftSide = { PatternType = JaggedEdgeType.Unknown },
-                TopSide = { PatternType = JaggedEdgeType.Unknown },
-                RightSide = { PatternType = JaggedEdgeType.Unknown },
-                BottomSide = { PatternType = JaggedEdgeType.Unknown }
+                LeftSide = { PatternType = JaggedEdgeType.None },
+                TopSide = { PatternType = JaggedEdgeType.None },
+                RightSide = { PatternType = JaggedEdgeType.None },
+                BottomSide = { PatternType = JaggedEdgeType.None }
             };
         }
 
@@ -308,10 +308,10 @@ namespace minoTec.Editor
             {
                 switch (originalShape.StyleSettings.FillSettings.FillType)
                 {
-                    case FillType.EmbeddedImage:
+                    case FillType.Image:
                         UpdateImageFillForNewShape(originalShape.BodyBox, originalShape.StyleSettings.FillSettings.EmbeddedImage, newShape);
                         break;
-                    case FillType.FillWithCurrentImage:
+                    case FillType.CurrentImage:
                         UpdateFillWithCurrentImageForNewShape(originalShape.Center, originalShape.StyleSettings.FillSettings.FillWithCurrentImageSettings, newShape);
                         break;
                     default:
@@ -346,8 +346,8 @@ namespace minoTec.Editor
                 newShape.UpdateImageData(cstrFileName, bytData);
             }
 
-            newShape.StyleSettings.FillSettings.FillType = FillType.EmbeddedImage;
-            newShape.StyleSettings.FillSettings.EmbeddedImage.StretchSettings.Align = AlignType.AlignByExtent;
+            newShape.StyleSettings.FillSettings.FillType = FillType.Image;
+            newShape.StyleSettings.FillSettings.EmbeddedImage.StretchSettings.Align = AlignType.LeftTop;
             // The offset is assigned, not added. A piece 40 units right of the original's left
             // edge gets X offset -40.
             newShape.StyleSettings.FillSettings.EmbeddedImage.StretchSettings.Offset.X = (0 - rNewBox.X + rOriginalBox.X);
@@ -355,17 +355,17 @@ namespace minoTec.Editor
         }
 
         /// <summary>
-        /// The offset is only adjusted for multi-image fills that are aligned by extent and not
-        /// stretched, or sized to the file. Every other fill keeps the copied settings unchanged.
+        /// The offset is only adjusted for multi-image fills that are aligned by extent and kept
+        /// at their original size. Every other fill keeps the copied settings unchanged.
         /// </summary>
         private static void UpdateImageFillForNewShape(RectangleF rOriginalBox, EmbeddedImage originalSettings, ShapeJaggedRectangle newShape)
         {
-            if (originalSettings == null || originalSettings.ImageFillType != ImageFillType.Images)
+            if (originalSettings == null || originalSettings.ImageFillType != ImageFillType.Stretch)
             {
                 return;
             }
 
-            if (originalSettings.StretchSettings.Align != AlignType.AlignByExtent)
+            if (originalSettings.StretchSettings.Align != AlignType.LeftTop)
             {
                 return;
             }
@@ -377,16 +377,15 @@ namespace minoTec.Editor
 
             switch (originalSettings.StretchSettings.StretchType)
             {
-                case ImageStretchType.None:
-                case ImageStretchType.FileSize:
+                case ImageStretchType.OriginalSize:
                     break;
                 default:
                     return;
             }
 
             RectangleF rNewBox = newShape.Extent;
-            newShape.StyleSettings.FillSettings.FillType = FillType.EmbeddedImage;
-            newShape.StyleSettings.FillSettings.EmbeddedImage.StretchSettings.Align = AlignType.AlignByExtent;
+            newShape.StyleSettings.FillSettings.FillType = FillType.Image;
+            newShape.StyleSettings.FillSettings.EmbeddedImage.StretchSettings.Align = AlignType.LeftTop;
             // This is added to the offset copied from the original, so any offset the original
             // already had is kept.
             newShape.StyleSettings.FillSettings.EmbeddedImage.StretchSettings.Offset.X += 0 - rNewBox.X + rOriginalBox.X;

@@ -85,7 +85,7 @@ namespace minoTec.Editor
             _splitDirection = LineOrientation.Horizontal;
             _startPos = 0.5;
             _endPos = 0.5;
-            _splitResult = SplitResult.Separated;
+            _splitResult = SplitResult.KeepBoth;
         }
 
         /// <summary>

@@ -17,20 +17,20 @@ namespace minoTec.Editor
         public override void DrawControlPoints(Graphics g)
         {
             EditorHelper.DrawControlPoints(g, _controlPointManager, _imageSpaceConverter, _selectedShapeDrawer,
-                ControlPointType.CPArcWidth);
+                ControlPointType.ArcHeight);
         }
 
         public override void DrawControlPointsWithTransformation(Graphics g)
         {
             EditorHelper.DrawControlPointsWithTransformation(g, _controlPointManager, _imageSpaceConverter,
-                _selectedShapeDrawer, _shape.Center, ControlPointType.CPArcWidth);
+                _selectedShapeDrawer, _shape.Center, ControlPointType.ArcHeight);
         }
 
         protected override void SetCustomControlPoints()
         {
             // 添加自定义的控制点：圆弧高度控制点
             PointF ptArcHeight = ConstructArcHeightPoint();
-            _controlPointManager.AddControlPoint(ControlPointType.CPArcWidth, ptArcHeight);
+            _controlPointManager.AddControlPoint(ControlPointType.ArcHeight, ptArcHeight);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace minoTec.Editor
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
         {
             ShapeStadium shapeStadium = shape as ShapeStadium;
-            if (shapeStadium != null && ptControl.Type == ControlPointType.CPArcWidth)
+            if (shapeStadium != null && ptControl.Type == ControlPointType.ArcHeight)
             {
                 shapeStadium.SetPhysicalArcHeight(x - shapeStadium.BodyBox.Left);
             }
@@ -52,7 +52,7 @@ namespace minoTec.Editor
         protected override void MoveCustomControlPointTo(ControlPoint ptControl, float x, float y)
         {
             ShapeStadium shapeStadium = _shape as ShapeStadium;
-            if (shapeStadium != null && ptControl.Type == ControlPointType.CPArcWidth)
+            if (shapeStadium != null && ptControl.Type == ControlPointType.ArcHeight)
             {
                 double arcWidth = x - shapeStadium.BodyBox.Left;
                 ShapeDataItem data = ShapeDataItemHelper.CreateArcHeightData(shapeStadium.CalculateArcHeightRatio(arcWidth));

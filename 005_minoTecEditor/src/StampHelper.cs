@@ -32,7 +32,7 @@ namespace minoTec.Editor
                     ShapeHelper.ConfigShapeProperties(data.Shape, data.ShapeProperties);
                 }
 
-                data.Shape.UpdateShapeEffectResource(ShapeSettingsType.ShapeSettings);
+                data.Shape.UpdateShapeEffectResource(ShapeSettingsType.All);
             }
         }
 
@@ -79,14 +79,14 @@ namespace minoTec.Editor
             switch (data.ShapeType)
             {
                 case StampShapeType.Rectangle:
-                case StampShapeType.Round:
+                case StampShapeType.RoundRectangle:
                     shape = new ShapeRectangle();
                     SetRoundCorner(shape, data.ShapeType);
                     break;
                 case StampShapeType.Diamond:
                     shape = new ShapeDiamond();
                     break;
-                case StampShapeType.Oval:
+                case StampShapeType.Circle:
                     shape = new ShapeOval();
                     break;
                 default:
@@ -123,7 +123,7 @@ namespace minoTec.Editor
                 ShapeHelper.ConfigShapeProperties(shape, data.ShapeProperties);
                 shape.BlockText.Text = numberValue;
                 shape.UpdateResource();
-                shape.UpdateShapeEffectResource(ShapeSettingsType.ShapeSettings);
+                shape.UpdateShapeEffectResource(ShapeSettingsType.All);
                 // Centering is done last, after the text and resources are updated.
                 UtilShape.CenterShapeAt(shape, x, y);
             }
@@ -148,7 +148,7 @@ namespace minoTec.Editor
                 ShapeHelper.ConfigShapeProperties(shape, data.ShapeProperties);
                 shape.BlockText.Text = charValue.ToString();
                 shape.UpdateResource();
-                shape.UpdateShapeEffectResource(ShapeSettingsType.ShapeSettings);
+                shape.UpdateShapeEffectResource(ShapeSettingsType.All);
                 UtilShape.CenterShapeAt(shape, x, y);
             }
 
@@ -283,7 +283,7 @@ namespace minoTec.Editor
                     case StampShapeType.Rectangle:
                         shapeRect.IsRounded = false;
                         break;
-                    case StampShapeType.Round:
+                    case StampShapeType.RoundRectangle:
                         shapeRect.IsRounded = true;
                         shapeRect.RoundCornerRadius = Constants.DefaultCornerRadius;
                         break;

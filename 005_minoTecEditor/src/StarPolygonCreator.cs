@@ -33,25 +33,25 @@ namespace minoTec.Editor
                 // SetDefaultSettingsForShape still runs.
                 switch (_shapeType)
                 {
-                    case ShapeType.Star8Polygon:
+                    case ShapeType.Star8:
                         _shape = new ShapeStar8Polygon();
                         break;
-                    case ShapeType.Star10Polygon:
+                    case ShapeType.Star10:
                         _shape = new ShapeStar10Polygon();
                         break;
-                    case ShapeType.Star12Polygon:
+                    case ShapeType.Star12:
                         _shape = new ShapeStar12Polygon();
                         break;
-                    case ShapeType.Star24Polygon:
+                    case ShapeType.Star24:
                         _shape = new ShapeStar24Polygon();
                         break;
-                    case ShapeType.Star32Polygon:
+                    case ShapeType.Star32:
                         _shape = new ShapeStar32Polygon();
                         break;
-                    case ShapeType.Star48Polygon:
+                    case ShapeType.Star48:
                         _shape = new ShapeStar48Polygon();
                         break;
-                    case ShapeType.Star64Polygon:
+                    case ShapeType.Star64:
                         _shape = new ShapeStar64Polygon();
                         break;
                 }

@@ -88,13 +88,13 @@ namespace minoTec.Editor
         {
             switch (_shapeType)
             {
-                case ShapeType.Star8Polygon:
-                case ShapeType.Star10Polygon:
-                case ShapeType.Star12Polygon:
-                case ShapeType.Star24Polygon:
-                case ShapeType.Star32Polygon:
-                case ShapeType.Star48Polygon:
-                case ShapeType.Star64Polygon:
+                case ShapeType.Star8:
+                case ShapeType.Star10:
+                case ShapeType.Star12:
+                case ShapeType.Star24:
+                case ShapeType.Star32:
+                case ShapeType.Star48:
+                case ShapeType.Star64:
                     PointF minorRadiusControlPoint = ConstructMinorRadiusControlPoint();
                     _controlPointManager.AddControlPoint(
                         ControlPointType.MinorRadius,
@@ -132,7 +132,7 @@ namespace minoTec.Editor
                 double minorRadius = CalcMinorRadius(shapeStarPolygon, ptControl, x, y);
 
                 // Modify the minor radius through the edit notifier.
-                ShapeDataItem itemNew = new ShapeDataItem(ShapePropertyType.ShapeStarPolygon_MinorRadius, minorRadius);
+                ShapeDataItem itemNew = new ShapeDataItem(ShapePropertyType.MinorRadius, minorRadius);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, itemNew);
             }
         }

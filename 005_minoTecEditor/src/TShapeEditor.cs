@@ -36,13 +36,13 @@ namespace minoTec.Editor
                 _controlPointManager,
                 _imageSpaceConverter,
                 _selectedShapeDrawer,
-                ControlPointType.ThicknessControl);
+                ControlPointType.TShapeThicknessPoint);
             EditorHelper.DrawControlPoints(
                 g,
                 _controlPointManager,
                 _imageSpaceConverter,
                 _selectedShapeDrawer,
-                ControlPointType.TPosition);
+                ControlPointType.TShapeBasePoint);
         }
 
         public override void DrawControlPointsWithTransformation(Graphics g)
@@ -53,26 +53,26 @@ namespace minoTec.Editor
                 _imageSpaceConverter,
                 _selectedShapeDrawer,
                 _shape.Center,
-                ControlPointType.ThicknessControl);
+                ControlPointType.TShapeThicknessPoint);
             EditorHelper.DrawControlPointsWithTransformation(
                 g,
                 _controlPointManager,
                 _imageSpaceConverter,
                 _selectedShapeDrawer,
                 _shape.Center,
-                ControlPointType.TPosition);
+                ControlPointType.TShapeBasePoint);
         }
 
         protected override void SetCustomControlPoints()
         {
             PointF thicknessControlPoint = ConstructThicknessControlPoint();
             _controlPointManager.AddControlPoint(
-                ControlPointType.ThicknessControl,
+                ControlPointType.TShapeThicknessPoint,
                 thicknessControlPoint);
 
             thicknessControlPoint = ConstructBaseControlPoint();
             _controlPointManager.AddControlPoint(
-                ControlPointType.TPosition,
+                ControlPointType.TShapeBasePoint,
                 thicknessControlPoint);
         }
 
@@ -81,10 +81,10 @@ namespace minoTec.Editor
             ShapeT shapeT = shape as ShapeT;
             switch (ptControl.Type)
             {
-                case ControlPointType.ThicknessControl:
+                case ControlPointType.TShapeThicknessPoint:
                     MoveThicknessPointTo(shapeT, x, y);
                     break;
-                case ControlPointType.TPosition:
+                case ControlPointType.TShapeBasePoint:
                     MoveTPointTo(shapeT, x, y);
                     break;
             }
@@ -103,14 +103,14 @@ namespace minoTec.Editor
             {
                 switch(ptControl.Type)
                 {
-                    case ControlPointType.ThicknessControl:
+                    case ControlPointType.TShapeThicknessPoint:
                     {
                         double thickness = CalcThickness(shapeT, x, y);
                         double tPosition = shapeT.TPosition;
                         data = new TShapeData(thickness, tPosition);
                         break;
                     }
-                    case ControlPointType.TPosition: 
+                    case ControlPointType.TShapeBasePoint: 
                     {
                         double thickness = shapeT.Thickness;
                         double tPosition = CalcTPosition(shapeT, x, y);
@@ -121,7 +121,7 @@ namespace minoTec.Editor
 
                 if (data != null)
                 {
-                    ShapeDataItem itemNew = new ShapeDataItem(ShapePropertyType.ShapeT_TData, data);
+                    ShapeDataItem itemNew = new ShapeDataItem(ShapePropertyType.TShape, data);
                     _editNotifier.FireEvent_AskToModifyShape(_shape, itemNew);
                 }
             }

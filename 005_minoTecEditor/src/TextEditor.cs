@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 
 using minoTec.Utility;
-using minoTec.SelectDraw;
 using minoTec.Render;
 
 namespace minoTec.Editor

@@ -35,7 +35,7 @@ namespace minoTec.Editor
                 _controlPointManager,
                 _imageSpaceConverter,
                 _selectedShapeDrawer,
-                ControlPointType.BasePosition);
+                ControlPointType.TrapezoidBasePoint);
         }
 
         public override void DrawControlPointsWithTransformation(Graphics g)
@@ -46,14 +46,14 @@ namespace minoTec.Editor
                 _imageSpaceConverter,
                 _selectedShapeDrawer,
                 _shape.Center,
-                ControlPointType.BasePosition);
+                ControlPointType.TrapezoidBasePoint);
         }
 
         protected override void SetCustomControlPoints()
         {
             PointF basePositionControlPoint = ConstructBaseOffsetControlPoint();
             _controlPointManager.AddControlPoint(
-                    ControlPointType.BasePosition,
+                    ControlPointType.TrapezoidBasePoint,
                     basePositionControlPoint);
         }
 
@@ -64,7 +64,7 @@ namespace minoTec.Editor
         {
             ShapeTrapezoid shapeTrapezoid = shape as ShapeTrapezoid;
 
-            if (ptControl.Type == ControlPointType.BasePosition)
+            if (ptControl.Type == ControlPointType.TrapezoidBasePoint)
             {
                 PrimaryBasePosition basePositionPos;
                 double secondaryBaseOffset;
@@ -77,13 +77,13 @@ namespace minoTec.Editor
         protected override void MoveCustomControlPointTo(ControlPoint ptControl, float x, float y)
         {
             ShapeTrapezoid shapeTrapezoid = _shape as ShapeTrapezoid;
-            if (ptControl.Type == ControlPointType.BasePosition)
+            if (ptControl.Type == ControlPointType.TrapezoidBasePoint)
             {
                 PrimaryBasePosition basePositionPos;
                 double secondaryBaseOffset;
                 GetData(shapeTrapezoid, x, y, out basePositionPos, out secondaryBaseOffset);
                 TrapezoidData data = new TrapezoidData(basePositionPos, secondaryBaseOffset);
-                ShapeDataItem itemNew = new ShapeDataItem(ShapePropertyType.ShapeTrapezoid_BaseParameter, data);
+                ShapeDataItem itemNew = new ShapeDataItem(ShapePropertyType.Trapezoid, data);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, itemNew);
             }
         }

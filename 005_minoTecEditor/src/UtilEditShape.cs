@@ -24,10 +24,10 @@ namespace minoTec.Editor
             ControlPointType n = ptControl.Type;
             switch (n)
             {
-                case ControlPointType.RightBottom:
-                case ControlPointType.LeftBottom:
-                case ControlPointType.LeftTop:
-                case ControlPointType.RightTop:
+                case ControlPointType.FrameRightBottom:
+                case ControlPointType.FrameLeftBottom:
+                case ControlPointType.FrameLeftTop:
+                case ControlPointType.FrameRightTop:
                     bCorner = true;
                     break;
                 default:
@@ -111,15 +111,15 @@ namespace minoTec.Editor
             RectangleF box, ControlPointType type,
             float xControlPoint, float yControlPoint)
         {
-            // Only the axes that the handle moves are tested; for example, the Bottom handle can
-            // only give a YFlip.
-            FlipResult flip = FlipResult.NoFlip;
+            // Only the axes that the handle moves are tested; for example, the Top handle can
+            // only give a YFlip, when it is dragged past the bottom edge.
+            FlipResult flip = FlipResult.None;
             bool isOverX = false;
             bool isOverY = false;
 
             switch (type)
             {
-                case ControlPointType.RightBottom:
+                case ControlPointType.FrameLeftTop:
                     {
                         // The test is strict, so a handle dragged exactly onto the box edge does
                         // not flip.
@@ -134,7 +134,7 @@ namespace minoTec.Editor
                         }
                     }
                     break;
-                case ControlPointType.Bottom:
+                case ControlPointType.FrameTop:
                     {
                         if (yControlPoint > box.Bottom)
                         {
@@ -142,7 +142,7 @@ namespace minoTec.Editor
                         }
                     }
                     break;
-                case ControlPointType.LeftBottom:
+                case ControlPointType.FrameRightTop:
                     {
                         if (xControlPoint < box.Left)
                         {
@@ -155,7 +155,7 @@ namespace minoTec.Editor
                         }
                     }
                     break;
-                case ControlPointType.Left:
+                case ControlPointType.FrameRight:
                     {
                         if (xControlPoint < box.Left)
                         {
@@ -163,7 +163,7 @@ namespace minoTec.Editor
                         }
                     }
                     break;
-                case ControlPointType.LeftTop:
+                case ControlPointType.FrameRightBottom:
                     {
                         if (xControlPoint < box.Left)
                         {
@@ -176,7 +176,7 @@ namespace minoTec.Editor
                         }
                     }
                     break;
-                case ControlPointType.Top:
+                case ControlPointType.FrameBottom:
                     {
                         if (yControlPoint < box.Top)
                         {
@@ -184,7 +184,7 @@ namespace minoTec.Editor
                         }
                     }
                     break;
-                case ControlPointType.RightTop:
+                case ControlPointType.FrameLeftBottom:
                     {
                         if (xControlPoint > box.Right)
                         {
@@ -197,7 +197,7 @@ namespace minoTec.Editor
                         }
                     }
                     break;
-                case ControlPointType.Right:
+                case ControlPointType.FrameLeft:
                     {
                         if (xControlPoint > box.Right)
                         {
@@ -213,15 +213,15 @@ namespace minoTec.Editor
 
             if (isOverX && isOverY)
             {
-                flip = FlipResult.XYFlip;
+                flip = FlipResult.FlipXY;
             }
             else if (isOverX)
             {
-                flip = FlipResult.XFlip;
+                flip = FlipResult.FlipX;
             }
             else if (isOverY)
             {
-                flip = FlipResult.YFlip;
+                flip = FlipResult.FlipY;
             }
             return flip;
         }
@@ -238,7 +238,7 @@ namespace minoTec.Editor
             if (shape is ShapeTrapezoid)
             {
                 // Flip for trapezoid
-                if (flip == FlipResult.YFlip)
+                if (flip == FlipResult.FlipY)
                 {
                     ((ShapeTrapezoid)shape).YFlipShape();
                 }

@@ -50,7 +50,7 @@ namespace minoTec.Editor
                     // Try to add vertex
                     AddVertexAt(shape, xImage, yImage);
                     break;
-                case ImageActionType.DeleteVertex:
+                case ImageActionType.DelVertex:
                     // Try to delete vertex
                     DeleteVertexAt(shape, xImage, yImage);
                     break;
@@ -238,7 +238,7 @@ namespace minoTec.Editor
 
             switch (shape.Type)
             {
-                case (int)ShapeType.StraightLine:
+                case (int)ShapeType.Line:
                     n = HitTestShapeStraightLine(shape, xImage, yImage);
                     break;
                 case (int)ShapeType.Polygon:
@@ -246,7 +246,7 @@ namespace minoTec.Editor
                 case (int)ShapeType.Triangle:
                     n = HitTestShapePolygon(shape, xImage, yImage);
                     break;
-                case (int)ShapeType.CardinalCurve:
+                case (int)ShapeType.CardinalSpline:
                     n = HitTestCardinalCurve(shape, xImage, yImage);
                     break;
                 case (int)ShapeType.SmoothPolygon:

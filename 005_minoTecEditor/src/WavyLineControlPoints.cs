@@ -191,16 +191,16 @@ namespace minoTec.Editor {
       // current flip. A two-sided wave inverts the original flip only on the lower side.
       if (WavyLineHelper.IsSingleSideWavyLine(_currentSettings.WavePattern)) {
         switch (position) {
-        case PointLinePosition.Upper:
+        case PointLinePosition.Left:
           _currentSettings.VerticalFlip = false;
           break;
-        case PointLinePosition.Lower:
+        case PointLinePosition.Right:
           _currentSettings.VerticalFlip = true;
           break;
         }
       }
       else {
-        if (position == PointLinePosition.Lower) {//上下变化
+        if (position == PointLinePosition.Right) {//上下变化
           _currentSettings.VerticalFlip = !_originalSettings.VerticalFlip;
         }
       }
@@ -235,11 +235,11 @@ namespace minoTec.Editor {
 
       // Each side's wave edge is the line shifted by half the height, then inset from each end by
       // that end's offset.
-      UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, halfHeight, true, ref ptFrom, ref ptTo);
+      UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, halfHeight, true, out ptFrom, out ptTo);
       _ptWaveFromLeft = UtilGraphic.CalcPointOnLine(ptFrom, ptTo, padding1);
       _ptWaveToLeft = UtilGraphic.CalcPointOnLine(ptTo, ptFrom, padding2);
 
-      UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, halfHeight, false, ref ptFrom, ref ptTo);
+      UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, halfHeight, false, out ptFrom, out ptTo);
       _ptWaveFromRight = UtilGraphic.CalcPointOnLine(ptFrom, ptTo, padding1);
       _ptWaveToRight = UtilGraphic.CalcPointOnLine(ptTo, ptFrom, padding2);
 

@@ -67,7 +67,7 @@ namespace minoTec.ImageViewer
         {
             // Shows a different cursor while the button is held than while hovering, so the user
             // sees when panning is active.
-            CursorType cursorType = _dragger.IsDragging ? CursorType.Panning : CursorType.PanningGrab;
+            CursorType cursorType = _dragger.IsDragging ? CursorType.CursorIDPanning : CursorType.CursorIDPan;
             return _cursorController.GetCursor(cursorType);
         }
 

@@ -110,7 +110,7 @@ namespace minoTec.ImageViewer
             {
                 int xDisp = 0;
                 int yDisp = 0;
-                _imageSpaceConverter.GetDisplayPosition(ref xDisp, ref yDisp);
+                _imageSpaceConverter.GetDisplayPosition(out xDisp, out yDisp);
                 yDisp = -_vScrollBar.Value;
                 _picBox.DisplayAt(xDisp, yDisp);
             }
@@ -137,7 +137,7 @@ namespace minoTec.ImageViewer
             {
                 int xDisp = 0;
                 int yDisp = 0;
-                _imageSpaceConverter.GetDisplayPosition(ref xDisp, ref yDisp);
+                _imageSpaceConverter.GetDisplayPosition(out xDisp, out yDisp);
                 xDisp = -_hScrollBarCtrl.Value;
                 _picBox.DisplayAt(xDisp, yDisp);
             }
@@ -236,13 +236,13 @@ namespace minoTec.ImageViewer
                 int xDisp = 0, yDisp = 0;
 
                 //图像显示物理坐标范围
-                _imageSpaceConverter.GetDisplaySize(ref widthDisp, ref heightDisp);
+                _imageSpaceConverter.GetDisplaySize(out widthDisp, out heightDisp);
 
                 //有效内容区域坐标
-                _imageSpaceConverter.GetViewSize(ref widthView, ref heightView);
+                _imageSpaceConverter.GetViewSize(out widthView, out heightView);
 
                 //图像显示的位置坐标
-                _imageSpaceConverter.GetDisplayPosition(ref xDisp, ref yDisp);
+                _imageSpaceConverter.GetDisplayPosition(out xDisp, out yDisp);
 
                 // Display size becomes the range, view size the thumb, and the negated display
                 // offset the value; negatives are clamped to 0, e.g. yDisp 30 (image centered

@@ -205,13 +205,13 @@ namespace minoTec.ImageViewer
                 switch (_zoomType)
                 {
                     case ZoomOperationType.ZoomIn:
-                        cursor = _cursorController.GetCursor(CursorType.ZoomInPressed);
+                        cursor = _cursorController.GetCursor(CursorType.CursorIDZoomIn);
                         break;
                     case ZoomOperationType.ZoomOut:
-                        cursor = _cursorController.GetCursor(CursorType.ZoomOutPressed);
+                        cursor = _cursorController.GetCursor(CursorType.CursorIDZoomOut);
                         break;
                     case ZoomOperationType.Invalid:
-                        cursor = _cursorController.GetCursor(CursorType.ZoomIn);
+                        cursor = _cursorController.GetCursor(CursorType.CursorIDZoomIn);
                         break;
                     default:
                         break;

@@ -60,7 +60,7 @@ namespace minoTec.ImageViewer
 
             //优化显示范围,保持显示的左上角不变.
             int left = 0, top = 0;
-            _imageSpaceConverter.GetDisplayPosition(ref left, ref top);
+            _imageSpaceConverter.GetDisplayPosition(out left, out top);
             OptimizePosition(ref left, ref top);
             _imageSpaceConverter.SetDisplayPosition(left, top);
         }
@@ -243,7 +243,7 @@ namespace minoTec.ImageViewer
             {
                 // 获取指定窗口坐标对应的画布逻辑坐标
                 _imageSpaceConverter.ViewToCanvas((float)xView, (float)yView,
-                                             ref xViewCanvas, ref yViewCanvas);
+                                             out xViewCanvas, out yViewCanvas);
 
                 _imageSpaceConverter.ZoomFactor = zoomFactor;
                 // Canvas point times the new factor gives its distance from the image origin in
@@ -282,7 +282,7 @@ namespace minoTec.ImageViewer
             }
 
             //获取显示图像的左上坐标位置.
-            _imageSpaceConverter.GetDisplayPosition(ref xLeft, ref yTop);
+            _imageSpaceConverter.GetDisplayPosition(out xLeft, out yTop);
 
             //根据坐标差值,计算新的坐标,并且依据显示的范围优化一下新的坐标
             int xLeftX = xLeft + deltaX;
@@ -317,7 +317,7 @@ namespace minoTec.ImageViewer
                 return false;
             }
 
-            _imageSpaceConverter.GetDisplayPosition(ref xLeft, ref yTop);
+            _imageSpaceConverter.GetDisplayPosition(out xLeft, out yTop);
 
             //优化显示范围
             OptimizePosition(ref left, ref top);
@@ -368,12 +368,12 @@ namespace minoTec.ImageViewer
             _imageSpaceConverter.ZoomFactor = zoomFactor;
 
             //获取原先图像的显示位置.
-            _imageSpaceConverter.GetDisplayPosition(ref left, ref top);
+            _imageSpaceConverter.GetDisplayPosition(out left, out top);
 
             //保证视窗中心对应的图像位置不变
             if (zoomFactorOrg > 0)
             {
-                _imageSpaceConverter.GetViewSize(ref widthView, ref heightView);
+                _imageSpaceConverter.GetViewSize(out widthView, out heightView);
                 // Finds the image point under the view center, scales its distance from the image
                 // origin by the factor ratio, then moves the image so that point stays centered;
                 // e.g. view 800, left 100, factor 1 to 2: center 300, scaled to 600, new left 400
@@ -400,11 +400,11 @@ namespace minoTec.ImageViewer
         private void OptimizePosition(ref int left, ref int top)
         {
             int xViewMax = 0, yViewMax = 0;
-            _imageSpaceConverter.GetViewSize(ref xViewMax, ref yViewMax);
+            _imageSpaceConverter.GetViewSize(out xViewMax, out yViewMax);
 
             // 图像外框的宽度和高度
             int widthDisp = 0, heightDisp = 0;
-            _imageSpaceConverter.GetDisplaySize(ref widthDisp, ref heightDisp);
+            _imageSpaceConverter.GetDisplaySize(out widthDisp, out heightDisp);
 
             left = OptimizeLeftPosition(widthDisp, xViewMax, left);
             top = OptimizeTopPosition(heightDisp, yViewMax, top);
@@ -480,11 +480,11 @@ namespace minoTec.ImageViewer
 
             //活动区域范围
             int canvasWidth = 0, canvasHeight = 0;
-            _imageSpaceConverter.GetCanvasSize(ref canvasWidth, ref canvasHeight);
+            _imageSpaceConverter.GetCanvasSize(out canvasWidth, out canvasHeight);
 
             //显示有效区域范围
             int viewWidth = 0, viewHeight = 0;
-            _imageSpaceConverter.GetViewSize(ref viewWidth, ref viewHeight);
+            _imageSpaceConverter.GetViewSize(out viewWidth, out viewHeight);
 
             //取掉padding的边框了
             int viewWidthForPadding = viewWidth;
@@ -506,7 +506,7 @@ namespace minoTec.ImageViewer
                 //则显示缩放系数为1，与窗口居中显示
                 zoomFactor = 1;
                 UtilGraphic.CalcPosForCenteringRect(viewWidth, viewHeight, canvasWidth, canvasHeight,
-                                      ref left, ref top);
+                                      out left, out top);
             }
             else
             {
@@ -538,7 +538,7 @@ namespace minoTec.ImageViewer
 
                 //将图像居中显示
                 UtilGraphic.CalcPosForCenteringRect(PicBoxPadding.Left, PicBoxPadding.Top, viewWidthForPadding, viewHeightForPadding,
-                                                       widthDisp, heightDisp, ref left, ref top);
+                                                       widthDisp, heightDisp, out left, out top);
 
             }
 
@@ -552,7 +552,7 @@ namespace minoTec.ImageViewer
             double zoomFactorOrg = _imageSpaceConverter.ZoomFactor;
             int left = 0;
             int top = 0;
-            _imageSpaceConverter.GetDisplayPosition(ref left, ref top);
+            _imageSpaceConverter.GetDisplayPosition(out left, out top);
 
             // 计算按照r缩放后的缩放系数
             zoomFactorCal = CalcFactorByZoomToRectangle(r);
@@ -575,7 +575,7 @@ namespace minoTec.ImageViewer
 
             // 获取视图坐标系的宽度、高度
             int widthView = 0, heightView = 0;
-            _imageSpaceConverter.GetViewSize(ref widthView, ref heightView);
+            _imageSpaceConverter.GetViewSize(out widthView, out heightView);
 
             // 矩形过小时按两倍放大
             if (r.Width <= 1 || r.Height <= 1)

@@ -165,7 +165,7 @@ namespace minoTec.ImageViewer
 				RectangleF current = new RectangleF();
 				int pixelsWidthInView = 0;
 				int pixelsHeightInView = 0;
-				this.ImageSpaceConverter.GetViewSize(ref pixelsWidthInView, ref pixelsHeightInView);
+				this.ImageSpaceConverter.GetViewSize(out pixelsWidthInView, out pixelsHeightInView);
 				float extentLeft, extentTop;
 				// The extent spans from the view's top-left pixel to its bottom-right pixel in
 				// image space. The +1 below makes it inclusive: a 100-pixel view at zoom 1 from
@@ -617,7 +617,7 @@ namespace minoTec.ImageViewer
 			{
 				if (this.HasImageOpened && this.ImageCursorMove != null)
 				{
-					this._zoomManager.ImageSpaceConverter.ViewToCanvas((float)x, (float)y, ref xImg, ref yImg);
+					this._zoomManager.ImageSpaceConverter.ViewToCanvas((float)x, (float)y, out xImg, out yImg);
 					// The bounds are half-open, so x equal to CanvasWidth counts as outside. The
 					// coordinates are truncated to int when reported.
 					if (xImg >= 0 && xImg < this._zoomManager.ImageSpaceConverter.CanvasWidth && yImg >= 0 && yImg < this._zoomManager.ImageSpaceConverter.CanvasHeight)
@@ -1119,14 +1119,14 @@ namespace minoTec.ImageViewer
 					float yCenterAsked_ImageSpace = 0;
 					// The mouse point is mapped to canvas space before zooming, so the same canvas
 					// point can be found again afterwards.
-					this._zoomManager.ImageSpaceConverter.ViewToCanvas(options.CenterAtX, options.CenterAtY, ref xCenterAsked_ImageSpace, ref yCenterAsked_ImageSpace);
+					this._zoomManager.ImageSpaceConverter.ViewToCanvas(options.CenterAtX, options.CenterAtY, out xCenterAsked_ImageSpace, out yCenterAsked_ImageSpace);
 					this._zoomManager.ZoomAndCenterAt(options.ZoomFactor, options.CenterAtX, options.CenterAtY);
 					float xCenterActual_ImageSpace = 0;
 					float yCenterActual_ImageSpace = 0;
 					// The saved canvas point is mapped back to view space under the new zoom. The
 					// system cursor is then moved there so it stays over the same image content
 					// even if the zoom manager clamps the centre.
-					this._zoomManager.ImageSpaceConverter.CanvasToView(xCenterAsked_ImageSpace, yCenterAsked_ImageSpace, ref xCenterActual_ImageSpace, ref yCenterActual_ImageSpace);
+					this._zoomManager.ImageSpaceConverter.CanvasToView(xCenterAsked_ImageSpace, yCenterAsked_ImageSpace, out xCenterActual_ImageSpace, out yCenterActual_ImageSpace);
 					UtilCursor.SetCursorPosition(this, (int)xCenterActual_ImageSpace, (int)yCenterActual_ImageSpace);
 					this.UpdateScrollBars(false);
 					this.RefreshImage();
@@ -1244,14 +1244,14 @@ namespace minoTec.ImageViewer
 			// converter leaves them unchanged.
 			xView = xImg;
 			yView = yImg;
-			this._zoomManager.ImageSpaceConverter.ImageToView(xImg, yImg, ref xView, ref yView);
+			this._zoomManager.ImageSpaceConverter.ImageToView(xImg, yImg, out xView, out yView);
 		}
 
 		public void FromViewToImage(float xView, float yView, out float xImg, out float yImg)
 		{
 			xImg = xView;
 			yImg = yView;
-			this._zoomManager.ImageSpaceConverter.ViewToImage(xView, yView, ref xImg, ref yImg);
+			this._zoomManager.ImageSpaceConverter.ViewToImage(xView, yView, out xImg, out yImg);
 		}
 
 		public void FromViewToScreen(float xView, float yView, out int xScreen, out int yScreen)
@@ -1294,7 +1294,7 @@ namespace minoTec.ImageViewer
 			Cursor cursor;
 			if (this.HasImageOpened == false)
 			{
-				cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.eCursDefault);
+				cursor = SystemCursorFactory.GetInstance().GetCursor(CursorType.CursorIDDefault);
 			}
 			else
 			{
@@ -1513,9 +1513,9 @@ namespace minoTec.ImageViewer
 
 			IImageSpaceConverter converter = this._zoomManager.ImageSpaceConverter;
 			int wImage = 0, hImage = 0;
-			converter.GetDisplaySize(ref wImage, ref hImage);
+			converter.GetDisplaySize(out wImage, out hImage);
 			int wView = 0, hView = 0;
-			converter.GetViewSize(ref wView, ref hView);
+			converter.GetViewSize(out wView, out hView);
 
 			// A negative offset scrolls so that the right and bottom edges of the displayed image
 			// align with the view.

@@ -93,7 +93,7 @@ namespace minoTec.Interface
             }
 
             width = lineThickness * heightFactor + 4;
-            if (type >= ArrowHeadType.None && type <= ArrowHeadType.OpenLine)
+            if (type >= ArrowHeadType.None && type <= ArrowHeadType.OpenArrow)
             {
                 length = (float)(0.866 * width * widthFactor);
             }
@@ -126,7 +126,7 @@ namespace minoTec.Interface
             }
 
             width = (lineThickness * heightFactor + 4) * scaleFactor;
-            if (type >= ArrowHeadType.None && type <= ArrowHeadType.OpenLine)
+            if (type >= ArrowHeadType.None && type <= ArrowHeadType.OpenArrow)
             {
                 length = (float)(0.866 * width * widthFactor) * scaleFactor;
             }

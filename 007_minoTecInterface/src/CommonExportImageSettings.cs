@@ -13,7 +13,7 @@ namespace minoTec.Interface
         {
             // anything that has a "new" operation must be manually created. The CLR
             // will not initialize it automatically.
-            _defaultImageType = ImageType.IMG_UNKNOWN;
+            _defaultImageType = ImageType.Unknown;
             _exportFolder = string.Empty;
             _fileNameAppendix = "_New";
             // default JPEG quality
@@ -111,7 +111,7 @@ namespace minoTec.Interface
         {
             // These must match the constructor's defaults. Writing the fields directly skips the
             // clamps, which is fine only because these constants are already in range.
-            _defaultImageType = ImageType.IMG_UNKNOWN;
+            _defaultImageType = ImageType.Unknown;
             _exportFolder = string.Empty;
             _fileNameAppendix = "_New";
             _jpegQuality = 95;

@@ -205,7 +205,10 @@ namespace minoTec.Interface
         Centimeter,
         Meter,
         Inch,
-        Foot
+        Foot,
+        Yard,
+        Point,
+        Pica,
     }
 
     public enum ColorPaletteType

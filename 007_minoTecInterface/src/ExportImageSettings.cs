@@ -93,7 +93,7 @@ namespace minoTec.Interface
             _resizeZoomPercentage = 100;
             _resizeByPixelWidth = 0;
             _resizeByPixelHeight = 0;
-            _imageType = ImageType.IMG_UNKNOWN;
+            _imageType = ImageType.Unknown;
             _fileName = "";
         }
 
@@ -133,7 +133,7 @@ namespace minoTec.Interface
             _resizeZoomPercentage = 100;
             _resizeByPixelWidth = 0;
             _resizeByPixelHeight = 0;
-            _imageType = ImageType.IMG_UNKNOWN;
+            _imageType = ImageType.Unknown;
             _fileName = "";
         }
 

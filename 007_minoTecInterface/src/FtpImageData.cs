@@ -35,7 +35,7 @@ namespace minoTec.Interface
             // Options are created here so CopyFrom can copy into them without a null check.
             _options = new ExportImageOptions();
             _nameImage = "";
-            _typeImage = ImageType.IMG_JPG;
+            _typeImage = ImageType.Jpeg;
         }
 
         public void CopyFrom(FtpImageData data)

@@ -3,7 +3,6 @@ using System.Resources;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Drawing.Imaging;
-using minoTec.Interface.Types;
 
 namespace minoTec.Interface
 {

@@ -26,7 +26,7 @@ namespace minoTec.Interface
             _autoFileNameType = AutoFileNameType.AutoNumber;
             //auto number digits
             _autoNumberDigits = 5;
-            _imageType = ImageType.IMG_IPDX;
+            _imageType = ImageType.Ipdx;
             _autoNumberCounter = 0;
             _numberWithLeadingZeros = false;
 
@@ -169,7 +169,7 @@ namespace minoTec.Interface
             _autoFileNameType = AutoFileNameType.AutoNumber;
             _autoNumberDigits = 5;
             _numberWithLeadingZeros = false;
-            _imageType = ImageType.IMG_IPDX;
+            _imageType = ImageType.Ipdx;
             // Only the counter is under the lock, matching the other places that touch it.
             lock (_objSync)
             {

@@ -263,7 +263,7 @@ namespace minoTec.Interface
             _fixedRegion.Reset();
             _delayedCapture.Reset();
             _showPixelMagnifier  = true;
-            _destination         = ScreenCaptureDestination.Editor;
+            _destination         = ScreenCaptureDestination.NewImageWindow;
             _fileFolder          = string.Empty;
             _imageFileNameFormat.Reset();
         }

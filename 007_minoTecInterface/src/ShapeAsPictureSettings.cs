@@ -75,7 +75,7 @@ namespace minoTec.Interface
 
         public ShapeAsPictureSettings()
         {
-            _defaultImageType = ImageType.IMG_PNG;
+            _defaultImageType = ImageType.Png;
             _margin           = new Margin(8.0f);
             _useCanvasBGColor = true;
 
@@ -101,7 +101,7 @@ namespace minoTec.Interface
 
         public void Reset()
         {
-            _defaultImageType = ImageType.IMG_PNG;
+            _defaultImageType = ImageType.Png;
             _margin.Set(8.0f);
             _useCanvasBGColor = true;
             _crBackground.SetColor(255, 255, 255);

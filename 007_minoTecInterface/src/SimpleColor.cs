@@ -12,6 +12,16 @@ namespace minoTec.Interface
     {
         #region Data Member
 
+        /// <summary>
+        /// Alpha value of a fully opaque color.
+        /// </summary>
+        public const byte c_alphaOpaque = 255;
+
+        /// <summary>
+        /// Alpha value of a fully transparent color.
+        /// </summary>
+        public const byte c_alphaTransparent = 0;
+
         private byte _r;
         private byte _g;
         private byte _b;

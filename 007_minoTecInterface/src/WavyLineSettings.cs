@@ -16,7 +16,7 @@ namespace minoTec.Interface
 		public WavyLineSettings()
 		{
 			this.UseWavyLine = false;
-			this.WavePattern = WavePatternType.CosineSmooth;
+			this.WavePattern = WavePatternType.CosineWave;
 			this.Ridges = WavyLineSettings.DefaultRidgeNumbers;
 			this.Height = WavyLineSettings.DefaultWaveHeight;
 			this.VerticalFlip = false;
@@ -61,7 +61,7 @@ namespace minoTec.Interface
 		public void Reset()
 		{
 			this.UseWavyLine = false;
-			this.WavePattern = WavePatternType.CosineSmooth;
+			this.WavePattern = WavePatternType.CosineWave;
 			this.Ridges = DefaultRidgeNumbers;
 			this.Height = DefaultWaveHeight;
 			this.VerticalFlip = false;

@@ -61,7 +61,7 @@ namespace minoTec.Render
             _textPosition = new TextPosition();
             // The text is placed at the middle of the spline by default rather than at the
             // TextPosition default.
-            _textPosition.PositionType = TextPositionType.SplineMiddle;
+            _textPosition.PositionType = TextPositionType.OuterArc;
             _extensionLine = new AngularDimensionExtensionLine();
             _isClockWise = true;        // default is clock wise.
         }
@@ -91,7 +91,7 @@ namespace minoTec.Render
             _textPosition.Reset();
             // Must come after _textPosition.Reset() so that the SplineMiddle default overrides the
             // reset value.
-            _textPosition.PositionType = TextPositionType.SplineMiddle;
+            _textPosition.PositionType = TextPositionType.OuterArc;
             _extensionLine.Reset();
             _isClockWise = true;
         }

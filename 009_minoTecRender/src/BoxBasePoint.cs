@@ -83,7 +83,7 @@ namespace minoTec.Render
                 case FlipResult.None:
                     return false;
 
-                case FlipResult.FlipHorz:
+                case FlipResult.FlipX:
                     switch (data.Side)
                     {
                         case BoxSide.Left:
@@ -103,7 +103,7 @@ namespace minoTec.Render
                     }
                     break;
 
-                case FlipResult.FlipVert:
+                case FlipResult.FlipY:
                     switch (data.Side)
                     {
                         case BoxSide.Left:
@@ -123,7 +123,7 @@ namespace minoTec.Render
                     }
                     break;
 
-                case FlipResult.FlipBoth:
+                case FlipResult.FlipXY:
                     switch (data.Side)
                     {
                         case BoxSide.Left:

@@ -102,8 +102,8 @@ namespace minoTec.Render
 
             pt1 = new PointF();
             pt2 = new PointF();
-            UtilGraphic.IntersectEllipseLine(rBox, pt1s, ref pt1);
-            UtilGraphic.IntersectEllipseLine(rBox, pt2s, ref pt2);
+            UtilGraphic.IntersectEllipseLine(rBox, pt1s, out pt1);
+            UtilGraphic.IntersectEllipseLine(rBox, pt2s, out pt2);
         }
 
 

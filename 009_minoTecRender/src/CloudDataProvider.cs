@@ -74,7 +74,7 @@ namespace minoTec.Render
 
         private static void CalculateExtents()
         {
-            UtilGraphic.CalcExtents(_border.Points, ref _left, ref _top, ref _right, ref _bottom);
+            UtilGraphic.CalcExtents(_border.Points, out _left, out _top, out _right, out _bottom);
         }
 
         #endregion

@@ -5,10 +5,16 @@ using minoTec.Utility;
 namespace minoTec.Render
 {
     /// <summary>
-    /// Default styling and precision values shared by the render helpers.
+    /// Default styling and precision values shared by the render helpers; the shape defaults
+    /// shared with the other parts come from minoTec.Interface.Constants.
     /// </summary>
-    class Constants
+    class Constants : minoTec.Interface.Constants
     {
+        /// <summary>
+        /// Default corner ratio of rounded rectangles, the one the rounded rectangle shapes use.
+        /// </summary>
+        public const double DefaultCornerRadius = 0.3;
+
         public const int DefaultDecimalForLength = 2;
         public const int DefaultDecimalForAngle = 2;
 

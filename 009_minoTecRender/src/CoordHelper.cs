@@ -20,7 +20,7 @@ namespace minoTec.Render
 
             if (imageSpaceConverter != null)
             {
-                imageSpaceConverter.ImageToView(pt.X, pt.Y, ref xView, ref yView);
+                imageSpaceConverter.ImageToView(pt.X, pt.Y, out xView, out yView);
                 pt.X = xView;
                 pt.Y = yView;
             }
@@ -35,7 +35,7 @@ namespace minoTec.Render
 
             if (imageSpaceConverter != null)
             {
-                imageSpaceConverter.ViewToImage(pt.X, pt.Y, ref xImage, ref yImage);
+                imageSpaceConverter.ViewToImage(pt.X, pt.Y, out xImage, out yImage);
                 ptConverted.X = xImage;
                 ptConverted.Y = yImage;
             }
@@ -56,7 +56,7 @@ namespace minoTec.Render
             {
                 for (int i = 0; i < nCount; ++i)
                 {
-                    imageSpaceConverter.ImageToView(points[i].X, points[i].Y, ref xView, ref yView);
+                    imageSpaceConverter.ImageToView(points[i].X, points[i].Y, out xView, out yView);
                     points[i].X = xView;
                     points[i].Y = yView;
                 }
@@ -90,7 +90,7 @@ namespace minoTec.Render
 
             for (int i = 0; i < nCount; ++i)
             {
-                imageSpaceConverter.ImageToView(vPointsIn[i].X, vPointsIn[i].Y, ref x, ref y);
+                imageSpaceConverter.ImageToView(vPointsIn[i].X, vPointsIn[i].Y, out x, out y);
                 vPointsOut.Add(new PointF(x, y));
             }
         }
@@ -111,8 +111,8 @@ namespace minoTec.Render
 
             if (imageSpaceConverter != null)
             {
-                imageSpaceConverter.ImageToView(0.0f, 0.0f, ref x0, ref y0);
-                imageSpaceConverter.ImageToView(distance, 0, ref x1, ref y1);
+                imageSpaceConverter.ImageToView(0.0f, 0.0f, out x0, out y0);
+                imageSpaceConverter.ImageToView(distance, 0, out x1, out y1);
                 // Can be negative if the view x axis is flipped.
                 result = x1 - x0;
             }
@@ -133,8 +133,8 @@ namespace minoTec.Render
 
             if (imageSpaceConverter != null)
             {
-                imageSpaceConverter.ImageToView(rect.Left, rect.Top, ref left, ref top);
-                imageSpaceConverter.ImageToView(rect.Right, rect.Bottom, ref right, ref bottom);
+                imageSpaceConverter.ImageToView(rect.Left, rect.Top, out left, out top);
+                imageSpaceConverter.ImageToView(rect.Right, rect.Bottom, out right, out bottom);
                 rect.X = left;
                 rect.Y = top;
                 rect.Width = right - left;

@@ -56,10 +56,10 @@ namespace minoTec.Render
             Brush br = null;
             switch (settings.FillType) 
             {
-                case FillType.SolidFill:
+                case FillType.Color:
                     br = CreateSolidBrush(settings.Color);
                     break;
-                case FillType.GradientFill:
+                case FillType.Gradient:
                     br = UtilBrush.CreateGradientBrush(r, settings.GradientSettings);
                     break;
             }
@@ -216,7 +216,7 @@ namespace minoTec.Render
             }
             else if (UtilData.IsIntegerRectangle(r))
             {
-                using (new AutoRestoreGraphics(g, GraphicsQuality.Fastest))
+                using (new AutoRestoreGraphics(g, GraphicsQuality.Low))
                 {
                     g.FillRectangle(br, r);
                 }
@@ -480,9 +480,9 @@ namespace minoTec.Render
             if (settings == null)
                 return false; 
 
-            if (settings.OutlineType == OutlineType.NoOutline)
+            if (settings.OutlineType == OutlineType.None)
                 return false;
-            if (settings.OutlineType == OutlineType.SolidOutline && settings.Thickness > 0 && settings.Color.Alpha > 0)
+            if (settings.OutlineType == OutlineType.Color && settings.Thickness > 0 && settings.Color.Alpha > 0)
                 return true;
 
             return false;
@@ -493,7 +493,7 @@ namespace minoTec.Render
         /// the line's offset to draw it again at the end.
         /// </summary>
         public static void DrawWithSideLine(
-            Graphics g, PointF ptStart, PointF ptEnd, double sideLineWidthLeft, double sideLineWidthRight, Color cr, float penWidth)
+            Graphics g, PointF ptStart, PointF ptEnd, double sideLineWidthLeft, double sideLineWidthRight, Color cr, float penWidth = 1f)
         {
             PointF ptLeft;
             PointF ptRight;

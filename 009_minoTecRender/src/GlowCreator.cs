@@ -53,7 +53,7 @@ namespace minoTec.Render
 
                     ImageSpaceConverter converter = CreateImageSpaceConverter(shape, szGlowBitmap, xGlowMargin, yGlowMargin, (float)zoomFactor);
 
-                    shape.DrawShapeMask(g, converter, ShapeMaskType.SolidMask);
+                    shape.DrawShapeMask(g, converter, ShapeMaskType.Glow);
 
                     // Only the transparency of the drawn mask is kept. The glow colour is applied
                     // later, after blurring.
@@ -108,7 +108,7 @@ namespace minoTec.Render
 
                     ImageSpaceConverter converter = CreateImageSpaceConverter(shape, szGlowBitmap, xGlowMargin, yGlowMargin, (float)zoomFactor);
 
-                    shape.DrawTextMask(g, converter, styleSettings, ShapeMaskType.SolidMask);
+                    shape.DrawTextMask(g, converter, styleSettings, ShapeMaskType.Glow);
 
                     byte[,] alphaBmp = UtilBitmap.GetAlphaFromBitmap(bmp);
 

@@ -32,7 +32,7 @@ namespace minoTec.Render
 			{
 				return false;
 			}
-			UtilVector2D.ProjectAndResolve(ptFrom, ptTo, ptTest, ref num, ref num2, ref num3);
+			UtilVector2D.ProjectAndResolve(ptFrom, ptTo, ptTest, out num, out num2, out num3);
 			if (num > (double)num4)
 			{
 				return false;
@@ -70,7 +70,7 @@ namespace minoTec.Render
 			{
 				return false;
 			}
-			UtilVector2D.ProjectAndResolve(ptFrom, ptTo, ptTest, ref fDistSq, ref fDPBB, ref fDPAB);
+			UtilVector2D.ProjectAndResolve(ptFrom, ptTo, ptTest, out fDistSq, out fDPBB, out fDPAB);
 			if (fDistSq > (double)num)
 			{
 				return false;
@@ -280,7 +280,7 @@ namespace minoTec.Render
 			}
 			PointF start = default(PointF);
 			PointF end = default(PointF);
-			UtilGraphic.CalcArcEndPoints(r, angleStart, angleSweep, ref start, ref end);
+			UtilGraphic.CalcArcEndPoints(r, angleStart, angleSweep, out start, out end);
 			// The square regions around both end points count, so an arc's ends can be picked
 			// beyond its sweep.
 			if (HitTestPoint(start.X, start.Y, ptTest.X, ptTest.Y, buffer) || HitTestPoint(end.X, end.Y, ptTest.X, ptTest.Y, buffer))
@@ -319,7 +319,7 @@ namespace minoTec.Render
 			}
 			PointF start = default(PointF);
 			PointF end = default(PointF);
-			UtilGraphic.CalcArcEndPoints(r, angleStart, angleSweep, ref start, ref end);
+			UtilGraphic.CalcArcEndPoints(r, angleStart, angleSweep, out start, out end);
 			if (HitTestPoint(start, ptTest, buffer) || HitTestPoint(end, ptTest, buffer))
 			{
 				return true;

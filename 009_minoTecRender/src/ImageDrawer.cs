@@ -54,13 +54,13 @@ namespace minoTec.Render
 			}
 			switch (settings.StretchType)
 			{
-			case ImageStretchType.Original:
+			case ImageStretchType.OriginalSize:
 				DrawImageWithOriginalSize(g, r, alpha, settings.Align, settings.Offset, zoomFactor);
 				break;
-			case ImageStretchType.Fill:
+			case ImageStretchType.FitToFill:
 				UtilDrawing.DrawImage(g, _imgStorage.Image, r, alpha);
 				break;
-			case ImageStretchType.ZoomOriginal:
+			case ImageStretchType.ZoomByPercent:
 			{
 				double offsetX = (double)zoomFactor * settings.Offset.X;
 				double offsetY = (double)zoomFactor * settings.Offset.Y;

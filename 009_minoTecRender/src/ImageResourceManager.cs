@@ -63,7 +63,7 @@ namespace minoTec.Render
                     Bitmap image = null;
                     Stream imgStream = null;
 
-                    if (UtilImage.ReadImageFromBinary(imgSettings.ImageData, ref image, ref imgStream))
+                    if (UtilImage.ReadImageFromBinary(imgSettings.ImageData, out image, out imgStream))
                     {
                         ok = true;
 
@@ -125,7 +125,7 @@ namespace minoTec.Render
                 Bitmap image = null;
                 Stream imgStream = null;
 
-                if (UtilImage.ReadImageFromBinary(data.BulletImage.ImageData, ref image, ref imgStream))
+                if (UtilImage.ReadImageFromBinary(data.BulletImage.ImageData, out image, out imgStream))
                 {
                     ok = true;
                     _imgStorage.SetImage(image, imgStream);

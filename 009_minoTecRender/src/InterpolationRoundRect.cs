@@ -42,28 +42,28 @@ namespace minoTec.Render
             AddPoint(pts, r.X + cornerRadius, r.Y);
             AddPoint(pts, r.Right - cornerRadius, r.Y);
             List<PointF> tempPts = InterpolationCircle.GetQuarter(
-                (double)(r.Right- cornerRadius), (double)(r.Y+ cornerRadius), cornerRadius, EightWayDirection.Northeast, false);
+                (double)(r.Right- cornerRadius), (double)(r.Y+ cornerRadius), cornerRadius, EightWayDirection.RightTop, false);
             pts.AddRange(tempPts);
             AddPoint(pts, r.Right, r.Y + cornerRadius);
 
             // 右下侧。
             AddPoint(pts, r.Right, r.Bottom - cornerRadius);
             tempPts = InterpolationCircle.GetQuarter(
-                (double)(r.Right - cornerRadius), (double)(r.Bottom - cornerRadius), cornerRadius, EightWayDirection.Southeast, false);
+                (double)(r.Right - cornerRadius), (double)(r.Bottom - cornerRadius), cornerRadius, EightWayDirection.RightBottom, false);
             pts.AddRange(tempPts);
             AddPoint(pts, r.Right - cornerRadius, r.Bottom);
 
             // 下左侧。
             AddPoint(pts, r.X + cornerRadius, r.Bottom);
             tempPts = InterpolationCircle.GetQuarter(
-                (double)(r.X + cornerRadius), (double)(r.Bottom - cornerRadius), cornerRadius, EightWayDirection.Southwest, false);
+                (double)(r.X + cornerRadius), (double)(r.Bottom - cornerRadius), cornerRadius, EightWayDirection.LeftBottom, false);
             pts.AddRange(tempPts);
             AddPoint(pts, r.X, r.Bottom - cornerRadius);
 
             // 左上侧。
             AddPoint(pts, r.X, r.Y + cornerRadius);
             tempPts = InterpolationCircle.GetQuarter(
-                (double)(r.X + cornerRadius), (double)(r.Y + cornerRadius), cornerRadius, EightWayDirection.Northwest, false);
+                (double)(r.X + cornerRadius), (double)(r.Y + cornerRadius), cornerRadius, EightWayDirection.LeftTop, false);
             // The path ends on the top-left arc without repeating the first point; callers that
             // need a closed figure must close it themselves.
             pts.AddRange(tempPts);

@@ -31,27 +31,27 @@ namespace minoTec.Render
         // 作用：便于JaggedLineData扩充。
         public static WavePatternType JaggedEdgeTypeToWavePattern(JaggedEdgeType type)
         {
-            // Types not listed here fall back to Sine.
-            WavePatternType ret = WavePatternType.Sine;
+            // Types not listed here fall back to CosineWave.
+            WavePatternType ret = WavePatternType.CosineWave;
             switch (type)
             {
                 case JaggedEdgeType.SinglePeakSine:
-                    ret = WavePatternType.Sine;
+                    ret = WavePatternType.CosineWave;
                     break;
                 case JaggedEdgeType.Sine:
-                    ret = WavePatternType.Cosecant;
+                    ret = WavePatternType.SineWave;
                     break;
                 case JaggedEdgeType.SingleSurgeSine:
-                    ret = WavePatternType.Secant;
+                    ret = WavePatternType.HalfWave;
                     break;
                 case JaggedEdgeType.CubicSine:
-                    ret = WavePatternType.CosecantAndSecant;
+                    ret = WavePatternType.ZigZagLine;
                     break;
                 case JaggedEdgeType.CubicSineWithLowerSurge:
-                    ret = WavePatternType.SecantAndCosecant;
+                    ret = WavePatternType.ZigZagLine2;
                     break;
                 case JaggedEdgeType.CubicSineWithUpperSurge:
-                    ret = WavePatternType.CosecantAndSecantTransform;
+                    ret = WavePatternType.SquareLine;
                     break;
             }
             return ret;

@@ -50,7 +50,7 @@ namespace minoTec.Render
             // other sides stay straight.
             _bottomSide.PatternType = JaggedEdgeType.CubicSine;
             _bottomSide.WavyLineData.Ridges = 5;
-            _bottomSide.WavyLineData.WavePattern = WavePatternType.CosecantAndSecant;            
+            _bottomSide.WavyLineData.WavePattern = WavePatternType.ZigZagLine;            
         }
 
         #region 接口函数。

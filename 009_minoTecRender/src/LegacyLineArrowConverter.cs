@@ -33,10 +33,10 @@ namespace minoTec.Render
             // Types not listed here keep the reset defaults.
             switch ( legacyData.Type )
             {
-                case ArrowHeadType.Tiangle:
+                case ArrowHeadType.SolidArrow:
                     p.GetArrowData_Tiangle(newData);
                     break;
-                case ArrowHeadType.ThinHeadedArrow:
+                case ArrowHeadType.OpenArrow:
                     p.GetArrowData_ThinHeadedArrow(newData);
                     break;
                 case ArrowHeadType.Circle:

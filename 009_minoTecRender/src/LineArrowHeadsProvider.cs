@@ -680,7 +680,7 @@ namespace minoTec.Render
 			chevron.Rotation = 90;
 			chevron.BodyBox = new RectangleF(0, 0, 11, 13);
 			chevron.HeadWidth = widthRate;
-			chevron.Direction = ArrowDirection.Left_To_Right;
+			chevron.Direction = ArrowDirection.Right;
             chevron.StyleSettings.FillSettings.Color = SimpleColor.Black; ;
             chevron.StyleSettings.LineSettings.Join = LineJoin.Round;
 
@@ -708,7 +708,7 @@ namespace minoTec.Render
 			chevron.Rotation = 90;
 			chevron.BodyBox = new RectangleF(0, 0, 11, (int)(10 * 0.9));
 			chevron.HeadWidth = 1;
-			chevron.Direction = ArrowDirection.Left_To_Right;
+			chevron.Direction = ArrowDirection.Right;
 
             chevron.StyleSettings.FillSettings.Color = SimpleColor.Black; ;
             chevron.StyleSettings.LineSettings.Join = LineJoin.Round;

@@ -84,7 +84,7 @@ namespace minoTec.Render
 		public void Reset()
 		{
 			_text = "";
-			_rtl = TextRightToLeft.Inherit;
+			_rtl = TextRightToLeft.Unknown;
 			_rotateWithLine = true;
 			_margin = new Margin();
 			_isFlipped = false;
@@ -94,7 +94,7 @@ namespace minoTec.Render
 		#region Private stuff
 
 		private string _text = "";
-		private TextRightToLeft _rtl = TextRightToLeft.Inherit;
+		private TextRightToLeft _rtl = TextRightToLeft.Unknown;
 		private bool _rotateWithLine = true;
 		private Margin _margin = new Margin();
 		private bool _isFlipped = false;

@@ -66,7 +66,7 @@ public static class LineStyleHelper
 			BasicLine bl = line[i];
 			switch (bl.BasicLineType)
 			{
-				case BasicLineType.Line:
+				case BasicLineType.Basic:
 					BasicLineDrawer.DrawLine(g, pts, bl, factor, lineJoin, startRoundCap, endRoundCap);
 					break;
 				case BasicLineType.Track:
@@ -106,7 +106,7 @@ public static class LineStyleHelper
 		BasicLine bl = line[index];
 		switch (bl.BasicLineType)
 		{
-			case BasicLineType.Line:
+			case BasicLineType.Basic:
 				BasicLineDrawer.DrawLine(g, pts, bl, factor, lineJoin, startRoundCap, endRoundCap);
 				break;
 			case BasicLineType.Track:
@@ -170,7 +170,7 @@ public static class LineStyleHelper
 			BasicLine bl = line[i];
 			switch (bl.BasicLineType)
 			{
-				case BasicLineType.Line:
+				case BasicLineType.Basic:
 					BasicLineDrawer.DrawPolygon(g, pts, bl, factor);
 					break;
 				case BasicLineType.Track:
@@ -202,7 +202,7 @@ public static class LineStyleHelper
 			BasicLine cur = line[i];
 			switch (cur.BasicLineType)
 			{
-				case BasicLineType.Line:
+				case BasicLineType.Basic:
 					BasicLineDrawer.DrawRectangle(g, r, cornerRadius, cur, factor);
 					break;
 				case BasicLineType.Track:
@@ -235,7 +235,7 @@ public static class LineStyleHelper
 			BasicLine cur = line[i];
 			switch (cur.BasicLineType)
 			{
-				case BasicLineType.Line:
+				case BasicLineType.Basic:
 					BasicLineDrawer.DrawArc(g, r, angleStart, angleSweep, cur, factor, lineJoin, startRoundCap, endRoudnCap);
 					break;
 				case BasicLineType.Track:
@@ -268,7 +268,7 @@ public static class LineStyleHelper
 		BasicLine bl = line[index];
 		switch (bl.BasicLineType)
 		{
-			case BasicLineType.Line:
+			case BasicLineType.Basic:
 				BasicLineDrawer.DrawArc(g, r, angleStart, angleSweep, bl, factor, LineJoin.Round, false, false);
 				break;
 			case BasicLineType.Track:
@@ -298,7 +298,7 @@ public static class LineStyleHelper
 			BasicLine cur = line[i];
 			switch (cur.BasicLineType)
 			{
-				case BasicLineType.Line:
+				case BasicLineType.Basic:
 					BasicLineDrawer.DrawOval(g, r, cur, factor);
 					break;
 				case BasicLineType.Track:
@@ -335,7 +335,7 @@ public static class LineStyleHelper
 			BasicLine cur = line[i];
 			switch (cur.BasicLineType)
 			{
-				case BasicLineType.Line:
+				case BasicLineType.Basic:
 					BasicLineDrawer.DrawPath(g, path, cur, factor);
 					break;
 				case BasicLineType.Track:
@@ -389,7 +389,7 @@ public static class LineStyleHelper
 	public static bool NeedFlattenGraphicsPath(OutlineSettings lineSettings)
 	{
 		bool needFlattenPath = false;
-		if (lineSettings != null && lineSettings.OutlineType == OutlineType.LinePenStyle &&
+		if (lineSettings != null && lineSettings.OutlineType == OutlineType.LineStyle &&
 			lineSettings.LineStyle != null)
 		{
 			foreach (BasicLine bl in lineSettings.LineStyle)

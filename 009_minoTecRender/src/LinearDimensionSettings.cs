@@ -64,7 +64,7 @@ namespace minoTec.Render
 
             // The default text position is MiddleTop, not the TextPosition default; Reset applies
             // the same value again.
-            _textPosition.PositionType = TextPositionType.MiddleTop;
+            _textPosition.PositionType = TextPositionType.Top;
         }
 
         public virtual void CopyFrom(IDataSettings data)
@@ -92,7 +92,7 @@ namespace minoTec.Render
             _textPosition.Reset();
             // This must come after TextPosition.Reset, which would otherwise overwrite the
             // MiddleTop default.
-            _textPosition.PositionType = TextPositionType.MiddleTop;
+            _textPosition.PositionType = TextPositionType.Top;
         }
 
         public virtual object Clone()

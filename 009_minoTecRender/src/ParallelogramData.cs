@@ -3,7 +3,7 @@ namespace minoTec.Render
 using minoTec.Interface;
 public class ParallelogramData
 {
-	private ShearDirection _shearDirection = ShearDirection.Vertical;
+	private ShearDirection _shearDirection = ShearDirection.Right2Left;
 	private double _secondaryBaseOffset = 0.0;
 	/// <summary>
 	/// Negative offsets are stored as 0.

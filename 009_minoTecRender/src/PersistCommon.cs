@@ -19,7 +19,7 @@ namespace minoTec.Render
         /// </summary>
         public static void SaveShapeCommonData(XmlNode node, IShape shape)
         {
-            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName(shape.Type));
+            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName((ShapeType)shape.Type));
             //save style
             XmlNode sn;
             //those are shared by most shapes so we move it to here
@@ -80,7 +80,7 @@ namespace minoTec.Render
         /// </summary>
         public static void SaveShapeGroupCommonData(XmlNode node, ShapeGroup shape)
         {
-            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName(shape.Type));
+            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName((ShapeType)shape.Type));
             //save style
             XmlNode sn;
             //those are shared by most shapes so we move it to here

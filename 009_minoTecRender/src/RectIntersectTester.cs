@@ -796,7 +796,7 @@ namespace minoTec.Render {
 
             // Endpoints are checked first, because the perimeter test below does not cover an arc
             // that ends inside the selection.
-            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart, ref ptEnd);
+            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart, out ptEnd);
 
             // Test if any endpoint of the arc is inside rTest
             if (rTest.Contains(ptStart) || rTest.Contains(ptEnd)) {
@@ -837,7 +837,7 @@ namespace minoTec.Render {
 
             // This overload rotates the endpoints, so they can be compared with the unrotated
             // selection.
-            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart, ref ptEnd, rotation);
+            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart, out ptEnd, rotation);
 
             // Test if any endpoint of the arc is inside rTest
             if (rTest.Contains(ptStart) || rTest.Contains(ptEnd)) {
@@ -885,8 +885,8 @@ namespace minoTec.Render {
             PointF p0 = PointF.Empty, p1 = PointF.Empty;
             PointF q0 = PointF.Empty, q1 = PointF.Empty;
 
-            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref p0, ref p1);
-            UtilGraphic.CalcArcEndPoints(rArc0, angleStart, angleSweep, ref q0, ref q1);
+            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out p0, out p1);
+            UtilGraphic.CalcArcEndPoints(rArc0, angleStart, angleSweep, out q0, out q1);
 
             // A hit on any of the four end caps, two outer and two inner endpoints, ends the test
             // early.
@@ -946,8 +946,8 @@ namespace minoTec.Render {
             PointF q0 = PointF.Empty, q1 = PointF.Empty;
             double radRotation = UnitConverter.Degree2Radian(rotation);
 
-            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref p0, ref p1, rotation);
-            UtilGraphic.CalcArcEndPoints(rArc0, angleStart, angleSweep, ref q0, ref q1, rotation);
+            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out p0, out p1, rotation);
+            UtilGraphic.CalcArcEndPoints(rArc0, angleStart, angleSweep, out q0, out q1, rotation);
 
             if (rTest.Contains(p0) || rTest.Contains(p1) ||
                 rTest.Contains(q0) || rTest.Contains(q1)) {
@@ -986,10 +986,10 @@ namespace minoTec.Render {
 
                 // The caps p0-q0 and p1-q1 come from CalcArcEndPoints with rotation, while pt0 and
                 // pt1 are in the unrotated frame. The frames are mixed in these two checks.
-                if (UtilGraphic.IntersectLines(pt0, pt1, p0, q0, ref pt)) {
+                if (UtilGraphic.IntersectLines(pt0, pt1, p0, q0, out pt)) {
                     return true;
                 }
-                if (UtilGraphic.IntersectLines(pt0, pt1, p1, q1, ref pt)) {
+                if (UtilGraphic.IntersectLines(pt0, pt1, p1, q1, out pt)) {
                     return true;
                 }
                 // The rotation is 0 because pts has already been turned into the arc's frame.
@@ -1017,7 +1017,7 @@ namespace minoTec.Render {
 
             // vPoints is the triangle of the two arc endpoints and the center. It is used both as
             // a containment test and as a polygon.
-            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart, ref ptEnd);
+            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart, out ptEnd);
             List<PointF> vPoints = UtilCollections.CreateList(ptStart, ptEnd, ptCenter);
             // Special case: one of the corner is in the rectangle
             if (rTest.Contains(ptStart) || rTest.Contains(ptEnd)) {
@@ -1072,7 +1072,7 @@ namespace minoTec.Render {
 
             // The endpoints and triangle come out in the rotated frame, but ptCenter is the
             // unrotated center of rArc. Rotation is about that center, so the center is unchanged.
-            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart, ref ptEnd, rotation);
+            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart, out ptEnd, rotation);
             List<PointF> vPoints = UtilCollections.CreateList(ptStart, ptEnd, ptCenter);
             // Special case: one of the corner is in the rectangle
             if (rTest.Contains(ptStart) || rTest.Contains(ptEnd)) {
@@ -1262,7 +1262,7 @@ namespace minoTec.Render {
             }
 
             // Compute the supporting rectangles
-            double bandX = (direction == HorizontalDirection.left ? r.X + physicalArcHeight : r.X);
+            double bandX = (direction == HorizontalDirection.Left ? r.X + physicalArcHeight : r.X);
             RectangleF rBand = new RectangleF((float)bandX, r.Y,
                                               (float)(r.Width - physicalArcHeight), r.Height);
             if (rTest.IntersectsWith(rBand)) {
@@ -1277,7 +1277,7 @@ namespace minoTec.Render {
             double angleStart;
             double angleSweep;
 
-            if (direction == HorizontalDirection.left) {
+            if (direction == HorizontalDirection.Left) {
                 // Arc intersection
                 PointF pt0 = new PointF((float)x0, (float)y1);
                 PointF pt1 = new PointF((float)x0, (float)y0);
@@ -1325,7 +1325,7 @@ namespace minoTec.Render {
             }
 
             // Compute the supporting rectangles
-            double bandX = (direction == HorizontalDirection.left ? r.X + physicalArcHeight : r.X);
+            double bandX = (direction == HorizontalDirection.Left ? r.X + physicalArcHeight : r.X);
             // As in the unrotated case, the band is physicalArcHeight narrower than r, on the
             // capped side.
             RectangleF rBand = new RectangleF((float)bandX, r.Y,
@@ -1344,7 +1344,7 @@ namespace minoTec.Render {
             double angleSweep;
             PointF ptCenter = UtilGraphic.CalcRectangleFCenter(r);
 
-            if (direction == HorizontalDirection.left) {
+            if (direction == HorizontalDirection.Left) {
                 // Arc intersection
                 PointF pt0 = new PointF((float)x0, (float)y1);
                 PointF pt1 = new PointF((float)x0, (float)y0);
@@ -1451,7 +1451,7 @@ namespace minoTec.Render {
 
             // The crossing point is accepted only within x0..x1, which assumes x0 ≤ x1. The
             // callers pass left and right.
-            if (UtilGraphic.IntersectLines(pt0, pt1, pt2, pt3, ref ptOut) && ptOut.X >= x0 && ptOut.X <= x1) {
+            if (UtilGraphic.IntersectLines(pt0, pt1, pt2, pt3, out ptOut) && ptOut.X >= x0 && ptOut.X <= x1) {
                 fIntersect = true;
             }
             return fIntersect;
@@ -1473,7 +1473,7 @@ namespace minoTec.Render {
             PointF ptOut = new PointF();
 
             // Likewise, y0 ≤ y1 is assumed here; the callers pass top and bottom.
-            if (UtilGraphic.IntersectLines(pt0, pt1, pt2, pt3, ref ptOut) && ptOut.Y >= y0 && ptOut.Y <= y1) {
+            if (UtilGraphic.IntersectLines(pt0, pt1, pt2, pt3, out ptOut) && ptOut.Y >= y0 && ptOut.Y <= y1) {
                 fIntersect = true;
             }
             return fIntersect;
@@ -1729,7 +1729,7 @@ namespace minoTec.Render {
 
                 double distSq = 0, edgeLenSq = 0, projOnEdgeLength = 0;
 
-                UtilVector2D.ProjectAndResolve(ptStart, ptEnd, ptCenter, ref distSq, ref edgeLenSq, ref projOnEdgeLength);
+                UtilVector2D.ProjectAndResolve(ptStart, ptEnd, ptCenter, out distSq, out edgeLenSq, out projOnEdgeLength);
                 // The perpendicular distance counts only when the foot of the perpendicular lies
                 // on the segment. projOnEdgeLength is compared against the squared edge length,
                 // following the scale that ProjectAndResolve returns.

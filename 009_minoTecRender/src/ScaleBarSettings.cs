@@ -120,9 +120,9 @@ namespace minoTec.Render
 		{
             // New settings default to the "Meter" unit id with one tic and default thickness.
             _unitID = "Meter";
-            _style = ScaleBarStyle.Alt1;
-            _scaleLineStyle = ScaleLineStyle.Solid;
-            _scaleLineEnding = ScaleLineEnding.Round;
+            _style = ScaleBarStyle.ScaleLine;
+            _scaleLineStyle = ScaleLineStyle.Mid;
+            _scaleLineEnding = ScaleLineEnding.Both;
             // The text position object is created only here; Init and Reset reuse it and only
             // reset its fields.
             _textPosition = new TextPosition();
@@ -138,9 +138,9 @@ namespace minoTec.Render
         public void Init()
         {
             _unitID = "Meter";
-            _style = ScaleBarStyle.Alt1;
-            _scaleLineStyle = ScaleLineStyle.Solid;
-            _scaleLineEnding = ScaleLineEnding.Round;
+            _style = ScaleBarStyle.ScaleLine;
+            _scaleLineStyle = ScaleLineStyle.Mid;
+            _scaleLineEnding = ScaleLineEnding.Both;
             ConfigDefaultTextPosition();
             _barHeight = Constants.DefaultScaleBarHeight;
             _barTicNumber = 1;
@@ -148,9 +148,9 @@ namespace minoTec.Render
         public void Reset()
         {
             _unitID = "Meter";
-            _style = ScaleBarStyle.Alt1;
-            _scaleLineStyle = ScaleLineStyle.Solid;
-            _scaleLineEnding = ScaleLineEnding.Round;
+            _style = ScaleBarStyle.ScaleLine;
+            _scaleLineStyle = ScaleLineStyle.Mid;
+            _scaleLineEnding = ScaleLineEnding.Both;
             ConfigDefaultTextPosition();
             _barHeight = Constants.DefaultScaleBarHeight;
             _barTicNumber = 1;
@@ -199,7 +199,7 @@ namespace minoTec.Render
         private void ConfigDefaultTextPosition()
         {
             // The default label sits bottom left with no offset.
-            _textPosition.PositionType = TextPositionType.BottomLeft;
+            _textPosition.PositionType = TextPositionType.Bottom;
             _textPosition.Offset.X = 0;
             _textPosition.Offset.Y = 0;
         }

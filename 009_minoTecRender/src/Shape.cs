@@ -815,7 +815,7 @@ namespace minoTec.Render
 
             switch (_styleSettings.FillSettings.FillType)
             {
-                case FillType.Simple:
+                case FillType.Color:
                 case FillType.Gradient:
                     using (Brush brush = DrawHelper.CreateBrush(_styleSettings.FillSettings, r))
                     {
@@ -825,10 +825,10 @@ namespace minoTec.Render
                         }
                     }
                     break;
-                case FillType.EmbeddedImage:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, ps);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, ps);
                     break;
             }
@@ -849,7 +849,7 @@ namespace minoTec.Render
 
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.Simple:
+                case FillType.Color:
                 case FillType.Gradient:
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {
@@ -859,10 +859,10 @@ namespace minoTec.Render
                         }
                     }
                     break;
-                case FillType.EmbeddedImage:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, ps);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, ps);
                     break;
             }
@@ -896,7 +896,7 @@ namespace minoTec.Render
 			// styleSettings argument. These can differ when a caller passes other settings.
 			switch (_styleSettings.FillSettings.FillType)
 			{
-				case FillType.Simple:
+				case FillType.Color:
 					// 图形填充
 				case FillType.Gradient:
 					// 创建笔刷
@@ -909,10 +909,10 @@ namespace minoTec.Render
 						}
 					}
 					break;
-				case FillType.EmbeddedImage:
+				case FillType.Image:
 					FillImageContent(g, imageSpaceConverter, objGP, r);
 					break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, objGP, r);
                     break;
 			}            
@@ -1159,12 +1159,12 @@ namespace minoTec.Render
 		{
 			switch (settings.TextFill.FillType)
 			{
-				case FillType.Simple:
+				case FillType.Color:
 					// 图形填充
 				case FillType.Gradient:
 					ShapeHelper.FillPath(g, pathText, settings.TextFill);
 					break;
-				case FillType.EmbeddedImage:
+				case FillType.Image:
 					// The clip is narrowed to the glyph shapes so the image fills only the
 					// letters. The old clip is put back afterwards, but without a try/finally.
 					Region oldRegion = g.Clip;

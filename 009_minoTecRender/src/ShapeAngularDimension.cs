@@ -81,7 +81,7 @@ namespace minoTec.Render
         public ShapeAngularDimension()
         {
 
-            _type = ShapeType.AngularDimension;
+            _type = (int)ShapeType.AngularDimension;
 
             _arc = new ArcDef();
 
@@ -472,13 +472,13 @@ namespace minoTec.Render
 
             switch (_angularDimensionSettings.TextPosition.PositionType)
             {
-                case TextPositionType.OnLineArcStart:
+                case TextPositionType.ArcStart:
                     ptCenter = CalcLabelTextCenterInViewCoordArcStart(arc, szText, baseRotation, offsetX, offsetY);
                     break;
-                case TextPositionType.OnLineArcEnd:
+                case TextPositionType.ArcEnd:
                     ptCenter = CalcLabelTextCenterInViewCoordArcEnd(arc, szText, baseRotation, offsetX, offsetY);
                     break;
-                case TextPositionType.OnLineInsideArc:
+                case TextPositionType.InnerArc:
                     ptCenter = CalcLabelTextCenterInViewCoordInnerArc(arc, szText, baseRotation, offsetX, offsetY);
                     break;
                 default:
@@ -499,14 +499,14 @@ namespace minoTec.Render
             PointF ptArcViewCoordCenter = UtilGraphic.CalcRectangleFCenter(arc.BoundaryRect); 
             PointF ptEnd = new PointF();
             PointF ptArc = new PointF();
-            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle / 2, ref ptArc, ref ptEnd);
+            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle / 2, out ptArc, out ptEnd);
             double offset = offsetX + szText.Width / 2;
 
             double dEndDistance = UtilGraphic.CalcDistForPoints(ptArcViewCoordCenter, ptEnd);
             PointF pt1 = UtilGraphic.CalcPointOnLine(ptArcViewCoordCenter, ptEnd, dEndDistance - offset);
 
             PointF ptCenter = new PointF();
-            UtilGraphic.ConstructPerpendicularPoint(pt1, ptArcViewCoordCenter, offsetY, ref ptCenter, false);
+            UtilGraphic.ConstructPerpendicularPoint(pt1, ptArcViewCoordCenter, offsetY, out ptCenter, false);
 
 
             return ptCenter;
@@ -521,14 +521,14 @@ namespace minoTec.Render
             PointF ptArcViewCoordCenter = UtilGraphic.CalcRectangleFCenter(arc.BoundaryRect);
             PointF ptEnd = new PointF();
             PointF ptArc = new PointF();
-            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle / 2, ref ptArc, ref ptEnd);
+            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle / 2, out ptArc, out ptEnd);
             double offset = offsetX + szText.Width / 2;
 
             double dEndDistance = UtilGraphic.CalcDistForPoints(ptArcViewCoordCenter, ptEnd);
             PointF pt1 = UtilGraphic.CalcPointOnLine(ptArcViewCoordCenter, ptEnd, dEndDistance + offset);
 
             PointF ptCenter = new PointF();
-            UtilGraphic.ConstructPerpendicularPoint(pt1, ptArcViewCoordCenter, offsetY, ref ptCenter, false);
+            UtilGraphic.ConstructPerpendicularPoint(pt1, ptArcViewCoordCenter, offsetY, out ptCenter, false);
 
             return ptCenter;
         }
@@ -542,14 +542,14 @@ namespace minoTec.Render
             PointF ptArcViewCoordCenter = UtilGraphic.CalcRectangleFCenter(arc.BoundaryRect);
             PointF ptStart = new PointF();
             PointF ptEnd = new PointF();
-            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle, ref ptStart, ref ptEnd);
+            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle, out ptStart, out ptEnd);
             double offset = offsetY - szText.Height / 2;
 
             double dStartDistance = UtilGraphic.CalcDistForPoints(ptArcViewCoordCenter, ptStart);
             PointF pt1 = UtilGraphic.CalcPointOnLine(ptArcViewCoordCenter, ptStart, dStartDistance + offsetX);
 
             PointF ptCenter = new PointF();
-            UtilGraphic.ConstructPerpendicularPoint(pt1, ptArcViewCoordCenter, offset, ref ptCenter, false);
+            UtilGraphic.ConstructPerpendicularPoint(pt1, ptArcViewCoordCenter, offset, out ptCenter, false);
 
 
             return ptCenter;
@@ -564,14 +564,14 @@ namespace minoTec.Render
             PointF ptArcViewCoordCenter = UtilGraphic.CalcRectangleFCenter(arc.BoundaryRect);
             PointF ptStart = new PointF();
             PointF ptEnd = new PointF();
-            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle, ref ptStart, ref ptEnd);
+            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle, out ptStart, out ptEnd);
             double offset = offsetY + szText.Height / 2;
 
             double dEndDistance = UtilGraphic.CalcDistForPoints(ptArcViewCoordCenter, ptEnd);
             PointF pt1 = UtilGraphic.CalcPointOnLine(ptArcViewCoordCenter, ptEnd, dEndDistance + offsetX);
 
             PointF ptCenter = new PointF();
-            UtilGraphic.ConstructPerpendicularPoint(pt1, ptArcViewCoordCenter, offset, ref ptCenter, true);
+            UtilGraphic.ConstructPerpendicularPoint(pt1, ptArcViewCoordCenter, offset, out ptCenter, true);
 
 
             return ptCenter;
@@ -861,10 +861,10 @@ namespace minoTec.Render
             double angle;
             switch (position.PositionType)
             {
-                case TextPositionType.OnLineArcStart:
+                case TextPositionType.ArcStart:
                     angle = _arc.StartAngle;
                     break;
-                case TextPositionType.OnLineArcEnd:
+                case TextPositionType.ArcEnd:
                     angle = _arc.StartAngle + _arc.SweepAngle;
                     break;
                 default:

@@ -58,7 +58,7 @@ namespace minoTec.Render
         /// </summary>
         public ShapeArc()
         {
-            _type = Interface.ShapeType.Arc;
+            _type = (int)ShapeType.Arc;
         }
 
         /// <summary>
@@ -87,19 +87,19 @@ namespace minoTec.Render
             double deg = _angleStart + _angleSweep;
             switch (flip)
             {
-                case FlipResult.Horizontal:
+                case FlipResult.FlipX:
                     {
                         _angleStart = UtilFlip.HorizontalFlipAngle(deg);
                         UpdateShapeEffectResource();
                     }
                     break;
-                case FlipResult.Vertical:
+                case FlipResult.FlipY:
                     {
                         _angleStart = UtilFlip.VerticalFlipAngle(deg);
                         UpdateShapeEffectResource();
                     }
                     break;
-                case FlipResult.XYFlip:
+                case FlipResult.FlipXY:
                     {
                         // The XY flip mirrors the start angle itself rather than the end angle,
                         // unlike the other two cases.

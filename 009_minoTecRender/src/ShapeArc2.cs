@@ -89,7 +89,7 @@ namespace minoTec.Render
                 PointF ptMid = new PointF();
                 // The clamped distance is used, so the returned point never sits farther from the
                 // chord than half its length; that limit gives at most a half circle.
-                UtilGraphic.ConstructPerpendicularPoint(ptCenter, this.EndingPoint, dist, ref ptMid, isPositiveDist);
+                UtilGraphic.ConstructPerpendicularPoint(ptCenter, this.EndingPoint, dist, out ptMid, isPositiveDist);
 
                 return ptMid;
             }
@@ -124,7 +124,7 @@ namespace minoTec.Render
         /// </summary>
         public ShapeArc2()
         {
-            _type = ShapeType.Arc2;
+            _type = (int)ShapeType.Arc2;
 
             // A zero distance starts the shape out as a straight line.
             _midDistance = 0;
@@ -397,7 +397,7 @@ namespace minoTec.Render
                 this.EndingPoint = ptsAll[1];
 
                 // update mid distance
-                if (flip == FlipResult.Horizontal || flip == FlipResult.Vertical)
+                if (flip == FlipResult.FlipX || flip == FlipResult.FlipY)
                 {
                     // A horizontal or vertical mirror swaps which side of the chord lies to the
                     // left, so the bulge sign flips to keep the curve on the mirrored side; XYFlip
@@ -460,8 +460,8 @@ namespace minoTec.Render
             }
             else
             {
-                data.StartingPoint = imageSpaceConverter.ImageToView(this.StartingPoint);
-                data.EndingPoint = imageSpaceConverter.ImageToView(this.EndingPoint);
+                data.StartingPoint = ImageSpaceConverterHelper.ImageToView(imageSpaceConverter, this.StartingPoint);
+                data.EndingPoint = ImageSpaceConverterHelper.ImageToView(imageSpaceConverter, this.EndingPoint);
                 // The distance is scaled separately because it is a length, not a position.
                 data.MidPointDistance = imageSpaceConverter.DistanceImageToView(this.MidPointDistance);
             }
@@ -605,7 +605,7 @@ namespace minoTec.Render
             PointF ptChordCenter = new PointF((ptStart.X + ptEnd.X) / 2f, (ptStart.Y + ptEnd.Y) / 2f);
             // The center lies on the perpendicular through the chord middle, on the fixed side
             // chosen by false, which the point swap for negative bulges relies on.
-            UtilGraphic.ConstructPerpendicularPoint(ptChordCenter, ptEnd, centerDist, ref ptCenter, false);
+            UtilGraphic.ConstructPerpendicularPoint(ptChordCenter, ptEnd, centerDist, out ptCenter, false);
 
             xCenter = ptCenter.X;
             yCenter = ptCenter.Y;
@@ -673,9 +673,9 @@ namespace minoTec.Render
 
             // side determination
             PointLinePosition pos = UtilGraphic.DeterminePointOnLineSide(ptStart, ptEnd, ptMid);
-            // Points on the RChs side give a negative distance; points lying on the line stay
+            // Points on the Right side give a negative distance; points lying on the line stay
             // positive.
-            if (pos == PointLinePosition.RChs)
+            if (pos == PointLinePosition.Right)
             {
                 dist = -dist;
             }

@@ -31,7 +31,7 @@ public class ShapeArrowCallout : ShapeBlockArrow
 
     public ShapeArrowCallout()
     {
-        _type = ShapeType.ArrowCallout;
+        _type = (int)ShapeType.ArrowCallout;
         _direction = ArrowDirection.Right;
 
         _headWidth = Constants.DefaultBlockArrowHeadWidth;
@@ -40,7 +40,7 @@ public class ShapeArrowCallout : ShapeBlockArrow
 
     public ShapeArrowCallout(ArrowDirection direction)
     {
-        _type = ShapeType.ArrowCallout;
+        _type = (int)ShapeType.ArrowCallout;
         _direction = direction;
 
         _headWidth = Constants.DefaultBlockArrowHeadWidth;
@@ -109,7 +109,7 @@ public class ShapeArrowCallout : ShapeBlockArrow
         // moves it to the other side, so 0.3 becomes 0.7. Other flip values only change the
         // direction.
         _direction = UtilFlip.FlipArrow(_direction, flip);
-        if (flip == FlipResult.LeftRight || flip == FlipResult.UpDown)
+        if (flip == FlipResult.FlipX || flip == FlipResult.FlipY)
         {
             _tipPosition = 1.0 - _tipPosition;
         }
@@ -478,7 +478,7 @@ public class ShapeArrowCallout : ShapeBlockArrow
         // Any other fill type paints no fill, but text and border are still drawn.
         switch (styleSettings.FillSettings.FillType)
         {
-            case FillType.SolidColor:
+            case FillType.Color:
             case FillType.Gradient:
                 {
                     // The brush is built over the full extents, so gradients span the arrow as
@@ -522,7 +522,7 @@ public class ShapeArrowCallout : ShapeBlockArrow
 
         switch (styleSettings.FillSettings.FillType)
         {
-            case FillType.SolidColor:
+            case FillType.Color:
             case FillType.Gradient:
                 {
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, rExtents))

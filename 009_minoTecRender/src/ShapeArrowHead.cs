@@ -14,13 +14,13 @@ namespace minoTec.Render
     {
         public ShapeArrowHead()
         {
-            _type = ShapeType.ArrowHead;
+            _type = (int)ShapeType.ArrowHead;
             _direction = ArrowDirection.Up;
         }
 
         public ShapeArrowHead(ArrowDirection direction)
         {
-            _type = ShapeType.ArrowHead;
+            _type = (int)ShapeType.ArrowHead;
             _direction = direction;
         }
 

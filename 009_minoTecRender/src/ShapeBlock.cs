@@ -126,7 +126,7 @@ namespace minoTec.Render
                 // from the body geometry are redrawn at the new size.
                 _rect = value;
                 this.UpdateOutlinePoints();
-                this.UpdateShapeEffectResource(ShapeSettingsType.Shape);
+                this.UpdateShapeEffectResource(ShapeSettingsType.All);
             }
         }
 

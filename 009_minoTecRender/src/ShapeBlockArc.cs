@@ -102,7 +102,7 @@ namespace minoTec.Render
         {
             // The base constructor sets its own type id, so this line must run after it to mark
             // the shape as a block arc.
-            _type = (int)ShapeTypeIds.ShapeBlockArc;
+            _type = (int)ShapeType.BlockArc;
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace minoTec.Render
             this.InnerArcSizeFactor = innerArcSizeFactor;
             // Effect resources are refreshed once, after all three values are set, so they are
             // built from the final geometry.
-            this.UpdateShapeEffectResource(ShapeSettingsType.Shape);
+            this.UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         /// <summary>
@@ -165,20 +165,20 @@ namespace minoTec.Render
             double endAngle = this._angleStart + this._angleSweep;
             switch (flip)
             {
-                case FlipResult.Horizontal:
+                case FlipResult.FlipX:
                     // The field is written directly, so the property clamp is skipped and the
                     // helper's result is stored as is.
                     _angleStart = UtilFlip.HorizontalFlipAngle(endAngle);
-                    this.UpdateShapeEffectResource(ShapeSettingsType.Shape);
+                    this.UpdateShapeEffectResource(ShapeSettingsType.All);
                     break;
-                case FlipResult.Vertical:
+                case FlipResult.FlipY:
                     _angleStart = UtilFlip.VerticalFlipAngle(endAngle);
-                    this.UpdateShapeEffectResource(ShapeSettingsType.Shape);
+                    this.UpdateShapeEffectResource(ShapeSettingsType.All);
                     break;
-                case FlipResult.XYFlip:
+                case FlipResult.FlipXY:
                     // XYFlip uses the start angle rather than the end angle.
                     _angleStart = UtilFlip.XYFlipAngle(_angleStart);
-                    this.UpdateShapeEffectResource(ShapeSettingsType.Shape);
+                    this.UpdateShapeEffectResource(ShapeSettingsType.All);
                     break;
                 default:
                     // Any other flip value changes nothing; in release builds the assert is
@@ -405,10 +405,10 @@ namespace minoTec.Render
                             }
                         }
                         break;
-                    case FillType.External:
+                    case FillType.Image:
                         this.FillImageContent(g, imageSpaceConverter, path, r);
                         break;
-                    case FillType.Theme:
+                    case FillType.CurrentImage:
                         this.FillCurrentImageContent(g, imageSpaceConverter, path, r);
                         break;
                 }
@@ -591,7 +591,7 @@ namespace minoTec.Render
                 // draw a line to center of arc.
                 PointF ptCenter = UtilGraphic.CalcRectangleFCenter(r);
                 PointF ptStart = PointF.Empty, ptEnd = PointF.Empty;
-                UtilGraphic.CalcArcEndPoints(r, angleStart, angleSweep, ref ptStart, ref ptEnd);
+                UtilGraphic.CalcArcEndPoints(r, angleStart, angleSweep, out ptStart, out ptEnd);
                 path.AddLine(ptEnd, ptCenter);
             }
             else
@@ -677,7 +677,7 @@ namespace minoTec.Render
             // line element for inner arc.
             ptStart = PointF.Empty;
             ptEnd = PointF.Empty;
-            UtilGraphic.CalcArcEndPoints(rInnerArc, angleStart, angleSweep, ref ptStart, ref ptEnd);
+            UtilGraphic.CalcArcEndPoints(rInnerArc, angleStart, angleSweep, out ptStart, out ptEnd);
         }
 
         #endregion

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using minoTec.Utility;
 using minoTec.Interface;
 using minoTec.Curve;
+using ArrowDirection = minoTec.Interface.ArrowDirection;
 
 namespace minoTec.Render
 {
@@ -810,7 +811,7 @@ namespace minoTec.Render
         public ShapeBlockArrowDouble()
         {
             _type = 48;
-            _direction = ArrowDirection.DoubleLeftAndRight;
+            _direction = ArrowDirection.LeftRight;
         }
         public ShapeBlockArrowDouble(ArrowDirection direction)
         {
@@ -853,12 +854,12 @@ namespace minoTec.Render
         {
             switch (_direction)
             {
-                case ArrowDirection.DoubleLeftAndRight:
+                case ArrowDirection.LeftRight:
                     {
                         ConstructOutlinePointsLeftRight(r, pts);
                     }
                     break;
-                case ArrowDirection.DoubleUpAndDown:
+                case ArrowDirection.UpDown:
                     {
                         ConstructOutlinePointsUpDown(r, pts);
                     }
@@ -871,7 +872,7 @@ namespace minoTec.Render
             double area = 0;
             switch (_direction)
             {
-                case ArrowDirection.DoubleLeftAndRight:
+                case ArrowDirection.LeftRight:
                     {
 
                         //面积由1个矩形2个三角形组成
@@ -884,7 +885,7 @@ namespace minoTec.Render
 
                     }
                     break;
-                case ArrowDirection.DoubleUpAndDown:
+                case ArrowDirection.UpDown:
                     {
                         double h = _rect.Width * _baseWidth;
                         double w = _rect.Height * _headWidth;

@@ -36,7 +36,7 @@ namespace minoTec.Render
 
         public ShapeCalloutBoxOval()
         {
-            _type = ShapeType.CalloutBoxOval;
+            _type = (int)ShapeType.CalloutBoxOval;
         }
 
         public override object Clone()
@@ -182,7 +182,7 @@ namespace minoTec.Render
             PointF ptBase = new PointF();
             // If no intersection is found toward the tip, the shape falls back to a plain ellipse
             // instead of drawing a wedge from an undefined base.
-            if (UtilGraphic.IntersectEllipseLine(rBox, ptTip, ref ptBase) == false)
+            if (UtilGraphic.IntersectEllipseLine(rBox, ptTip, out ptBase) == false)
             {
                 tempRst.AddEllipse(rBox);
                 return tempRst;
@@ -221,7 +221,7 @@ namespace minoTec.Render
             PointF ptTip = shape.Tip;
             RectangleF rBox = shape.BodyBox;
             PointF ptBase = new PointF();
-            if (UtilGraphic.IntersectEllipseLine(rBox, ptTip, ref ptBase) == false)
+            if (UtilGraphic.IntersectEllipseLine(rBox, ptTip, out ptBase) == false)
             {
                 return false;
             }

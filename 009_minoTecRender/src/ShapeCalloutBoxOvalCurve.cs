@@ -77,7 +77,7 @@ namespace minoTec.Render
 
         public ShapeCalloutBoxOvalCurve()
         {
-            _type = ShapeType.CalloutBoxOvalCurve;
+            _type = (int)ShapeType.CalloutBoxOvalCurve;
             // The default base point sits at 150 degrees on the ellipse. The control point starts
             // at the origin until it is set.
             _basePointAngle = 150.0;
@@ -255,7 +255,7 @@ namespace minoTec.Render
             BasePointAngle = UtilFlip.FlipAngle2(_basePointAngle, flip);
             // Style effect resources are rebuilt after flipping because the cached geometry has
             // changed.
-            UpdateShapeEffectResource(ShapeSettingsType.Style);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         public override void SetTip(PointF ptTip)
@@ -302,7 +302,7 @@ namespace minoTec.Render
             BezierControlPoint = bezierCurveControlPoint;
 
             // update corresponding effect resource
-            UpdateShapeEffectResource(ShapeSettingsType.Style);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         private void DrawContent(Graphics g, IImageSpaceConverter imageSpaceConverter,
@@ -345,8 +345,8 @@ namespace minoTec.Render
         {
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.Solid:
-                case FillType.LinearGradient:
+                case FillType.Color:
+                case FillType.Gradient:
                     using (Brush br = DrawHelper.CreateBrush(
                         styleSettings.FillSettings, r))
                     {
@@ -356,10 +356,10 @@ namespace minoTec.Render
                         }
                     }
                     break;
-                case FillType.UserDefinedImage:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, r, null);
                     break;
-                case FillType.CurrentUserDefinedImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, null, r);
                     break;
             }

@@ -25,7 +25,7 @@ namespace minoTec.Render
 
         public ShapeCalloutBoxOvalLine()
         {
-            _type = ShapeType.CalloutBoxOvalLine;
+            _type = (int)ShapeType.CalloutBoxOvalLine;
         }
 
         public override object Clone()
@@ -125,8 +125,8 @@ namespace minoTec.Render
         {
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.Solid:
-                case FillType.LinearGradient:
+                case FillType.Color:
+                case FillType.Gradient:
                     using (Brush br = DrawHelper.CreateBrush(
                         styleSettings.FillSettings, r))
                     {
@@ -136,10 +136,10 @@ namespace minoTec.Render
                         }
                     }
                     break;
-                case FillType.UserDefinedImage:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, r, null);
                     break;
-                case FillType.CurrentUserDefinedImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, null, r);
                     break;
             }
@@ -192,7 +192,7 @@ namespace minoTec.Render
             PointF ptBase = ptTip;
             UtilGraphic.IntersectEllipseLine(
                 r,   // the r region is in the view region coordinate
-                ptTip, ref ptBase);
+                ptTip, out ptBase);
             return ptBase;
         }
     }

@@ -81,7 +81,7 @@ namespace minoTec.Render
         /// </summary>
         public ShapeCalloutBoxOvalLine2()
         {
-            this._type = ShapeType.CalloutBoxOvalLine2;
+            this._type = (int)ShapeType.CalloutBoxOvalLine2;
             // The default angle of 90 places the leader's start on the ellipse at a right angle
             // from the horizontal.
             this._basePointAngle = 90d;
@@ -454,7 +454,7 @@ namespace minoTec.Render
             // are still drawn.
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.Solid:
+                case FillType.Color:
                 case FillType.Gradient:
                     using (Brush graphicsBrush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {
@@ -466,10 +466,10 @@ namespace minoTec.Render
                         }
                     }
                     break;
-                case FillType.Picture:
+                case FillType.Image:
                     this.FillImageContent(g, imageSpacceConverter, r, null);
                     break;
-                case FillType.BackgroundImage:
+                case FillType.CurrentImage:
                     this.FillCurrentImageContent(g, imageSpacceConverter, null, r);
                     break;
             }

@@ -86,7 +86,7 @@ namespace minoTec.Render
         /// </summary>
         public ShapeCalloutBoxRect()
         {
-            _type = ShapeType.CalloutBoxRect;
+            _type = (int)ShapeType.CalloutBoxRect;
 
             _ptTip = new PointF();
 
@@ -1270,14 +1270,14 @@ namespace minoTec.Render
             {
                 switch (_styleSettings.FillSettings.EmbeddedImage.ImageFillType)
                 {
-                    case ImageFillType.StretchToFill:
+                    case ImageFillType.Stretch:
                         ImageDrawer drawer = _resManager.GetImageDrawer(ImageResourceType.ShapeFill);
                         // A missing drawer skips the stretched image without an error.
                         drawer?.Draw(g, r, _styleSettings.FillSettings.EmbeddedImage.Alpha,
                             _styleSettings.FillSettings.EmbeddedImage.StretchSettings,
                             imageSpaceConverter.ZoomFactor);
                         break;
-                    case ImageFillType.TileToFill:
+                    case ImageFillType.Tile:
                         using (Brush brushTile = DrawHelper.CreateTextureBrush(_resManager.GetImage(ImageResourceType.ShapeFill), _styleSettings.FillSettings.EmbeddedImage.TileSettings, imageSpaceConverter.ZoomFactor))
                         {
                             if (brushTile != null)

@@ -18,14 +18,14 @@ namespace minoTec.Render
     /// </summary>
     public ShapeCalloutBoxRectLine()
     {
-      _type = ShapeType.CalloutBoxRectLine;
+      _type = (int)ShapeType.CalloutBoxRectLine;
       _hasBorder = true;
       _basePoint = new BoxBasePoint();
     }
 
     public ShapeCalloutBoxRectLine(bool hasBorder)
     {
-      _type = ShapeType.CalloutBoxRectLine;
+      _type = (int)ShapeType.CalloutBoxRectLine;
       _hasBorder = hasBorder;
       _basePoint = new BoxBasePoint();
     }
@@ -242,8 +242,8 @@ namespace minoTec.Render
     /// </summary>
     public virtual PointF GetBasePointPhysicalPosition()
     {
-      float x = 0;
-      float y = 0;
+      double x = 0;
+      double y = 0;
       
       switch (_basePoint.Side)
       {
@@ -276,7 +276,7 @@ namespace minoTec.Render
           break;
       }
 
-      return new PointF(x, y);
+      return new PointF((float)x, (float)y);
     }
 
     /// <summary>
@@ -309,12 +309,12 @@ namespace minoTec.Render
       {
         switch (styleSettings.FillSettings.FillType)
         {
-          case FillType.NoneFill:
+          case FillType.None:
             {
               break;
             }
-          case FillType.SolidColorFill:
-          case FillType.GradientFill:
+          case FillType.Color:
+          case FillType.Gradient:
             {
               // A null brush leaves the box unfilled rather than failing.
               using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
@@ -322,12 +322,12 @@ namespace minoTec.Render
                   g.FillPath(brush, path);
             }
             break;
-          case FillType.ImageFill:
+          case FillType.Image:
             {
               FillImageContent(g, imageSpaceConverter, r, path);
             }
             break;
-          case FillType.CurrentImageFill:
+          case FillType.CurrentImage:
             {
               FillCurrentImageContent(g, imageSpaceConverter, path, r);
             }

@@ -316,14 +316,14 @@ namespace minoTec.Render
 			switch(_orientation)
 			{
 				case LineOrientation.Vertical:
-					if(flip == FlipResult.Vertical || flip == FlipResult.Center)
+					if(flip == FlipResult.FlipY || flip == FlipResult.FlipXY)
 					{
 						this.BaseBarPosition = 1 - this.BaseBarPosition;
 					}
 					break;
 
 				case LineOrientation.Horizontal:
-					if(flip == FlipResult.Horizontal || flip == FlipResult.Center)
+					if(flip == FlipResult.FlipX || flip == FlipResult.FlipXY)
 					{
 						this.BaseBarPosition = 1 - this.BaseBarPosition;
 					}
@@ -331,7 +331,7 @@ namespace minoTec.Render
 			}
 			// Unlike the two-line callout, effect resources are rebuilt even when the flip changes
 			// nothing.
-			UpdateShapeEffectResource(ShapeSettingsType.kNone);
+			UpdateShapeEffectResource(ShapeSettingsType.None);
 		}
 
         /// <summary>
@@ -414,7 +414,7 @@ namespace minoTec.Render
 
 			// The orientation is not changed here, so the side stored in basePoint is taken as
 			// given.
-			this.UpdateShapeEffectResource(ShapeSettingsType.kNone);
+			this.UpdateShapeEffectResource(ShapeSettingsType.None);
 		}
   #endregion
 
@@ -578,8 +578,8 @@ namespace minoTec.Render
 		{
 			switch (styleSettings.FillSettings.FillType)
 			{
-				case FillType.kSolid:
-				case FillType.kGradient:
+				case FillType.Color:
+				case FillType.Gradient:
                 {
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {
@@ -588,11 +588,11 @@ namespace minoTec.Render
 					break;
                 }
 
-				case FillType.kTexture:
+				case FillType.Image:
 					FillImageContent(g, imageSpaceConverter, r);
 					break;
 
-				case FillType.kCurrentPicture:
+				case FillType.CurrentImage:
 					FillCurrentImageContent(g, imageSpaceConverter, r);
 					break;
 			}

@@ -278,7 +278,7 @@ namespace minoTec.Render
                 SetTip(ptTip);
                 _basePoint.CopyFrom(newBasePoint);
 
-                UpdateShapeEffectResource(ShapeSettingsType.kNone);
+                UpdateShapeEffectResource(ShapeSettingsType.None);
             }
 		}
         #endregion
@@ -309,7 +309,7 @@ namespace minoTec.Render
 			this.SetTip(ptTip);
 			this._basePoint.CopyFrom(basePoint);
 
-			this.UpdateShapeEffectResource(ShapeSettingsType.kNone);
+			this.UpdateShapeEffectResource(ShapeSettingsType.None);
 		}
         #endregion
 

@@ -17,7 +17,7 @@ public class ShapeChord : ShapeArc
     /// </summary>
     public ShapeChord()
     {
-        _type = ShapeTypes.Chord;
+        _type = (int)ShapeType.Chord;
         _angleStart = Constants.DefaultChordStartAngle;
         _angleSweep = Constants.DefaultChordSweepAngle;
     }

@@ -22,7 +22,7 @@ public class ShapeCloud : Shape
 
     public ShapeCloud()
     {
-        _type = ShapeTypes.Cloud;
+        _type = (int)ShapeType.Cloud;
         _currentFlip = FlipResult.None;
         _cloudData = new CloudData();
     }
@@ -45,7 +45,7 @@ public class ShapeCloud : Shape
             _currentFlip = value;
             UpdateOutlinePoints();
             UpdateRoundCornerPoints();
-            UpdateShapeEffectResource(ShapeSettingsType.Geometry);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
     }
 
@@ -90,7 +90,7 @@ public class ShapeCloud : Shape
         _currentFlip = flip;
         UpdateOutlinePoints();
         UpdateRoundCornerPoints();
-        UpdateShapeEffectResource(ShapeSettingsType.Geometry);
+        UpdateShapeEffectResource(ShapeSettingsType.All);
     }
 
     /// <summary>
@@ -243,7 +243,7 @@ public class ShapeCloud : Shape
 
         UpdateOutlinePoints();
         UpdateRoundCornerPoints();
-        UpdateShapeEffectResource(ShapeSettingsType.Geometry);
+        UpdateShapeEffectResource(ShapeSettingsType.All);
     }
 
     /// <summary>
@@ -283,8 +283,8 @@ public class ShapeCloud : Shape
 
         switch (styleSettings.FillSettings.FillType)
         {
-            case FillType.SolidFill:
-            case FillType.GradientFill:
+            case FillType.Color:
+            case FillType.Gradient:
                 // The brush is sized to the bounding box of the view-space points so gradients
                 // stretch across the drawn cloud.
                 var extents = UtilGraphic.CalcExtents(vPoints);
@@ -295,10 +295,10 @@ public class ShapeCloud : Shape
                 }
 
                 break;
-            case FillType.PictureFill:
+            case FillType.Image:
                 FillImageContent(g, imageSpaceConverter, vPoints);
                 break;
-            case FillType.CurrentImageFill:
+            case FillType.CurrentImage:
                 FillCurrentImageContent(g, imageSpaceConverter, vPoints);
                 break;
         }

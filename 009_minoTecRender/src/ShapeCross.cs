@@ -12,7 +12,7 @@ public class ShapeCross : ShapeBlock
 {
     public ShapeCross()
     {
-        _type = ShapeTypes.Cross;
+        _type = (int)ShapeType.Cross;
     }
 
     /// <summary>

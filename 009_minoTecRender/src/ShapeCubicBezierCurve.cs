@@ -19,7 +19,7 @@ public class ShapeCubicBezierCurve : ShapeCurve
 
     public ShapeCubicBezierCurve()
     {
-        _type = ShapeTypes.CubicBezierCurve;
+        _type = (int)ShapeType.CubicBezierCurve;
         _cubicBezier = new CubicBezier();
     }
 

@@ -41,9 +41,9 @@ namespace minoTec.Render
             outlineSettings.CopyFrom(settings);
 
             ShapeDataSettings shapeDataSettings = new ShapeDataSettings();
-            // OutlineSettings is tagged as ShapeSettingsType.Line; ConfigShapeWithSettings casts
+            // OutlineSettings is tagged as ShapeSettingsType.Outline; ConfigShapeWithSettings casts
             // Line items back to OutlineSettings.
-            ShapeDataSettingItem dataSettingItem = new ShapeDataSettingItem(ShapeSettingsType.Line, outlineSettings);
+            ShapeDataSettingItem dataSettingItem = new ShapeDataSettingItem(ShapeSettingsType.Outline, outlineSettings);
             shapeDataSettings.AddItem(dataSettingItem);
 
             return shapeDataSettings;
@@ -115,7 +115,7 @@ namespace minoTec.Render
             blockText.CopyFrom(settings);
 
             ShapeDataSettings shapeDataSettings = new ShapeDataSettings();
-            ShapeDataSettingItem dataSettingItem = new ShapeDataSettingItem(ShapeSettingsType.BlockText, blockText);
+            ShapeDataSettingItem dataSettingItem = new ShapeDataSettingItem(ShapeSettingsType.Text, blockText);
             shapeDataSettings.AddItem(dataSettingItem);
 
             return shapeDataSettings;
@@ -201,7 +201,7 @@ namespace minoTec.Render
             ShapeDataSettings shapeDataSettings = new ShapeDataSettings();
             // JaggedRectData is tagged as JaggedLine, which is the tag ConfigShapeWithSettings
             // expects for this data.
-            ShapeDataSettingItem dataSettingItem = new ShapeDataSettingItem(ShapeSettingsType.JaggedLine, rectData);
+            ShapeDataSettingItem dataSettingItem = new ShapeDataSettingItem(ShapeSettingsType.JaggedRect, rectData);
             shapeDataSettings.AddItem(dataSettingItem);
 
             return shapeDataSettings;
@@ -296,7 +296,7 @@ namespace minoTec.Render
                     case ShapeSettingsType.Font:
                         ConfigShape(shape, (FontSettings)settingsItem.Data, settingsItem.SpecifiedProperty);
                         break;
-                    case ShapeSettingsType.Line:
+                    case ShapeSettingsType.Outline:
                         ConfigShape(shape, (OutlineSettings)settingsItem.Data, settingsItem.SpecifiedProperty);
                         break;
                     case ShapeSettingsType.Fill:
@@ -319,7 +319,7 @@ namespace minoTec.Render
                     case ShapeSettingsType.ScaleBar:
                         ConfigShape((ShapeScaleBar)shape, (ScaleBarSettings)settingsItem.Data);
                         break;
-                    case ShapeSettingsType.BlockText:
+                    case ShapeSettingsType.Text:
                         ConfigShape(shape, (BlockText)settingsItem.Data, settingsItem.SpecifiedProperty);
                         break;
                     case ShapeSettingsType.TextEffect:
@@ -340,7 +340,7 @@ namespace minoTec.Render
                     case ShapeSettingsType.WavyLine:
                         ConfigShape(shape, (WavyLineSettings)settingsItem.Data);
                         break;
-                    case ShapeSettingsType.JaggedLine:
+                    case ShapeSettingsType.JaggedRect:
                         ConfigShape(shape, (JaggedRectData)settingsItem.Data);
                         break;
                     case ShapeSettingsType.RoundCorners:
@@ -680,13 +680,13 @@ namespace minoTec.Render
                     case ShapeSettingsType.Font:
                         properties.StyleSettings.FontSettings.CopyFrom((FontSettings)settingsItem.Data);
                         break;
-                    case ShapeSettingsType.Line:
+                    case ShapeSettingsType.Outline:
                         properties.StyleSettings.LineSettings.CopyFrom((OutlineSettings)settingsItem.Data);
                         break;
                     case ShapeSettingsType.Fill:
                         properties.StyleSettings.FillSettings.CopyFrom((FillSettings)settingsItem.Data);
                         break;
-                    case ShapeSettingsType.BlockText:
+                    case ShapeSettingsType.Text:
                         properties.BlockText.CopyFrom((BlockText)settingsItem.Data);
                         break;
                     case ShapeSettingsType.TextEffect:

@@ -135,7 +135,7 @@ namespace minoTec.Render
             }
             // The style effect resource is rebuilt after every box change, including the default
             // branch. Effects sized from the old geometry would otherwise stay stale.
-            shape.UpdateShapeEffectResource(ShapeSettingsType.StyleSettings);
+            shape.UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         /// <summary>
@@ -410,7 +410,7 @@ namespace minoTec.Render
             // This refresh runs for every property type, including ones with no case here and
             // shapes whose class matched no branch. The effect resource is then rebuilt even
             // though no field changed.
-            shape.UpdateShapeEffectResource(ShapeSettingsType.StyleSettings);
+            shape.UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         #endregion

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using minoTec.Interface;
 using minoTec.Curve;
-using minoTec.Render.Resource;
-using minoTec.Render.Effect;
 using minoTec.Utility;
-using minoTec.Render.EffectEntity;
 using RectangleF = System.Drawing.RectangleF;
 using PointF = System.Drawing.PointF;
 using Region = System.Drawing.Region;
@@ -51,7 +48,7 @@ namespace minoTec.Render
         public ShapeDiagonalRoundRectangle()
             : base()
         {
-            _type = minoTec.Interface.ShapeType.DiagonalRoundRectangle;
+            _type = (int)ShapeType.DiagonalRoundRectangle;
             _isRounded = true;
             _cornerRadius = DefaultCornerRadius;
             _cornerRadius2 = DefaultCornerRadius2;
@@ -69,7 +66,7 @@ namespace minoTec.Render
             _cornerRadius2 = cornerRadius2;
             ValidateRoundCornerRadius(ref _cornerRadius2);
 
-            UpdateShapeEffectResource(minoTec.Interface.ShapeSettingsType.Shape);
+            UpdateShapeEffectResource(minoTec.Interface.ShapeSettingsType.All);
         }
 
 
@@ -80,13 +77,13 @@ namespace minoTec.Render
         /// </summary>
         public override void FlipShape(FlipResult flip)
         {
-            if (flip == FlipResult.Horizontal || flip == FlipResult.Vertical)
+            if (flip == FlipResult.FlipX || flip == FlipResult.FlipY)
             {
                 // The swap is followed by an effect-resource refresh, so cached effects rebuild
                 // from the new corner layout.
                 UtilValue.SwapValue<double>(ref _cornerRadius, ref _cornerRadius2);
                
-                UpdateShapeEffectResource(minoTec.Interface.ShapeSettingsType.Shape);
+                UpdateShapeEffectResource(minoTec.Interface.ShapeSettingsType.All);
             }
         }
 
@@ -586,13 +583,13 @@ namespace minoTec.Render
                 pts.Add(new PointF(left, top));
 
                 List<PointF> tp = InterpolationCircle.GetQuarter(right - radius2, top + radius2, radius2,
-                    EightWayDirection.Northeast, true);
+                    EightWayDirection.RightTop, true);
                 pts.AddRange(tp);
 
                 pts.Add(new PointF(right, bottom));
 
                 tp = InterpolationCircle.GetQuarter(left + radius2, bottom - radius2, radius2,
-                   EightWayDirection.Southwest, true);
+                   EightWayDirection.LeftBottom, true);
                 pts.AddRange(tp);
             }
             else if (radius2 <= 0.0)
@@ -601,13 +598,13 @@ namespace minoTec.Render
                 pts.Add(new PointF(right, top));
                 
                 List<PointF> tp = InterpolationCircle.GetQuarter(right - radius1, bottom - radius1, radius1,
-                    EightWayDirection.Southeast, true);
+                    EightWayDirection.RightBottom, true);
                 pts.AddRange(tp);
 
                 pts.Add(new PointF(left, bottom));
 
                 tp = InterpolationCircle.GetQuarter(left + radius1, top + radius1, radius1,
-                  EightWayDirection.Northwest, false);
+                  EightWayDirection.LeftTop, false);
                 pts.AddRange(tp);
             }
             else
@@ -615,19 +612,19 @@ namespace minoTec.Render
                 pts.Add(new PointF(left + radius1, top));
 
                 List<PointF> tp = InterpolationCircle.GetQuarter(right - radius2, top + radius2, radius2,
-                    EightWayDirection.Northeast, true);
+                    EightWayDirection.RightTop, true);
                 pts.AddRange(tp);
 
                 tp = InterpolationCircle.GetQuarter(right - radius1, bottom - radius1, radius1,
-                    EightWayDirection.Southeast, true);
+                    EightWayDirection.RightBottom, true);
                 pts.AddRange(tp);
 
                 tp = InterpolationCircle.GetQuarter(left + radius2, bottom - radius2, radius2,
-                    EightWayDirection.Southwest, true);
+                    EightWayDirection.LeftBottom, true);
                 pts.AddRange(tp);
                 
                 tp = InterpolationCircle.GetQuarter(left + radius1, top + radius1, radius1,
-                  EightWayDirection.Northwest, false);
+                  EightWayDirection.LeftTop, false);
                 pts.AddRange(tp);
             }
              

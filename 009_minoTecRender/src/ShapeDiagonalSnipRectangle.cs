@@ -79,7 +79,7 @@ namespace minoTec.Render
         {
             // The base constructor's type is overwritten so the shape reports itself as a diagonal
             // snip rectangle.
-            _type = (int)ShapeType.DiagonalSnipRect;
+            _type = (int)ShapeType.DiagonalSnipRectangle;
 
             // Defaults give one snipped pair (0.3) and one square pair (0), so a new shape is a
             // six-point outline.
@@ -104,7 +104,7 @@ namespace minoTec.Render
             ValidateRoundCornerRadius(ref _cornerRadius2);
 
             // Update shape effect resources
-            UpdateShapeEffectResource(ShapeSettingsType.OutlineColor);
+            UpdateShapeEffectResource(ShapeSettingsType.Outline);
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace minoTec.Render
             // Render content shadow here if this shape need it
             DrawContentShadow(g, imageSpaceConverter, rBox, cornerRadius, cornerRadius2);
 
-            if (IsNecessaryToDrawContentGlow())
+            if (IsNecessaryToDrawGlow())
                 DrawContentGlow(g, imageSpaceConverter);
 
             // Render content
@@ -346,13 +346,13 @@ namespace minoTec.Render
         {
             // Horizontal or vertical mirroring moves each snipped corner onto the other diagonal,
             // so the two radii trade places; other flip results leave the radii alone.
-            if (flip == FlipResult.FlipHor || flip == FlipResult.FlipVer)
+            if (flip == FlipResult.FlipX || flip == FlipResult.FlipY)
             {
                 // Swap RoundCornerRadius
                 UtilValue.SwapValue(ref _cornerRadius, ref _cornerRadius2);
 
                 // Update shape effect resources
-                UpdateShapeEffectResource(ShapeSettingsType.OutlineColor);
+                UpdateShapeEffectResource(ShapeSettingsType.Outline);
             }
         }
 

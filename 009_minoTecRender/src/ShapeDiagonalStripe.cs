@@ -15,7 +15,7 @@ namespace minoTec.Render
         /// <summary>
         /// Corner at which the stripe starts when no corner is set.
         /// </summary>
-        public const RectCorner DefaultConer = RectCorner.TopLeft;
+        public const RectCorner DefaultConer = RectCorner.LeftTop;
 
         private RectCorner _corner;
         #endregion
@@ -62,7 +62,7 @@ namespace minoTec.Render
             this.UpdateOutlinePoints();
 
             // Update shape effect resources
-            this.UpdateShapeEffectResource(ShapeSettingsType.OutlineColor);
+            this.UpdateShapeEffectResource(ShapeSettingsType.Outline);
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace minoTec.Render
             this.UpdateOutlinePoints();
 
             // Update shape effect resources
-            this.UpdateShapeEffectResource(ShapeSettingsType.OutlineColor);
+            this.UpdateShapeEffectResource(ShapeSettingsType.Outline);
         }
 
         protected override void ConstructOutlinePoints(RectangleF r, List<PointF> pts)
@@ -146,7 +146,7 @@ namespace minoTec.Render
             pts.Clear();
             switch (_corner)
             {
-                case RectCorner.TopLeft:
+                case RectCorner.LeftTop:
                     {
                         float px = (float)(left + triX);
                         float py = (float)(top);
@@ -165,7 +165,7 @@ namespace minoTec.Render
                         pts.Add(new PointF(px, py));
                     }
                     break;
-                case RectCorner.TopRight:
+                case RectCorner.RightTop:
                     {
                         float px = (float)(right - triX);
                         float py = (float)(top);
@@ -184,7 +184,7 @@ namespace minoTec.Render
                         pts.Add(new PointF(px, py));
                     }
                     break;
-                case RectCorner.BottomRight:
+                case RectCorner.RightBottom:
                     {
                         float px = (float)(left + triX);
                         float py = (float)(bottom);

@@ -97,10 +97,10 @@ namespace minoTec.Render
             if (settings == null)
                 return false;
 
-            if (settings.OutlineType == OutlineType.NoLine)
+            if (settings.OutlineType == OutlineType.None)
                 return false;
 
-            if (settings.OutlineType == OutlineType.SimpleColor &&
+            if (settings.OutlineType == OutlineType.Color &&
                 settings.Thickness > 0 && settings.Color.Alpha > 0)
                 return true;
 

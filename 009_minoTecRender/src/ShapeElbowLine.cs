@@ -49,7 +49,7 @@ namespace minoTec.Render
 
         public ShapeElbowLine()
         {
-            _type = (int)(ShapeTypes.ElbowConnector);
+            _type = (int)ShapeType.ElbowLine;
             _data = new ElbowLineData();
         }
 
@@ -257,20 +257,20 @@ namespace minoTec.Render
                             // The two end points swap X values and keep their own Y values,
                             // mirroring the line left to right. The elbow type and middle position
                             // are kept.
-                            case FlipResult.CoorFlipY:
+                            case FlipResult.FlipY:
                                 dataNew.Point1 = new PointF(p2.X, p1.Y);
                                 dataNew.Point2 = new PointF(p1.X, p2.Y);
                                 break;
 
                             // The two end points swap Y values, mirroring the line top to bottom.
-                            case FlipResult.CoorFlipX:
+                            case FlipResult.FlipX:
                                 dataNew.Point1 = new PointF(p1.X, p2.Y);
                                 dataNew.Point2 = new PointF(p2.X, p1.Y);
                                 break;
 
                             // Swapping the two end points reverses the path, so a middle position
                             // other than 0.5 now lies on the opposite side.
-                            case FlipResult.CoorRotate180:
+                            case FlipResult.FlipXY:
                                 dataNew.Point1 = p2;
                                 dataNew.Point2 = p1;
                                 break;
@@ -282,17 +282,17 @@ namespace minoTec.Render
                     {
                         switch (flip)
                         {
-                            case FlipResult.CoorFlipY:
+                            case FlipResult.FlipY:
                                 dataNew.Point1 = new PointF(p2.X, p1.Y);
                                 dataNew.Point2 = new PointF(p1.X, p2.Y);
                                 break;
 
-                            case FlipResult.CoorFlipX:
+                            case FlipResult.FlipX:
                                 dataNew.Point1 = new PointF(p1.X, p2.Y);
                                 dataNew.Point2 = new PointF(p2.X, p1.Y);
                                 break;
 
-                            case FlipResult.CoorRotate180:
+                            case FlipResult.FlipXY:
                                 dataNew.Point1 = p2;
                                 dataNew.Point2 = p1;
                                 break;

@@ -30,8 +30,8 @@ namespace minoTec.Render
 
         public ShapeFlatArrow()
         {
-            _type = (int)(ShapeTypes.FlatArrow);
-            _direction = ArrowDirection.ArrowRight;
+            _type = (int)ShapeType.FlatArrow;
+            _direction = ArrowDirection.Right;
             _headWidth = Constants.DefaultFlatArrowHeadWidth1;
             _baseWidth = Constants.DefaultFlatArrowBaseWidth;
             _headWidth2 = Constants.DefaultFlatArrowHeadWidth2;
@@ -39,7 +39,7 @@ namespace minoTec.Render
 
         public ShapeFlatArrow(ArrowDirection direction)
         {
-            _type = (int)(ShapeTypes.FlatArrow);
+            _type = (int)ShapeType.FlatArrow;
             _direction = direction;
             _headWidth = Constants.DefaultFlatArrowHeadWidth1;
             _baseWidth = Constants.DefaultFlatArrowBaseWidth;
@@ -123,19 +123,19 @@ namespace minoTec.Render
             var pts = new List<PointF>();
             switch (direction)
             {
-                case ArrowDirection.ArrowLeft:
+                case ArrowDirection.Left:
                     ConstructOutlinePointsLeft(r, baseWidth, headWidth, headWidth2, pts);
                     break;
 
-                case ArrowDirection.ArrowRight:
+                case ArrowDirection.Right:
                     ConstructOutlinePointsRight(r, baseWidth, headWidth, headWidth2, pts);
                     break;
 
-                case ArrowDirection.ArrowUp:
+                case ArrowDirection.Up:
                     ConstructOutlinePointsUp(r, baseWidth, headWidth, headWidth2, pts);
                     break;
 
-                case ArrowDirection.ArrowDown:
+                case ArrowDirection.Down:
                     ConstructOutlinePointsDown(r, baseWidth, headWidth, headWidth2, pts);
                     break;
             }
@@ -162,15 +162,15 @@ namespace minoTec.Render
 
             switch (direction)
             {
-                case ArrowDirection.ArrowLeft:
+                case ArrowDirection.Left:
                     b = (pts[3].X <= pts[2].X && pts[2].X <= r.Right);
                     break;
 
-                case ArrowDirection.ArrowUp:
+                case ArrowDirection.Up:
                     b = (pts[3].Y <= pts[2].Y && pts[2].Y <= r.Bottom);
                     break;
 
-                case ArrowDirection.ArrowDown:
+                case ArrowDirection.Down:
                     b = (pts[3].Y >= pts[2].Y && pts[2].Y >= r.Y);
                     break;
 

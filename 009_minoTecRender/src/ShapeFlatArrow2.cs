@@ -12,7 +12,7 @@ namespace minoTec.Render
         public ShapeFlatArrow2() : base()
         {
             _type = 51;
-            _direction = ArrowDirection.TipOnRight;
+            _direction = ArrowDirection.Right;
             _headWidth = Constants.DefaultFlatArrowHeadWidth1;
             _baseWidth = Constants.DefaultFlatArrowBaseWidth;
             _headWidth2 = Constants.DefaultFlatArrowHeadWidth2;
@@ -98,15 +98,15 @@ namespace minoTec.Render
             }
             switch (direction)
             {
-                case ArrowDirection.TipOnLeft: 
+                case ArrowDirection.Left: 
                     // Tip on the left: the outer head corner must not lie right of the inner
                     // corner, or the head outline crosses itself.
                     valid = pts[3].X <= pts[2].X && r.Contains(pts[2]);
                     break;
-                case ArrowDirection.TipOnUp:
+                case ArrowDirection.Up:
                     valid = pts[3].Y <= pts[2].Y && r.Contains(pts[2]);
                     break;
-                case ArrowDirection.TipOnDown:
+                case ArrowDirection.Down:
                     valid = pts[3].Y >= pts[2].Y && r.Contains(pts[2]);
                     break;
                 // Right and any unlisted direction use the right-pointing rule.
@@ -154,7 +154,7 @@ namespace minoTec.Render
             // mixing the horizontal shaft-to-tip run with the half shaft height.
             double dCompensation = Math.Sin(angle) * dx - Math.Cos(angle) * dy;
             PointF ptPerpend = new PointF();
-            UtilGraphic.ConstructPerpendicularPoint(pts[3], ptSource, dCompensation, ref ptPerpend, false);
+            UtilGraphic.ConstructPerpendicularPoint(pts[3], ptSource, dCompensation, out ptPerpend, false);
             // keep point 5 vertically within the specified range (otherwise it may cause problems)
             if (ptPerpend.Y > pts[1].Y)
             {
@@ -211,7 +211,7 @@ namespace minoTec.Render
             // because the tip-side edge runs the other way.
             double dCompensation = Math.Sin(angle) * dx + Math.Cos(angle) * dy;
             PointF ptPerpend = new PointF();
-            UtilGraphic.ConstructPerpendicularPoint(pts[3], ptSource, dCompensation, ref ptPerpend, true);
+            UtilGraphic.ConstructPerpendicularPoint(pts[3], ptSource, dCompensation, out ptPerpend, true);
             // keep point 5 vertically within the specified range (otherwise it may cause problems)
             if (ptPerpend.Y > pts[1].Y)
             {
@@ -271,7 +271,7 @@ namespace minoTec.Render
             double dx = baseWidth / 2 * r.Width;
             double dCompensation = Math.Sin(angle) * dy - Math.Cos(angle) * dx;
             PointF ptPerpend = new PointF();
-            UtilGraphic.ConstructPerpendicularPoint(pts[3], ptSource, dCompensation, ref ptPerpend, false);
+            UtilGraphic.ConstructPerpendicularPoint(pts[3], ptSource, dCompensation, out ptPerpend, false);
             // keep point 5 horizontally within the specified range (otherwise it may cause problems)
             if (ptPerpend.X > pts[1].X)
             {
@@ -329,7 +329,7 @@ namespace minoTec.Render
             double dx = baseWidth / 2 * r.Width;
             double dCompensation = Math.Sin(angle) * dy - Math.Cos(angle) * dx;
             PointF ptPerpend = new PointF();
-            UtilGraphic.ConstructPerpendicularPoint(pts[3], ptSource, dCompensation, ref ptPerpend, false);
+            UtilGraphic.ConstructPerpendicularPoint(pts[3], ptSource, dCompensation, out ptPerpend, false);
             // keep point 5 horizontally within the specified range (otherwise it may cause problems)
             if (ptPerpend.X > pts[1].X)
             {

@@ -27,7 +27,7 @@ namespace minoTec.Render
             switch ((ShapeType)shape.Type)
             {
                 case ShapeType.Line:
-                case ShapeType.Arrow:
+                case ShapeType.CardinalSpline:
                     // The point array is cloned so later edits to the shape's own array don't
                     // change the snapshot.
                     data.Points = UtilArray.CloneArray(((ShapeLine)shape).Points);
@@ -126,9 +126,9 @@ namespace minoTec.Render
                 // These five callout types share ShapeCalloutBoxRect and snapshot only the tip.
                 case ShapeType.CalloutBoxRect:
                 case ShapeType.CalloutBoxRoundRect:
-                case ShapeType.CalloutBoxOvalEdge:
-                case ShapeType.CalloutBoxRoundRectEdge:
-                case ShapeType.CalloutBoxOvalEdgeEdge:
+                case ShapeType.CalloutBoxOval:
+                case ShapeType.CalloutCloud:
+                case ShapeType.CalloutBoxOvalLine:
                     data.CalloutBoxTip = ((ShapeCalloutBoxRect)shape).Tip;
                     break;
 
@@ -176,14 +176,14 @@ namespace minoTec.Render
                     data.BezierControlPoints = ((ShapeBezierCurve)shape).GetBezierControlPointsCopy();
                     break;
 
-                case ShapeType.BlockArrowLine:
-                case ShapeType.BlockArrowArrow:
-                case ShapeType.BlockArrowRightTriangle:
-                case ShapeType.BlockArrowNotchedArrow:
-                case ShapeType.BlockArrowCloverLeaf:
-                case ShapeType.BlockArrowDoubleHeadArrow:
-                case ShapeType.BlockArrowChevron:
-                case ShapeType.BlockArrowQuad:
+                case ShapeType.FlatArrow:
+                case ShapeType.BlockArrow:
+                case ShapeType.ArrowHead:
+                case ShapeType.NotchedArrow:
+                case ShapeType.FlatArrow2:
+                case ShapeType.BlockArrowDouble:
+                case ShapeType.ChevronArrow:
+                case ShapeType.BlockArrowL:
                     data.ArrowDirection = ((ShapeBlockArrow)shape).Direction;
                     break;
 
@@ -223,7 +223,7 @@ namespace minoTec.Render
                 switch ((ShapeType)shape.Type)
                 {
                     case ShapeType.Line:
-                    case ShapeType.Arrow:
+                    case ShapeType.CardinalSpline:
                         ((ShapeLine)shape).SetData(data.Points);
                         break;
 
@@ -305,9 +305,9 @@ namespace minoTec.Render
                     // refreshes its dependent resources.
                     case ShapeType.CalloutBoxRect:
                     case ShapeType.CalloutBoxRoundRect:
-                    case ShapeType.CalloutBoxOvalEdge:
-                    case ShapeType.CalloutBoxRoundRectEdge:
-                    case ShapeType.CalloutBoxOvalEdgeEdge:
+                    case ShapeType.CalloutBoxOval:
+                    case ShapeType.CalloutCloud:
+                    case ShapeType.CalloutBoxOvalLine:
                         ((ShapeCalloutBoxRect)shape).SetTipAndUpdateResource(data.CalloutBoxTip);
                         break;
 
@@ -335,14 +335,14 @@ namespace minoTec.Render
 
                     // Block arrows and the pentagon take a plain property assignment. The other
                     // types go through setter methods.
-                    case ShapeType.BlockArrowLine:
-                    case ShapeType.BlockArrowArrow:
-                    case ShapeType.BlockArrowRightTriangle:
-                    case ShapeType.BlockArrowNotchedArrow:
-                    case ShapeType.BlockArrowCloverLeaf:
-                    case ShapeType.BlockArrowDoubleHeadArrow:
-                    case ShapeType.BlockArrowChevron:
-                    case ShapeType.BlockArrowQuad:
+                    case ShapeType.FlatArrow:
+                    case ShapeType.BlockArrow:
+                    case ShapeType.ArrowHead:
+                    case ShapeType.NotchedArrow:
+                    case ShapeType.FlatArrow2:
+                    case ShapeType.BlockArrowDouble:
+                    case ShapeType.ChevronArrow:
+                    case ShapeType.BlockArrowL:
                         ((ShapeBlockArrow)shape).Direction = data.ArrowDirection;
                         break;
 

@@ -107,7 +107,7 @@ namespace minoTec.Render
         #region 构造、复制、析构
         public ShapeGroup()
         {
-            _type = ShapeType.ShapeGroup;
+            _type = (int)ShapeType.Group;
             _childShapes = new List<ChildShapeInfo>();
             _autoUpdate = true;
         }
@@ -201,7 +201,7 @@ namespace minoTec.Render
         /// </summary>
         public override void Draw(Graphics g, IImageSpaceConverter imageSpaceConverter)
         {
-            if (_styleSettings.MiscSettings.GroupRendering == GroupRenderingType.OverlayAsBodyBox)
+            if (_styleSettings.MiscSettings.GroupRendering == GroupRenderingType.Yes)
             {
                 if (ShapeTypeInfo.IsLineShape(this))
                 {
@@ -730,8 +730,8 @@ namespace minoTec.Render
             {
                 switch (_styleSettings.FillSettings.FillType)
                 {
-                    case FillType.SolidColor:
-                    case FillType.LinearGradient:
+                    case FillType.Color:
+                    case FillType.Gradient:
                         {
                             using (var brush = DrawHelper.CreateBrush(_styleSettings.FillSettings, r))
                             {
@@ -739,12 +739,12 @@ namespace minoTec.Render
                             }
                         }
                         break;
-                    case FillType.EmbeddedImage:
+                    case FillType.Image:
                         {
                             FillImageContent(g, imageSpaceConverter, r);
                         }
                         break;
-                    case FillType.FillWithCurrentImage:
+                    case FillType.CurrentImage:
                         {
                             FillCurrentImageContent(g, imageSpaceConverter, r);
                         }

@@ -95,7 +95,7 @@ namespace minoTec.Render
             float x = 0, y = 0;
             // Without a converter the point is taken to be in view coordinates already.
             if (imageSpaceConverter == null) { x = ptImage.X; y = ptImage.Y; }
-            else imageSpaceConverter.ImageToView(ptImage.X, ptImage.Y, ref x, ref y);
+            else imageSpaceConverter.ImageToView(ptImage.X, ptImage.Y, out x, out y);
 
             Color cr = Settings.GetInstance().HandleFillColor;
             Color cbOutlineColor = Settings.GetInstance().HandleOutlineColor;
@@ -123,14 +123,14 @@ namespace minoTec.Render
 
             switch (settings.OutlineType)
             {
-                case OutlineType.SimpleColor:
+                case OutlineType.Color:
                     ShapeDrawingHelper.DrawLineWithSimpleColorInViewCoord(g, imageSpaceConverter, pts, settings);
                     break;
 
                 case OutlineType.LineStyle:
                     ShapeDrawingHelper.DrawLineWithStyleInViewCoord(g, imageSpaceConverter, pts, settings);
                     break;
-                case OutlineType.Empty:
+                case OutlineType.None:
                     break;
             }
         }
@@ -142,7 +142,7 @@ namespace minoTec.Render
 
             switch (settings.OutlineType)
             {
-                case OutlineType.SimpleColor:
+                case OutlineType.Color:
                     // A simple-colour outline has only one layer, so it is drawn only on the
                     // bottom layer pass. This stops repeated layer passes from drawing it several
                     // times.
@@ -153,7 +153,7 @@ namespace minoTec.Render
                     ShapeDrawingHelper.DrawLineWithLayerInViewCoord(g, imageSpaceConverter, pts, settings, lineStyleIndexFromBottom);
                     break;
 
-                case OutlineType.Empty:
+                case OutlineType.None:
                     break;
             }
         }
@@ -204,10 +204,10 @@ namespace minoTec.Render
             PointF ptStart = new PointF(), ptEnd = new PointF();
             // The untrimmed end points are where the arrow tips go. The trimmed end points from
             // the adjusted angles are where the arrow bases sit.
-            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart, ref ptEnd);
+            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart, out ptEnd);
 
             PointF ptStart1 = new PointF(), ptEnd1 = new PointF();
-            UtilGraphic.CalcArcEndPoints(rArc, angleStartNew, angleSweepNew, ref ptStart1, ref ptEnd1);
+            UtilGraphic.CalcArcEndPoints(rArc, angleStartNew, angleSweepNew, out ptStart1, out ptEnd1);
 
             if (settings.StartArrow.HasData && shouldIncludeStartArrow)
             {
@@ -251,13 +251,13 @@ namespace minoTec.Render
 
             switch (settings.OutlineType)
             {
-                case OutlineType.SimpleColor:
+                case OutlineType.Color:
                     ShapeDrawingHelper.DrawPolygonWithSimpleColorInViewCoord(g, imageSpaceConverter, pts, settings);
                     break;
                 case OutlineType.LineStyle:
                     ShapeDrawingHelper.DrawPolygonWithStyleInViewCoord(g, imageSpaceConverter, pts, settings);
                     break;
-                case OutlineType.Empty:
+                case OutlineType.None:
                     break;
             }
         }
@@ -273,7 +273,7 @@ namespace minoTec.Render
 
             switch (settings.OutlineType)
             {
-                case OutlineType.SimpleColor:
+                case OutlineType.Color:
                     ShapeDrawingHelper.DrawRectangleWithSimpleColor(g, imageSpaceConverter, settings, r, 0);
                     break;
                 case OutlineType.LineStyle:
@@ -298,7 +298,7 @@ namespace minoTec.Render
 
             switch (settings.OutlineType)
             {
-                case OutlineType.SimpleColor:
+                case OutlineType.Color:
                     ShapeDrawingHelper.DrawRectangleWithSimpleColor(g, imageSpaceConverter, settings, r, cornerRadius);
                     break;
                 case OutlineType.LineStyle:
@@ -323,7 +323,7 @@ namespace minoTec.Render
 
             switch (settings.OutlineType)
             {
-                case OutlineType.SimpleColor:
+                case OutlineType.Color:
                     DrawHelper.DrawArc(g, rArc, angleStart, angleSweep, settings, imageSpaceConverter);
                     break;
                 case OutlineType.LineStyle:
@@ -343,7 +343,7 @@ namespace minoTec.Render
 
             switch (settings.OutlineType)
             {
-                case OutlineType.SimpleColor:
+                case OutlineType.Color:
                     // A simple-colour arc is drawn only on the bottom layer pass, the same as for
                     // lines, so it is not painted once per layer.
                     if (styleLayerIndexFromBottom == 0) DrawHelper.DrawArc(g, rArc, angleStart, angleSweep, settings, imageSpaceConverter);
@@ -355,7 +355,7 @@ namespace minoTec.Render
                             thickness, styleLayerIndexFromBottom);
                     }
                     break;
-                case OutlineType.Empty:
+                case OutlineType.None:
                     break;
             }
         }
@@ -372,7 +372,7 @@ namespace minoTec.Render
 
             switch (settings.OutlineType)
             {
-                case OutlineType.SimpleColor:
+                case OutlineType.Color:
                     {
                         using (Pen pen = DrawHelper.CreatePen(settings, imageSpaceConverter))
                         {
@@ -408,7 +408,7 @@ namespace minoTec.Render
 
             switch (settings.OutlineType)
             {
-                case OutlineType.SimpleColor:
+                case OutlineType.Color:
 
                     using (Pen pen = DrawHelper.CreatePen(settings, imageSpaceConverter))
                     {
@@ -446,7 +446,7 @@ namespace minoTec.Render
 
             switch (settings.FillType)
             {
-                case FillType.SimpleColor:
+                case FillType.Color:
 
                     using (Brush br = DrawHelper.CreateSolidBrush(settings.Color))
                     {
@@ -456,7 +456,7 @@ namespace minoTec.Render
 
                     break;
 
-                case FillType.ArtisticEffect:
+                case FillType.Image:
                     FillPathWithImage(g, path, settings.EmbeddedImage);
                     break;
 
@@ -841,14 +841,14 @@ namespace minoTec.Render
         {
             if (settings == null)
                 return false;
-            if (settings.OutlineType == OutlineType.Empty)
+            if (settings.OutlineType == OutlineType.None)
                 return false;
 
             bool bRes = false;
 
             switch (settings.OutlineType)
             {
-                case OutlineType.SimpleColor:
+                case OutlineType.Color:
                     // A simple-colour outline is skipped when it has no thickness or is fully
                     // transparent, because it would not show.
                     bRes = settings.Thickness > 0 && settings.Color.Alpha > 0;
@@ -1168,8 +1168,8 @@ namespace minoTec.Render
                         // Only the first wrapped line of a paragraph is indented. The following
                         // lines start at the layout's left edge.
                         double indent2 = bLineStart ? indent : 0;
-                        SizeF r = UtilFonts.MeasureString(g, text1, font, layoutRectangle.Width, indent2, format, ref countFitted,
-                            ref fitted);
+                        SizeF r = UtilFonts.MeasureString(g, text1, font, layoutRectangle.Width, indent2, format, out countFitted,
+                            out fitted);
                         // If nothing fits, the loop stops. Without this, a count of zero would
                         // leave i unchanged and the loop would never end.
                         if (!fitted) break;

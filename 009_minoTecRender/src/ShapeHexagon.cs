@@ -12,7 +12,7 @@ namespace minoTec.Render {
     public class ShapeHexagon : ShapeRegularPolygon {
 
         public ShapeHexagon() {
-            _type = ShapeType.kHexagon;
+            _type = (int)ShapeType.Hexagon;
 
             _xStartPosition = 0.25;
         }

@@ -11,7 +11,7 @@ namespace minoTec.Render {
     public class ShapeImage : ShapeRectangle {
 
         public ShapeImage() {
-            _type = ShapeType.kImage;
+            _type = (int)ShapeType.Image;
         }
 
         #region Draw Implementation
@@ -84,9 +84,9 @@ namespace minoTec.Render {
 
         public override void DrawShapeMask(Graphics g, IImageSpaceConverter imageSpaceConverter, ShapeMaskType maskType) {
             StyleSettings styleSetting = UtilStyleSettings.CreateStyleSettingsForShapeEffect(_styleSettings, maskType);
-            // A plain mask for a shape whose border is not drawn gets zero thickness, so the mask
+            // A shadow mask for a shape whose border is not drawn gets zero thickness, so the mask
             // covers only the image area.
-            if (maskType == ShapeMaskType.kPlainMask && !ShapeHelper.IsNecessaryToDrawBorder(_styleSettings.LineSettings)) {
+            if (maskType == ShapeMaskType.Shadow && !ShapeHelper.IsNecessaryToDrawBorder(_styleSettings.LineSettings)) {
                 styleSetting.LineSettings.Thickness = 0.0;
             }
 

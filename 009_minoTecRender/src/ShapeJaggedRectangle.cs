@@ -30,7 +30,7 @@ namespace minoTec.Render {
             set {
                 _rect = value;
                 UpdateDataWithNewSize();
-                UpdateShapeEffectResource(ShapeSettingsType.kBodyBox);
+                UpdateShapeEffectResource(ShapeSettingsType.All);
             }
         }
 
@@ -45,7 +45,7 @@ namespace minoTec.Render {
         }
     
         public ShapeJaggedRectangle() {
-            _type = ShapeType.kJaggedRect;
+            _type = (int)ShapeType.JaggedRectangle;
             _outlinePoints = new PointsInDifferentResolutions();
             _data = new JaggedRectData();
             _dataManager = new JaggedRectDataManager(_data);
@@ -245,8 +245,8 @@ namespace minoTec.Render {
             }
 
             switch (styleSettings.FillSettings.FillType) {
-                case FillType.kGradientFill:
-                case FillType.kSolidFill:
+                case FillType.Gradient:
+                case FillType.Color:
                     RectangleF rectExtent = UtilGraphic.CalcExtents(pts);
                     using (Brush br = DrawHelper.CreateBrush(styleSettings.FillSettings, rectExtent)) {
                         if (br != null) {
@@ -254,10 +254,10 @@ namespace minoTec.Render {
                         }
                     }
                     break;
-                case FillType.kImageFill:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, pts);
                     break;
-                case FillType.kCurrentImageFill:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, pts);
                     break;
 
@@ -317,9 +317,9 @@ namespace minoTec.Render {
             // The manager gets the current rectangle before any resolution is rebuilt; all three
             // levels are built from the same rectangle.
             _dataManager.UpdateRectangle(_rect);
-            UpdateOutlinePoints(ResolutionLevel.kLow);
-            UpdateOutlinePoints(ResolutionLevel.kMiddle);
-            UpdateOutlinePoints(ResolutionLevel.kHigh);
+            UpdateOutlinePoints(ResolutionLevel.Low);
+            UpdateOutlinePoints(ResolutionLevel.Mid);
+            UpdateOutlinePoints(ResolutionLevel.High);
         }
 
         private void UpdateOutlinePoints(ResolutionLevel resolution) {

@@ -52,18 +52,18 @@ namespace minoTec.Render {
             }
         }
 
-        private RectCorner _corner = RectCorner.kBottomLeft;
+        private RectCorner _corner = RectCorner.LeftBottom;
         private double _thickness = 20.0;
 
         public ShapeL() {
-            _type = ShapeType.kL;
+            _type = (int)ShapeType.L;
         }
 
         public void SetCorner(RectCorner corner) {
             _corner = corner;
 
             UpdateOutlinePoints();
-            UpdateShapeEffectResource(ShapeSettingsType.kBodyBox);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         #region override IShape
@@ -73,7 +73,7 @@ namespace minoTec.Render {
             _corner = FlipRectCorner(_corner, flip);
 
             UpdateOutlinePoints();
-            UpdateShapeEffectResource(ShapeSettingsType.kBodyBox);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         public override object Clone() {
@@ -148,20 +148,20 @@ namespace minoTec.Render {
             bool isFlippedX = left > right;
             bool isFlippedY = top > bottom;
 
-            FlipResult flipResult = FlipResult.kNone;
+            FlipResult flipResult = FlipResult.None;
 
 
             if (isFlippedX && isFlippedY)
             {
-                flipResult = FlipResult.kBoth;
+                flipResult = FlipResult.FlipXY;
             }
             else if (isFlippedX)
             {
-                flipResult = FlipResult.kFlipX;
+                flipResult = FlipResult.FlipX;
             }
             else if (isFlippedY)
             {
-                flipResult = FlipResult.kFlipY;
+                flipResult = FlipResult.FlipY;
             }
 
             return FlipRectCorner(orgCorner, flipResult);
@@ -172,56 +172,56 @@ namespace minoTec.Render {
             RectCorner target = orgCorner;
             switch (flip)
             {
-                case FlipResult.kFlipX:
+                case FlipResult.FlipX:
                     switch (orgCorner)
                     {
-                        case RectCorner.kTopLeft:
-                            target = RectCorner.kTopRight;
+                        case RectCorner.LeftTop:
+                            target = RectCorner.RightTop;
                             break;
-                        case RectCorner.kTopRight:
-                            target = RectCorner.kTopLeft;
+                        case RectCorner.RightTop:
+                            target = RectCorner.LeftTop;
                             break;
-                        case RectCorner.kBottomLeft:
-                            target = RectCorner.kBottomRight;
+                        case RectCorner.LeftBottom:
+                            target = RectCorner.RightBottom;
                             break;
-                        case RectCorner.kBottomRight:
-                            target = RectCorner.kBottomLeft;
+                        case RectCorner.RightBottom:
+                            target = RectCorner.LeftBottom;
                             break;
                     }
                     break;
 
-                case FlipResult.kFlipY:
+                case FlipResult.FlipY:
                     switch (orgCorner)
                     {
-                        case RectCorner.kTopLeft:
-                            target = RectCorner.kBottomLeft;
+                        case RectCorner.LeftTop:
+                            target = RectCorner.LeftBottom;
                             break;
-                        case RectCorner.kTopRight:
-                            target = RectCorner.kBottomRight;
+                        case RectCorner.RightTop:
+                            target = RectCorner.RightBottom;
                             break;
-                        case RectCorner.kBottomLeft:
-                            target = RectCorner.kTopLeft;
+                        case RectCorner.LeftBottom:
+                            target = RectCorner.LeftTop;
                             break;
-                        case RectCorner.kBottomRight:
-                            target = RectCorner.kTopRight;
+                        case RectCorner.RightBottom:
+                            target = RectCorner.RightTop;
                             break;
                     }
                     break;
 
-                case FlipResult.kBoth:
+                case FlipResult.FlipXY:
                     switch (orgCorner)
                     {
-                        case RectCorner.kTopLeft:
-                            target = RectCorner.kBottomRight;
+                        case RectCorner.LeftTop:
+                            target = RectCorner.RightBottom;
                             break;
-                        case RectCorner.kTopRight:
-                            target = RectCorner.kBottomLeft;
+                        case RectCorner.RightTop:
+                            target = RectCorner.LeftBottom;
                             break;
-                        case RectCorner.kBottomLeft:
-                            target = RectCorner.kTopRight;
+                        case RectCorner.LeftBottom:
+                            target = RectCorner.RightTop;
                             break;
-                        case RectCorner.kBottomRight:
-                            target = RectCorner.kTopLeft;
+                        case RectCorner.RightBottom:
+                            target = RectCorner.LeftTop;
                             break;
                     }
                     break;
@@ -232,17 +232,17 @@ namespace minoTec.Render {
         public static RectCorner DetermineCornerPosition(double left, double top, double right, double bottom)
         {
             // Increasing left to right with top not above bottom keeps the bottom-left default.
-            RectCorner corner = RectCorner.kBottomLeft;
+            RectCorner corner = RectCorner.LeftBottom;
             if (left < right)
             {
                 if (top > bottom)
                 {
-                    corner = RectCorner.kTopLeft;
+                    corner = RectCorner.LeftTop;
                 }
             }
             else
             {
-                corner = top > bottom ? RectCorner.kTopRight : RectCorner.kBottomRight;
+                corner = top > bottom ? RectCorner.RightTop : RectCorner.RightBottom;
             }
             return corner;
         }
@@ -252,7 +252,7 @@ namespace minoTec.Render {
             pts.Clear();
             switch (corner)
             {
-                case RectCorner.kTopLeft:
+                case RectCorner.LeftTop:
                     pts.Add(new PointF((float)(r.Left), (float)(r.Bottom)));
                     pts.Add(new PointF((float)(r.Left), (float)(r.Top)));
                     pts.Add(new PointF((float)(r.Right), (float)(r.Top)));
@@ -261,7 +261,7 @@ namespace minoTec.Render {
                     pts.Add(new PointF((float)(r.Left + thickness), (float)(r.Bottom)));
                     break;
 
-                case RectCorner.kTopRight:
+                case RectCorner.RightTop:
                     pts.Add(new PointF((float)(r.Right), (float)(r.Bottom)));
                     pts.Add(new PointF((float)(r.Right - thickness), (float)(r.Bottom)));
                     pts.Add(new PointF((float)(r.Right - thickness), (float)(r.Top + thickness)));
@@ -270,7 +270,7 @@ namespace minoTec.Render {
                     pts.Add(new PointF((float)(r.Right), (float)(r.Top)));
                     break;
 
-                case RectCorner.kBottomRight:
+                case RectCorner.RightBottom:
                     pts.Add(new PointF((float)(r.Right), (float)(r.Top)));
                     pts.Add(new PointF((float)(r.Right), (float)(r.Bottom)));
                     pts.Add(new PointF((float)(r.Left), (float)(r.Bottom)));

@@ -17,7 +17,7 @@ namespace minoTec.Render
         #region Member Variables
         private PointF _ptStart = new PointF();
         private PointF _ptPointTo = new PointF();
-        private PointingDirection _direction = PointingDirection.Invalid;
+        private PointingDirection _direction = PointingDirection.Unknown;
         private double _midPointDistance = 0;
         private TextPosition _textPositionInfo = new TextPosition();
         private LineLabel _lineLabel = new LineLabel();
@@ -38,7 +38,7 @@ namespace minoTec.Render
         /// </summary>
         public ShapeLeaderLine()
         {
-            _type = ShapeType.LeaderLine;
+            _type = (int)ShapeType.LeaderLine;
         }
         #endregion
 
@@ -512,11 +512,11 @@ namespace minoTec.Render
         {
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.NoFill:
+                case FillType.None:
                     // Do nothing
                     break;
-                case FillType.SimpleColor:
-                case FillType.GradientFill:
+                case FillType.Color:
+                case FillType.Gradient:
                     using (Brush br = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {
                         if(br != null)
@@ -525,10 +525,10 @@ namespace minoTec.Render
                         }
                     }
                     break;
-                case FillType.ImageFill://Draw texture.
+                case FillType.Image://Draw texture.
                     ShapeRenderHelper.FillOvalWithImageContent(g, imageSpaceConverter, r, _resManager, styleSettings.FillSettings);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     ShapeRenderHelper.FillOvalWithCurrentImageContent(g, imageSpaceConverter, r, _picBox,
                                                                       styleSettings.FillSettings.FillWithCurrentImageSettings);
                     break;
@@ -543,11 +543,11 @@ namespace minoTec.Render
         {
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.NoFill:
+                case FillType.None:
                     // Do nothing
                     break;
-                case FillType.SimpleColor:
-                case FillType.GradientFill:
+                case FillType.Color:
+                case FillType.Gradient:
                     using(Brush br = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {
                         if (br != null)
@@ -556,10 +556,10 @@ namespace minoTec.Render
                         }
                     }
                     break;
-                case FillType.ImageFill://Draw texture.
+                case FillType.Image://Draw texture.
                     ShapeRenderHelper.FillRectangleWithImageContent(g, imageSpaceConverter, r, 0, _resManager, styleSettings.FillSettings);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     ShapeRenderHelper.FillRectangleWithCurrentImageContent(g, imageSpaceConverter, r, 0, _picBox,
                                                                            styleSettings.FillSettings.FillWithCurrentImageSettings);
                     break;
@@ -579,21 +579,21 @@ namespace minoTec.Render
 
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.NoFill:
+                case FillType.None:
                     // Do nothing
                     break;
-                case FillType.SimpleColor:
-                case FillType.GradientFill:
+                case FillType.Color:
+                case FillType.Gradient:
                     // This fill path has no null-brush check, unlike the oval and rectangle fills.
                     using (Brush br = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {
                         DrawHelper.FillRectangleWithBrush(g, br, r, (float)cornerRadius);
                     }
                     break;
-                case FillType.ImageFill://Draw texture.
+                case FillType.Image://Draw texture.
                     ShapeRenderHelper.FillRectangleWithImageContent(g, imageSpaceConverter, r, (float)cornerRadius, _resManager, styleSettings.FillSettings);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     ShapeRenderHelper.FillRectangleWithCurrentImageContent(g, imageSpaceConverter, r, (float)cornerRadius, _picBox,
                                                                             styleSettings.FillSettings.FillWithCurrentImageSettings);
                     break;
@@ -614,11 +614,11 @@ namespace minoTec.Render
 
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.NoFill:
+                case FillType.None:
                     // Do nothing
                     break;
-                case FillType.SimpleColor:
-                case FillType.GradientFill:
+                case FillType.Color:
+                case FillType.Gradient:
                     RectangleF r = UtilGraphic.CalcExtents(pts);
                     using (Brush br = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {
@@ -628,10 +628,10 @@ namespace minoTec.Render
                         }
                     }
                     break;
-                case FillType.ImageFill://Draw texture.
+                case FillType.Image://Draw texture.
                     FillImageContent(g, imageSpaceConverter, pts);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, pts);
                     break;
                 default:
@@ -856,7 +856,7 @@ namespace minoTec.Render
 
         /// <summary>
         /// Left direction: by default the label sits to the right of the start point and is
-        /// centered vertically on it. Above places it left of the mid point. TopLeft and BottomLeft
+        /// centered vertically on it. Left places it left of the mid point. Top and Bottom
         /// center it over or under the middle of the start-to-mid segment.
         /// </summary>
         private void CalcTextPosition_DirectionLeft(SizeF szText, PointF ptStart, PointF ptMid, Offset textOffset, out double x, out double y)
@@ -865,15 +865,15 @@ namespace minoTec.Render
             double halfWidth = szText.Width / 2;
             switch (_textPositionInfo.PositionType)
             {
-                case TextPositionType.Above:
+                case TextPositionType.Left:
                     x = ptMid.X - szText.Width;
                     y = ptMid.Y - halfHeight;
                     break;
-                case TextPositionType.TopLeft:
+                case TextPositionType.Top:
                     x = (ptStart.X + ptMid.X) / 2 - halfWidth;
                     y = ptStart.Y - szText.Height;
                     break;
-                case TextPositionType.BottomLeft:
+                case TextPositionType.Bottom:
                     x = (ptStart.X + ptMid.X) / 2 - halfWidth;
                     y = ptStart.Y;
                     break;
@@ -889,7 +889,7 @@ namespace minoTec.Render
 
         /// <summary>
         /// Right direction: by default the label's right edge touches the start point. Right starts
-        /// it at the mid point. TopLeft and BottomLeft center it horizontally on the middle of the
+        /// it at the mid point. Top and Bottom center it horizontally on the middle of the
         /// first segment.
         /// </summary>
         private void CalcTextPosition_DirectionRight(SizeF szText, PointF ptStart, PointF ptMid, Offset textOffset, out double x, out double y)
@@ -903,11 +903,11 @@ namespace minoTec.Render
                     x = ptMid.X;
                     y = ptMid.Y - halfHeight;
                     break;
-                case TextPositionType.TopLeft:
+                case TextPositionType.Top:
                     x = (ptStart.X + ptMid.X) / 2 - halfWidth;
                     y = ptStart.Y - szText.Height;
                     break;
-                case TextPositionType.BottomLeft:
+                case TextPositionType.Bottom:
                     x = (ptStart.X + ptMid.X) / 2 - halfWidth;
                     y = ptStart.Y;
                     break;
@@ -922,8 +922,8 @@ namespace minoTec.Render
         }
 
         /// <summary>
-        /// Up direction: by default the label hangs centered below the start point. TopLeft centers
-        /// it just above the mid point. Above and Right put it left or right of the middle of the
+        /// Up direction: by default the label hangs centered below the start point. Top centers
+        /// it just above the mid point. Left and Right put it left or right of the middle of the
         /// first segment.
         /// </summary>
         private void CalcTextPosition_DirectionUp(SizeF szText, PointF ptStart, PointF ptMid, Offset textOffset, out double x, out double y)
@@ -932,11 +932,11 @@ namespace minoTec.Render
             double halfWidth = szText.Width / 2;
             switch (_textPositionInfo.PositionType)
             {
-                case TextPositionType.Above:
+                case TextPositionType.Left:
                     x = ptStart.X - szText.Width;
                     y = (ptStart.Y + ptMid.Y) / 2 - halfHeight;
                     break;
-                case TextPositionType.TopLeft:
+                case TextPositionType.Top:
                     x = ptMid.X - halfWidth;
                     y = ptMid.Y - szText.Height;
                     break;
@@ -955,8 +955,8 @@ namespace minoTec.Render
         }
 
         /// <summary>
-        /// Down direction: by default the label sits centered above the start point. BottomLeft
-        /// centers it just below the mid point. Above and Right put it beside the middle of the
+        /// Down direction: by default the label sits centered above the start point. Bottom
+        /// centers it just below the mid point. Left and Right put it beside the middle of the
         /// first segment.
         /// </summary>
         private void CalcTextPosition_DirectionDown(SizeF szText, PointF ptStart, PointF ptMid, Offset textOffset, out double x, out double y)
@@ -965,11 +965,11 @@ namespace minoTec.Render
             double halfWidth = szText.Width / 2;
             switch (_textPositionInfo.PositionType)
             {
-                case TextPositionType.Above:
+                case TextPositionType.Left:
                     x = ptStart.X - szText.Width;
                     y = (ptStart.Y + ptMid.Y) / 2 - halfHeight;
                     break;
-                case TextPositionType.BottomLeft:
+                case TextPositionType.Bottom:
                     x = ptMid.X - halfWidth;
                     y = ptMid.Y;
                     break;

@@ -267,7 +267,7 @@ namespace minoTec.Render
             UpdateWavyLine();
             UpdateRoundCornerPoints();
 
-            UpdateShapeEffectResource(ShapeSettingsType.GLOBAL);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         public override void DrawShapeMask(Graphics g, IImageSpaceConverter imageSpaceConverter, ShapeMaskType maskType)
@@ -365,7 +365,7 @@ namespace minoTec.Render
             UpdateWavyLine();
             UpdateRoundCornerPoints();
 
-            UpdateShapeEffectResource(ShapeSettingsType.GLOBAL);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         /// <summary>
@@ -382,7 +382,7 @@ namespace minoTec.Render
                 UpdateWavyLine();
                 UpdateRoundCornerPoints();
 
-                UpdateShapeEffectResource(ShapeSettingsType.GLOBAL);
+                UpdateShapeEffectResource(ShapeSettingsType.All);
                 return true;
             }
 
@@ -425,7 +425,7 @@ namespace minoTec.Render
             UpdateWavyLine();
             UpdateRoundCornerPoints();
 
-            UpdateShapeEffectResource(ShapeSettingsType.GLOBAL);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
         /// <summary>
         /// 计算长度

@@ -17,9 +17,9 @@ namespace minoTec.Render
             {
                 // No outline draws nothing, so zero layers; an unknown outline type also falls
                 // through to zero.
-                case OutlineType.NullType: return 0;
-                case OutlineType.SolidLine: return 1;
-                case OutlineType.DashedLine:
+                case OutlineType.None: return 0;
+                case OutlineType.Color: return 1;
+                case OutlineType.LineStyle:
                     {
                         LineStyle lineStyle = settings.LineStyle;
                         // A dashed outline without line style data still draws one layer;

@@ -130,13 +130,13 @@ namespace minoTec.Render
         /// </summary>
         public ShapeLinearDimension()
         {
-            _type            = ShapeType.LinearDimension;
+            _type            = (int)ShapeType.LinearDimension;
             _lineLabel       = new LineLabel();
             _witnessLine     = new DimensionWitnessLine();
             _textPosition    = new TextPosition();
             // A new dimension places its label in plane, on the line, which also turns on the gap
             // cut into the line.
-            _textPosition.PositionType = TextPositionType.InPlane;
+            _textPosition.PositionType = TextPositionType.Center;
 
             _textBoxPolygon  = new List<PointF>();
 
@@ -303,7 +303,7 @@ namespace minoTec.Render
             {
                 // Only an in-plane label sits on the line, so only then is the line cut where the
                 // text box lies; labels at the other positions leave the line whole.
-                if (this._textPosition.PositionType == TextPositionType.InPlane)
+                if (this._textPosition.PositionType == TextPositionType.Center)
                 {
                     this.SetClipRegionForText(g, rText, ptStart, ptEnd);
                 }
@@ -685,7 +685,7 @@ namespace minoTec.Render
             {
                 pt1 = new PointF();
                 pt2 = new PointF();
-                UtilGraphic.ConstructPerpendicularPoints(ptStart, ptEnd, lengthLeft, lengthRight, ref pt1, ref pt2 );
+                UtilGraphic.ConstructPerpendicularPoints(ptStart, ptEnd, lengthLeft, lengthRight, out pt1, out pt2 );
             }
             else
             {                
@@ -810,7 +810,7 @@ namespace minoTec.Render
                     this.CalcTextCenterPositionRight(imageSpaceConverter, szText, ptStart, ptEnd, position, out x, out y);
                     break;
 
-                // Any type not listed, including InPlane, places the label at the midpoint of the
+                // Any type not listed, including Center, places the label at the midpoint of the
                 // line.
                 default:
                     this.CalcTextCenterPositionCenter(imageSpaceConverter, szText, ptStart, ptEnd, position, out x, out y);
@@ -867,7 +867,7 @@ namespace minoTec.Render
             // Top and bottom shift the center off the line midpoint by half the text height, on
             // opposite sides, so the text edge touches the line.
             UtilGraphic.ConstructPerpendicularMidPoint(ptStart, ptEnd,
-                szText.Height / 2f, ref ptMid, true);
+                szText.Height / 2f, out ptMid, true);
 
             x = ptMid.X;
             y = ptMid.Y;
@@ -936,7 +936,7 @@ namespace minoTec.Render
         {
             PointF ptMid = new PointF();
             UtilGraphic.ConstructPerpendicularMidPoint(ptStart, ptEnd,
-                szText.Height / 2f, ref ptMid, false);
+                szText.Height / 2f, out ptMid, false);
             x = ptMid.X;
             y = ptMid.Y;
 
@@ -1017,7 +1017,7 @@ namespace minoTec.Render
             // Margins are given in image units and converted to view units, so the gap around
             // in-plane text scales with zoom; left and top also move the origin, right and bottom
             // only grow the size.
-            if (this._textPosition.PositionType == TextPositionType.InPlane)
+            if (this._textPosition.PositionType == TextPositionType.Center)
             {
                 float xMargin = CoordHelper.ConvertDistance2ViewCoord(imageSpaceConverter, this._lineLabel.Margin.Left);
                 float xRightMargin = CoordHelper.ConvertDistance2ViewCoord(imageSpaceConverter, this._lineLabel.Margin.Right);

@@ -14,7 +14,7 @@ namespace minoTec.Render
 
         public ShapeMeasureArea()
         {
-            _type = ShapeTypes.MeasureArea;
+            _type = (int)ShapeType.MeasureArea;
             _scaleInfo = new ImageLengthScaleInfo();
         }
 

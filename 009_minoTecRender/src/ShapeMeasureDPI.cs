@@ -13,7 +13,7 @@ namespace minoTec.Render
     {
         public ShapeMeasureDPI(LengthUnitSettings lengthUnitSettings, double imageHorizontalResolution = 96)
         {
-            _type = ShapeTypes.MeasureDPI;
+            _type = (int)ShapeType.MeasureDPI;
             _lengthUnitSettings = lengthUnitSettings;
             // Chosen once here; later changes to the unit settings do not change the displayed
             // unit.
@@ -40,7 +40,7 @@ namespace minoTec.Render
             if ((outlinePtsInView == null) || (outlinePtsInView.Length < 2))
                 return;
 
-            Color color = settings.Color.ToDotNetColor();
+            Color color = SimpleColor.ToDotNetColor(settings.Color);
             DrawHelper.DrawWithSideLine(g, outlinePtsInView[0], outlinePtsInView[1], _sideLineWidth, _sideLineWidth, color);
 
             string displayText = ConstructText();

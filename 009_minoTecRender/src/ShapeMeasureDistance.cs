@@ -16,7 +16,7 @@ namespace minoTec.Render
 
         public ShapeMeasureDistance() 
         {
-            _type = ShapeTypes.MeasureDistance;
+            _type = (int)ShapeType.MeasureDistance;
             _scaleInfo = new ImageLengthScaleInfo();
             _settings = new LengthUnitSettings();
         }

@@ -11,7 +11,7 @@ namespace minoTec.Render
     {
         public ShapeMeasurePixels() 
         {
-            _type = ShapeTypes.MeasurePixel;
+            _type = (int)ShapeType.MeasurePixels;
         }
         
         protected override void DrawShape(Graphics g, IImageSpaceConverter imageSpaceConverter)
@@ -34,7 +34,7 @@ namespace minoTec.Render
             if ((outlinePtsInView == null) || (outlinePtsInView.Length < 2))
                 return;
 
-            Color color = settings.Color.ToDotNetColor();
+            Color color = SimpleColor.ToDotNetColor(settings.Color);
             DrawHelper.DrawWithSideLine(g, outlinePtsInView[0], outlinePtsInView[1], _sideLineWidth, _sideLineWidth, color);
 
             string displayText = ConstructText();

@@ -12,13 +12,13 @@ namespace minoTec.Render
     {
         public ShapeNotchedArrow() 
         {
-            _type = ShapeTypes.NotchedArrow;
+            _type = (int)ShapeType.NotchedArrow;
             _direction = ArrowDirection.Right;
         }
 
         public ShapeNotchedArrow(ArrowDirection direction)
         {
-            _type = ShapeTypes.NotchedArrow;
+            _type = (int)ShapeType.NotchedArrow;
             _direction = direction;
         }
 

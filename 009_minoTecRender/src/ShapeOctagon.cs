@@ -13,7 +13,7 @@ namespace minoTec.Render
     {
         public ShapeOctagon() 
         {
-            _type = ShapeTypes.OctagonShape;
+            _type = (int)ShapeType.Octagon;
 
             //1 - sqrt(2)/2
             _xStartPosition = 0.29289321881345247559915723100357d;

@@ -32,7 +32,7 @@ namespace minoTec.Render
         #region 构造函数
         public ShapeOval()
         {
-            _type = ShapeType.ShapeOval;            
+            _type = (int)ShapeType.Oval;            
         }
         #endregion
 
@@ -258,8 +258,8 @@ namespace minoTec.Render
             //1. 填充区域 
             switch (_styleSettings.FillSettings.FillType)
             {
-                case FillType.SolidFill:
-                case FillType.LinearGradientFill:
+                case FillType.Color:
+                case FillType.Gradient:
                     // CreateBrush may return null, in which case the fill is skipped but text and
                     // outline are still drawn.
                     using (Brush br = DrawHelper.CreateBrush(_styleSettings.FillSettings, r))
@@ -270,15 +270,15 @@ namespace minoTec.Render
                         }
                     }
                     break;
-                case FillType.ImageFill:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, r);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, r);
                     break;
                 // NoFill and any unknown fill type leave the interior untouched, and text and
                 // outline are still drawn.
-                case FillType.NoFill:
+                case FillType.None:
                 default:
                     break;
             }
@@ -300,8 +300,8 @@ namespace minoTec.Render
             //1. 填充区域 
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.SolidFill:
-                case FillType.LinearGradientFill:
+                case FillType.Color:
+                case FillType.Gradient:
                     using (Brush br = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {
                         if (br != null)
@@ -310,13 +310,13 @@ namespace minoTec.Render
                         }
                     }
                     break;
-                case FillType.ImageFill:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, r);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, r);
                     break;
-                case FillType.NoFill:
+                case FillType.None:
                 default:
                     break;
             }

@@ -76,13 +76,13 @@ namespace minoTec.Render
 
         public ShapeOvalBlur()
         {
-            _type = ShapeType.ShapeOvalBlur;
+            _type = (int)ShapeType.OvalBlur;
             // The rendered shape is the blurred picture itself, so it is created with no outline
             // by default.
             _filter = new GaussianFilter();
 
             //边线类型为无
-            _styleSettings.LineSettings.OutlineType = OutlineType.NoOutline;
+            _styleSettings.LineSettings.OutlineType = OutlineType.None;
 
             _autoUpdate = true;
         }

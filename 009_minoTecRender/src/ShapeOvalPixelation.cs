@@ -102,7 +102,7 @@ namespace minoTec.Render
         /// </summary>
         public ShapeOvalPixelation()
         {
-            _type = ShapeType.ShapeOvalPixelation;
+            _type = (int)ShapeType.OvalPixelation;
 
             _autoUpdate = true;
         }

@@ -51,7 +51,7 @@ namespace minoTec.Render
         #region 构造函数
         public ShapeParallelogram()
         {
-            _type = ShapeType.ShapeParallelogram;
+            _type = (int)ShapeType.Parallelogram;
         }
         #endregion        
 
@@ -71,7 +71,7 @@ namespace minoTec.Render
             UpdateOutlinePoints();
             // The outline is rebuilt first so that the effect resources are regenerated from the
             // new outline points.
-            UpdateShapeEffectResource(ShapeSettingsType.Position);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         public void YFlipShape()
@@ -82,7 +82,7 @@ namespace minoTec.Render
                 _shearDirection = ShearDirection.Left2Right;
 
             UpdateOutlinePoints();
-            UpdateShapeEffectResource(ShapeSettingsType.Position);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         public void SetShearDirection(ShearDirection shearDirection)
@@ -91,7 +91,7 @@ namespace minoTec.Render
             _shearDirection = shearDirection;
 
             UpdateOutlinePoints();
-            UpdateShapeEffectResource(ShapeSettingsType.Position);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         public override void FlipShape(FlipResult flip)
@@ -104,7 +104,7 @@ namespace minoTec.Render
                 case FlipResult.FlipY:
                     YFlipShape();
                     break;
-                case FlipResult.NoFlip:
+                case FlipResult.None:
                 default:
                     break;
             }

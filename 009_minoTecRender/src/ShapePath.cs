@@ -16,7 +16,7 @@ namespace minoTec.Render
 
         public ShapePath()
         {
-            _type = ShapeType.ShapePath;
+            _type = (int)ShapeType.Path;
         }
         #endregion
 

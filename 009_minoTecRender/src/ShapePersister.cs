@@ -32,7 +32,7 @@ namespace minoTec.Render
             }
             // A type with no case here writes nothing. The node then gets no Type attribute, and
             // ReadShape returns null for it.
-            switch (data.Type)
+            switch ((ShapeType)data.Type)
             {
                 // Each cast uses "as", so a shape whose Type does not match its class reaches the
                 // writer as null and is written as nothing.
@@ -4584,7 +4584,7 @@ namespace minoTec.Render
             }
 
             // Save the shape common data 
-            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName(data.Type));
+            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName((ShapeType)data.Type));
 
             // Data
             XmlNode dataNode = UtilXML.AppendChildNode(node, "Data");
@@ -4642,7 +4642,7 @@ namespace minoTec.Render
             }
 
             // Save the shape common data 
-            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName(data.Type));
+            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName((ShapeType)data.Type));
 
             // Data
             XmlNode dataNode = UtilXML.AppendChildNode(node, "Data");
@@ -4691,7 +4691,7 @@ namespace minoTec.Render
             }
 
             // Save the shape common data 
-            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName(data.Type));
+            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName((ShapeType)data.Type));
 
             // Data
             XmlNode dataNode = UtilXML.AppendChildNode(node, "Data");
@@ -4743,7 +4743,7 @@ namespace minoTec.Render
             }
 
             // Save the shape common data 
-            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName(data.Type));
+            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName((ShapeType)data.Type));
 
             // Data
             XmlNode dataNode = UtilXML.AppendChildNode(node, "Data");
@@ -4804,7 +4804,7 @@ namespace minoTec.Render
             }
 
             // Save the shape common data 
-            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName(data.Type));
+            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName((ShapeType)data.Type));
 
             // Data
             XmlNode dataNode = UtilXML.AppendChildNode(node, "Data");
@@ -4859,7 +4859,7 @@ namespace minoTec.Render
             }
 
             // Save the shape common data 
-            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName(data.Type));
+            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName((ShapeType)data.Type));
 
             // Data
             XmlNode dataNode = UtilXML.AppendChildNode(node, "Data");
@@ -4914,7 +4914,7 @@ namespace minoTec.Render
             }
 
             // Save the shape common data 
-            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName(data.Type));
+            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName((ShapeType)data.Type));
 
             // Data
             XmlNode dataNode = UtilXML.AppendChildNode(node, "Data");
@@ -4963,7 +4963,7 @@ namespace minoTec.Render
             }
 
             // Save the shape common data 
-            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName(data.Type));
+            UtilXML.SaveXMLAttrValue(node, "Type", NameTypeConverter.GetShapeTypeName((ShapeType)data.Type));
 
             // Data
             XmlNode dataNode = UtilXML.AppendChildNode(node, "Data");
@@ -5085,7 +5085,7 @@ namespace minoTec.Render
                 double dOriginalCenterY = UtilXML.GetXMLAttrWithDefaultValue(childNode, "OriginalCenterY", 0.0);
 
 
-                if (subShape != null && subShape.Type != ShapeType.Group)
+                if (subShape != null && subShape.Type != (int)ShapeType.Group)
                 {
                     // The centre comes from OriginalCenterX and OriginalCenterY, which fall back
                     // to 0 when absent. The attributes are parsed as double and narrowed to float

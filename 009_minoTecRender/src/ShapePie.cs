@@ -11,7 +11,7 @@ namespace minoTec.Render
     {
         public ShapePie()
         {
-            _type = DrawingTool.pie;
+            _type = (int)ShapeType.Pie;
         }
 
         #region IShape Members
@@ -67,7 +67,7 @@ namespace minoTec.Render
                 // are still drawn.
                 switch (styleSettings.FillSettings.FillType)
                 {
-                    case FillType.Solid:
+                    case FillType.Color:
                     case FillType.Gradient:
                         // The brush is sized to the bounding rectangle, not the pie path, so a
                         // gradient spans the whole ellipse box even when the slice is narrow.
@@ -80,7 +80,7 @@ namespace minoTec.Render
                         }
 
                         break;
-                    case FillType.EmbeddedImage:
+                    case FillType.Image:
                         FillImageContent(g, imageSpaceConverter, r);
 
                         break;

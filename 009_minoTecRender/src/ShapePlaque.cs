@@ -21,7 +21,7 @@ namespace minoTec.Render
         /// </summary>
         public ShapePlaque()
         {
-            _type = DrawingTool.plaque;
+            _type = (int)ShapeType.Plaque;
             _isRounded = true;
             _cornerRadius = Constants.DefaultPlaqueRadius;
         }
@@ -186,7 +186,7 @@ namespace minoTec.Render
             {
                 switch (_styleSettings.FillSettings.EmbeddedImage.ImageFillType)
                 {
-                    case ImageFillType.ZoomAndFit:
+                    case ImageFillType.Stretch:
                         ImageDrawer imageDrawer = null;
                         imageDrawer = _resManager.GetImageDrawer(ImageResourceType.ShapeFill);
 
@@ -198,8 +198,8 @@ namespace minoTec.Render
                                 imageSpaceConverter.ZoomFactor);
 
                         break;
-                    case ImageFillType.TiledImage:
-                        using (TextureBrush br = DrawHelper.CreateTextureBrush(_resManager.GetImage(ImageResourceType.ShapeFill),
+                    case ImageFillType.Tile:
+                        using (Brush br = DrawHelper.CreateTextureBrush(_resManager.GetImage(ImageResourceType.ShapeFill),
                             _styleSettings.FillSettings.EmbeddedImage.TileSettings, imageSpaceConverter.ZoomFactor))
                         {
                             if (br != null)
@@ -383,24 +383,24 @@ namespace minoTec.Render
 
                 List<PointF> arcPts;
                 arcPts = InterpolationCircle.GetQuarter(right, top, radius,
-                    EightWayDirection.PointingSouth, true);
+                    EightWayDirection.Bottom, true);
                 // Each quarter is reversed so that consecutive corners join in a continuous walk
                 // around the outline.
                 arcPts.Reverse();
                 pts.AddRange(arcPts);
 
                 arcPts = InterpolationCircle.GetQuarter(right, bottom, radius,
-                    EightWayDirection.PointingWest, true);
+                    EightWayDirection.Left, true);
                 arcPts.Reverse();
                 pts.AddRange(arcPts);
 
                 arcPts = InterpolationCircle.GetQuarter(left, bottom, radius,
-                    EightWayDirection.PointingNorth, true);
+                    EightWayDirection.Top, true);
                 arcPts.Reverse();
                 pts.AddRange(arcPts);
 
                 arcPts = InterpolationCircle.GetQuarter(left, top, radius,
-                    EightWayDirection.PointingEast, true);
+                    EightWayDirection.Right, true);
                 arcPts.Reverse();
                 pts.AddRange(arcPts);
             }

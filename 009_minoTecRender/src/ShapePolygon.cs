@@ -11,7 +11,7 @@ namespace minoTec.Render
     {
         public ShapePolygon()
         {
-            _type = DrawingTool.polygon;
+            _type = (int)ShapeType.Polygon;
         }
 
         #region virtual methods
@@ -166,7 +166,7 @@ namespace minoTec.Render
 
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.Solid:
+                case FillType.Color:
                 case FillType.Gradient:
                     // creates rect for gradient calculation
                     RectangleF r = UtilGraphic.CalcExtents(pts); ;
@@ -179,7 +179,7 @@ namespace minoTec.Render
                     }
 
                     break;
-                case FillType.EmbeddedImage:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, pts);
 
                     break;

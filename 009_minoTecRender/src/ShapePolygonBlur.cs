@@ -67,7 +67,7 @@ namespace minoTec.Render
             _filter = new GaussianFilter();
             // A blur region has no outline by default; DrawPolygon still runs, but with this
             // outline type set.
-            _styleSettings.LineSettings.OutlineType = OutlineType.OT_None;
+            _styleSettings.LineSettings.OutlineType = OutlineType.None;
             _autoUpdate = true;
         }
 

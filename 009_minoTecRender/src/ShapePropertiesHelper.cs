@@ -41,40 +41,40 @@ namespace minoTec.Render
                 // supporting it, so other shapes leave the BlockText slot unset.
                 SetBlockText(settings, shape.BlockText);
             }
-            switch (shape.Type)
+            switch ((ShapeType)shape.Type)
             {
-                    case ShapeType.hostdDimensionLine:
+                    case ShapeType.LinearDimension:
                     SetLinearDimensionSettings(settings, shape as ShapeLinearDimension);
                     break;
-                case ShapeType.hostdLeadline:
+                case ShapeType.LeaderLine:
                     SetLeaderLineSettings(settings, shape as ShapeLeaderLine);
                     break;
-                case ShapeType.hostdAngularDimension:
+                case ShapeType.AngularDimension:
                     SetAngularDimensionSettings(settings, shape as ShapeAngularDimension);
                     break;
-                case ShapeType.hostdScaleBar:
+                case ShapeType.ScaleBar:
                     SetScaleBarSettings(settings, shape as ShapeScaleBar);
                     break;
-                case ShapeType.hostdPixelationRotatedRectangle:
-                case ShapeType.hostdPixelationEllipse:
-                case ShapeType.hostdPixelationFreehandShape:
+                case ShapeType.RectangularPixelation:
+                case ShapeType.OvalPixelation:
+                case ShapeType.PolygonPixelation:
                     SetPixelationSettings(settings, shape as IPixelationSettings);
                     break;
-                case ShapeType.hostdBlurBlurRotatedRectangle:
-                case ShapeType.hostdBlurBlurEllipse:
-                case ShapeType.hostdBlurBlurFreehandShape:
+                case ShapeType.RectangularBlur:
+                case ShapeType.OvalBlur:
+                case ShapeType.PolygonBlur:
                     SetBlurSettings(settings, shape as IBlurSettings);
                     break;
-                case ShapeType.hostdRectangularHighlighter:
+                case ShapeType.RectangularHighlighter:
                     // The cast is not null-checked. If Type says rectangular highlighter but the
                     // object is another class, reading HighlightSettings throws
                     // NullReferenceException.
                     SetHighlighterSettings(settings, (shape as ShapeRectangularHighlighter).HighlightSettings);
                     break;
-                case ShapeType.hostdPolygonHighlighter:
+                case ShapeType.PolygonHighlighter:
                     SetHighlighterSettings(settings, (shape as ShapePolygonHighlighter).HighlightSettings);
                     break;
-                case ShapeType.hostdJaggedRectangle:
+                case ShapeType.JaggedRectangle:
                     SetJaggedRectSettings(settings, shape as ShapeJaggedRectangle);
                     break;
                 default:
@@ -101,45 +101,45 @@ namespace minoTec.Render
             UpdateShapeEffectSettings(shape, settings);
             // Auto-size runs after the font and fill copies above, because the text size depends
             // on them.
-            Utility.UtilShape.CheckSimpleShapeAutoSizeForText(shape);
+            UtilShape.CheckSimpleShapeAutoSizeForText(shape);
             shape.UpdateResource();
             if ( ShapeTraverseHelper.SupportBlockText( shape ) )
             {
                 UpdateBlockText(settings, shape.BlockText);
             }
-            switch (shape.Type)
+            switch ((ShapeType)shape.Type)
             {
-                case ShapeType.hostdDimensionLine:
+                case ShapeType.LinearDimension:
                     UpdateLinearDimensionSettings(settings, shape as ShapeLinearDimension);
                     break;
-                case ShapeType.hostdLeadline:
+                case ShapeType.LeaderLine:
                     UpdateLeaderLineSettings(settings, shape as ShapeLeaderLine);
                     break;
-                case ShapeType.hostdAngularDimension:
+                case ShapeType.AngularDimension:
                     UpdateAngularDimensionSettings(settings, shape as ShapeAngularDimension);
                     break;
-                case ShapeType.hostdScaleBar:
+                case ShapeType.ScaleBar:
                     UpdateScaleBarSettings(settings, shape as ShapeScaleBar);
                     break;
-                case ShapeType.hostdPixelationRotatedRectangle:
-                case ShapeType.hostdPixelationEllipse:
-                case ShapeType.hostdPixelationFreehandShape:
+                case ShapeType.RectangularPixelation:
+                case ShapeType.OvalPixelation:
+                case ShapeType.PolygonPixelation:
                     UpdatePixelationSettings(settings, shape as IPixelationSettings);
                     break;
-                case ShapeType.hostdBlurBlurRotatedRectangle:
-                case ShapeType.hostdBlurBlurEllipse:
-                case ShapeType.hostdBlurBlurFreehandShape:
+                case ShapeType.RectangularBlur:
+                case ShapeType.OvalBlur:
+                case ShapeType.PolygonBlur:
                     UpdateBlurSettings(settings, shape as IBlurSettings);
                     break;
-                case ShapeType.hostdRectangularHighlighter:
+                case ShapeType.RectangularHighlighter:
                     // As in the read path, a Type/class mismatch throws here because the cast
                     // result is not checked.
                     UpdateHighlighterSettings(settings, (shape as ShapeRectangularHighlighter).HighlightSettings);
                     break;
-                case ShapeType.hostdPolygonHighlighter:
+                case ShapeType.PolygonHighlighter:
                     UpdateHighlighterSettings(settings, (shape as ShapePolygonHighlighter).HighlightSettings);
                     break;
-                case ShapeType.hostdJaggedRectangle:
+                case ShapeType.JaggedRectangle:
                     UpdateJaggedRect(settings, shape as ShapeJaggedRectangle);
                     break;
                 default:
@@ -166,7 +166,7 @@ namespace minoTec.Render
             string blockText = shape.BlockText.Text;
             shape.BlockText.CopyFrom(data.BlockText);
             shape.BlockText.Text = blockText;
-            Utility.UtilShape.CheckSimpleShapeAutoSizeForText(shape);
+            UtilShape.CheckSimpleShapeAutoSizeForText(shape);
             // Round corners, wavy line and general resources are rebuilt from the copied style
             // before the effect resources, matching the rebuild done after a bucket update.
             shape.UpdateRoundCornerPoints();
@@ -223,7 +223,7 @@ namespace minoTec.Render
             {
                 return null;
             }
-            return bucket.GetDataSettings((int)BucketItems.Shadow) as ShadowSettings;
+            return bucket.GetDataSettings((int)DataSettingType.Shadow) as ShadowSettings;
         }
         public static void UpdateShapeShadowSettings(IShape shape, ShadowSettings settings)
         {
@@ -251,7 +251,7 @@ namespace minoTec.Render
             {
                 return null;
             }
-            return bucket.GetDataSettings((int)BucketItems.Glow) as GlowSettings;
+            return bucket.GetDataSettings((int)DataSettingType.Glow) as GlowSettings;
         }
 
         public static void UpdateShapeGlowSettings(IShape shape, GlowSettings settings)
@@ -278,7 +278,7 @@ namespace minoTec.Render
             {
                 return null;
             }
-            return bucket.GetDataSettings((int)BucketItems.WavyLine) as WavyLineSettings;
+            return bucket.GetDataSettings((int)DataSettingType.WavyLine) as WavyLineSettings;
         }
         public static void UpdateShapeWavyLineSettings(IShape shape, WavyLineSettings settings)
         {
@@ -294,7 +294,7 @@ namespace minoTec.Render
             {
                 return null;
             }
-            return bucket.GetDataSettings((int)BucketItems.RoundCorners) as RoundCornersSettings;
+            return bucket.GetDataSettings((int)DataSettingType.RoundCornersEffect) as RoundCornersSettings;
         }
 
         public static void UpdateShapeRoundCornersSettings(IShape shape, ISettingBucket bucket)
@@ -334,11 +334,11 @@ namespace minoTec.Render
             // change the shape before any Update call.
             if (data != null)
             {
-                settings.SetDataSettings((int)BucketItems.Font, data.FontSettings);
-                settings.SetDataSettings((int)BucketItems.Outline, data.LineSettings);
-                settings.SetDataSettings((int)BucketItems.Fill, data.FillSettings);
-                settings.SetDataSettings((int)BucketItems.TextEffect, data.TextEffect);
-                settings.SetDataSettings((int)BucketItems.Misc, data.MiscSettings);
+                settings.SetDataSettings((int)DataSettingType.Font, data.FontSettings);
+                settings.SetDataSettings((int)DataSettingType.Outline, data.LineSettings);
+                settings.SetDataSettings((int)DataSettingType.Fill, data.FillSettings);
+                settings.SetDataSettings((int)DataSettingType.TextEffect, data.TextEffect);
+                settings.SetDataSettings((int)DataSettingType.Misc, data.MiscSettings);
             }
         }
 
@@ -351,7 +351,7 @@ namespace minoTec.Render
             {
                 // The shape's BlockText instance itself is stored. The update path later copies
                 // from the bucket into this same object.
-                settings.SetDataSettings((int)BucketItems.BlockText, data);
+                settings.SetDataSettings((int)DataSettingType.Text, data);
             }
         }
 
@@ -368,7 +368,7 @@ namespace minoTec.Render
                 s.WitnessLine.CopyFrom(shape.WitnessLine);
                 s.LineLabel.CopyFrom(shape.LineLabel);
                 s.TextPosition.CopyFrom(shape.TextPosition);
-                settings.SetDataSettings((int)BucketItems.LinearDimension, s);
+                settings.SetDataSettings((int)DataSettingType.LinearDimension, s);
             }
         }
         //Description:
@@ -384,7 +384,7 @@ namespace minoTec.Render
                 s.Label.CopyFrom(shape.LineLabel);
                 s.TextPosition.CopyFrom(shape.TextPositionInfo);
                 s.AssociatedShape.CopyFrom(shape.AssociatedShape);
-                settings.SetDataSettings((int)BucketItems.LeaderLine, s);
+                settings.SetDataSettings((int)DataSettingType.LeaderLine, s);
             }
         }
 
@@ -397,7 +397,7 @@ namespace minoTec.Render
             {
                 AngularDimensionSettings s = new AngularDimensionSettings();
                 s.CopyFrom(shape.AngularDimensionSettings);
-                settings.SetDataSettings((int)BucketItems.AngularDimension, s);
+                settings.SetDataSettings((int)DataSettingType.AngularDimension, s);
             }
         }
 
@@ -410,7 +410,7 @@ namespace minoTec.Render
             {
                 ScaleBarSettings s = new ScaleBarSettings();
                 s.CopyFrom(shape.ScaleBarSettings);
-                settings.SetDataSettings((int)BucketItems.ScaleBar, s);
+                settings.SetDataSettings((int)DataSettingType.ScaleBar, s);
             }
         }
 
@@ -429,7 +429,7 @@ namespace minoTec.Render
                 p.CellSize = shape.CellSize;
                 p.ConstrainCellsInBoundary = shape.ConstrainCellsInBoundary;
 
-                settings.SetDataSettings((int)BucketItems.Pixelation, p);
+                settings.SetDataSettings((int)DataSettingType.Pixelation, p);
             }
         }
 
@@ -442,7 +442,7 @@ namespace minoTec.Render
             {
                 BlurSettings p = new BlurSettings();
                 p.BlurValue = shape.BlurValue;
-                settings.SetDataSettings((int)BucketItems.Blur, p);
+                settings.SetDataSettings((int)DataSettingType.Blur, p);
             }
         }
 
@@ -454,7 +454,7 @@ namespace minoTec.Render
             {
                 HighlightSettings h = new HighlightSettings();
                 h.CopyFrom(data);
-                settings.SetDataSettings((int)BucketItems.Highight, h);
+                settings.SetDataSettings((int)DataSettingType.Highlighter, h);
             }
         }
 
@@ -467,7 +467,7 @@ namespace minoTec.Render
             {
                 JaggedRectData h = new JaggedRectData();
                 h.CopyFrom(shape.JaggedRectData);
-                settings.SetDataSettings((int)BucketItems.JaggedRect, h);
+                settings.SetDataSettings((int)DataSettingType.JaggedRect, h);
             }
         }
 
@@ -491,8 +491,8 @@ namespace minoTec.Render
                 UpdateFillSettings(settings, data.FillSettings);
                 // Text effect and misc are copied whole. Font, line and fill instead go through a
                 // specified-property mask, so only the flagged members change.
-                data.TextEffect.CopyFrom(settings.GetDataSettings((int)BucketItems.TextEffect));
-                data.MiscSettings.CopyFrom(settings.GetDataSettings((int)BucketItems.Misc));
+                data.TextEffect.CopyFrom(settings.GetDataSettings((int)DataSettingType.TextEffect));
+                data.MiscSettings.CopyFrom(settings.GetDataSettings((int)DataSettingType.Misc));
             }
         }
 
@@ -501,10 +501,10 @@ namespace minoTec.Render
 
         private static void UpdateFontSettings(ISettingBucket settings, FontSettings destSettings)
         {
-            FontSettings font = (FontSettings)settings.GetDataSettings((int)BucketItems.Font);
+            FontSettings font = (FontSettings)settings.GetDataSettings((int)DataSettingType.Font);
             // The mask chooses which font members CopyFontSettings overwrites. Members not flagged
             // keep the shape's current values.
-            ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)BucketItems.Font);
+            ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)DataSettingType.Font);
             ShapeDataSettingsHelper.CopyFontSettings(font, destSettings, specified);
         }
 
@@ -513,8 +513,8 @@ namespace minoTec.Render
 
         private static void UpdateLineSettings(ISettingBucket settings, OutlineSettings destSettings)
         {
-            OutlineSettings line = (OutlineSettings)settings.GetDataSettings((int)BucketItems.Outline);
-            ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)BucketItems.Outline);
+            OutlineSettings line = (OutlineSettings)settings.GetDataSettings((int)DataSettingType.Outline);
+            ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)DataSettingType.Outline);
             ShapeDataSettingsHelper.CopyLineSettings(line, destSettings, specified);
         }
 
@@ -523,18 +523,18 @@ namespace minoTec.Render
 
         private static void UpdateFillSettings(ISettingBucket settings, FillSettings destSettings)
         {
-            FillSettings fill = (FillSettings)settings.GetDataSettings((int)BucketItems.Fill);
+            FillSettings fill = (FillSettings)settings.GetDataSettings((int)DataSettingType.Fill);
             // A bucket with no Fill entry is read as an image fill, and the Picture entry is
             // copied into the embedded image instead.
             if (fill == null)
             {
                 // Image fill
-                EmbeddedImage image = (EmbeddedImage)settings.GetDataSettings((int)BucketItems.Picture);
+                EmbeddedImage image = (EmbeddedImage)settings.GetDataSettings((int)DataSettingType.Image);
                 destSettings.EmbeddedImage.CopyFrom(image);
             }
             else
             {
-                ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)BucketItems.Fill);
+                ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)DataSettingType.Fill);
                 ShapeDataSettingsHelper.CopyFillSettings(fill, destSettings, specified);
             }
         }
@@ -545,8 +545,8 @@ namespace minoTec.Render
         //  Update BlockText
         private static void UpdateBlockText(ISettingBucket settings, BlockText destSettings)
         {
-            BlockText text = (BlockText)settings.GetDataSettings((int)BucketItems.BlockText);
-            ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)BucketItems.BlockText);
+            BlockText text = (BlockText)settings.GetDataSettings((int)DataSettingType.Text);
+            ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)DataSettingType.Text);
             ShapeDataSettingsHelper.CopyBlockText(text, destSettings, specified);
         }
 
@@ -559,7 +559,7 @@ namespace minoTec.Render
         {
             if (shape != null)
             {
-                LinearDimensionSettings p = (LinearDimensionSettings)settings.GetDataSettings((int)BucketItems.LinearDimension);
+                LinearDimensionSettings p = (LinearDimensionSettings)settings.GetDataSettings((int)DataSettingType.LinearDimension);
                 if (p != null)
                 {
                     shape.WitnessLine.CopyFrom(p.WitnessLine);
@@ -576,7 +576,7 @@ namespace minoTec.Render
         {
             if (shape != null)
             {
-                AngularDimensionSettings s = (AngularDimensionSettings)settings.GetDataSettings((int)BucketItems.AngularDimension);
+                AngularDimensionSettings s = (AngularDimensionSettings)settings.GetDataSettings((int)DataSettingType.AngularDimension);
                 if (s != null)
                 {
                     shape.AngularDimensionSettings.CopyFrom(s);
@@ -594,7 +594,7 @@ namespace minoTec.Render
         {
             if (shape != null)
             {
-                LeaderLineSettings s = (LeaderLineSettings)settings.GetDataSettings((int)BucketItems.LeaderLine);
+                LeaderLineSettings s = (LeaderLineSettings)settings.GetDataSettings((int)DataSettingType.LeaderLine);
                 if (s != null)
                 {
                     shape.LineLabel.CopyFrom(s.Label);
@@ -612,7 +612,7 @@ namespace minoTec.Render
         {
             if (shape != null)
             {
-                ScaleBarSettings s = (ScaleBarSettings)settings.GetDataSettings((int)BucketItems.ScaleBar);
+                ScaleBarSettings s = (ScaleBarSettings)settings.GetDataSettings((int)DataSettingType.ScaleBar);
                 if (s != null)
                 {
                     shape.UpdateWithSettings(s);
@@ -624,7 +624,7 @@ namespace minoTec.Render
         {
             if (settings != null && shape != null)
             {
-                PixelationSettings s = (PixelationSettings)settings.GetDataSettings((int)BucketItems.Pixelation);
+                PixelationSettings s = (PixelationSettings)settings.GetDataSettings((int)DataSettingType.Pixelation);
                 if (s != null)
                 {
                     shape.CellSize = s.CellSize;
@@ -637,7 +637,7 @@ namespace minoTec.Render
         {
             if (settings != null && shape != null)
             {
-                BlurSettings s = (BlurSettings)settings.GetDataSettings((int)BucketItems.Blur);
+                BlurSettings s = (BlurSettings)settings.GetDataSettings((int)DataSettingType.Blur);
                 if (s != null)
                 {
                     shape.BlurValue = s.BlurValue;
@@ -649,7 +649,7 @@ namespace minoTec.Render
         {
             if (settings != null && data != null)
             {
-                HighlightSettings h = (HighlightSettings)settings.GetDataSettings((int)BucketItems.Highight);
+                HighlightSettings h = (HighlightSettings)settings.GetDataSettings((int)DataSettingType.Highlighter);
                 // No null check on h. A highlighter bucket without a Highlight entry passes null
                 // to CopyFrom.
                 data.CopyFrom(h);
@@ -660,7 +660,7 @@ namespace minoTec.Render
         {
             if (settings != null && shape != null)
             {
-                JaggedRectData h = (JaggedRectData)settings.GetDataSettings((int)BucketItems.JaggedRect);
+                JaggedRectData h = (JaggedRectData)settings.GetDataSettings((int)DataSettingType.JaggedRect);
                 if (h != null)
                 {
                     shape.SetData(h);

@@ -187,7 +187,7 @@ namespace minoTec.Render
         {
             _rect = rect;
             UpdateDataWithNewSize();
-            UpdateShapeEffectResource(ShapeSettingsType.Geometry);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         /// <summary>
@@ -196,9 +196,9 @@ namespace minoTec.Render
         /// </summary>
         public virtual void SetData(float left, float top, float right, float bottom)
         {
-            UtilGraphic.UpdateRectangle(ref _rect, left, top, right, bottom);
+            UtilGraphic.UpdateRectangle(ref _rect, left, top, right, bottom, true);
             UpdateDataWithNewSize();
-            UpdateShapeEffectResource(ShapeSettingsType.Geometry);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
         /// <summary>
         /// get rect
@@ -222,7 +222,7 @@ namespace minoTec.Render
             {
                 _rect = value;
                 UpdateDataWithNewSize();
-                UpdateShapeEffectResource(ShapeSettingsType.Geometry);
+                UpdateShapeEffectResource(ShapeSettingsType.All);
             }
         }
 
@@ -279,7 +279,7 @@ namespace minoTec.Render
                 this.RoundCornerRadius = (float)((double)radius / minSide);
             }
 
-            UpdateShapeEffectResource(ShapeSettingsType.Geometry);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace minoTec.Render
         {
             switch (_styleSettings.FillSettings.FillType)
             {
-                case FillType.SolidColour:
+                case FillType.Color:
                 case FillType.Gradient:
                     {
                         using (Brush brush = DrawHelper.CreateBrush(_styleSettings.FillSettings, r))
@@ -529,7 +529,7 @@ namespace minoTec.Render
                             cornerRadius, _resManager, _styleSettings.FillSettings);
                         break;
                     }
-                case FillType.ImageFromCurView:
+                case FillType.CurrentImage:
                     {
                         ShapeRenderHelper.FillRectangleWithCurrentImageContent(g, imageSpaceConverter, r, cornerRadius,
                             _picBox, _styleSettings.FillSettings.FillWithCurrentImageSettings);
@@ -549,7 +549,7 @@ namespace minoTec.Render
         {
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.SolidColour:
+                case FillType.Color:
                 case FillType.Gradient:
                     {
                         using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
@@ -564,7 +564,7 @@ namespace minoTec.Render
                             cornerRadius, _resManager, _styleSettings.FillSettings);
                         break;
                     }
-                case FillType.ImageFromCurView:
+                case FillType.CurrentImage:
                     {
                         ShapeRenderHelper.FillRectangleWithCurrentImageContent(g, imageSpaceConverter, r, cornerRadius,
                              _picBox, styleSettings.FillSettings.FillWithCurrentImageSettings);

@@ -72,7 +72,7 @@ namespace minoTec.Render
         {
             _type = (int)ShapeType.RectangularBlur;
             _filter = new GaussianFilter();
-            _styleSettings.LineSettings.OutlineType = OutlineType.Solid;
+            _styleSettings.LineSettings.OutlineType = OutlineType.Color;
             _autoUpdate = true;
         }
 

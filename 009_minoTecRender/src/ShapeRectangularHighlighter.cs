@@ -24,7 +24,7 @@ namespace minoTec.Render
                 // Rounded to whole pixels so the region lines up with bitmap pixels.
                 _rect = Rectangle.Round(value);
                 UpdateDataWithNewSize();
-                UpdateShapeEffectResource(ShapeSettingsType.Geometry);
+                UpdateShapeEffectResource(ShapeSettingsType.All);
             }
         }
         public HighlightSettings HighlightSettings 
@@ -108,10 +108,10 @@ namespace minoTec.Render
 
         public override void SetData(float left, float top, float right, float bottom)
         {
-            UtilGraphic.UpdateRectangle(ref _rect, left, top, right, bottom);
+            UtilGraphic.UpdateRectangle(ref _rect, left, top, right, bottom, true);
             _rect = Rectangle.Round(_rect);
             UpdateDataWithNewSize();
-            UpdateShapeEffectResource(ShapeSettingsType.Geometry);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         #endregion
@@ -145,10 +145,10 @@ namespace minoTec.Render
             roundRect.Intersect(imgRect);
             if (roundRect.Width > 0 && roundRect.Height > 0)
             {
-                Color highlightColor = _data.HighlightColor.ToDotNetColor();
-                byte[] pixels = bmp.GetBitmapPixelsArray(roundRect);
+                Color highlightColor = SimpleColor.ToDotNetColor(_data.HighlightColor);
+                byte[] pixels = UtilBitmap.GetBitmapPixelsArray(bmp, roundRect);
                 UtilBlendImage.MultiplyBlend(pixels, highlightColor, _data.InvertColors);
-                bmp.SetBitmapPixels(roundRect, pixels);
+                UtilBitmap.SetBitmapPixels(bmp, roundRect, pixels);
             }
         }
 
@@ -170,9 +170,9 @@ namespace minoTec.Render
             if (roundRect.Width > 0 && roundRect.Height > 0)
             {
                 byte[] outputpixels = (byte[])originalPixels.Clone();
-                Color highlightColor = _data.HighlightColor.ToDotNetColor();
+                Color highlightColor = SimpleColor.ToDotNetColor(_data.HighlightColor);
                 UtilBlendImage.MultiplyBlend(outputpixels, highlightColor, _data.InvertColors);
-                bmp.SetBitmapPixels(roundRect, outputpixels);
+                UtilBitmap.SetBitmapPixels(bmp, roundRect, outputpixels);
             }
         }
     }

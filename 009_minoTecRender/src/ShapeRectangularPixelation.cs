@@ -19,7 +19,7 @@ namespace minoTec.Render
         public ShapeRectangularPixelation()
             : base()
         {
-            _type = ShapeType.rectPixelation;
+            _type = (int)ShapeType.RectangularPixelation;
             _autoUpdate = true;
         }
 
@@ -216,7 +216,7 @@ namespace minoTec.Render
 
         private void DrawContentWithTransformation(Graphics g, IImageSpaceConverter imageSpaceConverter)
         {
-            GraphicsState gs = g.Save();
+            System.Drawing.Drawing2D.GraphicsState gs = g.Save();
             try
             {
                 PointF p = this.Center;

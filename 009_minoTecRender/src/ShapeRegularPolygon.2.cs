@@ -16,7 +16,7 @@ namespace minoTec.Render
         public ShapeStar8Polygon()
         {
             this._nSides = 8;
-            this._type = PropDef.ShapeType.ShapeStar8;
+            this._type = (int)ShapeType.Star8;
         }
 
         public override object Clone()
@@ -70,7 +70,7 @@ namespace minoTec.Render
         public ShapeStar10Polygon()
         {
             _nSides = 10;
-            this._type = PropDef.ShapeType.ShapeStar10;
+            this._type = (int)ShapeType.Star10;
             this._minorRadius = DefaultMinorRadius;
         }
 
@@ -195,7 +195,7 @@ namespace minoTec.Render
         {
             _nSides = 12;
             _minorRadius = 0.576769728534907;
-            this._type = PropDef.ShapeType.ShapeStar12;
+            this._type = (int)ShapeType.Star12;
         }
 
         public override object Clone()
@@ -231,7 +231,7 @@ namespace minoTec.Render
         {
             _nSides = 24;
             _minorRadius = 0.8;
-            this._type = PropDef.ShapeType.ShapeStar24;
+            this._type = (int)ShapeType.Star24;
         }
 
         public override object Clone()
@@ -267,7 +267,7 @@ namespace minoTec.Render
         {
             _nSides = 32;
             _minorRadius = 0.8;
-            this._type = PropDef.ShapeType.ShapeStar32;
+            this._type = (int)ShapeType.Star32;
         }
 
         public override object Clone()
@@ -303,7 +303,7 @@ namespace minoTec.Render
         {
             _nSides = 48;
             _minorRadius = 0.8;
-            this._type = PropDef.ShapeType.ShapeStar48;
+            this._type = (int)ShapeType.Star48;
         }
 
         public override object Clone()
@@ -339,7 +339,7 @@ namespace minoTec.Render
         {
             _nSides = 64;
             _minorRadius = 0.8;
-            this._type = PropDef.ShapeType.ShapeStar64;
+            this._type = (int)ShapeType.Star64;
         }
 
         public override object Clone()

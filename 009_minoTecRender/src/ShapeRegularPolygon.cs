@@ -81,14 +81,14 @@ namespace minoTec.Render
             : base()
         {
             _xStartPosition = DefaultXStartPosition;
-            this._type = ShapeType.polygon;
+            this._type = (int)ShapeType.Polygon;
             this._ptsOutline = new List<PointF>();
         }
         #region Accessing data
 
         public virtual void SetData(float left, float top, float right, float bottom)
         {
-            UtilGraphic.UpdateRectangle(ref _rect, left, top, right, bottom);
+            UtilGraphic.UpdateRectangle(ref _rect, left, top, right, bottom, true);
             UpdateOutlinePoints();
         }
 
@@ -246,7 +246,7 @@ namespace minoTec.Render
             // Round corners are derived from the outline, so they must be rebuilt after it and
             // before effect resources.
             UpdateRoundCornerPoints();
-            this.UpdateShapeEffectResource(ShapeSettingsType.styleParams);
+            this.UpdateShapeEffectResource(ShapeSettingsType.All);
         }
         #endregion
 
@@ -264,8 +264,8 @@ namespace minoTec.Render
             // Fill types not listed draw no fill, but text and border are still drawn.
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.solidColor:
-                case FillType.lineargradient:
+                case FillType.Color:
+                case FillType.Gradient:
                     //automatically calculate the extents of path
                     RectangleF r1 = UtilGraphic.CalcExtents(pts);
                     using (Brush br = DrawHelper.CreateBrush(styleSettings.FillSettings, r1))
@@ -276,10 +276,10 @@ namespace minoTec.Render
                         }
                     }
                     break;
-                case FillType.embeddedImage:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, pts);
                     break;
-                case FillType.currentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, pts);
                     break;
             }

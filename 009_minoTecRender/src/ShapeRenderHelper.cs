@@ -21,7 +21,7 @@ namespace minoTec.Render
             {
                 switch (fillSettings.EmbeddedImage.ImageFillType)
                 {
-                    case ImageFillType.stretch:
+                    case ImageFillType.Stretch:
                         ImageDrawer drawer = resManager.GetImageDrawer(ImageResourceType.ShapeFill);
                         if (drawer != null)
                         {
@@ -32,7 +32,7 @@ namespace minoTec.Render
                         break;
                     // Tiled fills cover the whole rectangle; the oval clip trims them to the
                     // ellipse.
-                    case ImageFillType.tilted:
+                    case ImageFillType.Tile:
                         using (Brush br = DrawHelper.CreateTextureBrush(resManager.GetImage(ImageResourceType.ShapeFill), fillSettings.EmbeddedImage.TileSettings, imageSpaceConverter.ZoomFactor))
                         {
                             if (br != null)
@@ -52,14 +52,14 @@ namespace minoTec.Render
             {
                 switch (fillSettings.EmbeddedImage.ImageFillType)
                 {
-                    case ImageFillType.stretch:
+                    case ImageFillType.Stretch:
                         ImageDrawer drawer = resManager.GetImageDrawer( ImageResourceType.ShapeFill);
                         if (drawer != null)
                         {
                             drawer.Draw(g, r, fillSettings.EmbeddedImage.Alpha, fillSettings.EmbeddedImage.StretchSettings, imageSpaceConverter.ZoomFactor);
                         }
                         break;
-                    case ImageFillType.tilted:
+                    case ImageFillType.Tile:
                         using (Brush br = DrawHelper.CreateTextureBrush(resManager.GetImage(ImageResourceType.ShapeFill), fillSettings.EmbeddedImage.TileSettings, imageSpaceConverter.ZoomFactor))
                         {
                             // The rounded-rectangle fill goes through a helper so corners match

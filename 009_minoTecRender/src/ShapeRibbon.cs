@@ -26,7 +26,7 @@ namespace minoTec.Render
         public ShapeRibbon()
             : base()
         {
-            _type = ShapeType.ribbon;
+            _type = (int)ShapeType.Ribbon;
         }
 
         public double RibbonTipSize

@@ -54,7 +54,7 @@ namespace minoTec.Render
 			: base()
 		{
 			// By default the top corners are rounded with 0.30 and the bottom corners are square.
-			base._type = ShapeType.SameSideRoundRectangle;
+			base._type = (int)ShapeType.SameSideRoundRectangle;
 			base._isRounded = true;
 			base._cornerRadius = DefaultCornerRadius;
 			this._cornerRadius2 = DefaultCornerRadius2;
@@ -84,11 +84,11 @@ namespace minoTec.Render
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "1")]
 		public override void FlipShape(FlipResult flip)
 		{
-			// The radii only change when the bounding box flip succeeds.
-			bool bRes = UtilBoundingBox.FlipBoundingBox(this._rect, this._rect, flip);
+			// The radii only change for a real flip.
+			bool bRes = (flip != FlipResult.None);
 			if (bRes)
 			{
-				if ((flip == FlipResult.Horizontal) || (flip == FlipResult.Vertical))
+				if ((flip == FlipResult.FlipX) || (flip == FlipResult.FlipY))
 				{
 					// On a horizontal or vertical flip the two radius values are exchanged and
 					// revalidated. The effect resources are then rebuilt so cached shadows and
@@ -322,7 +322,7 @@ namespace minoTec.Render
 			{
 				switch (this._styleSettings.FillSettings.EmbeddedImage.ImageFillType)
 				{
-					case ImageFillType.Stretched:
+					case ImageFillType.Stretch:
 						{
 							ImageDrawer drawer = this._resManager.GetImageDrawer(ImageResourceType.ShapeFill);
 							if (drawer != null)
@@ -331,7 +331,7 @@ namespace minoTec.Render
 							}
 						}
 						break;
-					case ImageFillType.Tiled:
+					case ImageFillType.Tile:
 						{
 							Image image = this._resManager.GetImage(ImageResourceType.ShapeFill);
 							using (Brush brush = DrawHelper.CreateTextureBrush(image, this._styleSettings.FillSettings.EmbeddedImage.TileSettings, imageSpaceConverter.ZoomFactor))
@@ -705,7 +705,7 @@ namespace minoTec.Render
 				// GraphicsPath. The points are then a single polyline around the shape.
 				points.Add(new PointF(left, top));
 				points.Add(new PointF(right, top));
-				List<PointF> pointsRoundCorner = InterpolationCircle.GetQuarter(right - radius2, bottom - radius2, radius2, EightWayDirection.Down, true);
+				List<PointF> pointsRoundCorner = InterpolationCircle.GetQuarter(right - radius2, bottom - radius2, radius2, EightWayDirection.Bottom, true);
 				points.AddRange(pointsRoundCorner);
 				pointsRoundCorner = InterpolationCircle.GetQuarter(left + radius2, bottom - radius2, radius2, EightWayDirection.Left, true);
 				points.AddRange(pointsRoundCorner);
@@ -717,7 +717,7 @@ namespace minoTec.Render
 				points.AddRange(pointsRoundCorner);
 				points.Add(new PointF(right, bottom));
 				points.Add(new PointF(left, bottom));
-				pointsRoundCorner = InterpolationCircle.GetQuarter(left + radius1, top + radius1, radius1, EightWayDirection.Up, true);
+				pointsRoundCorner = InterpolationCircle.GetQuarter(left + radius1, top + radius1, radius1, EightWayDirection.Top, true);
 				points.AddRange(pointsRoundCorner);
 			}
 			else
@@ -726,13 +726,13 @@ namespace minoTec.Render
 				List<PointF> pointsRoundCorner = InterpolationCircle.GetQuarter(right - radius1, top + radius1, radius1, EightWayDirection.Right, true);
 				points.AddRange(pointsRoundCorner);
 
-				pointsRoundCorner = InterpolationCircle.GetQuarter(right - radius2, bottom - radius2, radius2, EightWayDirection.Down, true);
+				pointsRoundCorner = InterpolationCircle.GetQuarter(right - radius2, bottom - radius2, radius2, EightWayDirection.Bottom, true);
 				points.AddRange(pointsRoundCorner);
 
 				pointsRoundCorner = InterpolationCircle.GetQuarter(left + radius2, bottom - radius2, radius2, EightWayDirection.Left, true);
 				points.AddRange(pointsRoundCorner);
 
-				pointsRoundCorner = InterpolationCircle.GetQuarter(left + radius1, top + radius1, radius1, EightWayDirection.Up, true);
+				pointsRoundCorner = InterpolationCircle.GetQuarter(left + radius1, top + radius1, radius1, EightWayDirection.Top, true);
 				points.AddRange(pointsRoundCorner);
 			}
 

@@ -59,7 +59,7 @@ namespace minoTec.Render
         #region Construction and Destruction
         public ShapeSameSideSnipRectangle()
         {
-            _type = ShapeType.SameSideSnipRectangle;
+            _type = (int)ShapeType.SameSideSnipRectangle;
 
             _isRounded = true;
             _cornerRadius = DefaultCornerRadius;
@@ -93,7 +93,7 @@ namespace minoTec.Render
         /// </summary>
         public override void FlipShape(FlipResult flip)
         {
-            if (flip == FlipResult.Horizontal || flip == FlipResult.Vertical)
+            if (flip == FlipResult.FlipX || flip == FlipResult.FlipY)
             {
                 UtilValue.SwapValue<double>(ref _cornerRadius, ref _cornerRadius2);
                 UpdateShapeEffectResource(ShapeSettingsType.Shadow);

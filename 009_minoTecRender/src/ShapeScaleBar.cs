@@ -75,7 +75,7 @@ namespace minoTec.Render
         public ShapeScaleBar() :
             base()
         {
-            _type = ShapeType.ScaleBar;
+            _type = (int)ShapeType.ScaleBar;
 
             _scaleBarSettings = new ScaleBarSettings();
          
@@ -192,13 +192,13 @@ namespace minoTec.Render
         {
 
             ScaleBarStyle style = _scaleBarSettings.Style;
-            // Simple draws a filled bar. Advanced and any unknown style draw the line form.
+            // Bar draws a filled bar. ScaleLine and any unknown style draw the line form.
             switch (style)
             {
-                case ScaleBarStyle.Simple:
+                case ScaleBarStyle.Bar:
                     DrawBar(g, imageSapceConverter);
                     break;
-                case ScaleBarStyle.Advanced:
+                case ScaleBarStyle.ScaleLine:
                     DrawScaleLine(g, imageSapceConverter);
                     break;
                 default:
@@ -245,12 +245,12 @@ namespace minoTec.Render
             this.CalcLinePoints(rBar, out ptMainLeft, out ptMainRight,
                     out ptLeftTop, out ptLeftBottom, out ptRightTop, out ptRightBottom);
 
-            // With Top style the main line lies on the top edge and the end ticks drop to the
-            // bottom; Bottom is the mirror. One polyline per case keeps the joins in a single
+            // With Up style the main line lies on the top edge and the end ticks drop to the
+            // bottom; Down is the mirror. One polyline per case keeps the joins in a single
             // stroke.
             switch (_scaleBarSettings.ScaleLineStyle)
             {
-                case ScaleLineStyle.Top:
+                case ScaleLineStyle.Up:
                     switch (_scaleBarSettings.ScaleLineEnding)
                     {
                         case ScaleLineEnding.Left:
@@ -272,7 +272,7 @@ namespace minoTec.Render
                         
                     }
                    break;
-                case ScaleLineStyle.Bottom:
+                case ScaleLineStyle.Down:
                     switch (_scaleBarSettings.ScaleLineEnding)
                     {
                         case ScaleLineEnding.Left:
@@ -351,10 +351,10 @@ namespace minoTec.Render
 
             switch (_scaleBarSettings.ScaleLineStyle)
             {
-                case ScaleLineStyle.Top:
+                case ScaleLineStyle.Up:
                     yMain = rBar.Y;
                     break;
-                case ScaleLineStyle.Bottom:
+                case ScaleLineStyle.Down:
                     yMain = rBar.Bottom;
                     break;
                 default:

@@ -46,7 +46,7 @@ namespace minoTec.Render
         public ShapeSemiRibbon() :
             base()
         {
-            _type = ShapeType.SemiRibbon;
+            _type = (int)ShapeType.SemiRibbon;
             _direction = DefaultDirection;
         }
         #endregion

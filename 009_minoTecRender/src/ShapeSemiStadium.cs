@@ -47,7 +47,7 @@ namespace minoTec.Render
 
 		public ShapeSemiStadium()
 		{
-			_type = ShapeType.SemiStadium;
+			_type = (int)ShapeType.SemiStadium;
 			_direction = ShapeSemiStadium.DefaultDirection;
 		}
 
@@ -60,7 +60,7 @@ namespace minoTec.Render
 			_direction = direction;
 			// Direction changes through this method refresh drawing resources; the Direction
 			// property setter does not.
-			UpdateShapeEffectResource(ShapeSettingsType.ShapeSettings);
+			UpdateShapeEffectResource(ShapeSettingsType.All);
 		}
 
 		/// <summary>
@@ -71,7 +71,7 @@ namespace minoTec.Render
 		{
 			// Flipping only mirrors the arc side; the rectangle itself is unchanged.
 			_direction = UtilFlip.HorizontalFlip(_direction, flip);
-			UpdateShapeEffectResource(ShapeSettingsType.ShapeSettings);
+			UpdateShapeEffectResource(ShapeSettingsType.All);
 		}
 
 		public override GraphicsPath CreateGraphicsPathForContent(RectangleF r)
@@ -273,8 +273,8 @@ namespace minoTec.Render
 					default:
 					case FillType.None:
 						break;
-					case FillType.Solid:
-					case FillType.HatchFill:
+					case FillType.Color:
+					case FillType.Gradient:
                         
 						using (Brush fillBrush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
 						{
@@ -283,10 +283,10 @@ namespace minoTec.Render
 						}
                         
 						break;
-					case FillType.Picture:
+					case FillType.Image:
 						FillImageContent(g, imageSpaceConverter, fillPath, r);
 						break;
-					case FillType.CopiedImage:
+					case FillType.CurrentImage:
 						FillCurrentImageContent(g, imageSpaceConverter, fillPath, r);
 						break;
 				}

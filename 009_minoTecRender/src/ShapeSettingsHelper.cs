@@ -166,16 +166,16 @@ namespace minoTec.Render
 
             if (null != settings)
             {
-                bucket.SetDataSettings(ShapeSettingsConstant.TextFont, settings.FontSettings);
-                bucket.SetDataSettings(ShapeSettingsConstant.Outline, settings.LineSettings);
-                bucket.SetDataSettings(ShapeSettingsConstant.Fill, settings.FillSettings);
-                bucket.SetDataSettings(ShapeSettingsConstant.TextEffect, settings.TextEffect);
-                bucket.SetDataSettings(ShapeSettingsConstant.MiscSettings, settings.MiscSettings);
+                bucket.SetDataSettings((int)DataSettingType.Font, settings.FontSettings);
+                bucket.SetDataSettings((int)DataSettingType.Outline, settings.LineSettings);
+                bucket.SetDataSettings((int)DataSettingType.Fill, settings.FillSettings);
+                bucket.SetDataSettings((int)DataSettingType.TextEffect, settings.TextEffect);
+                bucket.SetDataSettings((int)DataSettingType.Misc, settings.MiscSettings);
             }
 
             if (null != blockText)
             {
-                bucket.SetDataSettings(ShapeSettingsConstant.BlockText, blockText);
+                bucket.SetDataSettings((int)DataSettingType.Text, blockText);
             }
 
             return bucket;
@@ -187,7 +187,7 @@ namespace minoTec.Render
 
             if (null != settings)
             {
-                bucket.SetDataSettings(ShapeSettingsConstant.Outline, settings);
+                bucket.SetDataSettings((int)DataSettingType.Outline, settings);
             }
 
             return bucket;
@@ -563,7 +563,7 @@ namespace minoTec.Render
         {
             if (shape is ShapeGroup)
             {
-                return (shape.StyleSettings.MiscSettings.GroupRendering == GroupRenderingType.RenderSelf);
+                return (shape.StyleSettings.MiscSettings.GroupRendering == GroupRenderingType.Yes);
             }
 
             return false;
@@ -592,9 +592,9 @@ namespace minoTec.Render
             }
             else
             {
-                shape.StyleSettings.FillSettings.FillType = FillType.SolidFill;
+                shape.StyleSettings.FillSettings.FillType = FillType.Color;
                 shape.StyleSettings.FillSettings.Color.SetColor(cr);
-                shape.UpdateShapeEffectResource(ShapeSettingsType.StyleSettings);
+                shape.UpdateShapeEffectResource(ShapeSettingsType.All);
             }
         }
 
@@ -620,9 +620,9 @@ namespace minoTec.Render
             }
             else
             {
-                shape.StyleSettings.LineSettings.OutlineType = OutlineType.SolidLine;
+                shape.StyleSettings.LineSettings.OutlineType = OutlineType.Color;
                 shape.StyleSettings.LineSettings.Color.SetColor(cr);
-                shape.UpdateShapeEffectResource(ShapeSettingsType.StyleSettings);
+                shape.UpdateShapeEffectResource(ShapeSettingsType.All);
             }
         }
 
@@ -731,7 +731,7 @@ namespace minoTec.Render
             shadowSettings.CopyFrom(data);
 
             SettingBucket bucket = new SettingBucket();
-            bucket.SetDataSettings(ShapeSettingsConstant.Shadow, shadowSettings);
+            bucket.SetDataSettings((int)DataSettingType.Shadow, shadowSettings);
 
             return bucket;
         }
@@ -936,7 +936,7 @@ namespace minoTec.Render
             glowSettings.CopyFrom(data);
 
             SettingBucket bucket = new SettingBucket();
-            bucket.SetDataSettings(ShapeSettingsConstant.Glow, glowSettings);
+            bucket.SetDataSettings((int)DataSettingType.Glow, glowSettings);
 
             return bucket;
         }
@@ -1136,7 +1136,7 @@ namespace minoTec.Render
             newWavyLineSettings.CopyFrom(data);
 
             SettingBucket bucket = new SettingBucket();
-            bucket.SetDataSettings(ShapeSettingsConstant.WavyLine, newWavyLineSettings);
+            bucket.SetDataSettings((int)DataSettingType.WavyLine, newWavyLineSettings);
 
             return bucket;
         }
@@ -1298,7 +1298,7 @@ namespace minoTec.Render
             newRoundCornersSettings.CopyFrom(data);
 
             SettingBucket bucket = new SettingBucket();
-            bucket.SetDataSettings(ShapeSettingsConstant.RoundCorners, newRoundCornersSettings);
+            bucket.SetDataSettings((int)DataSettingType.RoundCornersEffect, newRoundCornersSettings);
 
             return bucket;
         }
@@ -1355,11 +1355,11 @@ namespace minoTec.Render
         {
             if (null != shapeGroup && null != bucketTarget)
             {
-                if (!(bucketTarget.ContainDataSettings(ShapeSettingsConstant.MiscSettings)))
+                if (!(bucketTarget.ContainDataSettings((int)DataSettingType.Misc)))
                 {
                     ShapeMiscSettings miscSettings = new ShapeMiscSettings();
                     miscSettings.CopyFrom(shapeGroup.StyleSettings.MiscSettings);
-                    bucketTarget.SetDataSettings(ShapeSettingsConstant.MiscSettings, miscSettings);
+                    bucketTarget.SetDataSettings((int)DataSettingType.Misc, miscSettings);
                 }
             }
         }
@@ -1408,7 +1408,7 @@ namespace minoTec.Render
             ShapeSettingsType settingsType = setting.SettingsType;
             // Misc settings trigger a full resource update. Any other settings type refreshes only
             // the effect resource for that type.
-            if (ShapeSettingsType.ShapeMiscSettings == settingsType)
+            if (ShapeSettingsType.Misc == settingsType)
             {
                 shape.UpdateResource();
             }

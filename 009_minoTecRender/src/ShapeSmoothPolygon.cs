@@ -19,7 +19,7 @@ namespace minoTec.Render
 
 		public ShapeSmoothPolygon()
 		{
-			_type = ShapeTypes.CloseCurve;
+			_type = (int)ShapeType.SmoothPolygon;
 
 			_vInterpolationPoints = new List<PointF>();
 			_spline = new minoTec.Curve.CardinalSpline();
@@ -125,8 +125,8 @@ namespace minoTec.Render
 		public override object Clone()
 		{
 			ShapeSmoothPolygon g = new ShapeSmoothPolygon();
-			g.Points = _pts.ClonePoints();
-			g.InterpolationPoints = _vInterpolationPoints.ClonePoints();
+			g.Points = UtilData.ClonePoints(_pts);
+			g.InterpolationPoints = UtilData.ClonePoints(_vInterpolationPoints);
 			g.CopyCommonDataFrom(this);
 
 			return g;
@@ -135,8 +135,8 @@ namespace minoTec.Render
 		public override IShape CloneWithoutEffectResources()
 		{
 			ShapeSmoothPolygon newShape = new ShapeSmoothPolygon();
-			newShape.Points = this._pts.ClonePoints();
-			newShape.InterpolationPoints = _vInterpolationPoints.ClonePoints();
+			newShape.Points = UtilData.ClonePoints(this._pts);
+			newShape.InterpolationPoints = UtilData.ClonePoints(_vInterpolationPoints);
 			newShape.CopyCommonDataWithoutEffectFrom(this);
 			return newShape;
 		}
@@ -154,7 +154,7 @@ namespace minoTec.Render
 			}
 
 			StyleSettings styleSettings = UtilStyleSettings.CreateStyleSettingsForShapeEffect(this._styleSettings, maskType);
-			((ShapeLine)this).DrawContent(g, imageSpaceConverter, vViewPoints.ToArray(), styleSettings);
+			this.DrawContent(g, imageSpaceConverter, vViewPoints.ToArray(), styleSettings);
 		}
 
 		/// <summary>

@@ -19,7 +19,7 @@ namespace minoTec.Render
 		public ShapeStadium()
 			: base()
 		{
-			_type = ShapeTypes.Stadium;
+			_type = (int)ShapeType.Stadium;
 		}
 		#endregion
 
@@ -396,7 +396,7 @@ namespace minoTec.Render
 			{
 				switch (this._styleSettings.FillSettings.FillType)
 				{
-					case FillType.Solid:
+					case FillType.Color:
 					case FillType.Gradient:
 						using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
 						{
@@ -409,7 +409,7 @@ namespace minoTec.Render
 					case FillType.Image:
 						FillImageContent(g, imageSpaceConverter, path, r);
 						break;
-					case FillType.CurImage:
+					case FillType.CurrentImage:
 						FillCurrentImageContent(g, imageSpaceConverter, path, r);
 						break;
 				}

@@ -89,26 +89,26 @@ namespace minoTec.Render
         /// </summary>
         public ShapeT()
         {
-            this._type = PropDef.ShapeType.ShapeT;
+            this._type = (int)ShapeType.T;
         }
 
         public void SetPrimaryBasePosition(PrimaryBasePosition position)
         {
             this._primaryBasePosition = position;
             this.UpdateOutlinePoints();
-            this.UpdateShapeEffectResource(ShapeSettingsType.Basic);
+            this.UpdateShapeEffectResource(ShapeSettingsType.None);
         }
 
         public override void FlipShape(FlipResult flip)
         {
-            if (flip == FlipResult.Vertical
-                || flip == FlipResult.Both)
+            if (flip == FlipResult.FlipY
+                || flip == FlipResult.FlipXY)
             {
                 UtilShape.YFlipPrimaryBasePosition(ref this._primaryBasePosition);
             }
 
-            if (flip == FlipResult.Horizontal
-                || flip == FlipResult.Both)
+            if (flip == FlipResult.FlipX
+                || flip == FlipResult.FlipXY)
             {
                 // A horizontal flip mirrors the stem position across the width, so 0.3 becomes
                 // 0.7; the value stays within 0..1.
@@ -116,7 +116,7 @@ namespace minoTec.Render
             }
 
             this.UpdateOutlinePoints();
-            this.UpdateShapeEffectResource(ShapeSettingsType.Basic);
+            this.UpdateShapeEffectResource(ShapeSettingsType.None);
         }
 
         public override object Clone()

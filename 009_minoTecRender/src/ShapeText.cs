@@ -52,7 +52,7 @@ namespace minoTec.Render
         /// </summary>
         public ShapeText()
         {
-            this._type = PropDef.ShapeType.ShapeText;
+            this._type = (int)ShapeType.Text;
         }
 
         #endregion 构造函数

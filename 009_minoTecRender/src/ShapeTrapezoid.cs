@@ -42,14 +42,14 @@ namespace minoTec.Render
 
         public ShapeTrapezoid()
         {
-            this._type = PropDef.ShapeType.ShapeTrapezoid;
+            this._type = (int)ShapeType.Trapezoid;
         }
 
         public void YFlipShape()
         {
             UtilShape.YFlipPrimaryBasePosition(ref this._primaryBasePosition);
             this.UpdateOutlinePoints();
-            this.UpdateShapeEffectResource(ShapeSettingsType.Basic);
+            this.UpdateShapeEffectResource(ShapeSettingsType.None);
         }
 
         public void SetPrimaryBasePosition(PrimaryBasePosition data)
@@ -57,7 +57,7 @@ namespace minoTec.Render
             // This goes through the property so the outline is rebuilt before the effect resource
             // is updated.
             this.PrimaryBasePosition = data;
-            this.UpdateShapeEffectResource(ShapeSettingsType.Basic);
+            this.UpdateShapeEffectResource(ShapeSettingsType.None);
         }
 
         public override object Clone()
@@ -155,7 +155,7 @@ namespace minoTec.Render
         {
             // Only vertical flips change the trapezoid; a horizontal flip leaves it as it is,
             // since the shape is symmetric left to right.
-            if (flip == FlipResult.Vertical || flip == FlipResult.Both)
+            if (flip == FlipResult.FlipY || flip == FlipResult.FlipXY)
             {
                 this.YFlipShape();
             }

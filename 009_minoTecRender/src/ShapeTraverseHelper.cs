@@ -60,15 +60,15 @@ namespace minoTec.Render
             {
                 return false;
             }
-            // Only a roll fill, or an image fill whose ImageFillType is None, allows zooming;
+            // Only a current-image fill, or a stretched image fill, allows zooming;
             // every other fill type keeps the false default.
             switch (shape.StyleSettings.FillSettings.FillType)
             {
-                case FillType.Roll:
+                case FillType.CurrentImage:
                     canZoomIn = true;
                     break;
                 case FillType.Image:
-                    canZoomIn = (shape.StyleSettings.FillSettings.EmbeddedImage.ImageFillType == ImageFillType.None);
+                    canZoomIn = (shape.StyleSettings.FillSettings.EmbeddedImage.ImageFillType == ImageFillType.Stretch);
                     break;
             }
             return canZoomIn;
@@ -139,9 +139,9 @@ namespace minoTec.Render
             switch (shape.StyleSettings.FillSettings.FillType)
             {
                 case FillType.Image:
-                    canPan = (shape.StyleSettings.FillSettings.EmbeddedImage.ImageFillType == ImageFillType.None);
+                    canPan = (shape.StyleSettings.FillSettings.EmbeddedImage.ImageFillType == ImageFillType.Stretch);
                     break;
-                case FillType.Roll:
+                case FillType.CurrentImage:
                     canPan = true;
                     break;
             }

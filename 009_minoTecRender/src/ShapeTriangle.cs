@@ -10,7 +10,7 @@ namespace minoTec.Render
     /// </summary>
     public class ShapeTriangle : ShapeRegularPolygon
     {
-        public const VerticalDirection DefaultDirection = VerticalDirection.Top;
+        public const VerticalDirection DefaultDirection = VerticalDirection.Up;
         private VerticalDirection _verticalDirection;
         public VerticalDirection Direction
         {
@@ -25,7 +25,7 @@ namespace minoTec.Render
         }
         public ShapeTriangle()
         {
-            _type = ShapeType.IsoscelesTriangle;
+            _type = (int)ShapeType.Triangle;
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace minoTec.Render
                 pts.Clear();
                 // Top puts the apex on the top edge and the base on the bottom; e.g. X 10, width
                 // 100, position 0.25 gives apex x 35.
-                if(_verticalDirection ==VerticalDirection.Top)
+                if(_verticalDirection ==VerticalDirection.Up)
                 {
                     pts.Add(new PointF((float)(r.X + r.Width*_xStartPosition),  r.Y));
                     pts.Add(new PointF(r.Right, r.Bottom));
@@ -92,16 +92,16 @@ namespace minoTec.Render
         {
             switch (flip)
             {
-                case FlipResult.NoFlip:
+                case FlipResult.None:
                     // Returns before rebuilding, since nothing changed.
                     return;
-                case FlipResult.HorizontalFlip:
-                case FlipResult.HorizontalAndVerticalFlip:
+                case FlipResult.FlipX:
+                case FlipResult.FlipXY:
                     _xStartPosition = 1 - _xStartPosition;
                     ConstrainXStartPosition();
                     break;
             }
-            if (flip == FlipResult.VerticalFlip || flip == FlipResult.HorizontalAndVerticalFlip)
+            if (flip == FlipResult.FlipY || flip == FlipResult.FlipXY)
             {
                 _verticalDirection = UtilFlip.VerticalFlip(_verticalDirection);
             }

@@ -34,10 +34,10 @@ namespace minoTec.Render
 
             switch (data.TextListType)
             {
-                case TextListType.BulletedList:
+                case TextListType.Bulleted:
                     return CalcBulletSize(g, imageSpaceConverter, data.BulletedListSettings, fontText.Size);
 
-                case TextListType.NumberedList:
+                case TextListType.Numbered:
                     return CalcNumberingSize(g, imageSpaceConverter, text, data.NumberedListSettings, fontText);
                 default:
                     break;
@@ -57,11 +57,11 @@ namespace minoTec.Render
 
             switch (data.BulletType)
             {
-                case BulletType.BulletSymbol:
+                case BulletType.Symbol:
                     result = CalcBulletSymbolSize(g, data, fontSize);
                     break;
 
-                case BulletType.BulletImage:
+                case BulletType.Image:
                     result = CalcBulletImageSize(g, data, fontSize);
                     break;
             }
@@ -77,7 +77,7 @@ namespace minoTec.Render
             string text, NumberedListSettings data, Font fontText)
         {
             var result = new SizeF();
-            if (data == null || data.NumeralType == Numeral.None)
+            if (data == null || data.NumeralType == NumeralType.None)
             {
                 return result;
             }
@@ -137,7 +137,7 @@ namespace minoTec.Render
 
             switch (data.TextListType)
             {
-                case TextListType.BulletedList:
+                case TextListType.Bulleted:
                     y = AdjustVerticalPosition(y, data.BulletedListSettings.VerticalPosAdjustment,
                         imageSpaceConverter);
                     // The bullet is drawn at the left edge of the reserved column, so szTextList
@@ -147,7 +147,7 @@ namespace minoTec.Render
                         resManager);
                     break;
 
-                case TextListType.NumberedList:
+                case TextListType.Numbered:
                     y = AdjustVerticalPosition(y, data.NumberedListSettings.VerticalPosAdjustment, imageSpaceConverter);
                     // Numbers are right-aligned at x minus the spacing, so they end at the same
                     // gap from the text whatever their width.
@@ -182,7 +182,7 @@ namespace minoTec.Render
         /// </summary>
         public static void DrawBulletImageAtCenter(Graphics g, Rectangle boundary, BulletedListSettings data, float fontSize)
         {
-            if (data == null || data.BulletType != BulletType.BulletImage)
+            if (data == null || data.BulletType != BulletType.Image)
             {
                 return;
             }
@@ -228,7 +228,7 @@ namespace minoTec.Render
                 return;
             }
 
-            if (data == null || data.BulletType != BulletType.BulletImage)
+            if (data == null || data.BulletType != BulletType.Image)
             {
                 return;
             }
@@ -295,7 +295,7 @@ namespace minoTec.Render
         {
             switch (data.BulletType)
             {
-                case BulletType.BulletSymbol:
+                case BulletType.Symbol:
                     using (var font = ConstructSymbolFont(data, fontSize))
                     {
                         string s = data.SymbolString;
@@ -304,7 +304,7 @@ namespace minoTec.Render
                     }
 
                     break;
-                case BulletType.BulletImage:
+                case BulletType.Image:
                     DrawBulletImageAt(g, pt.X, pt.Y, data, fontSize, resManager);
                     break;
                 default:

@@ -56,7 +56,7 @@ namespace minoTec.Render
 					// segment, since all ticks on one segment share it.
 					if (angleChange) lastAngle = UtilGraphic.CalcLineAngle(pt0, pt1);
 					// Each tick is centred on the path, reaching half the height to either side.
-					UtilGraphic.ConstructPerpendicularPoints(ptRel, lastAngle, halfHeight, halfHeight, ref ptsub1, ref ptsub2);
+					UtilGraphic.ConstructPerpendicularPoints(ptRel, lastAngle, halfHeight, halfHeight, out ptsub1, out ptsub2);
 
 					g.DrawLine(pen, ptsub1, ptsub2);
 					plinIndex++;

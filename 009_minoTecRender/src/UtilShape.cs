@@ -178,7 +178,7 @@ namespace minoTec.Render
             isc.ZoomFactor = zf;
             float xImage = 0;
             float yImage = 0;
-            isc.ViewToImage(x + viewWidth / 2, y + viewHeight / 2, ref xImage, ref yImage);
+            isc.ViewToImage(x + viewWidth / 2, y + viewHeight / 2, out xImage, out yImage);
             CenterShapeAt(shape, xImage, yImage);
             shape.Draw(g, isc);
         }
@@ -205,7 +205,7 @@ namespace minoTec.Render
             isc.ZoomFactor = zoomFactor;
             float xImage = 0;
             float yImage = 0;
-            isc.ViewToImage(x + viewWidth / 2, y + viewHeight / 2, ref xImage, ref yImage);
+            isc.ViewToImage(x + viewWidth / 2, y + viewHeight / 2, out xImage, out yImage);
             CenterShapeAt(shape, xImage, yImage);
             shape.Draw(g, isc);
         }
@@ -249,13 +249,13 @@ namespace minoTec.Render
             switch (shape.Type)
             {
                 case (int)ShapeType.LinearDimension:
-                    UpdateLinearDimensionWithDefaultSettings(shape as ShapeLinearDimension, settings.DefaultLinearDimensionSettings);
+                    UpdateLinearDimensionWithDefaultSettings(shape as ShapeLinearDimension, settings.DefaultLinearDimensionSettings as ExtendedLinearDimensionSettings);
                     break;
                 case (int)ShapeType.LeaderLine:
-                    ShapeDataSettingsHelper.ConfigShapeLeaderLine(shape as ShapeLeaderLine, settings.DefaultLeaderLineSettings);
+                    ShapeDataSettingsHelper.ConfigShapeLeaderLine(shape as ShapeLeaderLine, settings.DefaultLeaderLineSettings as LeaderLineSettings);
                     break;
-                case (int)ShapeType.jaggedrect:
-                    UpdateJaggedRectangleWithDefaultSettings(shape as ShapeJaggedRectangle, settings.DefaultJaggedRectSettings);
+                case (int)ShapeType.JaggedRectangle:
+                    UpdateJaggedRectangleWithDefaultSettings(shape as ShapeJaggedRectangle, settings.DefaultJaggedRectSettings as JaggedRectData);
                     break;
                 default:
                     break;
@@ -274,15 +274,15 @@ namespace minoTec.Render
             switch (shape.Type)
             {
                 case (int)ShapeType.LinearDimension:
-                    CollectSettingsFromLinearDimension(settings.DefaultLinearDimensionSettings, 
+                    CollectSettingsFromLinearDimension(settings.DefaultLinearDimensionSettings as ExtendedLinearDimensionSettings, 
                                                         shape as ShapeLinearDimension);
                     break;
                 case (int)ShapeType.LeaderLine:
-                    CollectSettingsFromLeaderLine(settings.DefaultLeaderLineSettings,
+                    CollectSettingsFromLeaderLine(settings.DefaultLeaderLineSettings as LeaderLineSettings,
                                                         shape as ShapeLeaderLine);
                     break;
-                case (int)ShapeType.jaggedrect:
-                    CollectSettingsFromJaggedRectangle(settings.DefaultJaggedRectSettings, shape as ShapeJaggedRectangle);
+                case (int)ShapeType.JaggedRectangle:
+                    CollectSettingsFromJaggedRectangle(settings.DefaultJaggedRectSettings as JaggedRectData, shape as ShapeJaggedRectangle);
                     break;
                 default:
                     break;
@@ -297,7 +297,7 @@ namespace minoTec.Render
                 return 0;
             }
 
-            if (lineSettings.OutlineType != LineLineStyle.NoLine)
+            if (lineSettings.OutlineType != OutlineType.None)
             {
                 val = lineSettings.Thickness;
             }
@@ -309,10 +309,10 @@ namespace minoTec.Render
             double zf = 1;
             switch (settings.StretchType)
             {
-                case ImageStretchType.StretchTo:
+                case ImageStretchType.ZoomByPercent:
                     zf = settings.ZoomFactor / 100.0;
                     break;
-                case ImageStretchType.StretchToFit:
+                case ImageStretchType.FitToFill:
                     zf = (imageSize.Width > 0 || imageSize.Height > 0) ?
                         ((imageSize.Width > imageSize.Height) ?
                         (shapeBoxSize.Width / imageSize.Width) : (shapeBoxSize.Height / imageSize.Height)) : 1;

@@ -48,19 +48,19 @@ namespace minoTec.Render {
 			SimpleColor crFill = retval.FillSettings.Color;
 
 			switch (retval.FillSettings.FillType) {
-				case FillType.Solid:
+				case FillType.Color:
 					// A solid fill takes the shadow color, scaled by the fill's own alpha, so a
 					// half-transparent shape casts a lighter shadow.
 					SetColorWithAlphaAdjustment(crFill, retval.EffectSettings.ShadowSettings.Color, (int)crFill.Alpha);
 					break;
 				case FillType.Gradient:
-					retval.FillSettings.FillType = FillType.Solid;
+					retval.FillSettings.FillType = FillType.Color;
 					crFill.CopyFrom(retval.EffectSettings.ShadowSettings.Color);
 					break;
 				// An image fill becomes a solid shadow. If there is no image data, the shadow
 				// alpha is 0, so an empty image casts nothing.
-				case FillType.EmbeddedImage:
-					retval.FillSettings.FillType = FillType.Solid;
+				case FillType.Image:
+					retval.FillSettings.FillType = FillType.Color;
 					if (HasImageData(retval.FillSettings.EmbeddedImage)) {
 						crFill.CopyFrom(retval.EffectSettings.ShadowSettings.Color);
 					}
@@ -69,8 +69,8 @@ namespace minoTec.Render {
 						crFill.Alpha = 0;
 					}
 					break;
-				// Clip and None fills get alpha 0, so only the outline shows in the shadow.
-				case FillType.Clip:
+				// Current-image and None fills get alpha 0, so only the outline shows in the shadow.
+				case FillType.CurrentImage:
 					crFill.CopyFrom(retval.EffectSettings.ShadowSettings.Color);
 					crFill.Alpha = 0;
 					break;
@@ -83,7 +83,7 @@ namespace minoTec.Render {
 			SimpleColor crLine = retval.LineSettings.Color;
 
 			switch (retval.LineSettings.OutlineType) {
-				case OutlineType.Solid:
+				case OutlineType.Color:
 					SetColorWithAlphaAdjustment(crLine, retval.EffectSettings.ShadowSettings.Color, (int)crLine.Alpha);
 
 					break;
@@ -123,9 +123,9 @@ namespace minoTec.Render {
 
 			ConstructAlphaColor(retval.FontSettings.Color);
 
-			retval.TextEffect.TextOutline.OutlineType = OutlineType.Solid;
+			retval.TextEffect.TextOutline.OutlineType = OutlineType.Color;
 			ConstructAlphaColor(retval.TextEffect.TextOutline.Color);
-			retval.TextEffect.TextFill.FillType = FillType.Solid;
+			retval.TextEffect.TextFill.FillType = FillType.Color;
 			ConstructAlphaColor(retval.TextEffect.TextFill.Color);
 
 			return retval;
@@ -140,7 +140,7 @@ namespace minoTec.Render {
 
 			// An existing solid outline grows by the glow thickness. Any other outline type is
 			// replaced by one exactly as thick as the glow.
-			if (retval.TextEffect.TextOutline.OutlineType == OutlineType.Solid) {
+			if (retval.TextEffect.TextOutline.OutlineType == OutlineType.Color) {
 				retval.TextEffect.TextOutline.Thickness += retval.TextEffect.GlowSettings.Thickness;
 			}
 			else {
@@ -149,9 +149,9 @@ namespace minoTec.Render {
 
 			// This is set after the thickness branch, because that branch reads the original
 			// outline type.
-			retval.TextEffect.TextOutline.OutlineType = OutlineType.Solid;
+			retval.TextEffect.TextOutline.OutlineType = OutlineType.Color;
 			ConstructAlphaColor(retval.TextEffect.TextOutline.Color);
-			retval.TextEffect.TextFill.FillType = FillType.Solid;
+			retval.TextEffect.TextFill.FillType = FillType.Color;
 			ConstructAlphaColor(retval.TextEffect.TextFill.Color);
 
 			return retval;
@@ -246,7 +246,7 @@ namespace minoTec.Render {
 
 				retval.TextEffect.ShadowSettings.CopyFrom(retval.EffectSettings.ShadowSettings);
 
-				retval.TextEffect.TextFill.FillType = FillType.Solid;
+				retval.TextEffect.TextFill.FillType = FillType.Color;
 				retval.TextEffect.TextFill.Color.CopyFrom(retval.FontSettings.Color);
 			}
 
@@ -254,7 +254,7 @@ namespace minoTec.Render {
 				retval.TextEffect.UseTextEffect = true;
 
 				retval.TextEffect.GlowSettings.CopyFrom(retval.EffectSettings.GlowSettings);
-				retval.TextEffect.TextFill.FillType = FillType.Solid;
+				retval.TextEffect.TextFill.FillType = FillType.Color;
 				retval.TextEffect.TextFill.Color.CopyFrom(retval.FontSettings.Color);
 			}
 
@@ -326,7 +326,7 @@ namespace minoTec.Render {
 				// The marker shape's own settings are changed in place, not on a copy.
 				settings.LineSettings.Color.SetBaseColor(shadowColor);
 				if(settings.FillSettings.FillType != FillType.None) {
-					settings.FillSettings.FillType = FillType.Solid;
+					settings.FillSettings.FillType = FillType.Color;
 					settings.FillSettings.Color.SetBaseColor(shadowColor);
 				}
 			}

@@ -5,9 +5,9 @@ namespace minoTec.Render {
 		public static bool IsSingleSideWavyLine(WavePatternType pattern) {
 			bool retval = false;
 
-			// Only Pattern2 and Pattern5 carry waves on a single side; every other pattern counts
+			// Only SineWave and ZigZagLine2 carry waves on a single side; every other pattern counts
 			// as double-sided.
-			if (pattern == WavePatternType.Pattern2 || pattern == WavePatternType.Pattern5) {
+			if (pattern == WavePatternType.SineWave || pattern == WavePatternType.ZigZagLine2) {
 				retval = true;
 			}
 

@@ -42,13 +42,13 @@ namespace minoTec.Render
         #region Construction/Destruction
         public ShapeArrowHead2()
         {
-            _type = ShapeTypeEnum.ArrowHead2;
+            _type = (int)ShapeType.ArrowHead2;
             _direction = ArrowDirection.Up;
         }
 
         public ShapeArrowHead2(ArrowDirection direction)
         {
-            _type = ShapeTypeEnum.ArrowHead2;
+            _type = (int)ShapeType.ArrowHead2;
             _direction = direction;
         }
         #endregion

@@ -35,7 +35,7 @@ namespace minoTec.Render
         #region Construction/Destruction
         public ShapeBezierCurve()
         {
-            _type = ShapeTypeEnum.CurveBezier;
+            _type = (int)ShapeType.BezierCurve;
             _quadraticBezier = new QuadraticBezier();
         }
         #endregion
@@ -126,7 +126,7 @@ namespace minoTec.Render
             PointF ptCenter = UtilGraphic.CalcPointsCenter(_pts);
             UtilFlip.FlipPoints(_pts, flip);
             UtilFlip.FlipPoints(_bezierControlPoints, flip, ptCenter);
-            UpdateShapeEffectResource(ShapeSettingsType.Effect);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace minoTec.Render
                 _bezierControlPoints.Clear();
                 _bezierControlPoints.AddRange(bezierControlPoints);
             }
-            UpdateShapeEffectResource(ShapeSettingsType.Effect);
+            UpdateShapeEffectResource(ShapeSettingsType.All);
         }
 
         public List<PointF> GetBezierControlPointsCopy()

@@ -98,7 +98,7 @@ namespace minoTec.Render
         private Bitmap CreateEmptyBitmap(RectangleF rExt, double shadowBuffer, Margin margin, ImageType imageType)
         {
             // Only the transparency image type gets an alpha channel.
-            PixelFormat pixelFormat = (imageType == ImageType.PictureTransparency)
+            PixelFormat pixelFormat = (imageType == ImageType.Png)
                 ? PixelFormat.Format32bppArgb
                 : PixelFormat.Format24bppRgb;
 
@@ -136,7 +136,7 @@ namespace minoTec.Render
 
             // A transparent fill needs both the setting and an alpha image type; otherwise the
             // chosen colour is used.
-            if (_settings.IsBackgroundTransparent && imageType == ImageType.PictureTransparency)
+            if (_settings.IsBackgroundTransparent && imageType == ImageType.Png)
             {
                 g.Clear(Color.Transparent);
             }

@@ -27,12 +27,12 @@ namespace minoTec.Utility
 			
 			switch (quality)
 			{
-				case GraphicsQuality.Best:
+				case GraphicsQuality.Low:
 				{
 					UtilDrawing.SetLowestQualityForGraphics(g);
 					break;
 				}
-				case GraphicsQuality.Good:
+				case GraphicsQuality.High:
 				{
 					UtilDrawing.SetHighQualityForGraphics(g);
 					break;

@@ -47,7 +47,7 @@ namespace minoTec.Utility
 		}
 
 		/// <summary>
-		/// Falls back to theme colours when there are no palettes or no default palette has been
+		/// Falls back to the basic palette when there are no palettes or no default palette has been
 		/// set yet.
 		/// </summary>
 		ColorPaletteType CurrentPaletteType
@@ -55,12 +55,12 @@ namespace minoTec.Utility
 			get
 			{
 				MyColorPalette	currPalette = _systemColorPalettes == null ? null : _systemColorPalettes.DefaultPalette;
-				return currPalette == null ? ColorPaletteType.ThemeColors : currPalette.PaletteType;
+				return currPalette == null ? ColorPaletteType.Basic : currPalette.PaletteType;
 			}
 		}
 		bool IsStandardColorPanelVisible
 		{
-			get { return CurrentPaletteType == ColorPaletteType.StandardColors ;}
+			get { return CurrentPaletteType == ColorPaletteType.Basic ;}
 		}
 		#endregion
 

@@ -37,16 +37,16 @@ namespace minoTec.Utility
 				case ImageType.Png:
 					name = "PNG";
 					break;
-				case ImageType.Jpg:
+				case ImageType.Jpeg:
 					name = "JPG";
 					break;
 				case ImageType.Gif:
 					name = "GIF";
 					break;
-				case ImageType.Tif:
+				case ImageType.Tiff:
 					name = "TIF";
 					break;
-				case ImageType.Ipd:
+				case ImageType.Ipdx:
 					name = "IPDX";
 					break;
 			}

@@ -281,14 +281,14 @@ namespace minoTec.Utility
                 // settings are not kept in the file.
                 switch (data.TextListType)
                 {
-                    case TextListType.TLT_NONE:
+                    case TextListType.None:
                         break;
-                    case TextListType.TLT_BULLET:
+                    case TextListType.Bulleted:
 
                         SaveBulletedListSettings(UtilXML.AppendChildNode(node, "BulletedListSettings"), data.BulletedListSettings);
 
                         break;
-                    case TextListType.TLT_NUMBER:
+                    case TextListType.Numbered:
 
                         SaveNumberedListSettings(UtilXML.AppendChildNode(node, "NumberedListSettings"), data.NumberedListSettings);
 
@@ -315,12 +315,12 @@ namespace minoTec.Utility
                 // object keeps whatever values it had.
                 switch (data.TextListType)
                 {
-                    case TextListType.TLT_BULLET:
+                    case TextListType.Bulleted:
 
                         ReadBulletedListSettings(node.SelectSingleNode("BulletedListSettings"), data.BulletedListSettings);
 
                         break;
-                    case TextListType.TLT_NUMBER:
+                    case TextListType.Numbered:
 
                         ReadNumberedListSettings(node.SelectSingleNode("NumberedListSettings"), data.NumberedListSettings);
 
@@ -352,7 +352,7 @@ namespace minoTec.Utility
 
                 // Image data is written only for image bullets, matching the read side, which
                 // looks for BulletImage only in that case.
-                if (data.BulletType == BulletType.BLT_IMAGE)
+                if (data.BulletType == BulletType.Image)
                 {
                     UtilXML.SaveBinaryData(UtilXML.AppendChildNode(node, "BulletImage"), data.BulletImage.ImageData);
                 }
@@ -388,7 +388,7 @@ namespace minoTec.Utility
 
                 // For image bullets a missing BulletImage child gives a null node, which is handed
                 // to GetBinaryData as it is.
-                if (data.BulletType == BulletType.BLT_IMAGE)
+                if (data.BulletType == BulletType.Image)
                 {
                     XmlNode tempNode = node.SelectSingleNode("BulletImage");
                     data.BulletImage.ImageData = UtilXML.GetBinaryData(tempNode);

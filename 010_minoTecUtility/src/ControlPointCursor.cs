@@ -14,28 +14,28 @@ namespace minoTec.Utility
 		{
 			// Any control point type not listed below, including unknown values, falls back to the
 			// default cursor.
-			CursorType id = CursorType.CT_Default;
+			CursorType id = CursorType.CursorIDDefault;
 
 			// On mouse cursor to look at control points. (e.g. double-arrow cursor)
 			switch ( type )
 			{
 				// Opposite corners share one diagonal cursor because dragging either of them
 				// resizes along the same diagonal.
-				case ControlPointType.ILCPT_LeftTop:
-				case ControlPointType.ILCPT_RightBottom:
-					id = CursorType.CT_Resize_NWSE;
+				case ControlPointType.FrameLeftTop:
+				case ControlPointType.FrameRightBottom:
+					id = CursorType.CursorIDSizeNWSE;
 					break;
-				case ControlPointType.ILCPT_Left:
-				case ControlPointType.ILCPT_Right:
-					id = CursorType.CT_Resize_WE;
+				case ControlPointType.FrameLeft:
+				case ControlPointType.FrameRight:
+					id = CursorType.CursorIDSizeWE;
 					break;
-				case ControlPointType.ILCPT_Top:
-				case ControlPointType.ILCPT_Bottom:
-					id = CursorType.CT_Resize_NS;
+				case ControlPointType.FrameTop:
+				case ControlPointType.FrameBottom:
+					id = CursorType.CursorIDSizeNS;
 					break;
-				case ControlPointType.ILCPT_LeftBottom:
-				case ControlPointType.ILCPT_RightTop:
-					id = CursorType.CT_Resize_NESW;
+				case ControlPointType.FrameLeftBottom:
+				case ControlPointType.FrameRightTop:
+					id = CursorType.CursorIDSizeNESW;
 					break;
 			}
 			return id;

@@ -49,25 +49,22 @@ namespace minoTec.Utility
             this._cbListSubset = new ComboDropList();
             _cbListSubset.Init(_cboxSubset);
             // Subsets appear in the combo box in the order of these calls.
-            AddSubsetToComboBox(UnicodeCategory.Ascii);
-            AddSubsetToComboBox(UnicodeCategory.Latin1Supplement);
+            AddSubsetToComboBox(UnicodeCategory.Latin1);
             AddSubsetToComboBox(UnicodeCategory.LatinExtendedA);
+            AddSubsetToComboBox(UnicodeCategory.LatinExtendedB);
+            AddSubsetToComboBox(UnicodeCategory.IPAExtensions);
 
-            AddSubsetToComboBox(UnicodeCategory.GreekAndCoptic);
-            AddSubsetToComboBox(UnicodeCategory.SpacingModifierLetters);
-            AddSubsetToComboBox(UnicodeCategory.CombiningDiacticalMarks);
-            
-            AddSubsetToComboBox(UnicodeCategory.HebrewBlock);
-            AddSubsetToComboBox(UnicodeCategory.ArabicBlock);
+            AddSubsetToComboBox(UnicodeCategory.Greek);
+            AddSubsetToComboBox(UnicodeCategory.LetterLikeSymbols);
+            AddSubsetToComboBox(UnicodeCategory.NumberForms);
 
-            AddSubsetToComboBox(UnicodeCategory.Punctuations);
-            AddSubsetToComboBox(UnicodeCategory.MathSymbols);
-            
-            AddSubsetToComboBox(UnicodeCategory.UpperDotChars);
-            AddSubsetToComboBox(UnicodeCategory.LowerDotChars);
-            
-            AddSubsetToComboBox(UnicodeCategory.EnclosedCjk);
-            AddSubsetToComboBox(UnicodeCategory.CjkCompatibility);
+            AddSubsetToComboBox(UnicodeCategory.Arrows);
+            AddSubsetToComboBox(UnicodeCategory.MathematicalOperators);
+            AddSubsetToComboBox(UnicodeCategory.EnclosedAlphanumerics);
+
+            AddSubsetToComboBox(UnicodeCategory.BoxDrawing);
+            AddSubsetToComboBox(UnicodeCategory.MiscellaneousSymbols);
+            AddSubsetToComboBox(UnicodeCategory.Dingbats);
         }
 
         #endregion

@@ -111,17 +111,17 @@ namespace minoTec.Utility
         #region constructors
         public ImageDisplaySettings()
         {
-            _orientation = ExifImageOrientation.TopLeft;
+            _orientation = ExifImageOrientation.Horizontal;
             _data = new ImageOptions();
         }
 
         /// <summary>
-        /// The orientation defaults to TopLeft, which adds no metadata turn, so ActualRotation
+        /// The orientation defaults to Horizontal (EXIF top-left), which adds no metadata turn, so ActualRotation
         /// equals Rotation until ImageOrientation is set.
         /// </summary>
         public ImageDisplaySettings(ImageOptions data)
         {
-            _orientation = ExifImageOrientation.TopLeft;
+            _orientation = ExifImageOrientation.Horizontal;
             _data = data;
         }
 
@@ -140,7 +140,7 @@ namespace minoTec.Utility
         /// </summary>
         public void Init()
         {
-            _orientation = ExifImageOrientation.TopLeft;
+            _orientation = ExifImageOrientation.Horizontal;
             _data.Init();
         }
 
@@ -215,16 +215,16 @@ namespace minoTec.Utility
             double rotationFromMetaData = 0f;
             switch (orientation)
             {
-                case ExifImageOrientation.LeftBottom:    //	The 0th row is the visual left side of the image, and the 0th column is the visual bottom.
+                case ExifImageOrientation.RotateLeft90:    //	The 0th row is the visual left side of the image, and the 0th column is the visual bottom.
                     rotationFromMetaData = -90;   
                     break;
-                case ExifImageOrientation.RightTop:      //	The 0th row is the visual right side of the image, and the 0th column is the visual top.
+                case ExifImageOrientation.RotateRight90:      //	The 0th row is the visual right side of the image, and the 0th column is the visual top.
                     rotationFromMetaData= 90;
                     break;
-                case ExifImageOrientation.BottomRight:  //	The 0th row is the bottom visual edge of the image, and the 0th column is the visual right-hand side.
+                case ExifImageOrientation.RotateLeft180:  //	The 0th row is the bottom visual edge of the image, and the 0th column is the visual right-hand side.
                     rotationFromMetaData = 180;
                     break;
-                // Every other orientation, including the mirrored ones and TopLeft, adds no turn;
+                // Every other orientation, including the mirrored ones and Horizontal, adds no turn;
                 // mirroring is not applied here.
                 default:
                     break;

@@ -19,9 +19,9 @@ namespace minoTec.Utility
         static ImagePropertyHelper()
         {
             _vUnderfinedTags = new Dictionary<Interface.ImagePropertyType, Interface.ImagePropertyType>();
-            _vUnderfinedTags.Add(Interface.ImagePropertyType.PropertyTagTypeMakerNote, Interface.ImagePropertyType.PropertyTagTypeMakerNote);
-            _vUnderfinedTags.Add(Interface.ImagePropertyType.PropertyTagTypeUserComment, Interface.ImagePropertyType.PropertyTagTypeUserComment);
-            _vUnderfinedTags.Add(Interface.ImagePropertyType.PropertyTagTypePrintIM, Interface.ImagePropertyType.PropertyTagTypePrintIM);
+            _vUnderfinedTags.Add(Interface.ImagePropertyType.ExifTagMakerNote, Interface.ImagePropertyType.ExifTagMakerNote);
+            _vUnderfinedTags.Add(Interface.ImagePropertyType.ExifTagUserComment, Interface.ImagePropertyType.ExifTagUserComment);
+            _vUnderfinedTags.Add(Interface.ImagePropertyType.PrintIM, Interface.ImagePropertyType.PrintIM);
         }
 
         /// <summary>
@@ -283,19 +283,19 @@ namespace minoTec.Utility
                 {
                     if (strValue.Equals("E", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        nDirection = Interface.NavigationDirection.E;
+                        nDirection = Interface.NavigationDirection.East;
                     }
                     else if (strValue.Equals("S", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        nDirection = Interface.NavigationDirection.S;
+                        nDirection = Interface.NavigationDirection.South;
                     }
                     else if (strValue.Equals("W", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        nDirection = Interface.NavigationDirection.W;
+                        nDirection = Interface.NavigationDirection.West;
                     }
                     else if (strValue.Equals("N", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        nDirection = Interface.NavigationDirection.N;
+                        nDirection = Interface.NavigationDirection.North;
                     }
                 }
             }
@@ -358,42 +358,42 @@ namespace minoTec.Utility
 
             switch ((Interface.ImagePropertyType)nPropertyTag)
             {
-                case Interface.ImagePropertyType.PropertyTagTypeExifVersion:
+                case Interface.ImagePropertyType.ExifTagExifVersion:
                     strValue = GetVersionNumberChar(objValue as byte[]);
                     break;
-                case Interface.ImagePropertyType.PropertyTagTypeGPSVer:
+                case Interface.ImagePropertyType.ExifTagGpsVersion:
                     strValue = GetVersionNumber(objValue as byte[]);
                     break;
-                case Interface.ImagePropertyType.PropertyTagTypeGPSLatitude:
-                case Interface.ImagePropertyType.PropertyTagTypeGPSLongitude:
+                case Interface.ImagePropertyType.ExifTagGpsLatitude:
+                case Interface.ImagePropertyType.ExifTagGpsLongitude:
                     strValue = GetGPSLocationString(objValue as Interface.Fraction[]);
                     break;
-                case Interface.ImagePropertyType.PropertyTagTypeGPSAltitudeRef:
-                case Interface.ImagePropertyType.PropertyTagTypeGPSAltitude:
+                case Interface.ImagePropertyType.ExifTagGpsAltitudeRef:
+                case Interface.ImagePropertyType.ExifTagGpsAltitude:
                     strValue = UtilValue.GetDoubleValue((Interface.Fraction)objValue, 0);
                     break;
-                case Interface.ImagePropertyType.PropertyTagTypeGPSImgDir:
-                case Interface.ImagePropertyType.PropertyTagTypeShutterSpeed:
-                case Interface.ImagePropertyType.PropertyTagTypeAperture:
-                case Interface.ImagePropertyType.PropertyTagTypeBrightness:
-                case Interface.ImagePropertyType.PropertyTagTypeExposureBias:
-                case Interface.ImagePropertyType.PropertyTagTypeFocalLength:
+                case Interface.ImagePropertyType.ExifTagGpsImgDirection:
+                case Interface.ImagePropertyType.ExifTagShutterSpeed:
+                case Interface.ImagePropertyType.ExifTagAperture:
+                case Interface.ImagePropertyType.ExifTagBrightness:
+                case Interface.ImagePropertyType.ExifTagExposureBias:
+                case Interface.ImagePropertyType.ExifTagFocalLength:
                     strValue = UtilValue.GetDoubleValue((Interface.Fraction)objValue, 2);
                     break;
-                case Interface.ImagePropertyType.PropertyTagTypeFNumber:
-                case Interface.ImagePropertyType.PropertyTagTypeFocalXRes:
-                case Interface.ImagePropertyType.PropertyTagTypeFocalYRes:
+                case Interface.ImagePropertyType.ExifTagFNumber:
+                case Interface.ImagePropertyType.ExifTagFocalXRes:
+                case Interface.ImagePropertyType.ExifTagFocalYRes:
                     strValue = UtilValue.GetDoubleValue((Interface.Fraction)objValue, 1);
                     break;
-                case Interface.ImagePropertyType.PropertyTagTypeGPSGpsTime:
+                case Interface.ImagePropertyType.ExifTagGpsTimestamp:
                     {
                         strValue = ExifFractionsToTime((Interface.Fraction[])objValue).ToString();
                     }
                     break;
-                case Interface.ImagePropertyType.PropertyTagTypeCompConfig:
+                case Interface.ImagePropertyType.ExifTagCompConfig:
                     strValue = GetNumberString((byte[])objValue);
                     break;
-                case Interface.ImagePropertyType.PropertyTagTypeThumbnailData:
+                case Interface.ImagePropertyType.ThumbnailData:
                     break;
                 default:
                     if (!GetStringValueForArray(objValue, out strValue))
@@ -830,7 +830,7 @@ namespace minoTec.Utility
         /// <summary>
         /// 属性类型
         /// </summary>
-        private Interface.ImagePropertyType _type = Interface.ImagePropertyType.PropertyTagArtist;
+        private Interface.ImagePropertyType _type = Interface.ImagePropertyType.ExifTagArtist;
         /// <summary>
         /// 属性名称,系统自动匹配名称
         /// </summary>

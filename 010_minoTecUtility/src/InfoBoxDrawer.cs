@@ -175,10 +175,10 @@ namespace minoTec.Utility
             float x;
             switch (_horizontalAlign)
             {
-                case TextHorizontalAlign.Left_Aligned:     // set x position to left conner
+                case TextHorizontalAlign.Left:     // set x position to left conner
                     x = xPos + _offsetX;
                     break;
-                case TextHorizontalAlign.Right_Aligned:     // set x position to right conner
+                case TextHorizontalAlign.Right:     // set x position to right conner
                     // The right edge of the box ends at the anchor, minus the offset.
                     x = xPos - r.Width - _offsetX;
                     break;
@@ -195,10 +195,10 @@ namespace minoTec.Utility
             float y;
             switch (_verticalAlign)
             {
-                case TextVerticalAlign.Top_Aligned:       // set y position to top
+                case TextVerticalAlign.Top:       // set y position to top
                     y = yPos + _offsetY;
                     break;
-                case TextVerticalAlign.Bottom_Aligned: // set y position to bottom
+                case TextVerticalAlign.Bottom: // set y position to bottom
                     // The bottom edge of the box ends above the anchor, minus the offset.
                     y = yPos - r.Height - _offsetY;
                     break;
@@ -230,8 +230,8 @@ namespace minoTec.Utility
             if (infoDrawer != null)
             {
                 infoDrawer.Padding = new Padding(5, 4, 5, 4);
-                infoDrawer.HorizontalAlign = TextHorizontalAlign.Center_Aligned;
-                infoDrawer.VerticalAlign = TextVerticalAlign.Top_Aligned;
+                infoDrawer.HorizontalAlign = TextHorizontalAlign.Center;
+                infoDrawer.VerticalAlign = TextVerticalAlign.Top;
                 infoDrawer.XOffset = 0;
                 infoDrawer.YOffset = 12;
             }

@@ -114,7 +114,7 @@ namespace minoTec.Utility
             int count = _vData.Count;
             for (int i = 0; i < count; i++)
             {
-                string val = UtilConverter.ToStringE<int>(_vData[i]);
+                string val = UtilConverter.ToStringE(_vData[i]);
                 sb.Append(val);
                 // No separator is added after the last item; an empty list gives an empty string.
                 if (i < (count - 1))

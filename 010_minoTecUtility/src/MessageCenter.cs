@@ -104,7 +104,7 @@ namespace minoTec.Utility
         #region Specific Events
 
         /// <summary>
-        /// Wraps the settings type and data in SysEventArgs and fires SystemStorage_UpdateSettings.
+        /// Wraps the settings type and data in SysEventArgs and fires AskToRefreshSettings.
         /// </summary>
         public void FireEventUpdateSysSettings(SettingsType type, Object data, Object sender)
         {
@@ -115,7 +115,7 @@ namespace minoTec.Utility
             SysEventArgs arg = new SysEventArgs();
             arg.Data = sysDataSettings;
 
-            SysEventType etype = SysEventType.SystemStorage_UpdateSettings;
+            SysEventType etype = SysEventType.AskToRefreshSettings;
             CheckEventType(etype);
             lock (_synObj)
             {
@@ -125,7 +125,7 @@ namespace minoTec.Utility
 
         /// <summary>
         /// Wraps the settings type and data in SysEventArgs and fires
-        /// SystemStorage_AddSettingsData.
+        /// AskToAddSettingsData.
         /// </summary>
         public void FireEventAddSysSettingsItem(SettingsType type, Object data, Object sender)
         {
@@ -136,7 +136,7 @@ namespace minoTec.Utility
             SysEventArgs arg = new SysEventArgs();
             arg.Data = sysDataSettings;
 
-            SysEventType etype = SysEventType.SystemStorage_AddSettingsData;
+            SysEventType etype = SysEventType.AskToAddSettingsData;
             CheckEventType(etype);
             lock (_synObj)
             {

@@ -5,18 +5,18 @@ namespace minoTec.Utility
     public class ResolutionResolver
     {
         /// <summary>
-        /// Examples: 0.3 gives Low, 0.31 and 2.99 give Original, 3 gives Super.
+        /// Examples: 0.3 gives Low, 0.31 and 2.99 give Mid, 3 gives High.
         /// </summary>
         public static ResolutionLevel DetermineResolution(double zoomFactor)
         {
-            // Zero or negative zoom gives Original, not Low.
+            // Zero or negative zoom gives Mid, not Low.
             if (zoomFactor <= 0)
             {
-                return ResolutionLevel.Original;
+                return ResolutionLevel.Mid;
             }
             else if (zoomFactor >= 3)
             {
-                return ResolutionLevel.Super;
+                return ResolutionLevel.High;
             }
             else if (zoomFactor <= 0.3)
             {
@@ -24,7 +24,7 @@ namespace minoTec.Utility
             }
             else
             {
-                return ResolutionLevel.Original;
+                return ResolutionLevel.Mid;
             }
         }
 

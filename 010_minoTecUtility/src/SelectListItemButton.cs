@@ -301,7 +301,7 @@ namespace minoTec.Utility
                     hImage = this.Height - _splitDistance;
                     break;
                 case EImageLocation.Top:
-                case EImageLocation.Buttom:
+                case EImageLocation.Bottom:
                     hImage = this.Height - (offsetY * 2);
                     // Same rule for height: a zero _maxImageSize.Y leaves the height uncapped.
                     if (hImage > _maxImageSize.Y && _maxImageSize.Y != 0)

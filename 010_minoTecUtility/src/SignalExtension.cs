@@ -74,11 +74,11 @@ namespace minoTec.Utility
         {
             switch (_extensionMethod)
             {
-                case minoTec.Interface.EdgeExtensionMethod.MirrorMethod:
+                case minoTec.Interface.EdgeExtensionMethod.Reflection:
                     ExtendWithMirrorMethod();
                     break;
 
-                case minoTec.Interface.EdgeExtensionMethod.FixedValueMethod:
+                case minoTec.Interface.EdgeExtensionMethod.FixedValue:
                     ExtendWithFixedValue(_fixedValueForExtension);
                     break;
 

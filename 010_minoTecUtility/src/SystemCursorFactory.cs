@@ -47,26 +47,26 @@ namespace minoTec.Utility
             _controller = new CursorController();
 
             // 标准光标.
-            _controller.AddCursor(CursorType.Regular, System.Windows.Forms.Cursors.Default);
-            _controller.AddCursor(CursorType.Cross, System.Windows.Forms.Cursors.Cross);
-            _controller.AddCursor(CursorType.Move, System.Windows.Forms.Cursors.SizeAll);
-            _controller.AddCursor(CursorType.ResizeTopBottom, System.Windows.Forms.Cursors.SizeNS);
-            _controller.AddCursor(CursorType.ResizeLeftRight, System.Windows.Forms.Cursors.SizeWE);
-            _controller.AddCursor(CursorType.ResizeNE_SW, System.Windows.Forms.Cursors.SizeNESW);
-            _controller.AddCursor(CursorType.ResizeNW_SE, System.Windows.Forms.Cursors.SizeNWSE);
+            _controller.AddCursor(CursorType.CursorIDDefault, System.Windows.Forms.Cursors.Default);
+            _controller.AddCursor(CursorType.CursorIDCross, System.Windows.Forms.Cursors.Cross);
+            _controller.AddCursor(CursorType.CursorIDSizeAll, System.Windows.Forms.Cursors.SizeAll);
+            _controller.AddCursor(CursorType.CursorIDSizeNS, System.Windows.Forms.Cursors.SizeNS);
+            _controller.AddCursor(CursorType.CursorIDSizeWE, System.Windows.Forms.Cursors.SizeWE);
+            _controller.AddCursor(CursorType.CursorIDSizeNESW, System.Windows.Forms.Cursors.SizeNESW);
+            _controller.AddCursor(CursorType.CursorIDSizeNWSE, System.Windows.Forms.Cursors.SizeNWSE);
             // Cursor(Type, string) loads an embedded resource from that type's assembly, named
             // relative to the type's namespace. The .cur files must be embedded there.
             Type type = _controller.GetType();
             // 从资源文件中读取的光标
 
-            _controller.AddCursor(CursorType.Pan, new Cursor(type, "Resources.Pan.cur"));
-            _controller.AddCursor(CursorType.Panning, new Cursor(type, "Resources.Panning.cur"));
-            _controller.AddCursor(CursorType.Blank, new Cursor(type, "Resources.BlankCursor.cur"));
-            _controller.AddCursor(CursorType.ColorPicker, new Cursor(type, "Resources.ColorPicker.cur"));
-            _controller.AddCursor(CursorType.ColorPicker_Cross, new Cursor(type, "Resources.ColorPicker_Cross.cur"));
-            _controller.AddCursor(CursorType.Zoom, new Cursor(type, "Resources.Zoom.cur"));
-            _controller.AddCursor(CursorType.ZoomIn, new Cursor(type, "Resources.ZoomIn.cur"));
-            _controller.AddCursor(CursorType.ZoomOut, new Cursor(type, "Resources.ZoomOut.cur"));
+            _controller.AddCursor(CursorType.CursorIDPan, new Cursor(type, "Resources.Pan.cur"));
+            _controller.AddCursor(CursorType.CursorIDPanning, new Cursor(type, "Resources.Panning.cur"));
+            _controller.AddCursor(CursorType.CursorIDEmpty, new Cursor(type, "Resources.BlankCursor.cur"));
+            _controller.AddCursor(CursorType.CursorIDColorPicker, new Cursor(type, "Resources.ColorPicker.cur"));
+            _controller.AddCursor(CursorType.CursorIDColorPickerCross, new Cursor(type, "Resources.ColorPicker_Cross.cur"));
+            _controller.AddCursor(CursorType.CursorIDZoom, new Cursor(type, "Resources.Zoom.cur"));
+            _controller.AddCursor(CursorType.CursorIDZoomIn, new Cursor(type, "Resources.ZoomIn.cur"));
+            _controller.AddCursor(CursorType.CursorIDZoomOut, new Cursor(type, "Resources.ZoomOut.cur"));
         }
 
         /// <summary>

@@ -43,6 +43,10 @@ namespace minoTec.Utility
         /// 多少Inch等于Foot
         /// </summary>
         const double InchPerFoot = 12.0;
+        /// <summary>Inches per yard, per typographic point and per pica.</summary>
+        const double InchPerYard = 36.0;
+        const double InchPerPoint = 1.0 / 72.0;
+        const double InchPerPica = 1.0 / 6.0;
         public static double Degree2Radian(double degree)
         {
             return degree * (Math.PI / 180.0);
@@ -104,21 +108,36 @@ namespace minoTec.Utility
                         dRet = value * InchPerFoot * dpi;
                         break;
                     }
-                case DisplayUnit.MM:
+                case DisplayUnit.Millimeter:
                     {
                         dRet = value * UnitConverter.InchPerMM * dpi;
                         break;
                     }
 
-                case DisplayUnit.CM:
+                case DisplayUnit.Centimeter:
                     {
                         dRet = value * UnitConverter.InchPerCM * dpi;
                         break;
                     }
 
-                case DisplayUnit.M:
+                case DisplayUnit.Meter:
                     {
                         dRet = value * UnitConverter.InchPerM * dpi;
+                        break;
+                    }
+                case DisplayUnit.Yard:
+                    {
+                        dRet = value * InchPerYard * dpi;
+                        break;
+                    }
+                case DisplayUnit.Point:
+                    {
+                        dRet = value * InchPerPoint * dpi;
+                        break;
+                    }
+                case DisplayUnit.Pica:
+                    {
+                        dRet = value * InchPerPica * dpi;
                         break;
                     }
             }
@@ -142,21 +161,36 @@ namespace minoTec.Utility
                         dRet = value * InchPerFoot * dpi;
                         break;
                     }
-                case DisplayUnit.MM:
+                case DisplayUnit.Millimeter:
                     {
                         dRet = value * UnitConverter.InchPerMM * dpi;
                         break;
                     }
 
-                case DisplayUnit.CM:
+                case DisplayUnit.Centimeter:
                     {
                         dRet = value * UnitConverter.InchPerCM * dpi;
                         break;
                     }
 
-                case DisplayUnit.M:
+                case DisplayUnit.Meter:
                     {
                         dRet = value * UnitConverter.InchPerM * dpi;
+                        break;
+                    }
+                case DisplayUnit.Yard:
+                    {
+                        dRet = value * InchPerYard * dpi;
+                        break;
+                    }
+                case DisplayUnit.Point:
+                    {
+                        dRet = value * InchPerPoint * dpi;
+                        break;
+                    }
+                case DisplayUnit.Pica:
+                    {
+                        dRet = value * InchPerPica * dpi;
                         break;
                     }
             }
@@ -182,22 +216,37 @@ namespace minoTec.Utility
                         dRet = value / (dpi * InchPerFoot);
                         break;
                     }
-                case DisplayUnit.MM:
+                case DisplayUnit.Millimeter:
                     {
                         // Example: 96 pixels at 96 dpi gives 1 inch, which is 25.4 mm.
                         dRet = value / dpi * UnitConverter.MMPerInch;
                         break;
                     }
 
-                case DisplayUnit.CM:
+                case DisplayUnit.Centimeter:
                     {
                         dRet = value / dpi * UnitConverter.CMPerInch;
                         break;
                     }
 
-                case DisplayUnit.M:
+                case DisplayUnit.Meter:
                     {
                         dRet = value / dpi * UnitConverter.MPerInch;
+                        break;
+                    }
+                case DisplayUnit.Yard:
+                    {
+                        dRet = value / (dpi * InchPerYard);
+                        break;
+                    }
+                case DisplayUnit.Point:
+                    {
+                        dRet = value / (dpi * InchPerPoint);
+                        break;
+                    }
+                case DisplayUnit.Pica:
+                    {
+                        dRet = value / (dpi * InchPerPica);
                         break;
                     }
             }
@@ -221,21 +270,36 @@ namespace minoTec.Utility
                         dRet = value / InchPerFoot;
                         break;
                     }
-                case DisplayUnit.MM:
+                case DisplayUnit.Millimeter:
                     {
                         dRet = value * MMPerInch;
                         break;
                     }
 
-                case DisplayUnit.CM:
+                case DisplayUnit.Centimeter:
                     {
                         dRet = value * CMPerInch;
                         break;
                     }
 
-                case DisplayUnit.M:
+                case DisplayUnit.Meter:
                     {
                         dRet = value * MPerInch;
+                        break;
+                    }
+                case DisplayUnit.Yard:
+                    {
+                        dRet = value / InchPerYard;
+                        break;
+                    }
+                case DisplayUnit.Point:
+                    {
+                        dRet = value / InchPerPoint;
+                        break;
+                    }
+                case DisplayUnit.Pica:
+                    {
+                        dRet = value / InchPerPica;
                         break;
                     }
                 //转为像素
@@ -314,21 +378,36 @@ namespace minoTec.Utility
                         dRet = 0.3048;
                         break;
                     }
-                case DisplayUnit.MM:
+                case DisplayUnit.Millimeter:
                     {
                         dRet = 0.001;
                         break;
                     }
 
-                case DisplayUnit.CM:
+                case DisplayUnit.Centimeter:
                     {
                         dRet = 0.01;
                         break;
                     }
 
-                case DisplayUnit.M:
+                case DisplayUnit.Meter:
                     {
                         dRet = 1.0;
+                        break;
+                    }
+                case DisplayUnit.Yard:
+                    {
+                        dRet = MPerInch * InchPerYard;
+                        break;
+                    }
+                case DisplayUnit.Point:
+                    {
+                        dRet = MPerInch * InchPerPoint;
+                        break;
+                    }
+                case DisplayUnit.Pica:
+                    {
+                        dRet = MPerInch * InchPerPica;
                         break;
                     }
             }

@@ -41,6 +41,16 @@ namespace minoTec.Utility
         /// </summary>
         public const string UnitInvariantShortName_Pixel = "px";
 
+        /// <summary>
+        /// Culture-invariant short names of yards, typographic points and picas, and the full
+        /// names of points and picas, which have no resource string.
+        /// </summary>
+        public const string UnitInvariantShortName_Yard = "yd";
+        public const string UnitInvariantShortName_Point = "pt";
+        public const string UnitInvariantShortName_Pica = "pc";
+        private const string UnitFullName_Point = "Point";
+        private const string UnitFullName_Pica = "Pica";
+
         #endregion
 
         #region Methods
@@ -76,7 +86,7 @@ namespace minoTec.Utility
                 // Imperial units.
                 InitWithSystemImperialUnits(data.ImperialUnits);
                 // Default unit type.
-                data.DefaultUnitType = LengthUnitType.MetricUnitType;
+                data.DefaultUnitType = LengthUnitType.Metric;
             }
         }
 
@@ -233,28 +243,40 @@ namespace minoTec.Utility
             {
                 // These short names are the culture-invariant constants and are not the localized
                 // resource strings used for the full names.
-                case DisplayUnit.PixelUnit:
+                case DisplayUnit.Pixel:
                     txt = UnitInvariantShortName_Pixel;
                     break;
 
-                case DisplayUnit.InUnit:
+                case DisplayUnit.Inch:
                     txt = UnitInvariantShortName_Inch;
                     break;
 
-                case DisplayUnit.FtUnit:
+                case DisplayUnit.Foot:
                     txt = UnitInvariantShortName_Foot;
                     break;
 
-                case DisplayUnit.MmUnit:
+                case DisplayUnit.Millimeter:
                     txt = UnitInvariantShortName_Millimeter;
                     break;
 
-                case DisplayUnit.CmUnit:
+                case DisplayUnit.Centimeter:
                     txt = UnitInvariantShortName_Centimeter;
                     break;
 
-                case DisplayUnit.MUnit:
+                case DisplayUnit.Meter:
                     txt = UnitInvariantShortName_Meter;
+                    break;
+
+                case DisplayUnit.Yard:
+                    txt = UnitInvariantShortName_Yard;
+                    break;
+
+                case DisplayUnit.Point:
+                    txt = UnitInvariantShortName_Point;
+                    break;
+
+                case DisplayUnit.Pica:
+                    txt = UnitInvariantShortName_Pica;
                     break;
             }
             return txt;
@@ -271,28 +293,40 @@ namespace minoTec.Utility
             string txt = string.Empty;
             switch (unit)
             {
-                case DisplayUnit.PixelUnit:
+                case DisplayUnit.Pixel:
                     txt = Resources.UnitHelper_FullNamePixel;
                     break;
 
-                case DisplayUnit.InUnit:
+                case DisplayUnit.Inch:
                     txt = Resources.UnitHelper_FullNameInch;
                     break;
 
-                case DisplayUnit.FtUnit:
+                case DisplayUnit.Foot:
                     txt = Resources.UnitHelper_FullNameFoot;
                     break;
 
-                case DisplayUnit.MmUnit:
+                case DisplayUnit.Millimeter:
                     txt = Resources.UnitHelper_FullNameMilliMeter;
                     break;
 
-                case DisplayUnit.CmUnit:
+                case DisplayUnit.Centimeter:
                     txt = Resources.UnitHelper_FullNameCentiMeter;
                     break;
 
-                case DisplayUnit.MUnit:
+                case DisplayUnit.Meter:
                     txt = Resources.UnitHelper_FullNameMeter;
+                    break;
+
+                case DisplayUnit.Yard:
+                    txt = Resources.UnitHelper_FullNameYard;
+                    break;
+
+                case DisplayUnit.Point:
+                    txt = UnitFullName_Point;
+                    break;
+
+                case DisplayUnit.Pica:
+                    txt = UnitFullName_Pica;
                     break;
             }
             return txt;

@@ -26,7 +26,7 @@ namespace minoTec.Utility
         /// </summary>
         public static ImageType GetImageType(string file)
         {
-            ImageType type = ImageType.UnknownImage;
+            ImageType type = ImageType.Unknown;
             if (string.IsNullOrEmpty(file))
             {
                 return type;
@@ -37,27 +37,27 @@ namespace minoTec.Utility
             strExt = strExt.ToLower();
             if (strExt.Equals(".bmp"))
             {
-                type = ImageType.BmpImage;
+                type = ImageType.Bmp;
             }
             else if (strExt.Equals(".jpg") || strExt.Equals(".jpeg"))
             {
-                type = ImageType.JpegImage;
+                type = ImageType.Jpeg;
             }
             else if (strExt.Equals(".png"))
             {
-                type = ImageType.PngImage;
+                type = ImageType.Png;
             }
             else if (strExt.Equals(".gif"))
             {
-                type = ImageType.GifImage;
+                type = ImageType.Gif;
             }
             else if (strExt.Equals(".tif") || strExt.Equals(".tiff"))
             {
-                type = ImageType.TiffImage;
+                type = ImageType.Tiff;
             }
             else if (strExt.Equals(".ipdx"))
             {
-                type = ImageType.IPDXImage;
+                type = ImageType.Ipdx;
             }
 
             return type;
@@ -70,31 +70,31 @@ namespace minoTec.Utility
         /// </summary>
         public static ImageType GetImageTypeByExt(string strExt)
         {
-            ImageType type = ImageType.UnknownImage;
+            ImageType type = ImageType.Unknown;
             string strExtLower = strExt.ToLower();
             if (strExtLower.Equals(".bmp"))
             {
-                type = ImageType.BmpImage;
+                type = ImageType.Bmp;
             }
             else if (strExtLower.Equals(".jpg"))
             {
-                type = ImageType.JpegImage;
+                type = ImageType.Jpeg;
             }
             else if (strExtLower.Equals(".png"))
             {
-                type = ImageType.PngImage;
+                type = ImageType.Png;
             }
             else if (strExtLower.Equals(".gif"))
             {
-                type = ImageType.GifImage;
+                type = ImageType.Gif;
             }
             else if (strExtLower.Equals(".tif"))
             {
-                type = ImageType.TiffImage;
+                type = ImageType.Tiff;
             }
             else if (strExtLower.Equals(".ipdx"))
             {
-                type = ImageType.IPDXImage;
+                type = ImageType.Ipdx;
             }
 
             return type;
@@ -108,22 +108,22 @@ namespace minoTec.Utility
             string strExt = "";
             switch (type)
             {
-                case ImageType.BmpImage:
+                case ImageType.Bmp:
                     strExt = ".bmp";
                     break;
-                case ImageType.GifImage:
+                case ImageType.Gif:
                     strExt = ".gif";
                     break;
-                case ImageType.JpegImage:
+                case ImageType.Jpeg:
                     strExt = ".jpg";
                     break;
-                case ImageType.PngImage:
+                case ImageType.Png:
                     strExt = ".png";
                     break;
-                case ImageType.TiffImage:
+                case ImageType.Tiff:
                     strExt = ".tif";
                     break;
-                case ImageType.IPDXImage:
+                case ImageType.Ipdx:
                     strExt = ".ipdx";
                     break;
             }
@@ -202,16 +202,16 @@ namespace minoTec.Utility
             ImageType eTypeImg = GetImageType(file);
             switch (eTypeImg)
             {
-                case ImageType.BmpImage:
+                case ImageType.Bmp:
                     pImageEncoder = GetEncoderInfo("image/bmp");
                     break;
-                case ImageType.GifImage:
+                case ImageType.Gif:
                     pImageEncoder = GetEncoderInfo("image/gif");
                     break;
-                case ImageType.JpegImage:
+                case ImageType.Jpeg:
                     pImageEncoder = GetEncoderInfo("image/jpeg");
                     break;
-                case ImageType.TiffImage:
+                case ImageType.Tiff:
                     pImageEncoder = GetEncoderInfo("image/tiff");
                     break;
             }
@@ -248,26 +248,26 @@ namespace minoTec.Utility
             switch (eTypeImg)
             {
                 // Only JPEG takes an encoder parameter; Quality must be passed as a long.
-                case ImageType.JpegImage:
+                case ImageType.Jpeg:
                     pImageEncoder = GetEncoderInfo("image/jpeg");
                     pEncoderParams = new EncoderParameters(1);
                     pEncoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)quality);
                     bmp.Save(strFile, pImageEncoder, pEncoderParams);
                     bRetVal = true;
                     break;
-                case ImageType.BmpImage:
+                case ImageType.Bmp:
                     bmp.Save(strFile, ImageFormat.Bmp);
                     bRetVal = true;
                     break;
-                case ImageType.GifImage:
+                case ImageType.Gif:
                     bmp.Save(strFile, ImageFormat.Gif);
                     bRetVal = true;
                     break;
-                case ImageType.PngImage:
+                case ImageType.Png:
                     bmp.Save(strFile, ImageFormat.Png);
                     bRetVal = true;
                     break;
-                case ImageType.TiffImage:
+                case ImageType.Tiff:
                     bmp.Save(strFile, ImageFormat.Tiff);
                     bRetVal = true;
                     break;

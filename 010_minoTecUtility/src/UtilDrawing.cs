@@ -1231,7 +1231,7 @@ namespace minoTec.Utility
             // the outline pen. Only the outer half of thicknessOutline shows.
             using (GraphicsPath pathString = CreateStringPath(strText, font,
                 Interface.TextRightToLeft.No, Interface.TextHorizontalAlign.Center,
-                Interface.TextVerticalAlign.Center, r))
+                Interface.TextVerticalAlign.Middle, r))
             {
                 DrawPath(g, pathString, crOutline, thicknessOutline);
                 FillPath(g, pathString, crFill);

@@ -13,16 +13,16 @@ namespace minoTec.Utility
     {
         #region Determine Flip, Flip Direction and Flip Corner
         /// <summary>
-        /// Only a flip with a horizontal part (HorizontalFlipped or HorizontalVerticalFlipped)
-        /// reverses the direction. VerticalFlipped and None return the input unchanged.
+        /// Only a flip with a horizontal part (FlipX or FlipXY)
+        /// reverses the direction. FlipY and None return the input unchanged.
         /// </summary>
         public static HorizontalDirection HorizontalFlip(HorizontalDirection direction, FlipResult flip)
         {
             HorizontalDirection ret = direction;
 
-            if (flip == FlipResult.HorizontalFlipped || flip == FlipResult.HorizontalVerticalFlipped)
+            if (flip == FlipResult.FlipX || flip == FlipResult.FlipXY)
             {
-                ret = (direction == HorizontalDirection.LeftToRight) ? HorizontalDirection.RightToLeft : HorizontalDirection.LeftToRight;
+                ret = (direction == HorizontalDirection.Right) ? HorizontalDirection.Left : HorizontalDirection.Right;
             }
 
             return ret;
@@ -30,25 +30,25 @@ namespace minoTec.Utility
 
         public static HorizontalDirection HorizontalFlip(HorizontalDirection direction)
         {
-            return (direction == HorizontalDirection.LeftToRight) ? HorizontalDirection.RightToLeft : HorizontalDirection.LeftToRight;
+            return (direction == HorizontalDirection.Right) ? HorizontalDirection.Left : HorizontalDirection.Right;
         }
 
         public static VerticalDirection VerticalFlip(VerticalDirection direction)
         {
-            return (direction == VerticalDirection.BottomToTop) ? VerticalDirection.TopToBottom : VerticalDirection.BottomToTop;
+            return (direction == VerticalDirection.Up) ? VerticalDirection.Down : VerticalDirection.Up;
         }
 
         /// <summary>
         /// Only the x order matters here, so top and bottom are ignored. A box with right &lt; left
         /// reverses originalDirection. right == left counts as not reversed.
         /// </summary>
-        public static HorizontalDirection DetermineHorizontalDirection(double left, double top, double right, double bottom, HorizontalDirection originalDirection = HorizontalDirection.LeftToRight)
+        public static HorizontalDirection DetermineHorizontalDirection(double left, double top, double right, double bottom, HorizontalDirection originalDirection = HorizontalDirection.Right)
         {
             HorizontalDirection direction = originalDirection;
 
             if (right < left)
             {
-                direction = (direction == HorizontalDirection.LeftToRight) ? HorizontalDirection.RightToLeft : HorizontalDirection.LeftToRight;
+                direction = (direction == HorizontalDirection.Right) ? HorizontalDirection.Left : HorizontalDirection.Right;
             }
 
             return direction;
@@ -70,15 +70,15 @@ namespace minoTec.Utility
                 case RectCorner.LeftTop:
                     switch (flip)
                     {
-                        case FlipResult.HorizontalFlipped:
+                        case FlipResult.FlipX:
                             ret = RectCorner.RightTop; 
                             break;
 
-                        case FlipResult.VerticalFlipped:
+                        case FlipResult.FlipY:
                             ret = RectCorner.LeftBottom; 
                             break;
 
-                        case FlipResult.HorizontalVerticalFlipped:
+                        case FlipResult.FlipXY:
                             ret = RectCorner.RightBottom; 
                             break;
 
@@ -91,15 +91,15 @@ namespace minoTec.Utility
                 case RectCorner.RightTop:
                     switch (flip)
                     {
-                        case FlipResult.HorizontalFlipped:
+                        case FlipResult.FlipX:
                             ret = RectCorner.LeftTop;
                             break;
 
-                        case FlipResult.VerticalFlipped:
+                        case FlipResult.FlipY:
                             ret = RectCorner.RightBottom;
                             break;
 
-                        case FlipResult.HorizontalVerticalFlipped:
+                        case FlipResult.FlipXY:
                             ret = RectCorner.LeftBottom;
                             break;
 
@@ -112,15 +112,15 @@ namespace minoTec.Utility
                 case RectCorner.RightBottom:
                     switch (flip)
                     {
-                        case FlipResult.HorizontalFlipped:
+                        case FlipResult.FlipX:
                             ret = RectCorner.LeftBottom;
                             break;
 
-                        case FlipResult.VerticalFlipped:
+                        case FlipResult.FlipY:
                             ret = RectCorner.RightTop;
                             break;
 
-                        case FlipResult.HorizontalVerticalFlipped:
+                        case FlipResult.FlipXY:
                             ret = RectCorner.LeftTop;
                             break;
 
@@ -133,15 +133,15 @@ namespace minoTec.Utility
                 case RectCorner.LeftBottom:
                     switch (flip)
                     {
-                        case FlipResult.HorizontalFlipped:
+                        case FlipResult.FlipX:
                             ret = RectCorner.RightBottom;
                             break;
 
-                        case FlipResult.VerticalFlipped:
+                        case FlipResult.FlipY:
                             ret = RectCorner.LeftTop;
                             break;
 
-                        case FlipResult.HorizontalVerticalFlipped:
+                        case FlipResult.FlipXY:
                             ret = RectCorner.RightTop;
                             break;
 
@@ -165,17 +165,17 @@ namespace minoTec.Utility
         /// <returns></returns>
         public static FlipResult DetermineFlipResult(bool flipX = false, bool flipY = false)
         {
-            // Both flags set gives HorizontalVerticalFlipped, and the code never treats that as
+            // Both flags set gives FlipXY, and the code never treats that as
             // two separate results.
             FlipResult flip = FlipResult.None;
 
             if (flipX)
             {
-                flip = (!flipY) ? FlipResult.HorizontalFlipped : FlipResult.HorizontalVerticalFlipped;
+                flip = (!flipY) ? FlipResult.FlipX : FlipResult.FlipXY;
             }
             else if (flipY)
             {
-                flip = FlipResult.VerticalFlipped;
+                flip = FlipResult.FlipY;
             }
 
             return flip;
@@ -183,7 +183,7 @@ namespace minoTec.Utility
 
         /// <summary>
         /// A box counts as flipped on an axis only when its start is strictly past its end. For
-        /// example left 10 and right 4 gives HorizontalFlipped, and equal edges give no flip.
+        /// example left 10 and right 4 gives FlipX, and equal edges give no flip.
         /// </summary>
         public static FlipResult DetermineFlipResultForBox(double left, double top, double right, double bottom)
         {
@@ -265,7 +265,7 @@ namespace minoTec.Utility
 
         /// <summary>
         /// FlipAngle and FlipAngle2 differ only in that the horizontal and vertical formulas swap
-        /// places. They give the same result for HorizontalVerticalFlipped and None. Each result,
+        /// places. They give the same result for FlipXY and None. Each result,
         /// including None, passes through NormalizeRotation.
         /// </summary>
         public static double FlipAngle(double angle, FlipResult flip)
@@ -274,15 +274,15 @@ namespace minoTec.Utility
 
             switch (flip)
             {
-                case FlipResult.HorizontalFlipped:
+                case FlipResult.FlipX:
                     ret = HorizontalFlipAngle(angle);
                     break;
 
-                case FlipResult.VerticalFlipped:
+                case FlipResult.FlipY:
                     ret = VerticalFlipAngle(angle);
                     break;
 
-                case FlipResult.HorizontalVerticalFlipped:
+                case FlipResult.FlipXY:
                     ret = XYFlipAngle(angle);
                     break;
 
@@ -300,15 +300,15 @@ namespace minoTec.Utility
 
             switch (flip)
             {
-                case FlipResult.HorizontalFlipped:
+                case FlipResult.FlipX:
                     ret = HorizontalFlipAngle2(angle);
                     break;
 
-                case FlipResult.VerticalFlipped:
+                case FlipResult.FlipY:
                     ret = VerticalFlipAngle2(angle);
                     break;
 
-                case FlipResult.HorizontalVerticalFlipped:
+                case FlipResult.FlipXY:
                     ret = XYFlipAngle2(angle);
                     break;
 
@@ -332,51 +332,51 @@ namespace minoTec.Utility
 
             switch (flip)
             {
-                case FlipResult.HorizontalFlipped:
+                case FlipResult.FlipX:
                     switch (direction)
                     {
-                        case ArrowDirection.HorizontalRight:
-                            ret = ArrowDirection.HorizontalLeft;
+                        case ArrowDirection.Right:
+                            ret = ArrowDirection.Left;
                             break;
 
-                        case ArrowDirection.HorizontalLeft:
-                            ret = ArrowDirection.HorizontalRight;
+                        case ArrowDirection.Left:
+                            ret = ArrowDirection.Right;
                             break;
                     }
 
                     break;
 
-                case FlipResult.VerticalFlipped:
+                case FlipResult.FlipY:
                     switch (direction)
                     {
-                        case ArrowDirection.VerticalDown:
-                            ret = ArrowDirection.VerticalUp;
+                        case ArrowDirection.Down:
+                            ret = ArrowDirection.Up;
                             break;
 
-                        case ArrowDirection.VerticalUp:
-                            ret = ArrowDirection.VerticalDown;
+                        case ArrowDirection.Up:
+                            ret = ArrowDirection.Down;
                             break;
                     }
 
                     break;
 
-                case FlipResult.HorizontalVerticalFlipped:
+                case FlipResult.FlipXY:
                     switch (direction)
                     {
-                        case ArrowDirection.HorizontalRight:
-                            ret = ArrowDirection.HorizontalLeft;
+                        case ArrowDirection.Right:
+                            ret = ArrowDirection.Left;
                             break;
 
-                        case ArrowDirection.HorizontalLeft:
-                            ret = ArrowDirection.HorizontalRight;
+                        case ArrowDirection.Left:
+                            ret = ArrowDirection.Right;
                             break;
 
-                        case ArrowDirection.VerticalDown:
-                            ret = ArrowDirection.VerticalUp;
+                        case ArrowDirection.Down:
+                            ret = ArrowDirection.Up;
                             break;
 
-                        case ArrowDirection.VerticalUp:
-                            ret = ArrowDirection.VerticalDown;
+                        case ArrowDirection.Up:
+                            ret = ArrowDirection.Down;
                             break;
                     }
 
@@ -406,7 +406,7 @@ namespace minoTec.Utility
 
             switch (flip)
             {
-                case FlipResult.HorizontalFlipped:
+                case FlipResult.FlipX:
                     for (int i = 0; i < nCount; i++)
                     {
                         // left + width is the right edge, so x moves to right - (x - left).
@@ -418,7 +418,7 @@ namespace minoTec.Utility
 
                     break;
 
-                case FlipResult.VerticalFlipped:
+                case FlipResult.FlipY:
                     for (int i = 0; i < nCount; i++)
                     {
                         double x = pts[i].X;
@@ -429,7 +429,7 @@ namespace minoTec.Utility
 
                     break;
 
-                case FlipResult.HorizontalVerticalFlipped:
+                case FlipResult.FlipXY:
                     for (int i = 0; i < nCount; i++)
                     {
                         double x = left + width - pts[i].X;
@@ -472,7 +472,7 @@ namespace minoTec.Utility
 
             switch (flip)
             {
-                case FlipResult.HorizontalFlipped:
+                case FlipResult.FlipX:
                     for (int i = 0; i < nCount; i++)
                     {
                         // left + right - x mirrors across the box's vertical centre line. For
@@ -486,7 +486,7 @@ namespace minoTec.Utility
                     flipped = true;
                     break;
 
-                case FlipResult.VerticalFlipped:
+                case FlipResult.FlipY:
                     for (int i = 0; i < nCount; i++)
                     {
                         double x = pts[i].X;
@@ -498,7 +498,7 @@ namespace minoTec.Utility
                     flipped = true;
                     break;
 
-                case FlipResult.HorizontalVerticalFlipped:
+                case FlipResult.FlipXY:
                     for (int i = 0; i < nCount; i++)
                     {
                         double x = left + right - pts[i].X;
@@ -538,7 +538,7 @@ namespace minoTec.Utility
 
             switch (flip)
             {
-                case FlipResult.HorizontalFlipped:
+                case FlipResult.FlipX:
                     for (int i = 0; i < nCount; i++)
                     {
                         // For example, with centre 5, x = 2 becomes 8. Points on the centre line
@@ -552,7 +552,7 @@ namespace minoTec.Utility
                     flipped = true;
                     break;
 
-                case FlipResult.VerticalFlipped:
+                case FlipResult.FlipY:
                     for (int i = 0; i < nCount; i++)
                     {
                         double x = pts[i].X;
@@ -564,7 +564,7 @@ namespace minoTec.Utility
                     flipped = true;
                     break;
 
-                case FlipResult.HorizontalVerticalFlipped:
+                case FlipResult.FlipXY:
                     for (int i = 0; i < nCount; i++)
                     {
                         double x = centerX * 2 - pts[i].X;
@@ -595,54 +595,54 @@ namespace minoTec.Utility
                     ret = flipOperation;
                     break;
 
-                case FlipResult.HorizontalFlipped:
+                case FlipResult.FlipX:
                     switch (flipOperation)
                     {
-                        case FlipResult.HorizontalFlipped:
+                        case FlipResult.FlipX:
                             ret = FlipResult.None;
                             break;
 
-                        case FlipResult.VerticalFlipped:
-                            ret = FlipResult.HorizontalVerticalFlipped;
+                        case FlipResult.FlipY:
+                            ret = FlipResult.FlipXY;
                             break;
 
-                        case FlipResult.HorizontalVerticalFlipped:
-                            ret = FlipResult.VerticalFlipped;
+                        case FlipResult.FlipXY:
+                            ret = FlipResult.FlipY;
                             break;
                     }
 
                     break;
 
-                case FlipResult.VerticalFlipped:
+                case FlipResult.FlipY:
                     switch (flipOperation)
                     {
-                        case FlipResult.HorizontalFlipped:
-                            ret = FlipResult.HorizontalVerticalFlipped;
+                        case FlipResult.FlipX:
+                            ret = FlipResult.FlipXY;
                             break;
 
-                        case FlipResult.VerticalFlipped:
+                        case FlipResult.FlipY:
                             ret = FlipResult.None;
                             break;
 
-                        case FlipResult.HorizontalVerticalFlipped:
-                            ret = FlipResult.HorizontalFlipped;
+                        case FlipResult.FlipXY:
+                            ret = FlipResult.FlipX;
                             break;
                     }
 
                     break;
 
-                case FlipResult.HorizontalVerticalFlipped:
+                case FlipResult.FlipXY:
                     switch (flipOperation)
                     {
-                        case FlipResult.HorizontalFlipped:
-                            ret = FlipResult.VerticalFlipped;
+                        case FlipResult.FlipX:
+                            ret = FlipResult.FlipY;
                             break;
 
-                        case FlipResult.VerticalFlipped:
-                            ret = FlipResult.HorizontalFlipped;
+                        case FlipResult.FlipY:
+                            ret = FlipResult.FlipX;
                             break;
 
-                        case FlipResult.HorizontalVerticalFlipped:
+                        case FlipResult.FlipXY:
                             ret = FlipResult.None;
                             break;
                     }
@@ -670,19 +670,19 @@ namespace minoTec.Utility
 
             switch (flip)
             {
-                case FlipResult.HorizontalFlipped:
+                case FlipResult.FlipX:
                     double distBeforeFlip = pt.X - center.X;
                     pt = new PointF((float)(center.X - distBeforeFlip), pt.Y);
                     flipped = true;
                     break;
 
-                case FlipResult.VerticalFlipped:
+                case FlipResult.FlipY:
                     double distVBeforeFlip = pt.Y - center.Y;
                     pt = new PointF(pt.X, (float)(center.Y - distVBeforeFlip));
                     flipped = true;
                     break;
 
-                case FlipResult.HorizontalVerticalFlipped:
+                case FlipResult.FlipXY:
                     double distXBeforeFlip = pt.X - center.X;
                     double distYBeforeFlip = pt.Y - center.Y;
                     pt = new PointF((float)(center.X - distXBeforeFlip), (float)(center.Y - distYBeforeFlip));

@@ -1592,11 +1592,11 @@ namespace minoTec.Utility
         {
             switch (corner)
             {
-                case RectCorner.Left_Top:
+                case RectCorner.LeftTop:
                     return new PointF(r.Left, r.Top);
-                case RectCorner.Right_Top:
+                case RectCorner.RightTop:
                     return new PointF(r.Right, r.Top);
-                case RectCorner.Right_Bottom:
+                case RectCorner.RightBottom:
                     return new PointF(r.Right, r.Bottom);
                 default:        // left-bottom
                     return new PointF(r.Left, r.Bottom);

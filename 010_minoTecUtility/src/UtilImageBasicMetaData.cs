@@ -30,7 +30,7 @@ namespace minoTec.Utility
 		/// </summary>
 		private static ExifImageOrientation ReadOrientationInfo(Dictionary<int, PropertyItem> vItems)
 		{
-			ExifImageOrientation ret = ExifImageOrientation.UNKNOWN;
+			ExifImageOrientation ret = ExifImageOrientation.Unknown;
 			int nOrientationTag = 0x0112;
 			if(vItems.ContainsKey(nOrientationTag))
 			{
@@ -110,7 +110,7 @@ namespace minoTec.Utility
 		
 		private static NavigationDirection GetNavigationDirection(Dictionary<int, PropertyItem> vItems, int nTag)
 		{
-			NavigationDirection ret = NavigationDirection.UNKNOWN;
+			NavigationDirection ret = NavigationDirection.Unknown;
 			
 			if(vItems.ContainsKey(nTag))
 			{
@@ -142,12 +142,12 @@ namespace minoTec.Utility
 				                                                0x0001);
 				switch(nd)
 				{
-					case NavigationDirection.NORTH:
+					case NavigationDirection.North:
 						latitude = meter.GetValue();
 						bSet = true;
 						break;
 						
-					case NavigationDirection.SOUTH:
+					case NavigationDirection.South:
 						latitude = (-1) * meter.GetValue();
 						bSet = true;
 						break;
@@ -180,12 +180,12 @@ namespace minoTec.Utility
 				NavigationDirection nd = GetNavigationDirection(vItems, 0x0003);
 				switch(nd)
 				{
-					case NavigationDirection.EAST:
+					case NavigationDirection.East:
 						longitude = meter.GetValue();
 						bSet = true;
 						break;
 						
-					case NavigationDirection.WEST:
+					case NavigationDirection.West:
 						longitude = (-1) * meter.GetValue();
 						bSet = true;
 						break;

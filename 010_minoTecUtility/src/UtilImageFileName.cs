@@ -57,27 +57,27 @@ namespace minoTec.Utility
 			string ret = "";
 			switch(type)
 			{
-				case ImageType.BMP_TYPE:
+				case ImageType.Bmp:
 					ret =  ".bmp";
 					break;
 					
-				case ImageType.GIF_TYPE:
+				case ImageType.Gif:
 					ret =  ".gif";
 					break;
 					
-				case ImageType.JPG_TYPE:
+				case ImageType.Jpeg:
 					ret =  ".jpg";
 					break;
 					
-				case ImageType.PNG_TYPE:
+				case ImageType.Png:
 					ret =  ".png";
 					break;
 					
-				case ImageType.TIF_TYPE:
+				case ImageType.Tiff:
 					ret =  ".tif";
 					break;
 					
-				case ImageType.IPD_TYPE:
+				case ImageType.Ipdx:
 					ret =  ".ipdx";
 					break;
 			}

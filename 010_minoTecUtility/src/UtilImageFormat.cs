@@ -12,8 +12,8 @@ namespace minoTec.Utility
 		{
 			ImageType mt = UtilAppImage.GetImageType(file);
 			PixelFormat pf = PixelFormat.Format24bppRgb;
-			if(((mt == ImageType.BMP_TYPE)
-			    || (mt == ImageType.PNG_TYPE))
+			if(((mt == ImageType.Bmp)
+			    || (mt == ImageType.Png))
 			   && transparentBackground
 			   )
 			{

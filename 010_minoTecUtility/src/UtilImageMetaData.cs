@@ -32,7 +32,7 @@ namespace minoTec.Utility
 		
 		public static ExifImageOrientation ReadOrientationInfo(Bitmap bmp)
 		{
-			ExifImageOrientation ret = ExifImageOrientation.UNKNOWN;
+			ExifImageOrientation ret = ExifImageOrientation.Unknown;
 			int nOrientationTag = 0x0112;
 			PropertyItem pi = GetPropertyItem(bmp, nOrientationTag);
 			if(null != pi)

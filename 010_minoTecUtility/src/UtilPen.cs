@@ -47,7 +47,7 @@ namespace minoTec.Utility
         public static Pen CreatePen(SimpleColor cr, double width, string dash, double dashOffset,
             LineJoin lineJoin, bool startLineCap = false, bool endLineCap = false)
         {
-            Pen pen = new Pen(cr.SimpleColorToColor(), (float)width);
+            Pen pen = new Pen(UtilGeneralConversion.SimpleColorToColor(cr), (float)width);
             ConfigDashPattern(pen, dash, dashOffset);
             pen.LineJoin = lineJoin;
             SetLineCap(pen, startLineCap, endLineCap);
@@ -62,7 +62,7 @@ namespace minoTec.Utility
         /// <returns></returns>
         public static Pen CreatePen(SimpleColor cr, double width)
         {
-            return new Pen(cr.SimpleColorToColor(), (float)width);
+            return new Pen(UtilGeneralConversion.SimpleColorToColor(cr), (float)width);
         }
 
         /// <summary>

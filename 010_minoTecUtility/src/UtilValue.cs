@@ -84,22 +84,22 @@ namespace minoTec.Utility
             // Up direction is the start of rotation since the 0 degree correpsonds to Up
             if (DoubleValueIdentical(rotation, 0) || DoubleValueIdentical(rotation, 360))
             {
-                return RotationType.FromUp;
+                return RotationType.None;
             }
             else if (DoubleValueIdentical(rotation, 90))
             {
-                return RotationType.FromRight;
+                return RotationType.Rotate90;
             }
             else if (DoubleValueIdentical(rotation, 180))
             {
-                return RotationType.FromDown;
+                return RotationType.Rotate180;
             }
             else if (DoubleValueIdentical(rotation, 270))
             {
-                return RotationType.FromLeft;
+                return RotationType.Rotate270;
             }
                 
-            return RotationType.OtherRotation;
+            return RotationType.Arbitrary;
         }
 
         /// <summary>

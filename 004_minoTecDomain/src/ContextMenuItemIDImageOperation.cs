@@ -1,0 +1,61 @@
+namespace minoTec.Domain
+{
+    /// <summary>
+    /// Items of the image operation context menu, in menu order; DialogResources keys its items
+    /// (separators included) by these values cast to int.
+    /// </summary>
+    internal enum ContextMenuItemIDImageOperation
+    {
+        Finish,
+        Cancel,
+        Properties,
+        SaveDefault,
+        AddToToolbox,
+        AddAsWatermark,
+        FillWithCurImage,
+        SaveAsPicture,
+        Measurement,
+        Separator1,
+        LockAndUnlock,
+        Lock,
+        LockAll,
+        Unlock,
+        XFlip,
+        YFlip,
+        XYFlip,
+        Separator2,
+        Align,
+        AlignLeft,
+        AlignCenter,
+        AlignRight,
+        AlignTop,
+        AlignMiddle,
+        AlignBottom,
+        Sizing,
+        SizingSameWidth,
+        SizingSameHeight,
+        SizingSameSize,
+        Center,
+        CenterHorizontal,
+        CenterVertical,
+        Spacing,
+        SpacingEqalHorizontal,
+        SpacingEqalVertical,
+        SpacingNoHorizontal,
+        SpacingNoVertical,
+        Order,
+        OrderMoveForward,
+        OrderMoveBackward,
+        OrderMoveToFront,
+        OrderMoveToBack,
+        Grouping,
+        Group,
+        Ungroup,
+        Separator3,
+        View,
+        ViewGrid,
+        ViewGuideline,
+        ViewShapes,
+        ViewImage
+    }
+}

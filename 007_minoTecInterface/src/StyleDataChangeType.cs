@@ -1,0 +1,11 @@
+namespace minoTec.Interface
+{
+    /// <summary>
+    /// Which kind of style data has changed.
+    /// </summary>
+    public enum StyleDataChangeType
+    {
+        Unknown,
+        ArrowHead,
+    }
+}

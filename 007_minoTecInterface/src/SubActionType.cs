@@ -1,0 +1,23 @@
+namespace minoTec.Interface
+{
+    /// <summary>
+    /// The step of the current tool that mouse input is driving.
+    /// </summary>
+    public enum SubActionType
+    {
+        None,
+        Selection,
+        CreateMove,
+        MovePreview,
+        PanImage,
+        ZoomImage,
+        CustomTool,
+        FormatPainter,
+        DragToCopyImageRegion,
+        ImageLengthScaleValueDefine,
+        ImageDistanceMeasurement,
+        ImageAreaMeasurement,
+        ImagePixelsMeasurement,
+        ImageDPIMeasurement,
+    }
+}

@@ -1,0 +1,172 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Xml;
+using minoTec.Interface;
+using minoTec.Render;
+using Xunit;
+
+namespace minoTec.Tests
+{
+    /// <summary>
+    /// Rules of minoTec.Render that drawing, editing and project files rest on: shape geometry,
+    /// hit testing, what each shape type supports, and XML persistence (a shape saved and read
+    /// back is the same shape).
+    /// </summary>
+    public class RenderTests
+    {
+        #region persistence
+        private static T RoundTrip<T>(T shape) where T : IShape
+        {
+            XmlDocument doc = new XmlDocument();
+            XmlNode node = doc.AppendChild(doc.CreateElement("Shape"));
+            ShapePersister.SaveShape(node, shape);
+            return Assert.IsType<T>(ShapePersister.ReadShape(node));
+        }
+
+        [Fact]
+        public void BoxShapes_SavedAndRead_KeepTypeBoxAndShapeData()
+        {
+            ShapeRectangle rect = new ShapeRectangle { IsRounded = true, RoundCornerRadius = 0.25, Rotation = 30 };
+            rect.SetData(new RectangleF(10, 20, 100, 50));
+            ShapeRectangle rect2 = RoundTrip(rect);
+            Assert.Equal(rect.GetData(), rect2.GetData());
+            Assert.True(rect2.IsRounded);
+            Assert.Equal(0.25, rect2.RoundCornerRadius, 6);
+            Assert.Equal(30, rect2.Rotation, 6);
+
+            ShapeTrapezoid trapezoid = new ShapeTrapezoid { Box = new RectangleF(0, 0, 80, 40), SecondaryBaseOffset = 12 };
+            trapezoid.SetPrimaryBasePosition(PrimaryBasePosition.Top);
+            ShapeTrapezoid trapezoid2 = RoundTrip(trapezoid);
+            Assert.Equal(PrimaryBasePosition.Top, trapezoid2.PrimaryBasePosition);
+            Assert.Equal(12, trapezoid2.SecondaryBaseOffset, 6);
+            Assert.Equal(trapezoid.OutlinePoints, trapezoid2.OutlinePoints);
+
+            ShapeParallelogram parallelogram = new ShapeParallelogram { Box = new RectangleF(5, 5, 60, 30), SecondaryBaseOffset = 10 };
+            parallelogram.SetShearDirection(ShearDirection.Left2Right);
+            Assert.Equal(ShearDirection.Left2Right, RoundTrip(parallelogram).ShearDirection);
+
+            ShapeStar10Polygon star = new ShapeStar10Polygon { Box = new RectangleF(0, 0, 100, 100), MinorRadius = 0.5 };
+            ShapeStar10Polygon star2 = RoundTrip(star);
+            Assert.Equal(0.5, star2.MinorRadius, 6);
+            Assert.Equal(star.OutlinePoints, star2.OutlinePoints);
+        }
+
+        [Fact]
+        public void WrittenShapes_SavedAndRead_KeepTheirGeometry()
+        {
+            ShapeCalloutCloud cloud = new ShapeCalloutCloud();
+            cloud.SetBox(0, 0, 100, 60);
+            cloud.SetTip(30, 90);
+            ShapeCalloutCloud cloud2 = RoundTrip(cloud);
+            Assert.Equal(cloud.BodyBox, cloud2.BodyBox);
+            Assert.Equal(cloud.Tip, cloud2.Tip);
+            Assert.Equal(cloud.GetOvalTips(), cloud2.GetOvalTips());
+
+            ShapeCalloutBoxRoundRect callout = new ShapeCalloutBoxRoundRect();
+            callout.SetBox(0, 0, 100, 60);
+            callout.SetTip(150, 30);
+            ShapeCalloutBoxRoundRect callout2 = RoundTrip(callout);
+            Assert.True(callout2.IsRounded);
+            Assert.Equal(callout.Tip, callout2.Tip);
+
+            ShapeCardinalSpline spline = new ShapeCardinalSpline();
+            spline.AddPoint(new PointF(0, 0));
+            spline.AddPoint(new PointF(50, 40));
+            spline.AddPoint(new PointF(100, 0));
+            Assert.Equal(spline.Points, RoundTrip(spline).Points);
+
+            ShapeChevron chevron = new ShapeChevron(ArrowDirection.Up) { Box = new RectangleF(0, 0, 40, 80), HeadWidth = 0.25 };
+            ShapeChevron chevron2 = RoundTrip(chevron);
+            Assert.Equal(ArrowDirection.Up, chevron2.Direction);
+            Assert.Equal(chevron.OutlinePoints, chevron2.OutlinePoints);
+        }
+        #endregion
+
+        #region geometry
+        [Fact]
+        public void Chevron_TipTakesHeadWidthAndTailIsNotched()
+        {
+            ShapeChevron chevron = new ShapeChevron(ArrowDirection.Right) { Box = new RectangleF(0, 0, 100, 40), HeadWidth = 0.3 };
+            List<PointF> pts = chevron.OutlinePoints;
+            Assert.Equal(new PointF(70, 0), pts[1]);
+            Assert.Equal(new PointF(100, 20), pts[2]);
+            Assert.Equal(new PointF(30, 20), pts[5]);
+            Assert.Equal(100 * 40 * 0.7, chevron.CalcArea(), 6);
+        }
+
+        [Fact]
+        public void Parallelogram_FlipReversesShear()
+        {
+            ShapeParallelogram shape = new ShapeParallelogram { Box = new RectangleF(0, 0, 100, 50), SecondaryBaseOffset = 20 };
+            shape.SetShearDirection(ShearDirection.Left2Right);
+            Assert.Equal(new PointF(80, 0), shape.OutlinePoints[1]);
+            shape.XFlipShape();
+            Assert.Equal(ShearDirection.Right2Left, shape.ShearDirection);
+        }
+
+        [Fact]
+        public void GaussianFilter_KeepsFlatPlanesAndSpreadsSpikesEvenly()
+        {
+            GaussianFilter filter = new GaussianFilter();
+            Assert.False(filter.InitParameters(5, 5, 4));
+            Assert.True(filter.InitParameters(5, 5, 3));
+
+            byte[,] flat = new byte[5, 5];
+            for (int r = 0; r < 5; r++)
+                for (int c = 0; c < 5; c++)
+                    flat[r, c] = 100;
+            filter.ProcessData(flat);
+            Assert.Equal(100, flat[0, 0]);
+            Assert.Equal(100, flat[2, 2]);
+
+            byte[,] spike = new byte[5, 5];
+            spike[2, 2] = 255;
+            filter.ProcessData(spike, 0);
+            Assert.True(spike[2, 2] < 255 && spike[2, 2] > spike[2, 1]);
+            Assert.Equal(spike[2, 1], spike[2, 3]);
+            Assert.Equal(spike[1, 2], spike[3, 2]);
+            Assert.Equal(0, spike[0, 0]);
+        }
+        #endregion
+
+        #region hit testing and shape support
+        [Fact]
+        public void HitTests_FindPointsInsideAndNearOutlines()
+        {
+            List<PointF> square = new List<PointF> { new PointF(0, 0), new PointF(10, 0), new PointF(10, 10), new PointF(0, 10) };
+            Assert.True(HitTester.HitTestPolygon(square, new PointF(5, 5), 1));
+            Assert.False(HitTester.HitTestPolygon(square, new PointF(15, 5), 1));
+            Assert.True(HitTester.HitTestOval(new RectangleF(0, 0, 20, 10), new PointF(10, 5), 1));
+            Assert.False(HitTester.HitTestOval(new RectangleF(0, 0, 20, 10), new PointF(1, 1), 0));
+
+            ShapeCalloutCloud cloud = new ShapeCalloutCloud();
+            cloud.SetBox(0, 0, 100, 60);
+            cloud.SetTip(50, 30);
+            Assert.Empty(cloud.GetOvalTips());
+            cloud.SetTip(50, 120);
+            List<RectangleF> tips = cloud.GetOvalTips();
+            Assert.Equal(3, tips.Count);
+            Assert.True(tips[0].Width > tips[1].Width && tips[1].Width > tips[2].Width);
+            Assert.True(tips[2].Contains(new PointF(50, 120)));
+        }
+
+        [Fact]
+        public void ShapeTypeInfo_TellsWhatEachShapeSupports()
+        {
+            Assert.True(ShapeTypeInfo.SupportRotation(ShapeType.Rectangle));
+            Assert.False(ShapeTypeInfo.SupportRotation(ShapeType.ElbowLine));
+            Assert.False(ShapeTypeInfo.SupportFlip(new ShapeRectangularBlur()));
+            Assert.True(ShapeTypeInfo.IsLineShape(new ShapeLine()));
+            Assert.Equal(2, ShapeTypeInfo.GetMinRequiredVertexNumber(new ShapeCardinalSpline()));
+
+            ShapeGroup group = new ShapeGroup();
+            group.AddShape(new ShapeRectangularBlur());
+            group.AddShape(new ShapeLine());
+            Assert.True(ShapeTypeInfo.SupportFlip(group));
+            Assert.False(ShapeTypeInfo.SupportFillForShapeGroup(group));
+            ShapeSettingsType settings = ShapeTypeInfo.GetSupportedSettings(new List<IShape> { new ShapeLine(), new ShapeRectangle() });
+            Assert.Equal(ShapeSettingsType.Fill, settings & ShapeSettingsType.Fill);
+        }
+        #endregion
+    }
+}
