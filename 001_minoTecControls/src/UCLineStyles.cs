@@ -350,10 +350,10 @@ namespace minoTec.Controls
             ((ISupportInitialize)(this._gridItems)).BeginInit();
             this.SuspendLayout();
 
-            this._colSample.HeaderText = "Sample";
+            this._colSample.HeaderText = Properties.Resources.UCLineStyles_ColLine;
             this._colSample.DataPropertyName = "Data";
             this._colSample.ReadOnly = true;
-            this._colName.HeaderText = "Name";
+            this._colName.HeaderText = Properties.Resources.UCLineStyles_ColName;
             this._colName.DataPropertyName = "Name";
 
             this._gridItems.AutoGenerateColumns = false;

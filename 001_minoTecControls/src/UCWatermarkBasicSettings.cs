@@ -10,7 +10,8 @@ namespace minoTec.Controls
     /// <summary>
     /// Basic page of the watermark settings: the watermark shape's opacity, rotation and zoom,
     /// and a button that opens the shape property dialog for its text, font, fill and line. It
-    /// edits the WatermarkShapeInfo handed to SetDataReference in place.
+    /// edits the WatermarkShapeInfo handed to SetDataReference in place; its shape can also be
+    /// replaced by a copy of a shape of the current image.
     /// </summary>
     public class UCWatermarkBasicSettings : UserControl
     {
@@ -18,12 +19,15 @@ namespace minoTec.Controls
 
         WatermarkShapeInfo _data;
         PropertyDialogController _propertyDialogController;
+        IPicDocument _picDoc;
+        IDialogFactory _dialogFactory;
         bool _changedByCode;
 
         NumericUpDown _spinOpacity;
         NumericUpDown _spinRotation;
         NumericUpDown _spinZoom;
         Button _btnProperties;
+        Button _btnChooseShape;
 
         #endregion
 
@@ -49,6 +53,8 @@ namespace minoTec.Controls
             IStyleItemCollection lineArrowHeads,
             ILineStyleCollection lineStyles)
         {
+            _picDoc = picDoc;
+            _dialogFactory = dialogFactory;
             _propertyDialogController = new PropertyDialogController(shapeProvider, fileService, dialogFactory, picDoc,
                 gradients, dashCollections, specialCharSymbols, lineArrowHeads, lineStyles);
             // Watermark texts may hold variables (date, file name...), so the variable button is
@@ -83,6 +89,7 @@ namespace minoTec.Controls
                 _spinRotation.Enabled = hasData && _data.Shape != null;
                 _spinZoom.Enabled = hasData;
                 _btnProperties.Enabled = hasData && _data.Shape != null && _propertyDialogController != null;
+                _btnChooseShape.Enabled = hasData && _dialogFactory != null;
             }
             finally
             {
@@ -156,6 +163,44 @@ namespace minoTec.Controls
             }
         }
 
+        /// <summary>
+        /// Makes a copy of a shape the user picks among the current image's shapes the watermark's
+        /// shape; the watermark keeps its opacity and zoom.
+        /// </summary>
+        private void OnChooseShape_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (_data == null || _dialogFactory == null)
+                    return;
+                if (_picDoc == null || _picDoc.ActiveLayerShapeCount <= 0)
+                {
+                    UtilMsgBox.ShowWarningMsg(Properties.Resources.UCWatermarkBasicSettings_WarningNoShape);
+                    return;
+                }
+
+                using (Form dlg = _dialogFactory.CreateNewDialog("Dialog_ChooseShape"))
+                {
+                    (dlg as IChooseShape).Init(_picDoc.ActiveLayerShapes);
+                    if (dlg.ShowDialog(this) == DialogResult.OK)
+                    {
+                        IShape shape = (dlg as IChooseShape).GetSelectedShape();
+                        if (shape != null)
+                        {
+                            // The watermark owns its shape, so it gets a copy.
+                            _data.AssignShape(shape.Clone() as IShape);
+                            UpdateUI();
+                            FireEvent_DataChanged();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+
         private NumericUpDown AddSpin(string caption, int row, decimal min, decimal max)
         {
             Label lbl = new Label();
@@ -188,13 +233,21 @@ namespace minoTec.Controls
             _btnProperties.Click += OnProperties_Click;
             this.Controls.Add(_btnProperties);
 
-            _spinOpacity = AddSpin("Opacity (%):", 1, 0, 100);
-            _spinRotation = AddSpin("Rotation:", 2, -360, 360);
-            _spinZoom = AddSpin("Zoom (%):", 3, 10, 100);
+            _btnChooseShape = new Button();
+            _btnChooseShape.Text = "Use a Shape of the Image...";
+            _btnChooseShape.Location = new Point(8, 38);
+            _btnChooseShape.Size = new Size(172, 24);
+            _btnChooseShape.UseVisualStyleBackColor = true;
+            _btnChooseShape.Click += OnChooseShape_Click;
+            this.Controls.Add(_btnChooseShape);
+
+            _spinOpacity = AddSpin("Opacity (%):", 2, 0, 100);
+            _spinRotation = AddSpin("Rotation:", 3, -360, 360);
+            _spinZoom = AddSpin("Zoom (%):", 4, 10, 100);
 
             _changedByCode = false;
             this.Name = "UCWatermarkBasicSettings";
-            this.Size = new Size(200, 130);
+            this.Size = new Size(200, 160);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -1320,7 +1320,8 @@ namespace minoTec.Editor
         }
 
         /// <summary>
-        /// True only for a Selection action whose sub action is one of the creator-style tools. The
+        /// True only for a Selection action whose sub action is one of the measurement and scale
+        /// tools that ShapeCreatorFactory builds creators for. The
         /// sub action is read from the stored action info, not from the argument, so passing any
         /// other info only affects the null and action type checks.
         /// </summary>
@@ -1328,11 +1329,11 @@ namespace minoTec.Editor
         {
             SubActionType actionType = this._currentActionInfo.SubActionType;
             return (action != null && action.ActionType == ImageActionType.Select &&
-                (actionType== SubActionType.CreateMove ||
-                actionType  == SubActionType.PanImage ||
-                actionType  == SubActionType.ZoomImage ||
-                actionType  == SubActionType.CustomTool ||
-                actionType  == SubActionType.MovePreview));
+                (actionType== SubActionType.ImageLengthScaleValueDefine ||
+                actionType  == SubActionType.ImageDistanceMeasurement ||
+                actionType  == SubActionType.ImageAreaMeasurement ||
+                actionType  == SubActionType.ImagePixelsMeasurement ||
+                actionType  == SubActionType.ImageDPIMeasurement));
         }
 
         private void FireEvent_AskUpdateUICommandStatus()

@@ -7,11 +7,6 @@ namespace minoTec.Interface
     {
         None,
         Selection,
-        CreateMove,
-        MovePreview,
-        PanImage,
-        ZoomImage,
-        CustomTool,
         FormatPainter,
         DragToCopyImageRegion,
         ImageLengthScaleValueDefine,

@@ -1,0 +1,132 @@
+using System;
+using System.IO;
+using minoTec.Domain;
+using minoTec.Interface;
+using Xunit;
+
+namespace minoTec.Tests
+{
+    public class DomainTests
+    {
+        #region AppSettings
+
+        [Fact]
+        public void AppSettings_SavedToFile_ReadsBackTheSameValues()
+        {
+            var settings = new AppSettings();
+            settings.NewImageSettings.ImageWidth = 1024;
+            settings.NewImageSettings.ImageHeight = 300;
+            settings.NewImageSettings.DefaultFolder = "pictures";
+            settings.NewImageSettings.BackgroundColor.SetColor(0, 10, 20, 30);
+            settings.ShapeAsPictureSettings.DefaultImageType = ImageType.Jpeg;
+
+            string file = Path.GetTempFileName();
+            try
+            {
+                AppSettingsPersister.SaveSettingsToFile(file, settings);
+                var read = new AppSettings();
+                AppSettingsPersister.ReadSettingsFromFile(file, read);
+
+                Assert.Equal(1024, read.NewImageSettings.ImageWidth);
+                Assert.Equal(300, read.NewImageSettings.ImageHeight);
+                Assert.Equal("pictures", read.NewImageSettings.DefaultFolder);
+                Assert.True(read.NewImageSettings.IsTransparentBackground);
+                Assert.Equal(ImageType.Jpeg, read.ShapeAsPictureSettings.DefaultImageType);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AppSettings_ReadFromBrokenFile_Throws()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(file, "<AppSettings>");
+                Assert.ThrowsAny<Exception>(() => AppSettingsPersister.ReadSettingsFromFile(file, new AppSettings()));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        #endregion
+
+        #region Command line
+
+        [Fact]
+        public void CommandLine_SwitchesAreParsed_AndABareArgumentIsTheFileToOpen()
+        {
+            var cmd = CmdLineParametersObject.GetInstance();
+
+            cmd.UpdateParametersWithArguments(new[] { "-Open", "a.png", "-SplashScreen", "False" });
+            Assert.True(cmd.HasOpenFileCommand);
+            Assert.Equal("a.png", cmd.OpenFileName);
+            Assert.False(cmd.ShouldShowSplashScreen);
+
+            cmd.UpdateParametersWithArguments(new[] { "b.png" });
+            Assert.Equal("b.png", cmd.OpenFileName);
+            Assert.True(cmd.ShouldShowSplashScreen);
+
+            cmd.UpdateParametersWithArguments(new string[0]);
+            Assert.False(cmd.HasOpenFileCommand);
+        }
+
+        #endregion
+
+        #region New image file names
+
+        [Fact]
+        public void NewImageFileName_IsPrefixAutoNumberAndExtension_CountingUp()
+        {
+            var format = new ImageFileNameFormat();
+            format.Prefix = "Shot";
+            format.AutoFileNameType = AutoFileNameType.AutoNumber;
+            format.NumberWithLeadingZeros = true;
+            format.AutoNumberDigits = 3;
+            format.ImageType = ImageType.Png;
+
+            Assert.Equal("Shot000.png", NewImageFileNameCreator.ConstructImageFileName(format));
+            Assert.Equal("Shot001.png", NewImageFileNameCreator.ConstructImageFileName(format));
+        }
+
+        [Fact]
+        public void NewImageFileName_GoesIntoTheDefaultFolder_UntilAFileIsSavedElsewhere()
+        {
+            var newImage = new NewImageSettings();
+            newImage.DefaultFolder = Path.Combine(Path.GetTempPath(), "defaultFolder");
+            NewImageFileNameCreator.Init(newImage, new ScreenCaptureSettings());
+
+            Assert.Equal(newImage.DefaultFolder, Path.GetDirectoryName(NewImageFileNameCreator.GenerateNewFileName()));
+
+            string other = Path.Combine(Path.GetTempPath(), "other");
+            NewImageFileNameCreator.UpdateCurrentNewFileFolder(Path.Combine(other, "x.png"));
+            Assert.Equal(other, Path.GetDirectoryName(NewImageFileNameCreator.GenerateNewFileName()));
+
+            newImage.DefaultFolder = Path.Combine(Path.GetTempPath(), "changed");
+            NewImageFileNameCreator.CheckNewImageDefaultFolderChange();
+            Assert.Equal(newImage.DefaultFolder, Path.GetDirectoryName(NewImageFileNameCreator.GenerateNewFileName()));
+        }
+
+        #endregion
+
+        #region Office
+
+        [Fact]
+        public void Office_WithoutCom_IsReportedAbsent()
+        {
+            // Under Mono no Office program is registered, so the send commands stay disabled.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                Assert.False(OfficeHelper.IsWordAvailable);
+                Assert.False(OfficeHelper.IsOutlookAvailable);
+            }
+        }
+
+        #endregion
+    }
+}
