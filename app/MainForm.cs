@@ -99,6 +99,10 @@ namespace minoTec
             }
             foreach (KeyValuePair<UICommandID, CommandDef> command in _controller.GetCommands())
             {
+                if (command.Key == UICommandID.FileExit)
+                {
+                    continue;
+                }
                 int group = groups.Length - 1;
                 while (group > 0 && command.Key < s_menuGroups[group].Value)
                 {
@@ -110,7 +114,9 @@ namespace minoTec
                 groups[group].DropDownItems.Add(item);
                 _menuItems[id] = item;
             }
-            groups[0].DropDownItems.Insert(groups[0].DropDownItems.IndexOf(_menuItems[UICommandID.FileExit]), _recentFilesMenu);
+            groups[0].DropDownItems.Add(_recentFilesMenu);
+            groups[0].DropDownItems.Add(new ToolStripSeparator());
+            groups[0].DropDownItems.Add(CommandText(UICommandID.FileExit), null, (s, e) => Close());
             _menu.Items.AddRange(groups);
             FillRecentFiles();
             UpdateShortcuts();
@@ -133,11 +139,6 @@ namespace minoTec
 
         private void RunCommand(UICommandID id)
         {
-            if (id == UICommandID.FileExit)
-            {
-                Close();
-                return;
-            }
             _controller.DoAction(id);
         }
 

@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using minoTec.Domain;
 using minoTec.Interface;
 using Xunit;
@@ -110,6 +112,60 @@ namespace minoTec.Tests
             newImage.DefaultFolder = Path.Combine(Path.GetTempPath(), "changed");
             NewImageFileNameCreator.CheckNewImageDefaultFolderChange();
             Assert.Equal(newImage.DefaultFolder, Path.GetDirectoryName(NewImageFileNameCreator.GenerateNewFileName()));
+        }
+
+        #endregion
+
+        #region Command enabling
+
+        /// <summary>
+        /// The smallest owner a DomainController accepts: a form with the five main controls.
+        /// </summary>
+        private class HostForm : Form, IMainForm
+        {
+            public readonly MainImageControl Image = new MainImageControl();
+            public readonly MainToolbarControl Toolbar = new MainToolbarControl();
+            public readonly MainToolboxControl Toolbox = new MainToolboxControl();
+            public readonly MainPropertyControl Property = new MainPropertyControl();
+            public readonly MainStatusBarControl StatusBar = new MainStatusBarControl();
+
+            public HostForm()
+            {
+                Controls.AddRange(new Control[] { Image, Toolbar, Toolbox, Property, StatusBar });
+            }
+
+            public void ShowException(Exception ex) { throw ex; }
+            public void ShowErrorMessage(string msg) { throw new Exception(msg); }
+            public void ShowNotifyBalloon(string msg, ToolTipIcon iconType) { }
+            public void ShowInfoBalloon(string msg) { }
+            public void ApplyLayoutToMainWindow() { }
+            public void OnLoadingCompleted() { }
+        }
+
+        [Fact]
+        public void Commands_FollowTheOpenImage_AndOfficeSendsStayOffWithoutOffice()
+        {
+            using (var form = new HostForm())
+            using (var domain = new DomainController(form, form.Image, form.Toolbar, form.Toolbox, form.Property, form.StatusBar))
+            {
+                domain.InitUIControls();
+                domain.UpdateControlStatus();
+                var commands = domain.GetCommands();
+                Assert.True(commands[UICommandID.FileNew].IsEnabled);
+                Assert.False(commands[UICommandID.FileSave].IsEnabled);
+                Assert.False(commands[UICommandID.ImageInfo].IsEnabled);
+
+                var png = new MemoryStream();
+                new Bitmap(40, 30).Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                Assert.True(domain.LoadImage(new Bitmap(png), png, "test"));
+                domain.UpdateControlStatus();
+                Assert.True(commands[UICommandID.FileClose].IsEnabled);
+                // A new, never saved image can be saved unchanged, but has no file to describe.
+                Assert.True(commands[UICommandID.FileSave].IsEnabled);
+                Assert.False(commands[UICommandID.ImageInfo].IsEnabled);
+                Assert.False(commands[UICommandID.EditUndo].IsEnabled);
+                Assert.Equal(OfficeHelper.IsWordAvailable, commands[UICommandID.FileSendWord].IsEnabled);
+            }
         }
 
         #endregion

@@ -20,6 +20,8 @@ namespace minoTec.Tests
         [InlineData("Render")]
         [InlineData("Document")]
         [InlineData("Editor")]
+        [InlineData("Controls")]
+        [InlineData("Domain")]
         public void PropertiesResources_EveryDeclaredEntryLoads(string part)
         {
             Assembly assembly = Assembly.Load("minoTec." + part);
@@ -33,6 +35,19 @@ namespace minoTec.Tests
             {
                 object value = entry.GetValue(null);
                 Assert.True(value != null && !"".Equals(value), part + ": " + entry.Name);
+                if (value is byte[] cursor)
+                {
+                    new System.Windows.Forms.Cursor(new MemoryStream(cursor)).Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void EditSettingsGrid_ReadsItsLabelsFromTheDomainResources()
+        {
+            foreach (System.ComponentModel.PropertyDescriptor property in System.ComponentModel.TypeDescriptor.GetProperties(typeof(minoTec.Domain.CustomEditSettings)))
+            {
+                Assert.DoesNotContain("[[", property.DisplayName + property.Description + property.Category);
             }
         }
 

@@ -3569,7 +3569,7 @@ namespace minoTec.Domain
                     res = true;
                 }
             }
-            return true;
+            return res;
         }
 
         /// <summary>

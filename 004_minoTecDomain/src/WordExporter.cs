@@ -106,9 +106,11 @@ namespace minoTec.Domain
 
             SetPageOrientation(_wordDoc, data, settings.PageOrientation);
 
+            // Image, then the text under it in a paragraph of its own
             Range range = _wordDoc.Content;
             Paragraph p = AddImageToLastParagraph(range, data.FileName);
-            Paragraph pText = AddImageTextToParagraph(range, data, settings, true);
+            range.InsertParagraphAfter();
+            Paragraph pText = AddImageTextToParagraph(range, data, settings);
             MoveCursorToParagraphEnd(pText ?? p);
 
             ActivateDocument(_wordDoc);

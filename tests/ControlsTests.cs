@@ -1,0 +1,111 @@
+using System.Collections.Generic;
+using System.Drawing;
+using minoTec.Controls;
+using minoTec.Interface;
+using Xunit;
+
+namespace minoTec.Tests
+{
+    /// <summary>
+    /// The settings controls hand back what they were given: what the property dialog reads back
+    /// from a panel's controls after SetData is what it writes into the shapes.
+    /// </summary>
+    public class ControlsTests
+    {
+        [Theory]
+        [InlineData(FillType.None)]
+        [InlineData(FillType.Color)]
+        [InlineData(FillType.Gradient)]
+        public void Fill_ReadBackAsSet(FillType type)
+        {
+            using (var uc = new UCFillSettings())
+            {
+                var data = new FillSettings();
+                data.FillType = type;
+                data.Color = new SimpleColor(200, 10, 20, 30);
+                uc.SetData(data);
+
+                var back = new FillSettings();
+                uc.GetData(back);   // read back from the controls
+                Assert.Equal(type, back.FillType);
+                Assert.Equal(data.Color, back.Color);
+            }
+        }
+
+        [Fact]
+        public void Line_ReadBackAsSet()
+        {
+            using (var uc = new UCLineSettings())
+            {
+                var data = new OutlineSettings();
+                data.OutlineType = OutlineType.Color;
+                data.Thickness = 7;
+                data.DashPattern = "3 1";
+                data.Color = new SimpleColor(1, 2, 3);
+                data.StartRoundCap = true;
+                data.EndArrow.IncreaseRate = 50;
+                data.EndArrow.EndPointOffset = 3;
+                uc.SetData(data);
+
+                var back = new OutlineSettings();
+                uc.GetData(back);   // read back from the controls
+                Assert.Equal(7, back.Thickness);
+                Assert.Equal("3 1", back.DashPattern);
+                Assert.Equal(data.Color, back.Color);
+                Assert.True(back.StartRoundCap);
+                Assert.Equal(50, back.EndArrow.IncreaseRate);
+                Assert.Equal(3, back.EndArrow.EndPointOffset);
+                Assert.Equal(OutlineType.Color, back.OutlineType);
+            }
+        }
+
+        [Fact]
+        public void Font_ReadBackAsSet()
+        {
+            using (var uc = new UCFontSettings())
+            {
+                var data = new FontSettings();
+                data.Name = "Arial";
+                data.Size = 17;
+                data.FontStyle = FontStyle.Bold | FontStyle.Italic;
+                data.Color = new SimpleColor(9, 8, 7);
+                uc.UpdateData(data);
+
+                var back = new FontSettings();
+                uc.GetSettingsData(back);
+                Assert.Equal("Arial", back.Name);
+                Assert.Equal(17f, back.Size);
+                Assert.Equal(FontStyle.Bold | FontStyle.Italic, back.FontStyle);
+                Assert.Equal(data.Color, back.Color);
+            }
+        }
+
+        [Fact]
+        public void Gradient_ReadBackAsSet()
+        {
+            using (var uc = new UCGradientColor())
+            {
+                var data = new GradientSettings();
+                data.GradientType = GradientType.Radial;
+                data.Angle = 30;
+                data.StartingColor = new SimpleColor(10, 20, 30);
+                var stop = new GradientColorStop();
+                stop.Position = 0.25;
+                stop.Color = new SimpleColor(255, 0, 0);
+                data.GradientStops.Add(stop);
+                uc.SetData(data);
+                stop.Position = 0.5;   // the control keeps its own copy
+
+                var back = new GradientSettings();
+                uc.GetData(back);
+                Assert.Equal(GradientType.Radial, back.GradientType);
+                Assert.Equal(30, back.Angle);
+                Assert.Equal(data.StartingColor, back.StartingColor);
+                Assert.Single(back.GradientStops);
+                Assert.Equal(0.25, back.GradientStops[0].Position);
+                Assert.Equal(new SimpleColor(255, 0, 0), back.GradientStops[0].Color);
+            }
+        }
+
+    }
+}
