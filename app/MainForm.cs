@@ -84,6 +84,7 @@ namespace minoTec
             ApplyLayoutToMainWindow();
 
             _settingsLoader = new AsynSettingsLoader(this);
+            AppService.Init(this, _controller);
         }
 
         #endregion
@@ -195,6 +196,7 @@ namespace minoTec
         {
             base.OnShown(e);
             SplashScreenController.CloseSplashScreen();
+            AppService.RegisterHotkeys();
             _settingsLoader.StartLoadSettings();
             if (!string.IsNullOrEmpty(_fileToOpen))
             {
@@ -211,7 +213,14 @@ namespace minoTec
                 return;
             }
             _settingsLoader.Stop();
+            AppService.UnregisterHotkeys();
             _controller.SaveLayout();
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            AppService.TryHandleHotkeys(ref m);
+            base.WndProc(ref m);
         }
 
         protected override void Dispose(bool disposing)
