@@ -152,7 +152,6 @@ namespace minoTec
                 {
                     item.Enabled = command.Value.IsEnabled;
                     item.Checked = command.Value.IsCheckable && command.Value.IsChecked;
-                    item.Visible = command.Value.Visible;
                 }
             }
         }

@@ -38,7 +38,8 @@ namespace minoTec.Tests
                 Assert.True(picBox.HasImageOpened);
                 Assert.Equal(new Size(48, 32), picBox.ImageSize);
                 Assert.Contains(Path.GetFileName(file), form.Text);
-                Assert.NotEmpty(form.MainMenuStrip.Items);
+                var file0 = (ToolStripMenuItem)form.MainMenuStrip.Items[0];
+                Assert.Contains(file0.DropDownItems.Cast<ToolStripItem>(), item => item.Text == "Open" && item.Available && item.Enabled);
             }
             File.Delete(file);
         }

@@ -2,11 +2,11 @@ namespace minoTec.Interface
 {
     /// <summary>
     /// Block of Unicode characters the special-symbol chooser offers (this program's own grouping,
-    /// not System.Globalization.UnicodeCategory). All stands for every block together.
+    /// not System.Globalization.UnicodeCategory). All stands for every block together. Latin1
+    /// is 0: the chooser's subset list starts with it and selects item 0 by default.
     /// </summary>
     public enum UnicodeCategory
     {
-        All,
         Latin1,
         LatinExtendedA,
         LatinExtendedB,
@@ -20,5 +20,6 @@ namespace minoTec.Interface
         BoxDrawing,
         MiscellaneousSymbols,
         Dingbats,
+        All,
     }
 }

@@ -188,7 +188,6 @@ namespace minoTec.Utility
 		public void ArrangeLayout()
 		{
 			_crPaletteTheme.UpdateLayout();
-			this.Width = _crPaletteTheme.PreferredWidth;
 			
 			bool	bShowStandard = this.IsStandardColorPanelVisible;
 			// The recent panel is shown only when at least one recent colour exists.
@@ -202,7 +201,13 @@ namespace minoTec.Utility
             int		paletteHeightTheme = _panelThemeTitle.Height + _crPaletteTheme.PreferredHeight;
             
             int		panelBasicsTotalHeight = listTop + paletteHeightTheme + paletteHeightStandard + paletteHeightRecent;
-			this.Height = panelBasicsTotalHeight;
+			// The size is pinned through Minimum/MaximumSize: a host that sizes the picker to its
+			// preferred size (a drop-down menu under Mono) would otherwise undo it.
+			Size size = new Size(_crPaletteTheme.PreferredWidth, panelBasicsTotalHeight);
+			this.MaximumSize = Size.Empty;
+			this.MinimumSize = size;
+			this.MaximumSize = size;
+			this.Size = size;
 		}
 			
 		/// <summary>

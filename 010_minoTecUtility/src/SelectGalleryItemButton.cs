@@ -114,8 +114,15 @@ namespace minoTec.Utility
             _menu.Items.Clear();
             int width = _ucPicker.PreferedWidth;
             int height = _ucPicker.PreferedHeight;
-            _ucPicker.MinimumSize = new Size(width, height);
-            _ucPicker.Size = new Size(width, height);
+            // The size is pinned through Minimum/MaximumSize, as a host that sizes the picker to
+            // its preferred size (a drop-down menu under Mono) would otherwise change it.
+            Size size = new Size(width, height);
+            _ucPicker.MaximumSize = Size.Empty;
+            _ucPicker.MinimumSize = size;
+            _ucPicker.MaximumSize = size;
+            _ucPicker.Size = size;
+            _host.AutoSize = false;
+            _host.Size = size;
             _host.Margin = new Padding(0, 0, 0, _contentBottomPadding);
             _menu.Items.Add(_host);
 

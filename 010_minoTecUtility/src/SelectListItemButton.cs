@@ -146,7 +146,11 @@ namespace minoTec.Utility
             int preferedHeight = _ucPicker.PreferedHeight;
             // MinimumSize is set to the preferred size so the host cannot shrink the picker below
             // what its content needs.
+            // MaximumSize pins it as well: a host that sizes the picker to its preferred size (a
+            // drop-down menu under Mono) would otherwise grow it past the menu and cut it off.
+            _ucPicker.MaximumSize = Size.Empty;
             _ucPicker.MinimumSize = new Size(_ucPicker.PreferedWidth, preferedHeight);
+            _ucPicker.MaximumSize = _ucPicker.MinimumSize;
             _ucPicker.Height = preferedHeight;
             _menu.Items.Add(_host);
 
