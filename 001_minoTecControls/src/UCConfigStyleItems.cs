@@ -563,7 +563,8 @@ namespace minoTec.Controls
 
         void _gridItems_SelectionChanged(object sender, EventArgs e)
         {
-            if (_changedByCode)
+            // Mono's grid raises SelectionChanged while the form is disposed.
+            if (_changedByCode || Disposing || IsDisposed)
             {
                 return;
             }

@@ -48,7 +48,11 @@ namespace minoTec.Domain
         {
             var hResolution = imgSrc.HorizontalResolution;
             var vResolution = imgSrc.VerticalResolution;
-            bmp.SetResolution(hResolution, vResolution);
+            // A bitmap made in memory may carry no DPI (0), which SetResolution refuses.
+            if (hResolution > 0 && vResolution > 0)
+            {
+                bmp.SetResolution(hResolution, vResolution);
+            }
         }
 
         private Bitmap GetBitmapFromControl()

@@ -48,7 +48,8 @@ namespace minoTec.Editor
             string strShapesContent = PersistHelper.PersistShapesToString(shapeList);
 
             // for bitmap type
-            using (Bitmap shapeBitmap = _bitmapCreator.CreateBitmapFromShapes(shapeList, ImageType.Bmp))
+            // Not disposed: the clipboard keeps the bitmap and may render it later (Mono's X11 clipboard does).
+            Bitmap shapeBitmap = _bitmapCreator.CreateBitmapFromShapes(shapeList, ImageType.Bmp);
             {
                 // The shapes go on the clipboard both as custom text data and as a bitmap, so
                 // other applications can paste a picture.
@@ -71,7 +72,8 @@ namespace minoTec.Editor
             string strShapesContent = PersistHelper.PersistShapesToString(shapeList);
 
             // for bitmap type
-            using (Bitmap shapeBitmap = _bitmapCreator.CreateBitmapFromShapes(shapeList, ImageType.Bmp))
+            // Not disposed: the clipboard keeps the bitmap and may render it later (Mono's X11 clipboard does).
+            Bitmap shapeBitmap = _bitmapCreator.CreateBitmapFromShapes(shapeList, ImageType.Bmp);
             {
                 UtilClipBoard.CopyCustomDataClipboard("minoTec_ShapesData", strShapesContent, shapeBitmap);
             }

@@ -113,7 +113,10 @@ namespace minoTec.Utility
             Clipboard.Clear();
             if (bmp != null)
             {
-                Clipboard.SetImage( bmp );
+                // The clipboard gets its own copy: callers dispose bmp right after this call, and a
+                // clipboard that renders the image only when it is read (Mono's) would read a
+                // disposed bitmap.
+                Clipboard.SetImage( (Bitmap)bmp.Clone() );
             }
         }
                 
