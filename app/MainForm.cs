@@ -140,7 +140,15 @@ namespace minoTec
 
         private void RunCommand(UICommandID id)
         {
-            _controller.DoAction(id);
+            // As the toolbar's buttons do: a failing command is shown, not left to crash the form.
+            try
+            {
+                _controller.DoAction(id);
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
         }
 
         private void UpdateMenuStatus()
