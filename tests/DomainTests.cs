@@ -184,5 +184,17 @@ namespace minoTec.Tests
         }
 
         #endregion
+
+        #region Export folder
+
+        [Fact]
+        public void ExportFolder_NewImageWithBareName_IsMyPictures()
+        {
+            var manager = new ImageProjectManager(new CommonExportImageSettings());
+            manager.SetImageFile("Image4.ipdx", true);   // a new image before it is saved
+            Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), manager.ActualExportImageFolder);
+        }
+
+        #endregion
     }
 }

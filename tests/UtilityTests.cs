@@ -107,6 +107,27 @@ namespace minoTec.Tests
         }
         #endregion
 
+        #region pixels
+        [Fact]
+        public void RegionPixels_ReadAndWrittenInPlace_RestOfBitmapUntouched()
+        {
+            using (var bmp = new Bitmap(100, 100, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
+            using (var copy = new Bitmap(100, 100, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
+            {
+                using (Graphics g = Graphics.FromImage(bmp)) { g.Clear(Color.White); g.FillRectangle(Brushes.Red, 50, 50, 30, 30); }
+                using (Graphics g = Graphics.FromImage(copy)) { g.Clear(Color.White); }
+                var region = new Rectangle(50, 50, 30, 30);
+
+                byte[] pixels = UtilBitmap.GetBitmapPixelsArray(bmp, region);
+                UtilBitmap.SetBitmapPixels(copy, region, pixels);
+
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(5, 5).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), copy.GetPixel(5, 5).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), copy.GetPixel(55, 55).ToArgb());
+            }
+        }
+        #endregion
+
         #region paths
         [Fact]
         public void TrailingSeparator_AddedOnceAndRemovedOnce()

@@ -285,7 +285,8 @@ namespace minoTec.Domain
 
       if (string.IsNullOrEmpty(_commonExportSettings.ExportFolder))
       {
-        if (string.IsNullOrEmpty(_fileDesc.Path))
+        // A new image's bare name ("Image4.ipdx") has no folder either.
+        if (string.IsNullOrEmpty(_fileDesc.Path) || string.IsNullOrEmpty(Path.GetDirectoryName(_fileDesc.Path)))
         {
           _exportImageFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
         }

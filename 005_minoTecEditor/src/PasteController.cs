@@ -88,8 +88,8 @@ namespace minoTec.Editor
         {
             IShape tempShape = null;
             List<IShape> shapesList = new List<IShape>();
-            // When nothing usable is found, an empty list is returned; the Shape, PlainText and
-            // Image cases can add a null entry.
+            // When nothing usable is found, an empty list is returned; a shape the Shape, PlainText
+            // or Image case cannot make (e.g. no image readable from the clipboard) is left out.
             switch (GetClipboardDataType())
             {
                 case ClipboardDataType.Shapes:
@@ -130,6 +130,7 @@ namespace minoTec.Editor
                     break;
             }
 
+            shapesList.RemoveAll(shape => shape == null);
             return shapesList;
         }
 

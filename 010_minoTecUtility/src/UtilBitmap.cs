@@ -165,6 +165,16 @@ namespace minoTec.Utility
                 return null;
             }
 
+            // libgdiplus (Mono) writes a locked sub-rectangle back at the bitmap's origin on
+            // UnlockBits, even a read-only one, so a region is read from a copy of it.
+            if (rect.Location != Point.Empty)
+            {
+                using (Bitmap part = bmp.Clone(rect, bmp.PixelFormat))
+                {
+                    return GetBitmapPixelsArray(part, new Rectangle(Point.Empty, rect.Size));
+                }
+            }
+
             int nRowBytes = UtilPixelFormat.CalcBytesForImageRow(bmp.PixelFormat, rect.Width);
             int nBufSize = UtilPixelFormat.CalcBytesForImageBlock(bmp.PixelFormat, rect.Width, rect.Height);
 
@@ -222,8 +232,19 @@ namespace minoTec.Utility
                 return;
             }
 
-            BitmapData bmd = bmp.LockBits(rect, ImageLockMode.WriteOnly, bmp.PixelFormat);
+            // libgdiplus (Mono) also writes a locked sub-rectangle back at the bitmap's origin, so
+            // a region inside the bitmap is written through a lock of the whole bitmap, starting
+            // at the region's place in it.
+            int bitsPerPixel = Image.GetPixelFormatSize(bmp.PixelFormat);
+            bool lockWhole = rect.Location != Point.Empty && bitsPerPixel >= 8
+                && rect.Right <= bmp.Width && rect.Bottom <= bmp.Height;
+            Rectangle rectLock = lockWhole ? new Rectangle(0, 0, bmp.Width, bmp.Height) : rect;
+            BitmapData bmd = bmp.LockBits(rectLock, lockWhole ? ImageLockMode.ReadWrite : ImageLockMode.WriteOnly, bmp.PixelFormat);
             IntPtr p = bmd.Scan0;
+            if (lockWhole)
+            {
+                p = UtilPointer.Add(p, rect.Y * bmd.Stride + rect.X * (bitsPerPixel / 8));
+            }
             int nPixelPerRow = rect.Width;
             int nRows = rect.Height;
 
