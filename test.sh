@@ -4,5 +4,6 @@
 set -eu
 cd "$(dirname "$0")"
 dotnet build minoTec.sln -nologo -v q -clp:ErrorsOnly
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
+runner=$(ls "$packages"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Debug/net48/minoTec.Tests.dll -parallel none -noappdomain "$@"
