@@ -64,10 +64,10 @@ namespace minoTec.Controls
             _changedByCode = true;
             try
             {
-                SetSpinValue(_spinLeft, _data.Left);
-                SetSpinValue(_spinTop, _data.Top);
-                SetSpinValue(_spinRight, _data.Right);
-                SetSpinValue(_spinBottom, _data.Bottom);
+                UtilUI.SetValueInRange(_spinLeft, (decimal)_data.Left);
+                UtilUI.SetValueInRange(_spinTop, (decimal)_data.Top);
+                UtilUI.SetValueInRange(_spinRight, (decimal)_data.Right);
+                UtilUI.SetValueInRange(_spinBottom, (decimal)_data.Bottom);
             }
             finally
             {
@@ -78,14 +78,6 @@ namespace minoTec.Controls
         private void CollectDataFromUI()
         {
             _data.Set((float)_spinLeft.Value, (float)_spinTop.Value, (float)_spinRight.Value, (float)_spinBottom.Value);
-        }
-
-        private static void SetSpinValue(NumericUpDown spin, float value)
-        {
-            decimal v = (decimal)value;
-            if (v < spin.Minimum) v = spin.Minimum;
-            if (v > spin.Maximum) v = spin.Maximum;
-            spin.Value = v;
         }
 
         private void OnDataChanged(object sender, EventArgs e)

@@ -81,9 +81,9 @@ namespace minoTec.Controls
                 if (hasData)
                 {
                     // Opacity is shown in percent of the 0..255 alpha.
-                    SetSpinValue(_spinOpacity, Math.Round(_data.Alpha * 100.0 / 255.0));
-                    SetSpinValue(_spinRotation, _data.Rotation);
-                    SetSpinValue(_spinZoom, Math.Round(_data.ZoomFactor * 100.0));
+                    UtilUI.SetValueInRange(_spinOpacity, (decimal)Math.Round(_data.Alpha * 100.0 / 255.0));
+                    UtilUI.SetValueInRange(_spinRotation, (decimal)_data.Rotation);
+                    UtilUI.SetValueInRange(_spinZoom, (decimal)Math.Round(_data.ZoomFactor * 100.0));
                 }
                 _spinOpacity.Enabled = hasData;
                 _spinRotation.Enabled = hasData && _data.Shape != null;
@@ -120,14 +120,6 @@ namespace minoTec.Controls
             _data.Alpha = (int)Math.Round((double)_spinOpacity.Value * 255.0 / 100.0);
             _data.Rotation = (double)_spinRotation.Value;
             _data.ZoomFactor = (double)_spinZoom.Value / 100.0;
-        }
-
-        private static void SetSpinValue(NumericUpDown spin, double value)
-        {
-            decimal v = (decimal)value;
-            if (v < spin.Minimum) v = spin.Minimum;
-            if (v > spin.Maximum) v = spin.Maximum;
-            spin.Value = v;
         }
 
         private void OnDataChanged(object sender, EventArgs e)

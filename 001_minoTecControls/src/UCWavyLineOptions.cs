@@ -77,10 +77,10 @@ namespace minoTec.Controls
             _changedByCode = true;
             try
             {
-                SetSpinValue(_spinRidges, _data.Ridges);
-                SetSpinValue(_spinHeight, _data.Height);
-                SetSpinValue(_spinOffsetStart, _data.OffsetAtStartPoint);
-                SetSpinValue(_spinOffsetEnd, _data.OffsetAtEndPoint);
+                UtilUI.SetValueInRange(_spinRidges, (decimal)_data.Ridges);
+                UtilUI.SetValueInRange(_spinHeight, (decimal)_data.Height);
+                UtilUI.SetValueInRange(_spinOffsetStart, (decimal)_data.OffsetAtStartPoint);
+                UtilUI.SetValueInRange(_spinOffsetEnd, (decimal)_data.OffsetAtEndPoint);
                 _cboxVerticalFlip.Checked = _data.VerticalFlip;
             }
             finally
@@ -96,14 +96,6 @@ namespace minoTec.Controls
             _data.OffsetAtStartPoint = Convert.ToDouble(_spinOffsetStart.Value);
             _data.OffsetAtEndPoint = Convert.ToDouble(_spinOffsetEnd.Value);
             _data.VerticalFlip = _cboxVerticalFlip.Checked;
-        }
-
-        private static void SetSpinValue(NumericUpDown spin, double value)
-        {
-            decimal v = (decimal)value;
-            if (v < spin.Minimum) v = spin.Minimum;
-            if (v > spin.Maximum) v = spin.Maximum;
-            spin.Value = v;
         }
 
         private void OnDataChanged(object sender, EventArgs e)

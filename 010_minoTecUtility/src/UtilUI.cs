@@ -512,6 +512,14 @@ namespace minoTec.Utility
         }
 
         /// <summary>
+        /// Set the value of a numeric control, kept within its range
+        /// </summary>
+        public static void SetValueInRange(NumericUpDown control, decimal value)
+        {
+            control.Value = Math.Min(Math.Max(value, control.Minimum), control.Maximum);
+        }
+
+        /// <summary>
         /// Set value range of a numeric control as unlimited in both directions
         /// </summary>
         public static void SetUnlimitedRange(NumericUpDown control)
