@@ -100,7 +100,8 @@ namespace minoTec
             }
             foreach (KeyValuePair<UICommandID, CommandDef> command in _controller.GetCommands())
             {
-                if (command.Key == UICommandID.FileExit)
+                // A command without an action only names a toolbar group: its commands follow it.
+                if (command.Key == UICommandID.FileExit || command.Value.Action == null)
                 {
                     continue;
                 }
