@@ -76,7 +76,7 @@ namespace minoTec
             _controller.AskToUpdateControlStatus += (s, e) => UpdateMenuStatus();
             _controller.HistoryFileListChanged += (s, e) => FillRecentFiles();
             _controller.AskToUpdateShortcuts += (s, e) => UpdateShortcuts();
-            _controller.AskToSetPropertyPanelVisibility += (s, e) => _propertyControl.Visible = _controller.LayoutSettings.PropertyPanel.Visible;
+            _controller.AskToSetPropertyPanelVisibility += (s, e) => ApplyPropertyPanelVisibility();
 
             _controller.InitUIControls();
             _controller.UpdateControlsLayout();
@@ -274,7 +274,13 @@ namespace minoTec
             WindowSize size = _controller.LayoutSettings.WindowSize;
             Size = new Size(size.Width, size.Height);
             WindowState = size.IsMaximized ? FormWindowState.Maximized : FormWindowState.Normal;
+            ApplyPropertyPanelVisibility();
+        }
+
+        private void ApplyPropertyPanelVisibility()
+        {
             _propertyControl.Visible = _controller.LayoutSettings.PropertyPanel.Visible;
+            _propertyControl.OverviewVisible = _controller.LayoutSettings.PropertyPanel.OverviewVisible;
         }
 
         /// <summary>
