@@ -98,6 +98,7 @@ namespace minoTec
             {
                 groups[i] = new ToolStripMenuItem(s_menuGroups[i].Key);
             }
+            var shortcuts = new List<CommandShortcutDef>();
             foreach (KeyValuePair<UICommandID, CommandDef> command in _controller.GetCommands())
             {
                 // A command without an action only names a toolbar group: its commands follow it.
@@ -115,7 +116,9 @@ namespace minoTec
                 item.Click += (s, e) => RunCommand(id);
                 groups[group].DropDownItems.Add(item);
                 _menuItems[id] = item;
+                shortcuts.Add(new CommandShortcutDef(id.ToString(), item.Text, Keys.None));
             }
+            _controller.SetDefaultShortcuts(shortcuts);
             groups[0].DropDownItems.Add(_recentFilesMenu);
             groups[0].DropDownItems.Add(new ToolStripSeparator());
             groups[0].DropDownItems.Add(CommandText(UICommandID.FileExit), null, (s, e) => Close());
@@ -167,14 +170,16 @@ namespace minoTec
 
         private void UpdateShortcuts()
         {
+            ShortcutHelper helper = ShortcutHelper.GetInstance();
             foreach (CommandShortcutDef shortcut in _controller.GetShortcuts())
             {
                 UICommandID id;
                 ToolStripMenuItem item;
                 if (Enum.TryParse(shortcut.CommandName, out id) && _menuItems.TryGetValue(id, out item))
                 {
-                    item.ShortcutKeyDisplayString = shortcut.ShortcutKey == Keys.None
-                        ? string.Empty : new KeysConverter().ConvertToString(shortcut.ShortcutKey);
+                    // A key the menu can't take is shown nowhere, as it would not run the command.
+                    item.ShortcutKeys = helper.IsShortcutKeyValid(shortcut.ShortcutKey) ? shortcut.ShortcutKey : Keys.None;
+                    helper.SetMenuItemShortcutString(item);
                 }
             }
         }
@@ -223,6 +228,23 @@ namespace minoTec
             _settingsLoader.Stop();
             AppService.UnregisterHotkeys();
             _controller.SaveLayout();
+        }
+
+        /// <summary>
+        /// A pressed shortcut key runs its menu command. Mono's menu strip knows an item's key only
+        /// once the item's drop-down has been shown, so the form looks the key up itself.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            foreach (ToolStripMenuItem item in _menuItems.Values)
+            {
+                if (item.ShortcutKeys == keyData && item.Enabled)
+                {
+                    item.PerformClick();
+                    return true;
+                }
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         protected override void WndProc(ref Message m)

@@ -119,8 +119,8 @@ namespace minoTec.Domain
             _dataGridCommands.RowHeadersVisible = false;
             _dataGridCommands.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             _dataGridCommands.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            _dataGridCommands.Columns.Add("_colCommand", string.Empty);
-            _dataGridCommands.Columns.Add("_colShortcut", string.Empty);
+            _dataGridCommands.Columns.Add("_colCommand", "Command");
+            _dataGridCommands.Columns.Add("_colShortcut", "Shortcut");
             _dataGridCommands.CurrentCellChanged += _dataGridCommands_CurrentCellChanged;
 
             _keysEditor.Dock = DockStyle.Top;

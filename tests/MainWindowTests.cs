@@ -1,0 +1,64 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using minoTec.Domain;
+using minoTec.Interface;
+using Xunit;
+
+namespace minoTec.Tests
+{
+    /// <summary>
+    /// The main window's jobs that the menu hands on: shortcut keys and Help > About.
+    /// </summary>
+    public class MainWindowTests
+    {
+        private static MainForm ShowMainForm()
+        {
+            InitEnvrionment env = InitEnvrionment.GetInstance();
+            env.CheckPaths();
+            env.LoadSettings();
+            var form = new MainForm(null);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        private static ToolStripMenuItem MenuItem(MainForm form, string group, string text)
+        {
+            var menu = form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(item => item.Text == group);
+            return menu.DropDownItems.OfType<ToolStripMenuItem>().Single(item => item.Text == text);
+        }
+
+        [Fact]
+        public void ShortcutKey_KeptInTheSettings_IsTheMenuItemsKey_AndPressingItRunsTheCommand()
+        {
+            ShortcutSettings shortcuts = AppEnvironment.GetInstance().AppSettings.ShortcutSettings;
+            shortcuts.Clear();
+            shortcuts.AddItem("ViewProperties", Keys.Control | Keys.I);
+            try
+            {
+                using (MainForm form = ShowMainForm())
+                {
+                    // Options > Shortcuts lists every menu command by the menu's text.
+                    Assert.Contains(shortcuts, s => s.CommandName == "ViewZoomOut" && s.CommandText == "Zoom out");
+
+                    ToolStripMenuItem item = MenuItem(form, "&View", "Properties");
+                    Assert.Equal(Keys.Control | Keys.I, item.ShortcutKeys);
+
+                    var panel = form.Controls.OfType<MainPropertyControl>().Single();
+                    bool visible = panel.Visible;
+                    MethodInfo processCmdKey = typeof(MainForm).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
+                    var args = new object[] { new Message(), Keys.Control | Keys.I };
+                    Assert.True((bool)processCmdKey.Invoke(form, args));
+                    Assert.Equal(!visible, panel.Visible);
+                    processCmdKey.Invoke(form, args);
+                    Assert.Equal(visible, panel.Visible);
+                }
+            }
+            finally
+            {
+                shortcuts.Clear();
+            }
+        }
+    }
+}
