@@ -60,5 +60,39 @@ namespace minoTec.Tests
                 shortcuts.Clear();
             }
         }
+
+        [Fact]
+        public void HelpAbout_ShowsTheAboutDialogModallyOverTheMainWindow_WithItsTextsInFull()
+        {
+            using (MainForm form = ShowMainForm())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                Form shown = null;
+                bool modal = false;
+                Form owner = null;
+                bool linkFits = false;
+                timer.Tick += (s, e) =>
+                {
+                    shown = Application.OpenForms.OfType<FormAbout>().FirstOrDefault();
+                    if (shown != null)
+                    {
+                        timer.Stop();
+                        modal = shown.Modal;
+                        owner = shown.Owner;
+                        var link = (LinkLabel)shown.Controls.Find("_linkWeb", true).Single();
+                        linkFits = link.PreferredWidth <= link.Width;
+                        shown.Close();
+                    }
+                };
+                timer.Start();
+                MenuItem(form, "&Help", "About").PerformClick();
+                timer.Stop();
+
+                Assert.NotNull(shown);
+                Assert.True(modal);
+                Assert.Same(form, owner);
+                Assert.True(linkFits);
+            }
+        }
     }
 }

@@ -3448,11 +3448,14 @@ namespace minoTec.Domain
         }
 
         /// <summary>
-        /// Help about entry; no operation is performed here.
-        /// 
+        /// Shows the About dialog modally over the owner.
         /// </summary>
         public bool ShowHelpAbout()
         {
+            using (FormAbout frm = new FormAbout())
+            {
+                frm.ShowDialog(_owner);
+            }
             return true;
         }
 
