@@ -125,7 +125,17 @@ namespace minoTec.Domain
 				if (this._picBox.HasImageOpened && this._picBox.ImageSize.Width > 0 && this._picBox.ImageSize.Height > 0)
 				{
 					Margin pageMargin = AppEnvironment.GetInstance().AppSettings.PrintSettings.PageMargin;
-					Rectangle drawingArea = this.CalcDrawArea(pageMargin, UtilData.RectF2Rect(e.PageSettings.PrintableArea), e.PageSettings.Landscape);
+					Rectangle printableArea = UtilData.RectF2Rect(e.PageSettings.PrintableArea);
+					// Mono reports an empty printable area: the page's bounds serve then. Its
+					// libgdiplus draws picture parts in points whatever the page unit, so the page
+					// is drawn in points scaled to hundredths of an inch.
+					if (printableArea.IsEmpty)
+					{
+						printableArea = e.PageBounds;
+						e.Graphics.PageUnit = GraphicsUnit.Point;
+						e.Graphics.ScaleTransform(72f / 100f, 72f / 100f);
+					}
+					Rectangle drawingArea = this.CalcDrawArea(pageMargin, printableArea, e.PageSettings.Landscape);
 					PicBoxHelper.DrawImage(this._picBox, _picDoc, e.Graphics, drawingArea);
 				}
 			}
