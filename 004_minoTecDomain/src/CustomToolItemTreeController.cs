@@ -119,7 +119,7 @@ namespace minoTec.Domain {
             bool bRtn = false;
             TreeNode nodeCurrent = _tree.SelectedNode;
             if (nodeCurrent != null) {
-                _tree.Nodes.Remove(nodeCurrent);
+                nodeCurrent.Remove();
                 bRtn = true;
             }
             return bRtn;
