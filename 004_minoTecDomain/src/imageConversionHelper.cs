@@ -397,8 +397,8 @@ namespace minoTec.Domain
                         BatchImageConversionOptions options)
         {
             // With auto orientation the pixels are already upright, so the source orientation tag
-            // is copied only when the image was left unrotated.
-            if (!options.AutoOrientation)
+            // is copied only when the image was left unrotated, and only when the source has one.
+            if (!options.AutoOrientation && sourceImageMetaData.ImageExifOrientation != ExifImageOrientation.Unknown)
             {
                 UtilImageMetaData.SetImageOrientation(bmp, sourceImageMetaData.ImageExifOrientation);
             }

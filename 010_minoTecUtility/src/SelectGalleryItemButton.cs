@@ -112,7 +112,8 @@ namespace minoTec.Utility
         public void UpdateContent()
         {
             _menu.Items.Clear();
-            int width = _ucPicker.PreferedWidth;
+            // A displayer that leaves the width to the picker keeps the picker's own width.
+            int width = _ucPicker.PreferedWidth > 0 ? _ucPicker.PreferedWidth : _ucPicker.Width;
             int height = _ucPicker.PreferedHeight;
             // The size is pinned through Minimum/MaximumSize, as a host that sizes the picker to
             // its preferred size (a drop-down menu under Mono) would otherwise change it.
