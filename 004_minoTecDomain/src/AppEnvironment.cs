@@ -137,12 +137,15 @@ namespace minoTec.Domain
             _lineStyleCollection = new LineStyleCollection();
             _markerStyleCollection = new MarkerStyleCollection();
             
-            _specialCharSymbols = new SpecialCharSymbolSettings();
+            // Special characters and units are the settings' own objects from the start, so the
+            // system defaults filled in on a first start are the ones the editor and the saved
+            // file use.
+            _specialCharSymbols = _settings.SpecialCharSymbols;
             _watermarkCollection = new WatermarkCollection();
             _lineArrowHeadCollection = new StyleItemCollection();
 
             _mapURL = new MapURL();
-            _units = new UnitSettings();
+            _units = _settings.UnitSettings;
 
             // Palettes start as a copy of the predefined set, so Reset and later edits change this
             // copy rather than the shared predefined one.
@@ -483,9 +486,9 @@ namespace minoTec.Domain
 
         #region Private Methods...
         /// <summary>
-        /// After this call, gradients, dashes, special characters and units share the objects held
-        /// by _settings. Later saves of _settings therefore include edits made through those
-        /// members.
+        /// After this call, gradients and dashes share the objects held by _settings, as special
+        /// characters and units do from the constructor. Later saves of _settings therefore
+        /// include edits made through those members.
         /// </summary>
         private void LoadSettings(string file)
         {
@@ -495,10 +498,6 @@ namespace minoTec.Domain
             GlobalHotkeyHelper.CheckAgainstDefaultHotkeys(_settings.ScreenCaptureSettings.GlobalHotkeys);
             _gradients.Data = _settings.GradientItems ;    
             _dashCollections.Data = _settings.CustomLineDashItems;
-            // These assignments replace the instances created in the constructor. Anyone holding
-            // the earlier objects no longer sees the current data.
-            _specialCharSymbols = _settings.SpecialCharSymbols;
-            _units = _settings.UnitSettings;
         }
 
         private void OnAskToUpdateSettings(object sender, SysEventArgs  args )
