@@ -439,6 +439,10 @@ namespace minoTec.Domain
                 _specialCharSymbols.InitWithSystemSpecialCharSymbols();
             }
             UnitHelper.CheckSystemUnits(_units );
+            if (_settings.ScreenCaptureSettings.GlobalHotkeys.Count <= 0)
+            {
+                GlobalHotkeyHelper.InitWithDefaultHotkeys(_settings.ScreenCaptureSettings.GlobalHotkeys);
+            }
             if (_settings.PageSizes.Count<= 0 )
             {
                 PageSizeHelper.InitWithSystemPageSizes(_settings.PageSizes);
