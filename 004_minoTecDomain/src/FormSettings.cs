@@ -242,7 +242,7 @@ namespace minoTec.Domain
             _tabControlManager = new TabControlManager(_tabControlSettings, _lstboxCategories, dicTab);
             // Preference is the default page. SetActivePage can switch to another page before the
             // dialog is shown.
-            _tabControlManager.SetActivePage((int)AppSettingsType.Preference);
+            _tabControlManager.SetActivePageByID((int)AppSettingsType.Preference);
         }
 
         void InitPreference()
@@ -432,7 +432,7 @@ namespace minoTec.Domain
         {
             // Unknown keeps whichever page is already active, which is Preference by default.
             if (typeForActivePage == AppSettingsType.Unknown) return;
-            _tabControlManager.SetActivePage((int)typeForActivePage);
+            _tabControlManager.SetActivePageByID((int)typeForActivePage);
         }
 
         void UpdateUI()
