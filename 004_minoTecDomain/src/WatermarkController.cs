@@ -174,6 +174,7 @@ namespace minoTec.Domain
                 }
 
                 frm.GetData(_appEnv.Watermarks);
+                _appEnv.SaveWatermarks(null);
                 _appEnv.Watermarks.TriggerEvent_DataChanged();
             }
             return true;
