@@ -91,6 +91,7 @@ namespace minoTec.Domain
 
             WatermarkInfo watermark = WatermarkHelper.CreateWatermark(_picBox, name, shape);
             _appEnv.Watermarks.AddItem(watermark);
+            _appEnv.SaveWatermarks(null);
             _appEnv.Watermarks.TriggerEvent_DataChanged();
             return true;
         }
