@@ -531,7 +531,7 @@ namespace minoTec.Document
 
         /// <summary>
         /// Returns the document to its initial state, and layers are cleared before the list is
-        /// emptied. Snapshots are left untouched.
+        /// emptied. Its snapshots go with it.
         /// </summary>
         public void Clear()
         {
@@ -552,6 +552,7 @@ namespace minoTec.Document
                 layer.Clear();
             }
             _layers.Clear();
+            _snapshots.Clear();
         }
 
         public void ClearLayers()
