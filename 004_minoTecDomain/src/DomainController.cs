@@ -879,6 +879,7 @@ namespace minoTec.Domain
                     FireEvent_HistoryFileListChanged();
 
                     _edtController.IsDirty = false;
+                    FireEvent_TitleChanged();
                     UpdateControlStatus();
                     return true;
                 }
