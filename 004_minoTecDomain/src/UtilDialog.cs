@@ -21,7 +21,7 @@ namespace minoTec.Domain
         /// </summary>
         private static readonly ImageType[] s_openImageTypes = new ImageType[]
         {
-            ImageType.Bmp, ImageType.Jpeg, ImageType.Png, ImageType.Gif, ImageType.Tiff
+            ImageType.Bmp, ImageType.Jpeg, ImageType.Png, ImageType.Gif, ImageType.Tiff, ImageType.Ipdx
         };
 
         #endregion
