@@ -359,8 +359,14 @@ namespace minoTec.Render
 
             ShapeTypeDesc measure = Tool(ShapeSettingsType.Outline | LabelSettings, false);
             measure.IsLine = true;
-            Add(descs, measure, ShapeType.LengthScale, ShapeType.MeasureDistance, ShapeType.MeasureDPI, ShapeType.MeasurePixels);
-            Add(descs, Tool(ShapeSettingsType.Outline | ShapeSettingsType.Fill | LabelSettings, false), ShapeType.MeasureArea);
+            Add(descs, measure, ShapeType.MeasureDPI, ShapeType.MeasurePixels);
+            ShapeTypeDesc distance = Tool(ShapeSettingsType.Outline | LabelSettings, false);
+            distance.IsLine = true;
+            distance.SupportLengthMeasurement = true;
+            Add(descs, distance, ShapeType.LengthScale, ShapeType.MeasureDistance);
+            ShapeTypeDesc area = Tool(ShapeSettingsType.Outline | ShapeSettingsType.Fill | LabelSettings, false);
+            area.SupportAreaMeasurement = true;
+            Add(descs, area, ShapeType.MeasureArea);
             Add(descs, Tool(ShapeSettingsType.Outline, false), ShapeType.Path);
 
             ShapeTypeDesc group = new ShapeTypeDesc();
