@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using minoTec.Document;
+using minoTec.Domain;
+using minoTec.Editor;
+using minoTec.Interface;
+using minoTec.Render;
+using minoTec.Utility;
+using Xunit;
+
+namespace minoTec.Tests
+{
+    /// <summary>
+    /// Jobs around one document: its snapshots, its title after Save as, and measuring its shapes.
+    /// </summary>
+    public class DocumentJobsTests
+    {
+        #region helpers
+        /// <summary>The save-as dialog answered with one file; nothing else is asked of it.</summary>
+        private class SaveAsTo : IFileService
+        {
+            private readonly string _file;
+            public SaveAsTo(string file) { _file = file; }
+            public string CurrentSaveFolder { get; set; }
+            public string ChooseSaveAsImageFile(string currentImagefile, IFileOverwritePrompter customOverwritePrompter = null,
+                bool allowIPDXFile = false) => _file;
+            public string ChooseOpenTextFile() => throw new NotSupportedException();
+            public string ChooseOpenImageFile(bool allowIPDXFile = false) => throw new NotSupportedException();
+            public bool ChooseOpenImage(out string file, out byte[] data, bool allowIPDXFile = false) => throw new NotSupportedException();
+            public string ChooseOpenPngFile() => throw new NotSupportedException();
+            public void ChooseOpenPngFile(out string strFile, out byte[] data) => throw new NotSupportedException();
+            public string ChooseSaveImageFile(bool allowIPDXFile = false) => throw new NotSupportedException();
+            public string ChooseSaveImageFile(string strImageFileName, bool allowIPDXFile = false) => throw new NotSupportedException();
+            public string ChooseSaveAppSettingsFile(string initialFile) => throw new NotSupportedException();
+            public string ChooseOpenAppSettingsFile() => throw new NotSupportedException();
+            public string ChooseSaveColorsFile(string initialFile) => throw new NotSupportedException();
+            public string ChooseOpenColorsFile() => throw new NotSupportedException();
+            public string ChooseFolder(string text, string defaultFolder) => throw new NotSupportedException();
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control =>
+            (T)parent.Controls.Find(name, true).Single();
+        #endregion
+
+        [Fact]
+        public void ClearingTheDocumentDropsItsSnapshots_RestoringKeepsThem()
+        {
+            var control = new DocumentControl(new NumberStampSettings(), new LetterStampSettings(), new VisibilitySettings());
+            control.NewDocument();
+            var rect = new ShapeRectangle();
+            rect.SetData(new RectangleF(1, 2, 30, 40));
+            control.Document.AddShape(rect);
+            var info = new SnapshotInfo();
+            control.CreateSnapshotForCurrentDoc(info);
+
+            Assert.True(control.RestoreSnapshot(info.ID));
+            Assert.Single(control.Document.Snapshots);
+            Assert.Equal(1, control.Document.ActiveLayer.ShapesCount);
+
+            // File > New, Close and Open all start from a cleared document.
+            control.NewDocument();
+            Assert.Empty(control.Document.Snapshots);
+            Assert.False(control.RestoreSnapshot(info.ID));
+            Assert.Equal(0, control.Document.ActiveLayer.ShapesCount);
+        }
+
+        [Fact]
+        public void SaveAsOfANewImage_TitleShowsTheSavedName()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "saveAs" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "newproj.ipdx");
+            SystemEnv sysEnv = SystemEnv.GetInstance();
+            IFileService fileService = sysEnv.FileService;
+            InitEnvrionment env = InitEnvrionment.GetInstance();
+            env.CheckPaths();
+            env.LoadSettings();
+            try
+            {
+                using (var form = new MainForm(null))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var controller = (DomainController)typeof(MainForm)
+                        .GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    Assert.True(controller.LoadScreenCaptureBitmap(new Bitmap(40, 30)));
+                    Assert.DoesNotContain("newproj", form.Text);
+
+                    sysEnv.FileService = new SaveAsTo(file);
+                    Assert.True(controller.SaveFileAs());
+
+                    Assert.True(File.Exists(file));
+                    Assert.StartsWith("newproj.ipdx", form.Text);
+                }
+            }
+            finally
+            {
+                sysEnv.FileService = fileService;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void MeasurementDialogShowsTheDistanceAndTheArea()
+        {
+            // 10 pixels make one unit.
+            var scale = new ImageLengthScaleInfo { Enabled = true, DistanceInPixels = 10, DistanceInUnits = 1 };
+            var distance = new ShapeMeasureDistance();
+            distance.SetData(new List<PointF> { new PointF(0, 0), new PointF(90, 0), new PointF(90, 60) });
+            var area = new ShapeMeasureArea();
+            area.SetData(new List<PointF> { new PointF(0, 0), new PointF(50, 0), new PointF(50, 50), new PointF(0, 50) });
+
+            // Both measurers ask for the Area page; the dialog shows the page the shape supports.
+            FormShapeMeasurement Show(IShape shape)
+            {
+                var form = new FormShapeMeasurement(new LengthUnitSettings(), new GeneralSettings(), scale);
+                form.PreferredPage = FormShapeMeasurement.MeasurementPageType.Area;
+                form.SetShape(shape);
+                form.Show();
+                return form;
+            }
+            string[] Pages(Form form) =>
+                Find<TabControl>(form, "_tabMeasurement").TabPages.Cast<TabPage>().Select(p => p.Name).ToArray();
+
+            using (FormShapeMeasurement form = Show(distance))
+            {
+                Assert.Equal(new[] { "_tabPageLength" }, Pages(form));
+                Assert.Contains("15", Find<Label>(form, "_lblTotalLength").Text);
+            }
+            using (FormShapeMeasurement form = Show(area))
+            {
+                Assert.Equal(new[] { "_tabPageArea" }, Pages(form));
+                Assert.StartsWith("25", Find<TextBox>(form, "_txtArea").Text);
+            }
+        }
+    }
+}
