@@ -130,12 +130,16 @@ namespace minoTec.Tests
             using (FormShapeMeasurement form = Show(distance))
             {
                 Assert.Equal(new[] { "_tabPageLength" }, Pages(form));
-                Assert.Contains("15", Find<Label>(form, "_lblTotalLength").Text);
+                Label total = Find<Label>(form, "_lblTotalLength");
+                Assert.True(total.Visible);
+                Assert.Contains("15", total.Text);
             }
             using (FormShapeMeasurement form = Show(area))
             {
                 Assert.Equal(new[] { "_tabPageArea" }, Pages(form));
-                Assert.StartsWith("25", Find<TextBox>(form, "_txtArea").Text);
+                TextBox value = Find<TextBox>(form, "_txtArea");
+                Assert.True(value.Visible);
+                Assert.StartsWith("25", value.Text);
             }
         }
     }

@@ -148,14 +148,14 @@ namespace minoTec.Editor
 
         private void SetControlStatus()
         {
+            // The preferred page is selected before the others are hidden: under Mono, hiding the
+            // selected first page leaves the page that moves up unshown.
+            SwitchToPreferredPage();
+
             _tabPageController.SetTabPageVisible(_tabPageLength, ShapeTypeInfo.SupportLengthMeasurement(_shape));
             _tabPageController.SetTabPageVisible(_tabPageArea, ShapeTypeInfo.SupportAreaMeasurement(_shape));
 
             _pnlOptions.Visible = _allowKeepShapeOption;
-
-            // This runs after page visibility is set, so the selection applies to the pages left
-            // visible.
-            SwitchToPreferredPage();
         }
 
         private void SwitchToPreferredPage()
