@@ -180,6 +180,8 @@ namespace minoTec.Domain
             // Keeps the content panel narrower than its container by a scrollbar width, so that a
             // vertical scrollbar never covers the cells.
             _pnlContent.Width = _pnlContentContainer.Width - SystemInformation.VerticalScrollBarWidth;
+            // The height follows the item count, so an added or cloned item can be scrolled to.
+            UpdateContentSize();
         }
 
         /// <summary>
