@@ -100,8 +100,10 @@ namespace minoTec.Tests
         public void NewImageFileName_GoesIntoTheDefaultFolder_UntilAFileIsSavedElsewhere()
         {
             var newImage = new NewImageSettings();
-            newImage.DefaultFolder = Path.Combine(Path.GetTempPath(), "defaultFolder");
             NewImageFileNameCreator.Init(newImage, new ScreenCaptureSettings());
+            // A changed default folder drops the folder of a save made before (by another test too).
+            newImage.DefaultFolder = Path.Combine(Path.GetTempPath(), "defaultFolder");
+            NewImageFileNameCreator.CheckNewImageDefaultFolderChange();
 
             Assert.Equal(newImage.DefaultFolder, Path.GetDirectoryName(NewImageFileNameCreator.GenerateNewFileName()));
 
