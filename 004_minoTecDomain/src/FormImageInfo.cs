@@ -94,7 +94,9 @@ namespace minoTec.Domain
             _btnClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             _btnClose.Location = new Point(300, 6);
             bottom.Dock = DockStyle.Bottom;
-            bottom.Height = 36;
+            // The panel has the form's width before the button is placed, so the button keeps
+            // its place at the bottom right when the panel docks.
+            bottom.Size = new Size(390, 36);
             bottom.Controls.Add(_btnClose);
 
             Controls.Add(_listInfo);

@@ -66,7 +66,9 @@ namespace minoTec.Domain
             btnOK.Location = new Point(300, 6);
 
             bottom.Dock = DockStyle.Bottom;
-            bottom.Height = 38;
+            // The panel has the form's width before the button is placed, so the button keeps
+            // its place at the bottom right when the panel docks.
+            bottom.Size = new Size(390, 38);
             bottom.Controls.Add(_cboxDoNotShowAgain);
             bottom.Controls.Add(btnOK);
 
