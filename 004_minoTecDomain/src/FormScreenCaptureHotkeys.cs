@@ -74,7 +74,8 @@ namespace minoTec.Domain
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(460, 400);
+            // The hotkey control's own size (428x562) above the buttons' row.
+            ClientSize = new Size(428, 596);
             Name = "FormScreenCaptureHotkeys";
             Text = "Hotkeys";
             Load += (s, e) => _hotkeyControl.UpdateUI();

@@ -290,12 +290,11 @@ namespace minoTec.Domain
             {
                 if (null != _defaultData && _defaultData.Count > 0)
                 {
-                    // Reset replaces the whole working copy; the row count is not changed here, so
-                    // the default set is expected to hold the same number of commands as the
-                    // current one.
+                    // Reset replaces the whole working copy, and the grid takes its row count, so
+                    // an empty set (a first start) gets one row per default command.
                     _data.CopyFrom(this._defaultData);
 
-                    this.UpdateRows();
+                    this.UpdateUI();
                     this.UpdateHotkeyEditor();
 
                     this.ValidateShortcut();
