@@ -290,11 +290,12 @@ namespace minoTec.Domain
             {
                 if (null != _defaultData && _defaultData.Count > 0)
                 {
-                    // Reset replaces the whole working copy, and the grid takes its row count, so
-                    // an empty set (a first start) gets one row per default command.
+                    // Reset replaces the whole working copy; the row count is not changed here, so
+                    // the default set is expected to hold the same number of commands as the
+                    // current one.
                     _data.CopyFrom(this._defaultData);
 
-                    this.UpdateUI();
+                    this.UpdateRows();
                     this.UpdateHotkeyEditor();
 
                     this.ValidateShortcut();
