@@ -1798,7 +1798,7 @@ namespace minoTec.Editor
 
         public void SetTextForCurrentShape(string strText)
         {
-            List<IShape> shapes = this._selectedShapes.SelecedShapes;
+            List<IShape> shapes = this._selectedShapes.GetShapesListInSelectedOrder();
             if (ShapeTraverseHelper.SupportBlockText(shapes))
             {
                 this._commandManager.AddCommandSetText(shapes, strText);
