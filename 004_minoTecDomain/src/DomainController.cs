@@ -552,7 +552,7 @@ namespace minoTec.Domain
             _controllersProxy = new ControllersProxy(_owner, _picBox, _picDoc, _edtController, _projectManager, _dialogFactory);
             _historyFileManager = new HistoryFileManager(_appEnv);
             _saveAsController = new SaveAsController();
-            _findReplaceController = new FindReplaceController(_dialogFactory);
+            _findReplaceController = new FindReplaceController(_dialogFactory, _edtController);
             _replaceColorsController = new ReplaceColorsController(_owner, _dialogFactory, _picBox, _picDoc);
 
             /* Init system env */

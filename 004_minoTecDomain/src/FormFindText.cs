@@ -83,6 +83,11 @@ namespace minoTec.Domain
             }
         }
 
+        void ShowNotFound()
+        {
+            UtilMsgBox.ShowInfoMsg(string.Format(Properties.Resources.FormFindText_NotFound, _searchText));
+        }
+
         bool CheckSearchText()
         {
             bool ret = false;
@@ -138,7 +143,10 @@ namespace minoTec.Domain
                             AddItemToCombobox(_replacement, _cboxReplaceWith);
                         }
 
-                        _searchProxy.ReplaceTextWith( _searchText, _replacement);
+                        if (!_searchProxy.ReplaceTextWith(_searchText, _replacement, _cboxMatchCase.Checked, _cboxMatchWholeWord.Checked))
+                        {
+                            ShowNotFound();
+                        }
                     }
                 }
                 SetControlStatus();
@@ -157,7 +165,10 @@ namespace minoTec.Domain
                 if (CheckSearchText())
                 {
                     AddItemToCombobox(_searchText, _cboxSearchText);
-                    _searchProxy.SearchForText(_searchText);
+                    if (!_searchProxy.SearchForText(_searchText, _cboxMatchCase.Checked, _cboxMatchWholeWord.Checked))
+                    {
+                        ShowNotFound();
+                    }
                 }
                 SetControlStatus();
             }

@@ -9,9 +9,15 @@ namespace minoTec.Domain
     {
         string RecentSearchFolder { get; set; }
 
-        void SearchForText(string searchText);
+        /// <summary>
+        /// Selects the next shape whose text holds the search text; false when none holds it.
+        /// </summary>
+        bool SearchForText(string searchText, bool matchCase, bool matchWholeWord);
 
-        void ReplaceTextWith(string searchText, string replacement);
+        /// <summary>
+        /// Replaces the search text in the selected or next matching shape; false when none holds it.
+        /// </summary>
+        bool ReplaceTextWith(string searchText, string replacement, bool matchCase, bool matchWholeWord);
 
         void UpdateSearchInfo(string searchText, string searchFolder);
 

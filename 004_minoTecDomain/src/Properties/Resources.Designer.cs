@@ -2516,6 +2516,12 @@ namespace minoTec.Domain.Properties {
             }
         }
         
+        internal static string FormFindText_NotFound {
+            get {
+                return ResourceManager.GetString("FormFindText_NotFound", resourceCulture);
+            }
+        }
+        
         internal static string FormFindText_Replace {
             get {
                 return ResourceManager.GetString("FormFindText_Replace", resourceCulture);
