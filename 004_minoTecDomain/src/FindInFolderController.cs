@@ -1,19 +1,23 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Text.RegularExpressions;
+using System.Xml;
+using minoTec.Document;
+using minoTec.Interface;
 using minoTec.Utility;
 
 namespace minoTec.Domain
 {
     /// <summary>
-    /// Collects the application's image files under a folder.
+    /// Collects the application's image files under a folder and tells which of them hold a text.
     /// </summary>
     internal class FindInFolderController
     {
         private List<string> _files;
 
         /// <summary>
-        /// Counts _files, which FindAvailableFiles never fills, so it reflects only what was added
-        /// elsewhere.
+        /// Counts the files that the last FindAvailableFiles found.
         /// </summary>
         public int TotalFiles
         {
@@ -44,7 +48,41 @@ namespace minoTec.Domain
                 }
             }
 
+            _files = files;
             return files;
+        }
+
+        /// <summary>
+        /// Reads the file's shapes as the program opens it (an IPDX package's drawing data, or the
+        /// data file beside an image) and tells whether the text of one of them holds the pattern.
+        /// </summary>
+        public bool FileHoldsText(string file, Regex pattern)
+        {
+            var docControl = new DocumentControl(new NumberStampSettings(), new LetterStampSettings(), new VisibilitySettings());
+            string errMsg;
+            if (UtilAppImage.IsIPDXImage(file))
+            {
+                IPDXPersister.Load(file, out Bitmap bitmap, out Stream stream, out IPDXFileInfo info, out XmlDocument xmlData);
+                bitmap?.Dispose();
+                stream?.Dispose();
+                docControl.UpdateWithXmlData(xmlData, out errMsg);
+            }
+            else
+            {
+                docControl.LoadDocumentWithImageFile(file, out errMsg);
+            }
+
+            foreach (Layer layer in docControl.Document.Layers)
+            {
+                foreach (IShape shape in layer.Shapes)
+                {
+                    if (FindReplaceController.ShapeHoldsText(shape, pattern))
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
     }
 }

@@ -82,6 +82,31 @@ namespace minoTec.Domain
             return ret;
         }
 
+        /// <summary>
+        /// Lists, with the progress shown, the application's files under the folder whose shapes
+        /// hold the search text.
+        /// </summary>
+        void FindFilesWithText()
+        {
+            var pattern = FindReplaceController.CreateSearchPattern(_searchText, _cboxMatchCase.Checked, _cboxMatchWholeWord.Checked);
+            var files = _findFilesController.FindAvailableFiles(_searchFolder);
+
+            _lstBoxResult.Items.Clear();
+            _progressBar.Value = 0;
+            _progressBar.Maximum = _findFilesController.TotalFiles;
+            _isSearching = true;
+            SetControlStatus();
+            foreach (string file in files)
+            {
+                if (_findFilesController.FileHoldsText(file, pattern))
+                {
+                    _lstBoxResult.Items.Add(file);
+                }
+                _progressBar.Value++;
+                _progressBar.Update();
+            }
+        }
+
         #endregion
 
         #region Event Handler
@@ -108,11 +133,17 @@ namespace minoTec.Domain
                     && ValidateSearchFolder())
                 {
                     _searchProxy.UpdateSearchInfo(_searchText, _searchFolder);
+                    FindFilesWithText();
                 }
             }
             catch (Exception ex)
             {
                 LogHelper.ShowError(ex);
+            }
+            finally
+            {
+                _isSearching = false;
+                SetControlStatus();
             }
         }
 
