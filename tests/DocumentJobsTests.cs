@@ -108,6 +108,8 @@ namespace minoTec.Tests
         [Fact]
         public void MeasurementDialogShowsTheDistanceAndTheArea()
         {
+            // The program's settings give the value formatter its precision.
+            UnitValueDisplayer.Init(new GeneralSettings(), new UnitSettings());
             // 10 pixels make one unit.
             var scale = new ImageLengthScaleInfo { Enabled = true, DistanceInPixels = 10, DistanceInUnits = 1 };
             var distance = new ShapeMeasureDistance();
