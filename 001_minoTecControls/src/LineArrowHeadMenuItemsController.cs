@@ -249,6 +249,8 @@ namespace minoTec.Controls {
             ToolStripMenuItem item = new ToolStripMenuItem();
             item.Font = _fntItem;
             item.Text = _fakeMenuText;
+            // Mono draws the text despite the image-only display style: a transparent colour hides it.
+            item.ForeColor = Color.Transparent;
             item.DisplayStyle = ToolStripItemDisplayStyle.Image;
             item.Paint +=new PaintEventHandler(OnMenuItem_Paint);
             return item;
@@ -316,9 +318,10 @@ namespace minoTec.Controls {
                 
                 if (data != null) {
                     Graphics g = e.Graphics;
-                    // The clip rectangle is shrunk by the padding. For example, a 200x40 clip
-                    // gives a 160x34 drawing area.
-                    Rectangle r = e.ClipRectangle;
+                    // The item's own area (not the clip rectangle, which can be the whole
+                    // drop-down) is shrunk by the padding. For example, a 200x40 item gives a
+                    // 160x34 drawing area.
+                    Rectangle r = new Rectangle(Point.Empty, ((ToolStripItem)sender).Size);
                     r.Inflate(-_contentPaddingX, -_contentPaddingY);
                     _previewer.DrawArrowHeadWithLine(g, r, data, _arrowType);
                 }

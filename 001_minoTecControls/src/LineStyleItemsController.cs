@@ -225,9 +225,9 @@ namespace minoTec.Controls
                 {
                     if (item != null)
                     {
-                        // Draws the sample within the clip rectangle, pulled in by 5 pixels on
-                        // each side.
-                        Rectangle rect = e.ClipRectangle;
+                        // Draws the sample within the item's own area, pulled in by 5 pixels on
+                        // each side; the clip rectangle can be the whole drop-down.
+                        Rectangle rect = new Rectangle(Point.Empty, ((ToolStripItem)sender).Size);
                         rect.Inflate(-_contentPaddingX, 0);
                         LineStyleHelper.DrawSampleLineInRect(item.Data, g, rect);
                     }
@@ -292,8 +292,10 @@ namespace minoTec.Controls
             ToolStripMenuItem item = new ToolStripMenuItem();
             item.Font = _fntItem;
             // A placeholder text that only gives the item its size; the text itself is never
-            // shown, because of the image-only display style.
+            // shown, because of the image-only display style (Mono draws it all the same, so it
+            // is drawn in a transparent colour).
             item.Text = _fakeMenuText;
+            item.ForeColor = Color.Transparent;
             item.DisplayStyle = ToolStripItemDisplayStyle.Image;
             item.Paint += OnMenuItem_Paint;
 

@@ -114,11 +114,13 @@ namespace minoTec.Controls
                 int index = GetItemIndex(sender as ToolStripMenuItem);
                 int lineWidth = FromItemIndexToLineWidth(index);
 
-                // A 30-pixel left margin leaves room for the width label drawn at x+5.
-                int xStart = e.ClipRectangle.Left + 30;
- 	            int xEnd = e.ClipRectangle.Right - 4;
- 	            int yMiddle = e.ClipRectangle.Top + e.ClipRectangle.Height / 2;
-                int xLabel = e.ClipRectangle.Left + 5;
+                // Lays out within the item's own area; the clip rectangle can be the whole
+                // drop-down. A 30-pixel left margin leaves room for the width label drawn at x+5.
+                Rectangle rect = new Rectangle(Point.Empty, ((ToolStripItem)sender).Size);
+                int xStart = rect.Left + 30;
+ 	            int xEnd = rect.Right - 4;
+ 	            int yMiddle = rect.Top + rect.Height / 2;
+                int xLabel = rect.Left + 5;
 
                 UtilDrawing.DrawTextCenterAtY(g, lineWidth.ToString(), xLabel, yMiddle, _drawColor, _menu.Font);
                 using (Pen pen = new Pen(_drawColor, (float)lineWidth))
