@@ -141,7 +141,7 @@ namespace minoTec.Domain
             SuspendLayout();
 
             // settings
-            _pnlSettings = new Panel { Dock = DockStyle.Top, Height = 150 };
+            _pnlSettings = new Panel { Dock = DockStyle.Top, Height = 165 };
             TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3 };
             _txtSourceFolder = new TextBox { Width = 300 };
             _txtSourceFolder.Leave += OnFolderLeave;
@@ -200,7 +200,9 @@ namespace minoTec.Domain
             _toolStripStatusLabel = new ToolStripStatusLabel { Spring = true };
             _toolStripProgressBar = new ToolStripProgressBar { Visible = false };
             statusStrip.Items.AddRange(new ToolStripItem[] { _toolStripStatusLabel, _toolStripProgressBar });
-            Panel pnlBottom = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+            // The panel has the form's width before the button is placed, so the button keeps
+            // its place at the bottom right when the panel docks.
+            Panel pnlBottom = new Panel { Dock = DockStyle.Bottom, Size = new Size(600, 36) };
             _btnClose = new Button { Text = "Close", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point(500, 6) };
             pnlBottom.Controls.Add(_btnClose);
 
