@@ -1,13 +1,18 @@
 using System;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using minoTec.Controls;
+using minoTec.Domain;
 using minoTec.Utility;
 using Xunit;
 
 namespace minoTec.Tests
 {
     /// <summary>
-    /// Utility's forms and controls take their layout from their embedded .resx when created.
+    /// Utility's forms and controls take their layout from their embedded .resx when created; its
+    /// drop-down buttons and paged dialogs work as the main form's panel and Options use them.
     /// </summary>
     public class UtilityFormsTests
     {
@@ -30,6 +35,45 @@ namespace minoTec.Tests
                 AssertLaidOut(screen);
             }
         }
+
+        [Fact]
+        public void ColorButton_AColourPickedInItsDropDown_LetsTheKeyboardGo()
+        {
+            using (MainForm main = ShowMainForm())
+            {
+                var button = Get<SelectColorButton>(LineSettings(main), "_btnColor");
+                ContextMenuStrip menu = button.DropDownControl;
+                // Dropped down as a click on the button does, then a click on the first standard colour.
+                typeof(RibbonMenuButton).GetMethod("ShowDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { menu });
+                Assert.True(menu.Visible);
+                Panel standard = Get<Panel>(Get<Control>(button, "_picker"), "_panelStandard");
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(standard, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, 9, 0) });
+
+                Assert.False(menu.Visible);
+                Assert.NotEqual(Color.Black.ToArgb(), button.CurrentColor.ToArgb());
+                // Mono sends every key to the drop-down holding the keyboard: a closed one that keeps
+                // it swallows the keys, and once disposed with its dialog ends the program.
+                Assert.Null(typeof(Application).GetProperty("KeyboardCapture", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+            }
+        }
+
+        private static MainForm ShowMainForm()
+        {
+            InitEnvrionment env = InitEnvrionment.GetInstance();
+            env.CheckPaths();
+            env.LoadSettings();
+            var form = new MainForm(null);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        private static LineSettingsControl LineSettings(Control parent) =>
+            parent as LineSettingsControl ?? parent.Controls.Cast<Control>().Select(LineSettings).FirstOrDefault(found => found != null);
+
+        private static T Get<T>(object owner, string field) =>
+            (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
         private static void AssertLaidOut(Control parent)
         {

@@ -247,7 +247,7 @@ namespace minoTec.Utility
             _hasColor = hasColor;
             _transientColor = cr;
             _transientHasColor = hasColor;
-            _menu.Close();
+            UtilUI.CloseDropDown(_menu);
             Invalidate();
             FireEvent_DataChanged();
         }

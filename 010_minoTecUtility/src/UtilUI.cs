@@ -386,6 +386,28 @@ namespace minoTec.Utility
         }
 
         /// <summary>
+        /// Closes a drop-down from code as a click on one of its items closes it. Under Mono, Close
+        /// alone leaves the closed drop-down holding the keyboard, so keys typed later go to it and,
+        /// once it is disposed, the next key or click ends the program; Mono's item click dismisses
+        /// the drop-down instead, which also lets the keyboard go. Where there is no such Dismiss
+        /// (Windows), Close is all a click does.
+        /// </summary>
+        public static void CloseDropDown(ToolStripDropDown menu)
+        {
+            MethodInfo dismiss = typeof(ToolStripDropDown).GetMethod("Dismiss",
+                BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new Type[] { typeof(ToolStripDropDownCloseReason) }, null);
+            if (dismiss != null)
+            {
+                dismiss.Invoke(menu, new object[] { ToolStripDropDownCloseReason.CloseCalled });
+            }
+            else
+            {
+                menu.Close();
+            }
+        }
+
+        /// <summary>
         /// Populate a combo box by a list of string values.
         /// </summary>
         public static void PopulateComboBox(ComboBox cbox, List<string> vItems)
