@@ -58,6 +58,18 @@ namespace minoTec.Tests
             }
         }
 
+        [Fact]
+        public void DashButton_UpdatedTwice_KeepsTheDashListInItsDropDown()
+        {
+            using (MainForm main = ShowMainForm())
+            {
+                var button = Get<SelectListItemButton>(LineSettings(main), "_btnDash");
+                button.UpdateContent();
+                button.UpdateContent();
+                Assert.Same(button.DropDownControl, Get<Control>(button, "_ucPicker").Parent);
+            }
+        }
+
         private static MainForm ShowMainForm()
         {
             InitEnvrionment env = InitEnvrionment.GetInstance();

@@ -114,6 +114,9 @@ namespace minoTec.Utility
 
             // 必须先创建好UCListItemPicker
             CreatePickerUserControl();
+            // The host is added once: under Mono a hosted control that is cleared from the menu and
+            // added again loses its Parent for good, and the drop-down opens blank.
+            _menu.Items.Add(_host);
 
 
             // 设置menu为正式下拉控件.
@@ -139,9 +142,6 @@ namespace minoTec.Utility
         /// </summary>
         public void UpdateContent()
         {
-            // Clearing and re-adding _host keeps exactly one item in the menu no matter how often
-            // UpdateContent is called.
-            _menu.Items.Clear();
             _ucPicker.Width = _ucPicker.PreferedWidth;
             int preferedHeight = _ucPicker.PreferedHeight;
             // MinimumSize is set to the preferred size so the host cannot shrink the picker below
@@ -152,7 +152,6 @@ namespace minoTec.Utility
             _ucPicker.MinimumSize = new Size(_ucPicker.PreferedWidth, preferedHeight);
             _ucPicker.MaximumSize = _ucPicker.MinimumSize;
             _ucPicker.Height = preferedHeight;
-            _menu.Items.Add(_host);
 
             // 让菜单显示为内容的背景色.
             _menu.BackColor = _ucPicker.BackColor;
@@ -201,8 +200,7 @@ namespace minoTec.Utility
             _ucPicker.TransientDataChanged += _ucPicker_TransientDataChanged;
             _ucPicker.AskForClose += _ucPicker_AskForClose;
 
-            // The host wraps the picker once here and is reused; UpdateContent only re-adds it to
-            // the menu.
+            // The host wraps the picker once here and is reused; UpdateContent only sizes it.
             _host = new ToolStripControlHost(_ucPicker);
         }
 
@@ -392,7 +390,7 @@ namespace minoTec.Utility
 
                 // 直接关闭菜单.
                 _closedByCode = true;
-                _menu.Close();
+                UtilUI.CloseDropDown(_menu);
                 FireEvent_DataChanged();
             }
             catch (Exception ex)
@@ -420,7 +418,7 @@ namespace minoTec.Utility
 
             // 关闭
             _closedByCode = true;
-            _menu.Close();
+            UtilUI.CloseDropDown(_menu);
 
             // 通知外围代码处理
             if (_indexCurrentItem == indexOldData)
