@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using minoTec.Controls;
 using minoTec.Domain;
+using minoTec.Interface;
 using minoTec.Utility;
 using Xunit;
 
@@ -67,6 +69,42 @@ namespace minoTec.Tests
                 button.UpdateContent();
                 button.UpdateContent();
                 Assert.Same(button.DropDownControl, Get<Control>(button, "_ucPicker").Parent);
+            }
+        }
+
+        [Fact]
+        public void Options_ReopenedOnAnotherPage_ShowsOnlyThatPage()
+        {
+            using (MainForm main = ShowMainForm())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                var domain = Get<DomainController>(main, "_controller");
+                var options = Get<OptionsController>(domain, "_optionsController");
+                var factory = Get<DialogFactory>(domain, "_dialogFactory");
+                Action<Form> whenShown = null;
+                timer.Tick += (s, e) =>
+                {
+                    Form settings = Application.OpenForms.OfType<FormSettings>().FirstOrDefault(f => f.Visible);
+                    if (settings != null)
+                    {
+                        timer.Stop();
+                        whenShown(settings);
+                        settings.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                List<string> pagesShown = null;
+
+                // Tools > Options, Screen capture picked in the list; then Send to external app with
+                // none set opens the same dialog on the External app page.
+                whenShown = settings => Get<ListBox>(settings, "_lstboxCategories").SelectedItem = "Screen capture";
+                timer.Start();
+                options.Config(factory, AppSettingsType.Unknown);
+                whenShown = settings => pagesShown = Get<TabControl>(settings, "_tabControlSettings").TabPages
+                    .Cast<TabPage>().Where(page => page.Visible).Select(page => page.Name).ToList();
+                timer.Start();
+                options.Config(factory, AppSettingsType.ExternalApp);
+
+                Assert.Equal(new[] { "_tabPageExternalAppSettings" }, pagesShown);
             }
         }
 

@@ -66,7 +66,15 @@ namespace minoTec.Utility
             _changedByCode = true;
             try
             {
+                // Under Mono a TabControl with no handle (its dialog not shown yet, or closed again)
+                // only records the index and leaves the page shown before visible over the new one,
+                // so that page is hidden here.
+                TabPage pageShown = _tabControl.SelectedTab;
                 _tabControl.SelectedIndex = pageIndex;
+                if (pageShown != null && pageShown != _tabControl.SelectedTab)
+                {
+                    pageShown.Hide();
+                }
                 _lstBox.SelectedIndex = pageIndex;
             }
             finally
