@@ -152,7 +152,7 @@ namespace minoTec.Utility
             {
                 // Closing the menu raises OnDropDownControlClosed, which then fires DataChanged or
                 // DataUnchanged.
-                _menu.Close();
+                UtilUI.CloseDropDown(_menu);
             }
             catch (Exception ex)
             {

@@ -116,7 +116,7 @@ namespace minoTec.Utility
         {
             try
             {
-                _menu.Close();
+                UtilUI.CloseDropDown(_menu);
             }
             catch (Exception ex)
             {

@@ -116,7 +116,7 @@ namespace minoTec.Utility {
 
         private void OnAlphaControl_AskForClose(object sender, AskToCloseEventArgs e) {
             try {
-                _menu.Close();
+                UtilUI.CloseDropDown(_menu);
             } catch ( Exception ex ) {
                 LogHelper.ShowError(ex);
             }

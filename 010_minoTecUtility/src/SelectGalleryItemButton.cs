@@ -268,7 +268,7 @@ namespace minoTec.Utility
                 _indexTransientItem = _indexCurrentItem;
 
                 _closedByCode = true;
-                _menu.Close();
+                UtilUI.CloseDropDown(_menu);
                 FireEvent_DataChanged();
             }
             catch (Exception ex)
@@ -292,7 +292,7 @@ namespace minoTec.Utility
                 }
 
                 _closedByCode = true;
-                _menu.Close();
+                UtilUI.CloseDropDown(_menu);
 
                 if (_indexCurrentItem == indexOldData)
                 {
