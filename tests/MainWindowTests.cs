@@ -12,7 +12,7 @@ namespace minoTec.Tests
     /// </summary>
     public class MainWindowTests
     {
-        private static MainForm ShowMainForm()
+        internal static MainForm ShowMainForm()
         {
             InitEnvrionment env = InitEnvrionment.GetInstance();
             env.CheckPaths();

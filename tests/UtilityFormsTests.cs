@@ -41,7 +41,7 @@ namespace minoTec.Tests
         [Fact]
         public void ColorButton_AColourPickedInItsDropDown_LetsTheKeyboardGo()
         {
-            using (MainForm main = ShowMainForm())
+            using (MainForm main = MainWindowTests.ShowMainForm())
             {
                 var button = Get<SelectColorButton>(LineSettings(main), "_btnColor");
                 ContextMenuStrip menu = button.DropDownControl;
@@ -63,7 +63,7 @@ namespace minoTec.Tests
         [Fact]
         public void DashButton_UpdatedTwice_KeepsTheDashListInItsDropDown()
         {
-            using (MainForm main = ShowMainForm())
+            using (MainForm main = MainWindowTests.ShowMainForm())
             {
                 var button = Get<SelectListItemButton>(LineSettings(main), "_btnDash");
                 button.UpdateContent();
@@ -75,7 +75,7 @@ namespace minoTec.Tests
         [Fact]
         public void Options_ReopenedOnAnotherPage_ShowsOnlyThatPage()
         {
-            using (MainForm main = ShowMainForm())
+            using (MainForm main = MainWindowTests.ShowMainForm())
             using (var timer = new Timer { Interval = 100 })
             {
                 var domain = Get<DomainController>(main, "_controller");
@@ -106,17 +106,6 @@ namespace minoTec.Tests
 
                 Assert.Equal(new[] { "_tabPageExternalAppSettings" }, pagesShown);
             }
-        }
-
-        private static MainForm ShowMainForm()
-        {
-            InitEnvrionment env = InitEnvrionment.GetInstance();
-            env.CheckPaths();
-            env.LoadSettings();
-            var form = new MainForm(null);
-            form.Show();
-            Application.DoEvents();
-            return form;
         }
 
         private static LineSettingsControl LineSettings(Control parent) =>
