@@ -170,6 +170,41 @@ namespace minoTec.Tests
             }
         }
 
+        private static T Get<T>(object owner, string field) =>
+            (T)owner.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+
+        [Fact]
+        public void SendFtp_AfterAHorizontalFlip_ExportsTheFlippedPicture()
+        {
+            using (var form = new HostForm())
+            using (var domain = new DomainController(form, form.Image, form.Toolbar, form.Toolbox, form.Property, form.StatusBar))
+            {
+                domain.InitUIControls();
+                var picture = new Bitmap(40, 30);
+                using (Graphics g = Graphics.FromImage(picture))
+                {
+                    g.Clear(Color.Red);
+                    g.FillRectangle(Brushes.Blue, 20, 0, 20, 30);
+                }
+                var png = new MemoryStream();
+                picture.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                Assert.True(domain.LoadImage(new Bitmap(png), png, "test"));
+                Assert.True(domain.FlipImageHorizontally());
+
+                // The dialog File > Send ftp opens, set up as it is there, writes the picture it uploads.
+                var ftp = (FormFtpImage)Get<DialogFactory>(domain, "_dialogFactory").FetchDialog("Dialog_FtpImage");
+                ftp.Init(Get<IPicBox>(domain, "_picBox"), Get<IPicDocument>(domain, "_picDoc"), new FtpImageData { ImageType = ImageType.Png }, new FtpConnectionInfo());
+                var exporter = Get<TempImageExporter>(ftp, "_imageExporter");
+                exporter.SetImageType(ImageType.Png);
+                Assert.True(exporter.ExportImage(Get<FtpImageData>(ftp, "_data").ImageExportOptions));
+                using (var sent = new Bitmap(exporter.TempImageFile))
+                {
+                    Assert.Equal(Color.Blue.ToArgb(), sent.GetPixel(0, 0).ToArgb());
+                }
+                File.Delete(exporter.TempImageFile);
+            }
+        }
+
         #endregion
 
         #region Office

@@ -84,7 +84,11 @@ namespace minoTec.Domain
         {
             float horRes = imgSrc.HorizontalResolution;
             float verRes = imgSrc.VerticalResolution;
-            bmp.SetResolution(horRes, verRes);
+            // A bitmap made in memory may carry no DPI (0), which SetResolution refuses.
+            if (horRes > 0 && verRes > 0)
+            {
+                bmp.SetResolution(horRes, verRes);
+            }
         }
     }
 }
