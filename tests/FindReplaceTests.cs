@@ -9,6 +9,7 @@ using minoTec.Document;
 using minoTec.Domain;
 using minoTec.Editor;
 using minoTec.Interface;
+using minoTec.Render;
 using Xunit;
 
 namespace minoTec.Tests
@@ -76,6 +77,14 @@ namespace minoTec.Tests
         private string[] Texts() =>
             Get<DocumentControl>(_domain, "_docControl").Document.GetActiveLayerShapesInNormalOrder().Select(s => s.BlockText.Text).ToArray();
 
+        /// <summary>The texts of the text shapes, those inside groups too, in alphabetical order.</summary>
+        private string[] LeafTexts()
+        {
+            var texts = new System.Collections.Generic.List<string>();
+            ShapeTraverse.ProcessShapes(Get<DocumentControl>(_domain, "_docControl").Document.GetActiveLayerShapesInNormalOrder(), s => texts.Add(s.BlockText.Text));
+            return texts.OrderBy(t => t).ToArray();
+        }
+
         private static void Write(Form form, string control, string text) => Get<Control>(form, control).Text = text;
 
         private static void Click(Form form, string button) => Get<Button>(form, button).PerformClick();
@@ -126,6 +135,36 @@ namespace minoTec.Tests
             Assert.Equal(new[] { "alpha beta", "gamma", "delta" }, Texts());
             _domain.UndoEdit();
             Assert.Equal(new[] { "alpha beta", "gamma", "Beta" }, Texts());
+        }
+
+        [Fact]
+        public void Replace_InATwoShapeSelectionAndInAGroup_ChangesOnlyTheTextHoldingTheMatch()
+        {
+            var proxy = Open("gamma", "alpha delta");
+            _editor.SelectAll();
+            using (var replace = new FormFindText(proxy, SearchDialogMode.Replace))
+            {
+                replace.Show();
+                void Replace(string text, string with)
+                {
+                    Write(replace, "_cboxSearchText", text);
+                    Write(replace, "_cboxReplaceWith", with);
+                    Click(replace, "_btnReplace");
+                }
+                Replace("delta", "beta");
+                Assert.Equal(new[] { "alpha beta", "gamma" }, LeafTexts());
+                _domain.UndoEdit();
+                Assert.Equal(new[] { "alpha delta", "gamma" }, LeafTexts());
+
+                _editor.SelectAll();
+                _editor.GroupSelectedShapes();
+                Replace("gamma", "omega");
+                Assert.Equal(new[] { "alpha delta", "omega" }, LeafTexts());
+            }
+
+            _domain.UndoEdit();
+            Assert.Equal(new[] { "alpha delta", "gamma" }, LeafTexts());
+            Assert.IsType<ShapeGroup>(_editor.CurrentShape);
         }
 
         [Fact]

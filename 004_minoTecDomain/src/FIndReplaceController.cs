@@ -177,8 +177,9 @@ namespace minoTec.Domain
                 Regex pattern = CreateSearchPattern(searchText, matchCase, matchWholeWord);
                 if (ShapeHoldsText(_edtController.CurrentShape, pattern) || SelectNextShapeWithText(pattern))
                 {
-                    string text = _edtController.CurrentShape.BlockText.Text;
-                    _edtController.SetTextForCurrentShape(pattern.Replace(text, m => replacement ?? string.Empty));
+                    // Only the text shape holding the match changes, inside a group that child.
+                    IShape shape = ShapeTraverse.FindShape(_edtController.CurrentShape, s => ShapeHoldsText(s, pattern));
+                    _edtController.SetTextForShapes(new List<IShape> { shape }, pattern.Replace(shape.BlockText.Text, m => replacement ?? string.Empty));
                     return true;
                 }
             }

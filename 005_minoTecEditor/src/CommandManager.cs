@@ -357,11 +357,11 @@ namespace minoTec.Editor
             this.InsertCommand(command);
         }
 
-        public void AddCommandSetText(List<IShape> shapes, string text)
+        public void AddCommandSetText(List<IShape> shapes, string text, List<IShape> selection)
         {
             CommandSetText command = new CommandSetText(_doc);
             command.Init(_modifyController);
-            command.SetData(shapes, text);
+            command.SetData(shapes, text, selection);
             command.Execute();
             this.InsertCommand(command);
         }

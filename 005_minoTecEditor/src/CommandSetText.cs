@@ -15,6 +15,7 @@ namespace minoTec.Editor
         private List<IShape>                         _shapes;
         private ShapeModifyController                _modifyController;
         private Dictionary<IShape, BlockText>        _shapeData;
+        private List<IShape>                         _selection;
 
         private string                               _text;
 
@@ -29,10 +30,15 @@ namespace minoTec.Editor
 			_modifyController = modifyController;
 		}
 
-		public void SetData(List<IShape> shapes, string text)
+		/// <summary>
+		/// The shapes may be children of a selected group; Unexecute selects the given selection
+		/// again.
+		/// </summary>
+		public void SetData(List<IShape> shapes, string text, List<IShape> selection)
 		{
 			_shapes = shapes;
             _text   = text;
+            _selection = selection;
 		}
 
 		public override void Execute()
@@ -97,7 +103,7 @@ namespace minoTec.Editor
 
             UpdateShapeSizeForText(_shapes);
 
-            _modifyController.SetSelectedShapes(_shapes, false);
+            _modifyController.SetSelectedShapes(_selection, false);
 		}
 
         /// <summary>

@@ -1798,10 +1798,18 @@ namespace minoTec.Editor
 
         public void SetTextForCurrentShape(string strText)
         {
-            List<IShape> shapes = this._selectedShapes.GetShapesListInSelectedOrder();
+            SetTextForShapes(this._selectedShapes.GetShapesListInSelectedOrder(), strText);
+        }
+
+        /// <summary>
+        /// Sets the text of the given shapes only, a shape inside a group too, as one undoable step;
+        /// its undo selects the shapes selected now.
+        /// </summary>
+        public void SetTextForShapes(List<IShape> shapes, string strText)
+        {
             if (ShapeTraverseHelper.SupportBlockText(shapes))
             {
-                this._commandManager.AddCommandSetText(shapes, strText);
+                this._commandManager.AddCommandSetText(shapes, strText, this._selectedShapes.GetShapesListInSelectedOrder());
                 this.FireEventAfterSelectedShapesChanged(this.SelectedShapes);
                 this._modifyController.UpdateCurrentEditor();
                 this.RedrawAndNotifyChange();
