@@ -205,6 +205,15 @@ namespace minoTec.Domain
         }
 
         /// <summary>
+        /// The arrow keys go on to KeyDown, which moves the pointer, instead of moving the focus
+        /// between the tool's controls.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            return UtilKeyboard.IsArrowKey(keyData & Keys.KeyCode) ? false : base.ProcessDialogKey(keyData);
+        }
+
+        /// <summary>
         /// 设置鼠标位置
         /// </summary>
         /// <param name="x"></param>
@@ -534,6 +543,7 @@ namespace minoTec.Domain
         this.Controls.Add(this._pnlColorPicker);
         this.DoubleBuffered = true;
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+        this.KeyPreview = true;
         this.Name = "FormScreenOperation";
         this.ShowInTaskbar = false;
         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormScreenOperation_FormClosing);
