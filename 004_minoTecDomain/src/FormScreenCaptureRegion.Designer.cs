@@ -29,6 +29,7 @@ namespace minoTec.Domain
                     _bmpProvider.Dispose();
                     _bmpProvider = null;
                 }
+                _bmpPaint?.Dispose();
             }
             base.Dispose(disposing);
         }

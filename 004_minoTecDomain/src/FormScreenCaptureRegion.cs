@@ -17,6 +17,7 @@ namespace minoTec.Domain
         private bool _magnifierVisibe;
         private ImageMagnifierController _magnifier;
         private BitmapProvider _bmpProvider;
+        private Bitmap _bmpPaint;
         private ScreenOperationSettings _operationSettings;
         private ScreenCaptureInfoDrawer _screenInfoDrawer;
         private ScreenCaptureMode _mode;
@@ -85,12 +86,15 @@ namespace minoTec.Domain
         }
 
         /// <summary>
-        /// Must be called before the form shows. Paint, the magnifier and GetCapturedImage all read
-        /// this bitmap.
+        /// Must be called before the form shows. The magnifier and GetCapturedImage read this
+        /// bitmap, Paint a copy of it.
         /// </summary>
         public void SetScreenImage(Bitmap bmp)
         {
             _bmpProvider.SetBitmap(bmp);
+            // The copy is 32bpp: a double-buffered form under Mono shows nothing once a 24bpp
+            // bitmap is drawn on it. The captured image is still cut from bmp, in its format.
+            _bmpPaint = new Bitmap(bmp);
         }
 
         /// <summary>
@@ -151,7 +155,7 @@ namespace minoTec.Domain
                 Graphics g = e.Graphics;
                 if (_bmpProvider.Bitmap != null)
                 {
-                    g.DrawImage(_bmpProvider.Bitmap, new Point(0, 0));
+                    g.DrawImage(_bmpPaint, new Point(0, 0));
                 }
                 // Paint order matters: screenshot, veil, selection, magnifier, then region info.
                 // Each layer covers the one before it.
@@ -474,7 +478,7 @@ namespace minoTec.Domain
             {
                 // Redraws the original pixels of the selection on top of the white veil, so only
                 // the selection appears unfiltered.
-                g.DrawImage(_bmpProvider.Bitmap, r, r, GraphicsUnit.Pixel);
+                g.DrawImage(_bmpPaint, r, r, GraphicsUnit.Pixel);
                 // The dashed box is drawn one pixel in from the edge, so its outline stays inside
                 // the unveiled area.
                 UtilGraphic.DecreaseRectangleByOne(ref r);

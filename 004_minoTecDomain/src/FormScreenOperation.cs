@@ -14,6 +14,7 @@ namespace minoTec.Domain
         private ScreenOperator _screenOperator; //实际屏幕操作功能的实现类
         private Panel _operatorInfoPanel;       //显示功能信息的控件
         private BitmapProvider _bmpProvider;    //实现屏幕图像的提供和释放
+        private Bitmap _bmpPaint;               // the 32bpp copy of the screen image that Paint draws
 
         /// <summary>
         /// 取得当前屏幕操作的图像提供者
@@ -131,6 +132,8 @@ namespace minoTec.Domain
             // The provider owns the image it holds and releases it in Dispose, so callers keep
             // control of their own bitmap only if SetBitmap copies it.
             _bmpProvider.SetBitmap(bmp);
+            // A double-buffered form under Mono shows nothing once a 24bpp bitmap is drawn on it.
+            _bmpPaint = new Bitmap(bmp);
         }
 
         /// <summary>
@@ -395,7 +398,7 @@ namespace minoTec.Domain
                 {
                     // The screenshot is drawn first, at the origin and unscaled, and the operator
                     // overlay is drawn over it; swapping the order would hide the overlay.
-                    graphics.DrawImage(_bmpProvider.Bitmap, new Point(0, 0));
+                    graphics.DrawImage(_bmpPaint, new Point(0, 0));
                 }
                 //绘制屏幕操作器叠加层（叠加在图像之上）
                 _screenOperator.DrawOverlay(graphics);
@@ -451,6 +454,7 @@ namespace minoTec.Domain
                     _bmpProvider.Dispose(); //释放图片对象
                     _bmpProvider = null;
                 }
+                _bmpPaint?.Dispose();
             }
 
             base.Dispose(disposing);
