@@ -223,6 +223,7 @@ namespace minoTec.Domain
             }
             try
             {
+                _downloadFolder = _txtDownloadFolder.Text.Trim();
                 SetControlStatus();
             }
             catch (Exception ex)
