@@ -41,20 +41,6 @@ namespace minoTec.Domain
             _saveFileDialog.ValidateNames = true;
         }
 
-        /// <summary>
-        /// Copies the source DPI so the exported file keeps the canvas's physical size.
-        /// </summary>
-        private void SetImageInfo(Image imgSrc, Bitmap bmp)
-        {
-            var hResolution = imgSrc.HorizontalResolution;
-            var vResolution = imgSrc.VerticalResolution;
-            // A bitmap made in memory may carry no DPI (0), which SetResolution refuses.
-            if (hResolution > 0 && vResolution > 0)
-            {
-                bmp.SetResolution(hResolution, vResolution);
-            }
-        }
-
         private Bitmap GetBitmapFromControl()
         {
             int w = _picBox.CanvasSize.Width;
@@ -71,7 +57,7 @@ namespace minoTec.Domain
                 PicBoxHelper.DrawImage(_picBox, _picDoc, g);
             }
 
-            SetImageInfo(_picBox.GetImage(), bmp);
+            ImageExporter.SetImageInfo(_picBox.GetImage(), bmp);
             return bmp;
         }
 
@@ -88,7 +74,7 @@ namespace minoTec.Domain
                 g.Clear(crBackground);
                 PicBoxHelper.DrawImage(_picBox, _picDoc, g, r);
             }
-            SetImageInfo(_picBox.GetImage(), bmp);
+            ImageExporter.SetImageInfo(_picBox.GetImage(), bmp);
             return bmp;
         }
 
@@ -167,7 +153,7 @@ namespace minoTec.Domain
                 {
                     PicBoxHelper.DrawImage(_picBox, _picDoc, g, bHasAlpha);
                 }
-                SetImageInfo(_picBox.GetImage(), bmp);
+                ImageExporter.SetImageInfo(_picBox.GetImage(), bmp);
 
                 // Only PNG gets the original image's property items copied over.
                 if (data.ImageType == ImageType.Png)
@@ -225,7 +211,7 @@ namespace minoTec.Domain
                     FillWithBackGroundColor(g, _picDoc);
                     PicBoxHelper.DrawImageRegion(_picBox, _picDoc, g, r);
                 }
-                SetImageInfo(_picBox.GetImage(), bmp);
+                ImageExporter.SetImageInfo(_picBox.GetImage(), bmp);
                 UtilClipBoard.CopyBitmapToClipboard(bmp);
                 return true;
             }
@@ -254,7 +240,7 @@ namespace minoTec.Domain
                 {
                     PicBoxHelper.DrawImage(_picBox, _picDoc, g, new Rectangle(0, 0, width, height), bHasAlpha);
                 }
-                SetImageInfo(_picBox.GetImage(), bmp);
+                ImageExporter.SetImageInfo(_picBox.GetImage(), bmp);
 
                 if (UtilAppImage.GetImageType(file) == ImageType.Png)
                 {

@@ -80,7 +80,11 @@ namespace minoTec.Domain
             return isSucceeded;
         }
 
-        private void SetImageInfo(Image imgSrc, Bitmap bmp)
+        /// <summary>
+        /// Copies the source DPI so the exported file keeps the canvas's physical size; Export
+        /// image uses it too.
+        /// </summary>
+        internal static void SetImageInfo(Image imgSrc, Bitmap bmp)
         {
             float horRes = imgSrc.HorizontalResolution;
             float verRes = imgSrc.VerticalResolution;
