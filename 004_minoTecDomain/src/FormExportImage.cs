@@ -299,7 +299,7 @@ namespace minoTec.Domain
         {
 			// 获取文件名称
 			string strFile = GetExportImageFullFile();
-			Size szExport = DetermineExportImageSize(_exportImageSettings);
+			Size szExport = DetermineExportImageSize(_picBox.CanvasSize, _exportImageSettings);
 			bool bRet = _exportController.ExportImageToFile(strFile, 
 				szExport.Width, szExport.Height, _exportImageSettings.JpegQuality);
             return bRet;
@@ -462,10 +462,10 @@ namespace minoTec.Domain
 		/// <summary>
 		/// Starts from the canvas size. Original, and any mode not listed, keep it.
 		/// </summary>
-		private Size DetermineExportImageSize(ExportImageSettings data)
+		internal static Size DetermineExportImageSize(Size canvasSize, ExportImageSettings data)
 		{
-			int iWidth = _picBox.CanvasSize.Width;
-			int iHeight = _picBox.CanvasSize.Height;
+			int iWidth = canvasSize.Width;
+			int iHeight = canvasSize.Height;
 
             switch (data.ResizeMode)
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 using minoTec.Interface;
@@ -58,8 +59,8 @@ namespace minoTec.Domain
                 _data.ImageName = ftpSettings.ImageName;
                 _data.ImageType = ftpSettings.ImageType;
             }
-            // Needs _picBox, so it must run after _picBox is assigned above. It fills in a default
-            // name and type when the given settings are missing or unsupported.
+            // Needs _picBox and _picDoc, so it must run after they are assigned above. It fills in
+            // a default name and type when the given settings are missing or unsupported.
             VerifyImageInfo();
             
             // The connection info is copied, not kept, so edits in this dialog reach the caller
@@ -172,12 +173,26 @@ namespace minoTec.Domain
                 // Stores the current field values first, so the entries typed so far are kept once
                 // the options dialog returns.
                 CollectDataFromUI();
-                _frmOptions.SetData(_picBox.CanvasSize,_picDoc.ExportImageSettings);
+                // As in File > Export, the options get the type chosen here, which enables the
+                // JPEG group for Jpg, and the canvas size for a resize size not set yet. They edit
+                // a copy, so the document keeps its own export type.
+                ExportImageSettings settings = new ExportImageSettings();
+                settings.CopyFrom(_picDoc.ExportImageSettings);
+                settings.ImageType = _data.ImageType;
+                if (settings.ImageResizeWidth <= 0 || settings.ImageResizeHeight <= 0)
+                {
+                    settings.ImageResizeWidth = _picBox.CanvasSize.Width;
+                    settings.ImageResizeHeight = _picBox.CanvasSize.Height;
+                }
+                _frmOptions.SetData(_picBox.CanvasSize, settings);
                 if (_frmOptions.ShowDialog(this) == DialogResult.OK)
                 {
                     // The chosen options are written to the document's export settings, and are
-                    // applied only when the user confirms with OK.
-                    _frmOptions.GetData(_picDoc.ExportImageSettings);
+                    // applied only when the user confirms with OK. The upload then takes them.
+                    _frmOptions.GetData(settings);
+                    settings.ImageType = _picDoc.ExportImageSettings.ImageType;
+                    _picDoc.ExportImageSettings.CopyFrom(settings);
+                    VerifyImageInfo();
                 }
             }
             catch (Exception ex)
@@ -316,11 +331,12 @@ namespace minoTec.Domain
                 _data.ImageType = ImageType.Jpeg;
             }
 
-            // The export size always starts at the full canvas size, and the JPEG quality at 95,
-            // whatever values the caller passed in.
-            _data.ImageExportOptions.ImageWidth = _picBox.CanvasSize.Width;
-            _data.ImageExportOptions.ImageHeight = _picBox.CanvasSize.Height;
-            _data.ImageExportOptions.JpegImageQuality = 95;
+            // The upload is sized and its JPEG quality set from the document's export settings,
+            // which the options edit, as File > Export does, whatever values the caller passed in.
+            Size size = FormExportImage.DetermineExportImageSize(_picBox.CanvasSize, _picDoc.ExportImageSettings);
+            _data.ImageExportOptions.ImageWidth = size.Width;
+            _data.ImageExportOptions.ImageHeight = size.Height;
+            _data.ImageExportOptions.JpegImageQuality = _picDoc.ExportImageSettings.JpegQuality;
         }
 
         private void SetControlStatus()

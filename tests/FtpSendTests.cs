@@ -1,0 +1,46 @@
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using minoTec.Domain;
+using minoTec.Interface;
+using Xunit;
+
+namespace minoTec.Tests
+{
+    /// <summary>
+    /// File > Send ftp: the picture it uploads.
+    /// </summary>
+    public class FtpSendTests
+    {
+        private static T Get<T>(object owner, string field) =>
+            (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
+        [Fact]
+        public void SendFtp_WithTheOptionsAt50Percent_UploadsThePictureAtHalfItsSize()
+        {
+            using (MainForm main = MainWindowTests.ShowMainForm())
+            {
+                var domain = Get<DomainController>(main, "_controller");
+                var png = new MemoryStream();
+                new Bitmap(40, 30).Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                Assert.True(domain.LoadImage(new Bitmap(png), png, "test"));
+                var picDoc = Get<IPicDocument>(domain, "_picDoc");
+                // The document's export settings as the dialog's Options leave them after 50 % and OK.
+                picDoc.ExportImageSettings.ResizeMode = ImageResizeMode.ByPercentage;
+                picDoc.ExportImageSettings.ImageZoomFactor = 50;
+
+                // The dialog set up as File > Send ftp does, exporting as its OK does before the upload.
+                var ftp = (FormFtpImage)Get<DialogFactory>(domain, "_dialogFactory").FetchDialog("Dialog_FtpImage");
+                ftp.Init(Get<IPicBox>(domain, "_picBox"), picDoc, new FtpImageData { ImageType = ImageType.Png }, new FtpConnectionInfo());
+                var exporter = Get<TempImageExporter>(ftp, "_imageExporter");
+                exporter.SetImageType(ImageType.Png);
+                Assert.True(exporter.ExportImage(Get<FtpImageData>(ftp, "_data").ImageExportOptions));
+                using (var sent = new Bitmap(exporter.TempImageFile))
+                {
+                    Assert.Equal(new Size(20, 15), sent.Size);
+                }
+                File.Delete(exporter.TempImageFile);
+            }
+        }
+    }
+}
