@@ -133,11 +133,12 @@ namespace minoTec.Domain
             _imageTypeMng = new ImageTypeManager();
             _ftpConnectionInfo = new FtpConnectionInfo();
             _gradients = new GradientCollections();
+            _gradients.Data = _settings.GradientItems;
             _dashCollections = new DashCollections();
             _lineStyleCollection = new LineStyleCollection();
             _markerStyleCollection = new MarkerStyleCollection();
             
-            // Special characters and units are the settings' own objects from the start, so the
+            // Gradients, special characters and units are the settings' own objects from the start, so the
             // system defaults filled in on a first start are the ones the editor and the saved
             // file use.
             _specialCharSymbols = _settings.SpecialCharSymbols;
@@ -490,7 +491,7 @@ namespace minoTec.Domain
 
         #region Private Methods...
         /// <summary>
-        /// After this call, gradients and dashes share the objects held by _settings, as special
+        /// After this call, dashes share the objects held by _settings, as gradients, special
         /// characters and units do from the constructor. Later saves of _settings therefore
         /// include edits made through those members.
         /// </summary>
@@ -500,7 +501,6 @@ namespace minoTec.Domain
             // Loaded hotkeys are checked against the defaults before AppService reads them in its
             // static constructor.
             GlobalHotkeyHelper.CheckAgainstDefaultHotkeys(_settings.ScreenCaptureSettings.GlobalHotkeys);
-            _gradients.Data = _settings.GradientItems ;    
             _dashCollections.Data = _settings.CustomLineDashItems;
         }
 
