@@ -307,7 +307,8 @@ namespace minoTec.Domain
                 SynchronizeFromLayers();
 
                 // 设置名称
-                _txtName.Text = _data.Name;
+                if (_txtName.Text.Trim() != _data.Name)
+                    _txtName.Text = _data.Name;
 
                 // 显示ComboBox
                 BasicLine basicLine = _ucLayers.CurrentItem as BasicLine;
