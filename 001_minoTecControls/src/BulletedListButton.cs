@@ -259,8 +259,9 @@ namespace minoTec.Controls
 
         private void UpdateMenuSize()
         {
-            // The hosted control's width sets the width of every item and of the menu itself.
-            _itemChooseSymbol.Width = _bulletedListsControl.Width;
+            // The hosted control's size sets the host's size, and its width that of every item
+            // and of the menu itself.
+            _itemChooseSymbol.Size = _bulletedListsControl.Size;
             SetMenuItemWidth(_bulletedListsControl.Width);
 
             _menu.Width = _itemChooseSymbol.Width + _menu.Padding.Left + _menu.Padding.Right;
@@ -480,9 +481,9 @@ namespace minoTec.Controls
                     strText = Resources.BulletedListButton_Edit;
                 }
 
-                // Uses the clip rectangle as the item bounds, so a partial repaint lays the text
-                // out within that partial area.
-                DrawItem(e.Graphics, e.ClipRectangle, img, strText, _menu.Font, _menu.ForeColor);
+                // Laid out in the item's own rectangle: the clip rectangle can be a partial area,
+                // and under Mono it is the whole menu's.
+                DrawItem(e.Graphics, new Rectangle(Point.Empty, ((ToolStripItem)sender).Bounds.Size), img, strText, _menu.Font, _menu.ForeColor);
             }
             catch (Exception ex)
             {

@@ -194,9 +194,9 @@ namespace minoTec.Controls
 		public void SetCurrentTabPage(ShapeSettingsType settingsType)
 		{
 			TabPage settings = GetTabPageForType(settingsType);
-			// A tab that is hidden for the current properties or rendering mode is never selected.
-			// In that case the current page stays as it is.
-			if(_tabPageController.IsTabPageVisible(settings))
+			// A type with no tab of its own (such as All), or a tab that is hidden for the current
+			// properties or rendering mode, is never selected. The current page then stays as it is.
+			if(settings != null && _tabPageController.IsTabPageVisible(settings))
 			{
 				_tabPageController.SetCurrentPage(settings);
 			}

@@ -162,8 +162,10 @@ namespace minoTec.Controls
             int width = _colsPerRow * _cellWidth + (_colsPerRow - 1) * _spacing + _marginLeft + _marginRight;
             int height = rows * _cellHeight + (rows - 1) * _spacing + _marginTop + _marginBottom;
 
-            this.Width = width;
-            this.Height = height;
+            // The minimum size is also the preferred size, which Mono's drop-down menu lays the
+            // hosting item out by; it is set first so that the control can also shrink.
+            this.MinimumSize = new Size(width, height);
+            this.Size = this.MinimumSize;
         }
 
         private void DrawContent(Graphics g, Rectangle r)
