@@ -57,6 +57,9 @@ namespace minoTec.Utility
             _ucPicker.TransientDataChanged += new EventHandler(_ucPicker_TransientDataChanged);
             _ucPicker.AskForClose += new AskToCloseEventHandler(_ucPicker_AskForClose);
             _host = new ToolStripControlHost(_ucPicker);
+            // The host is added once: under Mono a hosted control that is cleared from the menu and
+            // added again loses its Parent for good, and the drop-down opens blank.
+            _menu.Items.Add(_host);
 
             this.DropDownControl = _menu;
         }
@@ -111,7 +114,9 @@ namespace minoTec.Utility
         /// </summary>
         public void UpdateContent()
         {
-            _menu.Items.Clear();
+            // Only the items AddNormalMenuItems added go; the picker's host stays first.
+            while (_menu.Items.Count > 1)
+                _menu.Items.RemoveAt(1);
             // A displayer that leaves the width to the picker keeps the picker's own width.
             int width = _ucPicker.PreferedWidth > 0 ? _ucPicker.PreferedWidth : _ucPicker.Width;
             int height = _ucPicker.PreferedHeight;
@@ -125,7 +130,6 @@ namespace minoTec.Utility
             _host.AutoSize = false;
             _host.Size = size;
             _host.Margin = new Padding(0, 0, 0, _contentBottomPadding);
-            _menu.Items.Add(_host);
 
             AddNormalMenuItems(_menu, width);
 
