@@ -93,7 +93,13 @@ namespace minoTec.Utility
         #region Public methods and properties
         public int Value
         {
-            get { return _alphaValue; }
+            get
+            {
+                // Reading the box's Value makes it take text typed but not yet taken, raising
+                // DataChanged first: under Mono the drop-down closes on Enter before the box does.
+                _ = spinAlpha.Value;
+                return _alphaValue;
+            }
             set
             {
                 // Values outside 0..255 are clamped, e.g. 300 becomes 255 and -5 becomes 0.
