@@ -414,6 +414,10 @@ namespace minoTec.Controls
 			// remove all pages
 			if(bRemoveExisting)
 			{
+				// The focus left on a page from the last showing goes to the tab control first:
+				// under Mono, removing the page that holds it enters the tab control while its
+				// selected index can still name a page already removed.
+				ActiveControl = tabControlProperties;
 				_tabPageController.ClearAllPages();
 			}
 
