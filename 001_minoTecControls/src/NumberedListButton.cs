@@ -247,7 +247,8 @@ namespace minoTec.Controls
 
         private void UpdateMenuSize()
         {
-            _itemChooseSymbol.Width = _numberedListsControl.Width;
+            // The hosted control's size sets the host's size, and its width that of every item.
+            _itemChooseSymbol.Size = _numberedListsControl.Size;
             this.SetMenuItemWidth(_numberedListsControl.Width);
             // The menu is sized by hand because AutoSize is off; it takes the list width plus the
             // menu padding.
@@ -497,7 +498,8 @@ namespace minoTec.Controls
                     strText = Resources.NumberedListButton_SetNumberingValue;
                 }
 
-                DrawItem(e.Graphics, e.ClipRectangle, img, strText, _menu.Font, _menu.ForeColor);
+                // Laid out in the item's own rectangle: under Mono the clip rectangle is the whole menu's.
+                DrawItem(e.Graphics, new Rectangle(Point.Empty, ((ToolStripItem)sender).Bounds.Size), img, strText, _menu.Font, _menu.ForeColor);
             }
             catch (Exception ex)
             {

@@ -267,8 +267,10 @@ namespace minoTec.Controls
             // With 0 rows the spacing term is -4, so an empty list yields height 0 - 4 + 10 + 10 =
             // 16 px. With 3 rows: 3 * 45 + 2 * 4 + 20 = 163 px.
             int height = rows * this._cellHeight + (rows - 1) * this._spacing + this._marginTop + this._marginBottom;
-            this.Width = width;
-            this.Height = height;
+            // The minimum size is also the preferred size, which Mono's drop-down menu lays the
+            // hosting item out by; it is set first so that the control can also shrink.
+            this.MinimumSize = new Size(width, height);
+            this.Size = this.MinimumSize;
         }
 
         /// <summary>
