@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -6,12 +8,14 @@ using minoTec.Controls;
 using minoTec.Domain;
 using minoTec.Interface;
 using minoTec.Render;
+using minoTec.Utility;
 using Xunit;
 
 namespace minoTec.Tests
 {
     /// <summary>
-    /// The shape properties dialog as the program opens it.
+    /// The shape properties dialog as the program opens it, for a custom draw item made from a
+    /// rectangle (Tools > Custom draw items).
     /// </summary>
     public class ControlsPropertiesTests
     {
@@ -21,16 +25,11 @@ namespace minoTec.Tests
             using (MainForm main = MainWindowTests.ShowMainForm())
             using (var timer = new Timer { Interval = 100 })
             {
-                // Tools > Custom draw items, an item made from a rectangle.
-                var domain = Get<DomainController>(main, "_controller");
-                var items = (FormExtendedToolboxItems)Get<DialogFactory>(domain, "_dialogFactory").FetchDialog("Dialog_CustomToolItems");
-                var item = Get<UCCustomToolShapeItem>(items, "_ucShapeItem");
-                item.SetData(new CustomToolItem("Rectangle", PersistHelper.PersistShapeToString(new ShapeRectangle { Extent = new RectangleF(10, 10, 60, 40) })));
-
+                UCCustomToolShapeItem item = RectangleItem(main);
                 string page = null;
                 timer.Tick += (s, e) =>
                 {
-                    FormShapeProperties dialog = Application.OpenForms.OfType<FormShapeProperties>().FirstOrDefault(f => f.Visible);
+                    FormShapeProperties dialog = ShownDialog();
                     if (dialog != null)
                     {
                         timer.Stop();
@@ -46,7 +45,75 @@ namespace minoTec.Tests
             }
         }
 
+        [Fact]
+        public void Properties_ClosedWithAPageControlFocused_OpenAgainWithoutError()
+        {
+            using (MainForm main = MainWindowTests.ShowMainForm())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                ILogger logger = LogHelper.GetLogger();
+                var errors = new List<Exception>();
+                LogHelper.Init(new RecordingLogger(errors));
+                System.Threading.ThreadExceptionEventHandler onError = (s, e) => errors.Add(e.Exception);
+                Application.ThreadException += onError;
+                try
+                {
+                    UCCustomToolShapeItem item = RectangleItem(main);
+                    var controller = Get<PropertyDialogController>(item, "_propertyController");
+                    bool focused = false;
+                    timer.Tick += (s, e) =>
+                    {
+                        FormShapeProperties dialog = ShownDialog();
+                        if (dialog != null)
+                        {
+                            // The text box of the Text page is clicked into, then Cancel.
+                            focused |= Get<TextBox>(Get<UCTextSettings>(dialog, "ucTextSettings"), "_txtBox").Focus();
+                            dialog.DialogResult = DialogResult.Cancel;
+                        }
+                    };
+                    timer.Start();
+                    // Edit > Properties asks for the Line page each time.
+                    controller.ShowProperties(item, ShapeSettingsType.Outline);
+                    controller.ShowProperties(item, ShapeSettingsType.Outline);
+
+                    Assert.True(focused);
+                    Assert.Empty(errors);
+                }
+                finally
+                {
+                    LogHelper.Init(logger);
+                    Application.ThreadException -= onError;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The item of Tools > Custom draw items, holding a rectangle.
+        /// </summary>
+        private static UCCustomToolShapeItem RectangleItem(MainForm main)
+        {
+            var domain = Get<DomainController>(main, "_controller");
+            var items = (FormExtendedToolboxItems)Get<DialogFactory>(domain, "_dialogFactory").FetchDialog("Dialog_CustomToolItems");
+            var item = Get<UCCustomToolShapeItem>(items, "_ucShapeItem");
+            item.SetData(new CustomToolItem("Rectangle", PersistHelper.PersistShapeToString(new ShapeRectangle { Extent = new RectangleF(10, 10, 60, 40) })));
+            return item;
+        }
+
+        private static FormShapeProperties ShownDialog() =>
+            Application.OpenForms.OfType<FormShapeProperties>().FirstOrDefault(f => f.Visible);
+
         private static T Get<T>(object owner, string field) =>
             (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
+        private class RecordingLogger : ILogger
+        {
+            private readonly List<Exception> _errors;
+            public RecordingLogger(List<Exception> errors) { _errors = errors; }
+            public void LogError(Exception ex) => _errors.Add(ex);
+            public void SilentLogError(Exception ex) => _errors.Add(ex);
+            public void ShowError(Exception ex) => _errors.Add(ex);
+            public void ShowError(string msg) => _errors.Add(new Exception(msg));
+            public void ShowError(string msg, Exception ex) => _errors.Add(ex);
+        }
     }
 }

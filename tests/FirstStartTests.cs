@@ -75,6 +75,21 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void Gradients_OfTheFirstStart_AreTheSettingsAndAreKept()
+        {
+            AppEnvironment env = Start();
+            // Tools > Gradients edits the settings' list; the galleries show env.Gradients.
+            Assert.NotEqual(0, env.Gradients.Count);
+            Assert.Equal(env.Gradients.Count, env.AppSettings.GradientItems.Count);
+
+            env.AppSettings.GradientItems.Add(new GradientGalleryItem { Name = "Added" });
+            Assert.True(env.Gradients.FindByName("Added") >= 0);
+            env.SaveSettings();
+
+            Assert.True(Start().Gradients.FindByName("Added") >= 0);
+        }
+
+        [Fact]
         public void GlobalHotkeys_OfTheFirstStart_AreTheDefaults()
         {
             HotkeySettings hotkeys = Start().AppSettings.ScreenCaptureSettings.GlobalHotkeys;
