@@ -10,6 +10,7 @@ using minoTec.Interface;
 using minoTec.Render;
 using minoTec.Utility;
 using Xunit;
+using static minoTec.Tests.MainWindowTests;
 
 namespace minoTec.Tests
 {
@@ -101,9 +102,6 @@ namespace minoTec.Tests
 
         private static FormShapeProperties ShownDialog() =>
             Application.OpenForms.OfType<FormShapeProperties>().FirstOrDefault(f => f.Visible);
-
-        private static T Get<T>(object owner, string field) =>
-            (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
         private class RecordingLogger : ILogger
         {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using minoTec.Domain;
 using minoTec.Interface;
 using Xunit;
+using static minoTec.Tests.MainWindowTests;
 
 namespace minoTec.Tests
 {
@@ -169,9 +170,6 @@ namespace minoTec.Tests
                 Assert.Equal(OfficeHelper.IsWordAvailable, commands[UICommandID.FileSendWord].IsEnabled);
             }
         }
-
-        private static T Get<T>(object owner, string field) =>
-            (T)owner.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
 
         [Fact]
         public void SendFtp_AfterAHorizontalFlip_ExportsTheFlippedPicture()

@@ -11,6 +11,7 @@ using minoTec.Editor;
 using minoTec.Interface;
 using minoTec.Render;
 using Xunit;
+using static minoTec.Tests.MainWindowTests;
 
 namespace minoTec.Tests
 {
@@ -50,9 +51,6 @@ namespace minoTec.Tests
             _main?.Dispose();
             Directory.Delete(_dir, true);
         }
-
-        private static T Get<T>(object owner, string field) =>
-            (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
         /// <summary>Opens a picture in the main form and writes one text shape a line, the last selected.</summary>
         private FindReplaceController Open(params string[] texts)

@@ -4,6 +4,7 @@ using System.Reflection;
 using minoTec.Domain;
 using minoTec.Interface;
 using Xunit;
+using static minoTec.Tests.MainWindowTests;
 
 namespace minoTec.Tests
 {
@@ -12,9 +13,6 @@ namespace minoTec.Tests
     /// </summary>
     public class FtpSendTests
     {
-        private static T Get<T>(object owner, string field) =>
-            (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-
         [Fact]
         public void SendFtp_WithTheOptionsAt50Percent_UploadsThePictureAtHalfItsSize()
         {

@@ -12,6 +12,12 @@ namespace minoTec.Tests
     /// </summary>
     public class MainWindowTests
     {
+        /// <summary>
+        /// A private field of the program's object, read as the tests reach inside it.
+        /// </summary>
+        internal static T Get<T>(object owner, string field) =>
+            (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
         internal static MainForm ShowMainForm()
         {
             InitEnvrionment env = InitEnvrionment.GetInstance();

@@ -5,6 +5,7 @@ using minoTec.Controls;
 using minoTec.Domain;
 using minoTec.Utility;
 using Xunit;
+using static minoTec.Tests.MainWindowTests;
 
 namespace minoTec.Tests
 {
@@ -54,8 +55,5 @@ namespace minoTec.Tests
 
         private static LineSettingsControl LineSettings(Control parent) =>
             parent as LineSettingsControl ?? parent.Controls.Cast<Control>().Select(LineSettings).FirstOrDefault(found => found != null);
-
-        private static T Get<T>(object owner, string field) =>
-            (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
     }
 }

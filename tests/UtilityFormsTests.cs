@@ -9,6 +9,7 @@ using minoTec.Domain;
 using minoTec.Interface;
 using minoTec.Utility;
 using Xunit;
+using static minoTec.Tests.MainWindowTests;
 
 namespace minoTec.Tests
 {
@@ -110,9 +111,6 @@ namespace minoTec.Tests
 
         private static LineSettingsControl LineSettings(Control parent) =>
             parent as LineSettingsControl ?? parent.Controls.Cast<Control>().Select(LineSettings).FirstOrDefault(found => found != null);
-
-        private static T Get<T>(object owner, string field) =>
-            (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
         private static void AssertLaidOut(Control parent)
         {
