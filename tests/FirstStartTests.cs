@@ -90,6 +90,17 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void Gradients_AfterReset_AreTheSystemOnes()
+        {
+            AppEnvironment env = Start();
+            env.AppSettings.GradientItems.Add(new GradientGalleryItem { Name = "Added" });
+
+            env.Reset();
+
+            Assert.Equal(SystemGradients.GetSystemGradients().Select(item => item.Name), env.Gradients.Select(item => item.Name));
+        }
+
+        [Fact]
         public void GlobalHotkeys_OfTheFirstStart_AreTheDefaults()
         {
             HotkeySettings hotkeys = Start().AppSettings.ScreenCaptureSettings.GlobalHotkeys;

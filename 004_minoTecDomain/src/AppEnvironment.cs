@@ -455,12 +455,13 @@ namespace minoTec.Domain
         }
 
         /// <summary>
-        /// Only these collections are reset. Line styles, gradients, special characters and units
+        /// Only these collections are reset, and gradients get the system ones again. Line styles
         /// keep their current content, and nothing is saved here.
         /// </summary>
         public void Reset()
         {
             _settings.Reset();
+            _gradients.InitWithSystemGradients();
             _customToolItemCategories.Clear();
             _watermarkCollection.InitWithSystemWatermarks();
             _colorPalettes.Reset();
