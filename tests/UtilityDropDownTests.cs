@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,8 +12,8 @@ using static minoTec.Tests.MainWindowTests;
 namespace minoTec.Tests
 {
     /// <summary>
-    /// Utility's drop-down buttons keep their content in the drop-down each time it is rebuilt, and
-    /// take what was typed in it when it closes.
+    /// Utility's drop-down buttons keep their content in the drop-down each time it is rebuilt,
+    /// take what was typed in it when it closes, and a split one drops it only from its split part.
     /// </summary>
     public class UtilityDropDownTests
     {
@@ -50,6 +52,32 @@ namespace minoTec.Tests
                 menu.Close(ToolStripDropDownCloseReason.ItemClicked);
 
                 Assert.Equal(80, button.AlphaValue);
+            }
+        }
+
+        [Fact]
+        public void SplitButtonWithNoSplitPart_PressedInItsBody_ClicksAndDropsNoMenu()
+        {
+            using (var form = new Form())
+            using (var menu = new ContextMenuStrip())
+            {
+                // as the shape properties' Insert file button, which holds the variables menu
+                var button = new RibbonMenuButton { SplitButton = RibbonMenuButton.ESplitbutton.Yes, SplitDistance = 0, DropDownControl = menu, Size = new Size(100, 26) };
+                menu.Items.Add("Image Name");
+                form.Controls.Add(button);
+                form.Show();
+                int clicks = 0;
+                button.Click += (sender, e) => clicks++;
+
+                // a press at (50, 13), in the body: WM_LBUTTONDOWN with MK_LBUTTON, then WM_LBUTTONUP
+                var at = (IntPtr)((13 << 16) | 50);
+                foreach (Message press in new[] { Message.Create(button.Handle, 0x201, (IntPtr)1, at), Message.Create(button.Handle, 0x202, IntPtr.Zero, at) })
+                {
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { press });
+                }
+
+                Assert.Equal(1, clicks);
+                Assert.False(menu.Visible);
             }
         }
 

@@ -443,7 +443,7 @@ namespace minoTec.Utility
 
             _mouseDown = true;
             ContextMenuStrip menu = GetMenuToDropDown();
-            bool splitted = _splitButton == ESplitbutton.Yes && _splitDistance > 0;
+            bool splitted = _splitButton == ESplitbutton.Yes;
             if (menu != null && (!splitted || IsInSplitPart(e.Location)))
             {
                 // The drop-down takes the place of Click.
