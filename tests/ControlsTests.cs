@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Windows.Forms;
 using minoTec.Controls;
 using minoTec.Interface;
 using Xunit;
+using static minoTec.Tests.MainWindowTests;
 
 namespace minoTec.Tests
 {
@@ -104,6 +106,24 @@ namespace minoTec.Tests
                 Assert.Single(back.GradientStops);
                 Assert.Equal(0.25, back.GradientStops[0].Position);
                 Assert.Equal(new SimpleColor(255, 0, 0), back.GradientStops[0].Color);
+            }
+        }
+
+        [Fact]
+        public void ImageResize_TypedWidthBelowOnePercent_KeptWithoutError()
+        {
+            using (var uc = new UCImageResizeOption())
+            {
+                uc.CreateControl();
+                uc.SetOriginalImageSize(new Size(400, 300));
+                uc.SetData(ImageResizeMode.ByPixel, 100, 400, 300);
+                // The first key of 300 typed over the width gives 3, under 1 percent of 400.
+                Get<TextBox>(uc, "_txtWidth").Text = "3";
+
+                uc.GetData(out ImageResizeMode mode, out int percentage, out int width, out int height);
+                Assert.Equal(3, width);
+                Assert.Equal(2, height);
+                Assert.Equal(1, percentage);   // the percentage box's Minimum
             }
         }
 
