@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace minoTec.Editor
 {
     /// <summary>
-    /// 单行文本输入框
+    /// 文本输入框
     /// </summary>
     public partial class FormInputText : Form
     {
