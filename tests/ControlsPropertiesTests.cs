@@ -24,25 +24,19 @@ namespace minoTec.Tests
         public void CustomDrawItemProperty_OpensTheDialogOnAPage()
         {
             using (MainForm main = MainWindowTests.ShowMainForm())
-            using (var timer = new Timer { Interval = 100 })
             {
-                UCCustomToolShapeItem item = RectangleItem(main);
-                string page = null;
-                timer.Tick += (s, e) =>
-                {
-                    FormShapeProperties dialog = ShownDialog();
-                    if (dialog != null)
-                    {
-                        timer.Stop();
-                        page = Get<TabControl>(dialog, "tabControlProperties").SelectedTab?.Name;
-                        dialog.DialogResult = DialogResult.Cancel;
-                    }
-                };
-                timer.Start();
                 // What the item's Property button runs: All names no page of its own.
-                Get<PropertyDialogController>(item, "_propertyController").ShowProperties(item, ShapeSettingsType.All);
+                Assert.NotNull(OpenedPage(RectangleItem(main), ShapeSettingsType.All));
+            }
+        }
 
-                Assert.NotNull(page);
+        [Fact]
+        public void EditProperties_OpensTheDialogOnTheLinePage()
+        {
+            using (MainForm main = MainWindowTests.ShowMainForm())
+            {
+                // Edit > Properties asks for Outline.
+                Assert.Equal("tabPageLine", OpenedPage(RectangleItem(main), ShapeSettingsType.Outline));
             }
         }
 
@@ -67,7 +61,8 @@ namespace minoTec.Tests
                         FormShapeProperties dialog = ShownDialog();
                         if (dialog != null)
                         {
-                            // The text box of the Text page is clicked into, then Cancel.
+                            // The Text page is chosen and its text box clicked into, then Cancel.
+                            Get<TabControl>(dialog, "tabControlProperties").SelectTab("tabPageText");
                             focused |= Get<TextBox>(Get<UCTextSettings>(dialog, "ucTextSettings"), "_txtBox").Focus();
                             dialog.DialogResult = DialogResult.Cancel;
                         }
@@ -98,6 +93,31 @@ namespace minoTec.Tests
             var item = Get<UCCustomToolShapeItem>(items, "_ucShapeItem");
             item.SetData(new CustomToolItem("Rectangle", PersistHelper.PersistShapeToString(new ShapeRectangle { Extent = new RectangleF(10, 10, 60, 40) })));
             return item;
+        }
+
+        /// <summary>
+        /// The name of the page the dialog shows when it opens for the given type; it is then
+        /// cancelled.
+        /// </summary>
+        private static string OpenedPage(UCCustomToolShapeItem item, ShapeSettingsType type)
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                string page = null;
+                timer.Tick += (s, e) =>
+                {
+                    FormShapeProperties dialog = ShownDialog();
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        page = Get<TabControl>(dialog, "tabControlProperties").SelectedTab?.Name;
+                        dialog.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                timer.Start();
+                Get<PropertyDialogController>(item, "_propertyController").ShowProperties(item, type);
+                return page;
+            }
         }
 
         private static FormShapeProperties ShownDialog() =>

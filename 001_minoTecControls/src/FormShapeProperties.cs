@@ -16,6 +16,7 @@ namespace minoTec.Controls
 		private List<SettingsControl> _vSettingsControls;
 		private Dictionary<SettingsControl, DataSettingType> _vControlSettingType;
 		private ShapeSettingsType _properties;
+		private ShapeSettingsType _currentPageType;
 		private ShapePropertySettingsController _propertyController;
 		private bool _bChangedByCode;
 		private bool _groupRenderingChanged;
@@ -191,8 +192,13 @@ namespace minoTec.Controls
 			bucket = (ISettingBucket)((ICloneable)_propertyController.CurrentSettings).Clone();
 		}
 
+		/// <summary>
+		/// Load rebuilds the pages, which selects the first one, and then selects this type's page
+		/// again.
+		/// </summary>
 		public void SetCurrentTabPage(ShapeSettingsType settingsType)
 		{
+			_currentPageType = settingsType;
 			TabPage settings = GetTabPageForType(settingsType);
 			// A type with no tab of its own (such as All), or a tab that is hidden for the current
 			// properties or rendering mode, is never selected. The current page then stays as it is.
@@ -210,6 +216,7 @@ namespace minoTec.Controls
 				// it. Event handlers are attached in InitControls after UpdateUI, so the initial
 				// SetData calls do not raise preview updates.
 				SetTabPages(true);
+				SetCurrentTabPage(_currentPageType);
 				UpdateUI();
 				InitControls();
 				SetUIStatus();

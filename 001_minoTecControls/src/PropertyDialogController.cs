@@ -99,11 +99,8 @@ namespace minoTec.Controls
             // is overwritten by SetData below.
             FormShapeProperties dlg = GetPropertyDialog();
             dlg.SetData(supportedSettings, settingBucketTemp, settingsBucketMap, settingBucketGroup, basicSettingsForGroup); //在对话框中设置属性信息            
-            // None asks for no page, so only a named page switches the tab.
-            if (typeForCurrentPage != ShapeSettingsType.None)
-            {
-                dlg.SetCurrentTabPage(typeForCurrentPage);
-            }
+            // None names no page, so the dialog opens on its first page.
+            dlg.SetCurrentTabPage(typeForCurrentPage);
             //显示对话框
             bool dialogOKClicked = (dlg.ShowDialog(owner) == DialogResult.OK);
             //确定了新属性设置，则发生改变属性通知事件
