@@ -139,11 +139,18 @@ namespace minoTec.Controls
             // Height is scaled by the same ratio and rounded. Example: original 200x100 and width
             // 150 give ratio 0.75 and height 75. The percentage is truncated, not rounded.
             _resizeHeight = (int)(zoomRadio * _szOriginalImage.Height + 0.5);
-            _resizeZoomPercentage = (int)System.Math.Min(System.Math.Max((decimal)(zoomRadio * 100.0), _spinPercentage.Minimum), _spinPercentage.Maximum);
-            // The percentage is kept within the spinner range 1..10000, for example when the width
-            // is 0, while the typed width itself is kept.
+            _resizeZoomPercentage = PercentageInRange(zoomRadio);
             _spinPercentage.Value = _resizeZoomPercentage;
             _txtHeight.Text = _resizeHeight.ToString();
+        }
+
+        /// <summary>
+        /// The percentage of a typed width or height, kept within the spinner range 1..10000 (for
+        /// example when the width is 0) while the typed size itself is kept.
+        /// </summary>
+        private int PercentageInRange(double zoomRadio)
+        {
+            return (int)System.Math.Min(System.Math.Max((decimal)(zoomRadio * 100.0), _spinPercentage.Minimum), _spinPercentage.Maximum);
         }
 
         private void SetNewImageHeight(int height)
@@ -153,7 +160,7 @@ namespace minoTec.Controls
             if (_szOriginalImage.Height <= 0) return;
             double zoomRadio = (double)_resizeHeight / _szOriginalImage.Height;
             _resizeWidth = (int)(zoomRadio * _szOriginalImage.Width + 0.5);
-            _resizeZoomPercentage = (int)System.Math.Min(System.Math.Max((decimal)(zoomRadio * 100.0), _spinPercentage.Minimum), _spinPercentage.Maximum);
+            _resizeZoomPercentage = PercentageInRange(zoomRadio);
             _spinPercentage.Value = _resizeZoomPercentage;
             _txtWidth.Text = _resizeWidth.ToString();
         }
