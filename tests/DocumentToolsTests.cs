@@ -52,16 +52,8 @@ namespace minoTec.Tests
         [Fact]
         public void GradientPicker_IsSizedToShowTheLibrarysGradients()
         {
-            var gradients = new GradientCollections();
-            gradients.InitWithSystemGradients();
-            var displayer = new GradientItemsDisplayer();
-            displayer.SetData(gradients.Data);
-            using (var button = new SelectGalleryItemButton())
+            using (SelectGalleryItemButton button = UtilityDropDownTests.GradientGallery())
             {
-                // as UCGradientColor joins them
-                button.Init(displayer);
-                button.UpdateContent();
-
                 var picker = (UCGalleryItemPicker)((ToolStripControlHost)button.DropDownControl.Items[0]).Control;
                 Assert.True(picker.Width > picker.ItemWidth + picker.ItemGap, "picker width " + picker.Width);
                 Assert.True(picker.Height >= picker.ItemHeight + picker.ItemGap, "picker height " + picker.Height);

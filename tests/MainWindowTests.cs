@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using minoTec.Controls;
 using minoTec.Domain;
 using minoTec.Interface;
 using Xunit;
@@ -17,6 +18,12 @@ namespace minoTec.Tests
         /// </summary>
         internal static T Get<T>(object owner, string field) =>
             (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
+        /// <summary>
+        /// The line settings control that the main window's property panel holds.
+        /// </summary>
+        internal static LineSettingsControl LineSettings(Control parent) =>
+            parent as LineSettingsControl ?? parent.Controls.Cast<Control>().Select(LineSettings).FirstOrDefault(found => found != null);
 
         internal static MainForm ShowMainForm()
         {

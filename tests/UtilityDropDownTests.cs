@@ -20,15 +20,9 @@ namespace minoTec.Tests
         [Fact]
         public void GradientGallery_UpdatedTwice_KeepsThePickerInItsDropDown()
         {
-            var gradients = new GradientCollections();
-            gradients.InitWithSystemGradients();
-            var displayer = new GradientItemsDisplayer();
-            displayer.SetData(gradients.Data);
-            using (var button = new SelectGalleryItemButton())
+            using (SelectGalleryItemButton button = GradientGallery())
             {
-                // as UCGradientColor does each time it shows a shape's gradient
-                button.Init(displayer);
-                button.UpdateContent();
+                // again, as UCGradientColor does each time it shows a shape's gradient
                 button.UpdateContent();
 
                 var picker = (UCGalleryItemPicker)((ToolStripControlHost)button.DropDownControl.Items[0]).Control;
@@ -81,7 +75,19 @@ namespace minoTec.Tests
             }
         }
 
-        private static LineSettingsControl LineSettings(Control parent) =>
-            parent as LineSettingsControl ?? parent.Controls.Cast<Control>().Select(LineSettings).FirstOrDefault(found => found != null);
+        /// <summary>
+        /// A gradient gallery button with the system gradients, joined as UCGradientColor joins them.
+        /// </summary>
+        internal static SelectGalleryItemButton GradientGallery()
+        {
+            var gradients = new GradientCollections();
+            gradients.InitWithSystemGradients();
+            var displayer = new GradientItemsDisplayer();
+            displayer.SetData(gradients.Data);
+            var button = new SelectGalleryItemButton();
+            button.Init(displayer);
+            button.UpdateContent();
+            return button;
+        }
     }
 }

@@ -109,9 +109,6 @@ namespace minoTec.Tests
             }
         }
 
-        private static LineSettingsControl LineSettings(Control parent) =>
-            parent as LineSettingsControl ?? parent.Controls.Cast<Control>().Select(LineSettings).FirstOrDefault(found => found != null);
-
         private static void AssertLaidOut(Control parent)
         {
             parent.PerformLayout();
