@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -98,6 +99,17 @@ namespace minoTec.Tests
             env.Reset();
 
             Assert.Equal(SystemGradients.GetSystemGradients().Select(item => item.Name), env.Gradients.Select(item => item.Name));
+        }
+
+        [Fact]
+        public void Dash_AddedOnTheFirstStart_IsSavedAndListedOnTheNextStart()
+        {
+            AppEnvironment env = Start();
+            // Tools > Dash, Add, OK hands the dialog's list to the environment's dashes.
+            env.DashCollections.UpdateWithData(new List<DashDef> { new DashDef("12 4 3 4", 0) });
+            env.SaveSettings();
+
+            Assert.Contains(Start().DashCollections, item => item.Pattern == "12 4 3 4");
         }
 
         [Fact]

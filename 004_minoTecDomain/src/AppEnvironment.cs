@@ -135,10 +135,11 @@ namespace minoTec.Domain
             _gradients = new GradientCollections();
             _gradients.Data = _settings.GradientItems;
             _dashCollections = new DashCollections();
+            _dashCollections.Data = _settings.CustomLineDashItems;
             _lineStyleCollection = new LineStyleCollection();
             _markerStyleCollection = new MarkerStyleCollection();
             
-            // Gradients, special characters and units are the settings' own objects from the start, so the
+            // Gradients, dashes, special characters and units are the settings' own objects from the start, so the
             // system defaults filled in on a first start are the ones the editor and the saved
             // file use.
             _specialCharSymbols = _settings.SpecialCharSymbols;
@@ -492,9 +493,9 @@ namespace minoTec.Domain
 
         #region Private Methods...
         /// <summary>
-        /// After this call, dashes share the objects held by _settings, as gradients, special
-        /// characters and units do from the constructor. Later saves of _settings therefore
-        /// include edits made through those members.
+        /// The file is read into the objects _settings already holds, which gradients, dashes,
+        /// special characters and units share from the constructor, so they show the loaded
+        /// values and later saves of _settings include edits made through them.
         /// </summary>
         private void LoadSettings(string file)
         {
@@ -502,7 +503,6 @@ namespace minoTec.Domain
             // Loaded hotkeys are checked against the defaults before AppService reads them in its
             // static constructor.
             GlobalHotkeyHelper.CheckAgainstDefaultHotkeys(_settings.ScreenCaptureSettings.GlobalHotkeys);
-            _dashCollections.Data = _settings.CustomLineDashItems;
         }
 
         private void OnAskToUpdateSettings(object sender, SysEventArgs  args )
