@@ -139,9 +139,9 @@ namespace minoTec.Domain
             _lineStyleCollection = new LineStyleCollection();
             _markerStyleCollection = new MarkerStyleCollection();
             
-            // Gradients, dashes, special characters and units are the settings' own objects from the start, so the
-            // system defaults filled in on a first start are the ones the editor and the saved
-            // file use.
+            // Gradients, dashes, special characters and units are the settings' own objects from
+            // the start, so the system defaults filled in on a first start are the ones the editor
+            // and the saved file use.
             _specialCharSymbols = _settings.SpecialCharSymbols;
             _watermarkCollection = new WatermarkCollection();
             _lineArrowHeadCollection = new StyleItemCollection();
