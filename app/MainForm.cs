@@ -33,6 +33,24 @@ namespace minoTec
             new KeyValuePair<string, UICommandID>("&Help", UICommandID.HelpContents),
         };
 
+        /// <summary>
+        /// Each submenu entry (a command without an action) and the last of the commands that
+        /// AppCommandManager.InitCommands lists under it.
+        /// </summary>
+        private static readonly Dictionary<UICommandID, UICommandID> s_submenuEnds = new Dictionary<UICommandID, UICommandID>
+        {
+            { UICommandID.FileSend, UICommandID.FileSendExternalApp },
+            { UICommandID.FileSnapshot, UICommandID.FileRestoreSnapshot },
+            { UICommandID.EditOrder, UICommandID.EditMoveToBack },
+            { UICommandID.EditAlign, UICommandID.EditAlignBottom },
+            { UICommandID.EditSizing, UICommandID.EditSizingSameHeight },
+            { UICommandID.EditCentralize, UICommandID.EditCentralizeVertical },
+            { UICommandID.EditSpacing, UICommandID.EditSpacingNoVerticalSpace },
+            { UICommandID.EditGrouping, UICommandID.EditSplit },
+            { UICommandID.ImageFlip, UICommandID.ImageNoFlip },
+            { UICommandID.ImageRotate, UICommandID.ImageRotateNoRotation },
+        };
+
         private readonly MainToolbarControl _toolbar = new MainToolbarControl();
         private readonly MainToolboxControl _toolbox = new MainToolboxControl();
         private readonly MainImageControl _imageControl = new MainImageControl();
@@ -99,10 +117,11 @@ namespace minoTec
                 groups[i] = new ToolStripMenuItem(s_menuGroups[i].Key);
             }
             var shortcuts = new List<CommandShortcutDef>();
+            ToolStripMenuItem submenu = null;
+            UICommandID submenuEnd = default(UICommandID);
             foreach (KeyValuePair<UICommandID, CommandDef> command in _controller.GetCommands())
             {
-                // A command without an action only names a toolbar group: its commands follow it.
-                if (command.Key == UICommandID.FileExit || command.Value.Action == null)
+                if (command.Key == UICommandID.FileExit)
                 {
                     continue;
                 }
@@ -113,9 +132,21 @@ namespace minoTec
                 }
                 UICommandID id = command.Key;
                 var item = new ToolStripMenuItem(CommandText(id));
-                item.Click += (s, e) => RunCommand(id);
-                groups[group].DropDownItems.Add(item);
+                (submenu ?? groups[group]).DropDownItems.Add(item);
                 _menuItems[id] = item;
+                // A command without an action is a submenu entry: the commands that follow it, up
+                // to the one s_submenuEnds names, go into its submenu.
+                if (command.Value.Action == null)
+                {
+                    submenu = item;
+                    submenuEnd = s_submenuEnds[id];
+                    continue;
+                }
+                if (id == submenuEnd)
+                {
+                    submenu = null;
+                }
+                item.Click += (s, e) => RunCommand(id);
                 shortcuts.Add(new CommandShortcutDef(id.ToString(), item.Text, Keys.None));
             }
             _controller.SetDefaultShortcuts(shortcuts);

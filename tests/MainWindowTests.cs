@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,7 +10,7 @@ using Xunit;
 namespace minoTec.Tests
 {
     /// <summary>
-    /// The main window's jobs that the menu hands on: shortcut keys and Help > About.
+    /// The main window's menu and the jobs it hands on: submenus, shortcut keys and Help > About.
     /// </summary>
     public class MainWindowTests
     {
@@ -105,6 +106,28 @@ namespace minoTec.Tests
                 Assert.True(modal);
                 Assert.Same(form, owner);
                 Assert.True(linkFits);
+            }
+        }
+
+        [Fact]
+        public void EditMenu_HoldsTheAlignCommandsInASubmenu_AndEachCommandIsInTheMenuOnce()
+        {
+            using (MainForm form = ShowMainForm())
+            {
+                Assert.Equal(new[] { "Align left", "Align center", "Align right", "Align top", "Align middle", "Align bottom" },
+                    MenuItem(form, "&Edit", "Align").DropDownItems.Cast<ToolStripItem>().Select(item => item.Text));
+
+                IEnumerable<ToolStripItem> All(ToolStripItemCollection items) => items.Cast<ToolStripItem>().SelectMany(item =>
+                    new[] { item }.Concat(item is ToolStripMenuItem menu ? All(menu.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+                List<ToolStripItem> shown = All(form.MainMenuStrip.Items).ToList();
+                var menuItems = Get<Dictionary<UICommandID, ToolStripMenuItem>>(form, "_menuItems");
+                foreach (KeyValuePair<UICommandID, CommandDef> command in Get<DomainController>(form, "_controller").GetCommands())
+                {
+                    if (command.Value.Action != null)
+                    {
+                        Assert.Single(shown, item => item == menuItems[command.Key]);
+                    }
+                }
             }
         }
     }
