@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using minoTec.Document;
 using minoTec.Domain;
@@ -86,8 +85,7 @@ namespace minoTec.Tests
                 {
                     form.Show();
                     Application.DoEvents();
-                    var controller = (DomainController)typeof(MainForm)
-                        .GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    var controller = MainWindowTests.Get<DomainController>(form, "_controller");
                     Assert.True(controller.LoadScreenCaptureBitmap(new Bitmap(40, 30)));
                     Assert.DoesNotContain("newproj", form.Text);
 

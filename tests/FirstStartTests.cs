@@ -154,7 +154,7 @@ namespace minoTec.Tests
                     }
                 };
                 timer.Start();
-                var controller = (DomainController)typeof(MainForm).GetField("_controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                var controller = MainWindowTests.Get<DomainController>(form, "_controller");
                 Assert.True(controller.DoAction(UICommandID.ToolWatermarkManagement));
                 Assert.Equal(count + 1, env.Watermarks.Count);
             }

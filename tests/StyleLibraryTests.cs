@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using minoTec.Domain;
 using minoTec.Interface;
@@ -26,7 +25,7 @@ namespace minoTec.Tests
                 {
                     form.SetData(new LineStyleGalleryItem());
                     form.Show();
-                    var box = (TextBox)typeof(FormEditLineStyle).GetField("_txtName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    var box = MainWindowTests.Get<TextBox>(form, "_txtName");
 
                     // Typed at the end, a key at a time: the space stays for the next key.
                     box.Text = "My ";
