@@ -189,17 +189,10 @@ namespace minoTec.Tests
                 Assert.True(domain.LoadImage(new Bitmap(png), png, "test"));
                 Assert.True(domain.FlipImageHorizontally());
 
-                // The dialog File > Send ftp opens, set up as it is there, writes the picture it uploads.
-                var ftp = (FormFtpImage)Get<DialogFactory>(domain, "_dialogFactory").FetchDialog("Dialog_FtpImage");
-                ftp.Init(Get<IPicBox>(domain, "_picBox"), Get<IPicDocument>(domain, "_picDoc"), new FtpImageData { ImageType = ImageType.Png }, new FtpConnectionInfo());
-                var exporter = Get<TempImageExporter>(ftp, "_imageExporter");
-                exporter.SetImageType(ImageType.Png);
-                Assert.True(exporter.ExportImage(Get<FtpImageData>(ftp, "_data").ImageExportOptions));
-                using (var sent = new Bitmap(exporter.TempImageFile))
+                using (Bitmap sent = FtpSendTests.UploadedPicture(domain))
                 {
                     Assert.Equal(Color.Blue.ToArgb(), sent.GetPixel(0, 0).ToArgb());
                 }
-                File.Delete(exporter.TempImageFile);
             }
         }
 

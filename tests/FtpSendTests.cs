@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using minoTec.Domain;
 using minoTec.Interface;
 using Xunit;
@@ -27,18 +26,31 @@ namespace minoTec.Tests
                 picDoc.ExportImageSettings.ResizeMode = ImageResizeMode.ByPercentage;
                 picDoc.ExportImageSettings.ImageZoomFactor = 50;
 
-                // The dialog set up as File > Send ftp does, exporting as its OK does before the upload.
-                var ftp = (FormFtpImage)Get<DialogFactory>(domain, "_dialogFactory").FetchDialog("Dialog_FtpImage");
-                ftp.Init(Get<IPicBox>(domain, "_picBox"), picDoc, new FtpImageData { ImageType = ImageType.Png }, new FtpConnectionInfo());
-                var exporter = Get<TempImageExporter>(ftp, "_imageExporter");
-                exporter.SetImageType(ImageType.Png);
-                Assert.True(exporter.ExportImage(Get<FtpImageData>(ftp, "_data").ImageExportOptions));
-                using (var sent = new Bitmap(exporter.TempImageFile))
+                using (Bitmap sent = UploadedPicture(domain))
                 {
                     Assert.Equal(new Size(20, 15), sent.Size);
                 }
-                File.Delete(exporter.TempImageFile);
             }
+        }
+
+        /// <summary>
+        /// The picture File > Send ftp uploads as PNG: the dialog set up as that command does,
+        /// exporting as its OK does before the upload.
+        /// </summary>
+        internal static Bitmap UploadedPicture(DomainController domain)
+        {
+            var ftp = (FormFtpImage)Get<DialogFactory>(domain, "_dialogFactory").FetchDialog("Dialog_FtpImage");
+            ftp.Init(Get<IPicBox>(domain, "_picBox"), Get<IPicDocument>(domain, "_picDoc"), new FtpImageData { ImageType = ImageType.Png }, new FtpConnectionInfo());
+            var exporter = Get<TempImageExporter>(ftp, "_imageExporter");
+            exporter.SetImageType(ImageType.Png);
+            Assert.True(exporter.ExportImage(Get<FtpImageData>(ftp, "_data").ImageExportOptions));
+            Bitmap sent;
+            using (var file = new Bitmap(exporter.TempImageFile))
+            {
+                sent = new Bitmap(file);
+            }
+            File.Delete(exporter.TempImageFile);
+            return sent;
         }
     }
 }
