@@ -1332,8 +1332,10 @@ namespace minoTec.Domain
             if (res || existing)
             {
                 // The editor selection is cleared because the restored shapes replace the ones it
-                // referenced.
+                // referenced. Clearing also drops the editor's tool, so the toolbox's default is
+                // pushed again, as after Open, New and Close.
                 _edtController.Clear();
+                ClearActionSession(true);
                 _edtController.IsDirty = true;
                 _picBox.ZoomToFullExtent();
 
