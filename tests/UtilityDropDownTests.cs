@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using minoTec.Controls;
 using minoTec.Domain;
+using minoTec.Interface;
 using minoTec.Utility;
 using Xunit;
 using static minoTec.Tests.MainWindowTests;
@@ -27,6 +28,32 @@ namespace minoTec.Tests
 
                 var picker = (UCGalleryItemPicker)((ToolStripControlHost)button.DropDownControl.Items[0]).Control;
                 Assert.Same(button.DropDownControl, picker.Parent);
+            }
+        }
+
+        [Fact]
+        public void DashButton_ListShortened_KeepsThePickerAtTheTopOfItsDropDown()
+        {
+            using (MainForm main = MainWindowTests.ShowMainForm())
+            {
+                var button = Get<SelectListItemButton>(LineSettings(main), "_btnDash");
+                var dashes = Get<IDashCollections>(Get<object>(LineSettings(main), "_dashController"), "_dashCollections");
+                ContextMenuStrip menu = button.DropDownControl;
+                MethodInfo showDropDown = typeof(RibbonMenuButton).GetMethod("ShowDropDown", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                // Tools > Dash with two custom dashes, OK, the drop-down opened; then both deleted
+                // (as Reset settings does), OK, and the drop-down opened again: 7 rows, then 5.
+                foreach (int count in new[] { 2, 0 })
+                {
+                    menu.Close();
+                    dashes.UpdateWithData(Enumerable.Repeat(new DashDef("12 4 3 4", 0), count).ToList());
+                    dashes.TriggerEvent_DataChanged();
+                    Application.DoEvents();
+                    showDropDown.Invoke(button, new object[] { menu });
+                }
+
+                Assert.Equal(menu.Items[0].Bounds.Top, Get<Control>(button, "_ucPicker").Top);
+                menu.Close();
             }
         }
 

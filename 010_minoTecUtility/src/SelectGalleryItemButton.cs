@@ -57,6 +57,9 @@ namespace minoTec.Utility
             _ucPicker.TransientDataChanged += new EventHandler(_ucPicker_TransientDataChanged);
             _ucPicker.AskForClose += new AskToCloseEventHandler(_ucPicker_AskForClose);
             _host = new ToolStripControlHost(_ucPicker);
+            // The picker is placed at the host's top: under Mono the menu lays the host out while
+            // the picker still has its old height, and a centred picker then stays that far off.
+            _host.ControlAlign = ContentAlignment.TopCenter;
             // The host is added once: under Mono a hosted control that is cleared from the menu and
             // added again loses its Parent for good, and the drop-down opens blank.
             _menu.Items.Add(_host);

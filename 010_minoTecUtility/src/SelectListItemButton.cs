@@ -202,6 +202,9 @@ namespace minoTec.Utility
 
             // The host wraps the picker once here and is reused; UpdateContent only sizes it.
             _host = new ToolStripControlHost(_ucPicker);
+            // The picker is placed at the host's top: under Mono the menu lays the host out while
+            // the picker still has its old height, and a centred picker then stays that far off.
+            _host.ControlAlign = ContentAlignment.TopCenter;
         }
 
         /// <summary>
