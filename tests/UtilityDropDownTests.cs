@@ -36,10 +36,10 @@ namespace minoTec.Tests
         {
             using (MainForm main = MainWindowTests.ShowMainForm())
             {
-                var button = Get<SelectListItemButton>(LineSettings(main), "_btnDash");
-                var dashes = Get<IDashCollections>(Get<object>(LineSettings(main), "_dashController"), "_dashCollections");
+                LineSettingsControl line = LineSettings(main);
+                var button = Get<SelectListItemButton>(line, "_btnDash");
+                var dashes = Get<IDashCollections>(Get<object>(line, "_dashController"), "_dashCollections");
                 ContextMenuStrip menu = button.DropDownControl;
-                MethodInfo showDropDown = typeof(RibbonMenuButton).GetMethod("ShowDropDown", BindingFlags.NonPublic | BindingFlags.Instance);
 
                 // Tools > Dash with two custom dashes, OK, the drop-down opened; then both deleted
                 // (as Reset settings does), OK, and the drop-down opened again: 7 rows, then 5.
@@ -49,7 +49,7 @@ namespace minoTec.Tests
                     dashes.UpdateWithData(Enumerable.Repeat(new DashDef("12 4 3 4", 0), count).ToList());
                     dashes.TriggerEvent_DataChanged();
                     Application.DoEvents();
-                    showDropDown.Invoke(button, new object[] { menu });
+                    ShowDropDown(button);
                 }
 
                 Assert.Equal(menu.Items[0].Bounds.Top, Get<Control>(button, "_ucPicker").Top);
@@ -64,7 +64,7 @@ namespace minoTec.Tests
             {
                 var button = Get<SelectAlphaButton>(LineSettings(main), "_btnAlpha");
                 ContextMenuStrip menu = button.DropDownControl;
-                typeof(RibbonMenuButton).GetMethod("ShowDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { menu });
+                ShowDropDown(button);
                 var spin = (NumericUpDown)Get<Control>(button, "_alphaControl").Controls.Find("spinAlpha", false)[0];
 
                 // 80 typed into the number box, then Enter, which under Mono clicks the drop-down's
@@ -101,6 +101,12 @@ namespace minoTec.Tests
                 Assert.False(menu.Visible);
             }
         }
+
+        /// <summary>
+        /// Drops the button's menu down as a click on the button does.
+        /// </summary>
+        internal static void ShowDropDown(RibbonMenuButton button) =>
+            typeof(RibbonMenuButton).GetMethod("ShowDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { button.DropDownControl });
 
         /// <summary>
         /// A gradient gallery button with the system gradients, joined as UCGradientColor joins them.

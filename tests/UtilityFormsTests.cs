@@ -47,7 +47,7 @@ namespace minoTec.Tests
                 var button = Get<SelectColorButton>(LineSettings(main), "_btnColor");
                 ContextMenuStrip menu = button.DropDownControl;
                 // Dropped down as a click on the button does, then a click on the first standard colour.
-                typeof(RibbonMenuButton).GetMethod("ShowDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { menu });
+                UtilityDropDownTests.ShowDropDown(button);
                 Assert.True(menu.Visible);
                 Panel standard = Get<Panel>(Get<Control>(button, "_picker"), "_panelStandard");
                 typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
