@@ -44,7 +44,6 @@ namespace minoTec.Tests
         public void Properties_ClosedWithAPageControlFocused_OpenAgainWithoutError()
         {
             using (MainForm main = MainWindowTests.ShowMainForm())
-            using (var timer = new Timer { Interval = 100 })
             {
                 ILogger logger = LogHelper.GetLogger();
                 var errors = new List<Exception>();
@@ -56,21 +55,20 @@ namespace minoTec.Tests
                     UCCustomToolShapeItem item = RectangleItem(main);
                     var controller = Get<PropertyDialogController>(item, "_propertyController");
                     bool focused = false;
-                    timer.Tick += (s, e) =>
+                    // Edit > Properties asks for the Line page each time.
+                    for (int i = 0; i < 2; i++)
                     {
-                        FormShapeProperties dialog = ShownDialog();
-                        if (dialog != null)
+                        using (WhenShown<FormShapeProperties>(dialog =>
                         {
                             // The Text page is chosen and its text box clicked into, then Cancel.
                             Get<TabControl>(dialog, "tabControlProperties").SelectTab("tabPageText");
                             focused |= Get<TextBox>(Get<UCTextSettings>(dialog, "ucTextSettings"), "_txtBox").Focus();
                             dialog.DialogResult = DialogResult.Cancel;
+                        }))
+                        {
+                            controller.ShowProperties(item, ShapeSettingsType.Outline);
                         }
-                    };
-                    timer.Start();
-                    // Edit > Properties asks for the Line page each time.
-                    controller.ShowProperties(item, ShapeSettingsType.Outline);
-                    controller.ShowProperties(item, ShapeSettingsType.Outline);
+                    }
 
                     Assert.True(focused);
                     Assert.Empty(errors);
@@ -101,27 +99,17 @@ namespace minoTec.Tests
         /// </summary>
         private static string OpenedPage(UCCustomToolShapeItem item, ShapeSettingsType type)
         {
-            using (var timer = new Timer { Interval = 100 })
+            string page = null;
+            using (WhenShown<FormShapeProperties>(dialog =>
             {
-                string page = null;
-                timer.Tick += (s, e) =>
-                {
-                    FormShapeProperties dialog = ShownDialog();
-                    if (dialog != null)
-                    {
-                        timer.Stop();
-                        page = Get<TabControl>(dialog, "tabControlProperties").SelectedTab?.Name;
-                        dialog.DialogResult = DialogResult.Cancel;
-                    }
-                };
-                timer.Start();
+                page = Get<TabControl>(dialog, "tabControlProperties").SelectedTab?.Name;
+                dialog.DialogResult = DialogResult.Cancel;
+            }))
+            {
                 Get<PropertyDialogController>(item, "_propertyController").ShowProperties(item, type);
-                return page;
             }
+            return page;
         }
-
-        private static FormShapeProperties ShownDialog() =>
-            Application.OpenForms.OfType<FormShapeProperties>().FirstOrDefault(f => f.Visible);
 
         private class RecordingLogger : ILogger
         {

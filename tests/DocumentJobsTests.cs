@@ -72,23 +72,15 @@ namespace minoTec.Tests
         public void RestoreSnapshot_GivesTheEditorTheToolboxsSelectAgain()
         {
             using (MainForm main = MainWindowTests.ShowMainForm())
-            using (var timer = new Timer { Interval = 100 })
             {
                 var domain = MainWindowTests.Get<DomainController>(main, "_controller");
                 Assert.True(domain.LoadScreenCaptureBitmap(new Bitmap(40, 30)));
                 MainWindowTests.Get<DocumentControl>(domain, "_docControl").CreateSnapshotForCurrentDoc(new SnapshotInfo());
                 // File > Snapshot > Restore snapshot, its one snapshot restored.
-                timer.Tick += (s, e) =>
+                using (MainWindowTests.WhenShown<FormRestoreSnapshot>(restore => restore.DialogResult = DialogResult.OK))
                 {
-                    Form restore = Application.OpenForms.OfType<FormRestoreSnapshot>().FirstOrDefault(f => f.Visible);
-                    if (restore != null)
-                    {
-                        timer.Stop();
-                        restore.DialogResult = DialogResult.OK;
-                    }
-                };
-                timer.Start();
-                Assert.True(domain.RestoreSnapshot());
+                    Assert.True(domain.RestoreSnapshot());
+                }
 
                 var action = MainWindowTests.Get<ImageActionInfo>(domain.EditController, "_currentActionInfo");
                 Assert.Equal(ImageActionType.Select, action.ActionType);

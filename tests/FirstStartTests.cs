@@ -133,7 +133,6 @@ namespace minoTec.Tests
 
             int count;
             using (var form = new MainForm(null))
-            using (var timer = new Timer { Interval = 100 })
             {
                 form.Show();
                 while (!env.AllSettingsLoaded)
@@ -142,20 +141,16 @@ namespace minoTec.Tests
                 }
                 count = env.Watermarks.Count;
 
-                // The user in the dialog: Add, then OK.
-                timer.Tick += (s, e) =>
-                {
-                    Form dialog = Application.OpenForms.OfType<FormManageWatermarks>().FirstOrDefault();
-                    if (dialog != null)
-                    {
-                        timer.Stop();
-                        ((ToolStrip)dialog.Controls.Find("_toolStrip", true).Single()).Items["_btnAdd"].PerformClick();
-                        ((Button)dialog.Controls.Find("_btnOK", true).Single()).PerformClick();
-                    }
-                };
-                timer.Start();
                 var controller = MainWindowTests.Get<DomainController>(form, "_controller");
-                Assert.True(controller.DoAction(UICommandID.ToolWatermarkManagement));
+                // The user in the dialog: Add, then OK.
+                using (MainWindowTests.WhenShown<FormManageWatermarks>(dialog =>
+                {
+                    ((ToolStrip)dialog.Controls.Find("_toolStrip", true).Single()).Items["_btnAdd"].PerformClick();
+                    ((Button)dialog.Controls.Find("_btnOK", true).Single()).PerformClick();
+                }))
+                {
+                    Assert.True(controller.DoAction(UICommandID.ToolWatermarkManagement));
+                }
                 Assert.Equal(count + 1, env.Watermarks.Count);
             }
 

@@ -26,6 +26,26 @@ namespace minoTec.Tests
         internal static LineSettingsControl LineSettings(Control parent) =>
             parent as LineSettingsControl ?? parent.Controls.Cast<Control>().Select(LineSettings).FirstOrDefault(found => found != null);
 
+        /// <summary>
+        /// A started timer that, once a form of type T shows (a dialog the program opens and
+        /// waits on), stops and hands it to act; disposed after the call that opens the dialog.
+        /// </summary>
+        internal static Timer WhenShown<T>(System.Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    act(form);
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         internal static MainForm ShowMainForm()
         {
             InitEnvrionment env = InitEnvrionment.GetInstance();
@@ -79,28 +99,23 @@ namespace minoTec.Tests
         public void HelpAbout_ShowsTheAboutDialogModallyOverTheMainWindow_WithItsTextsInFull()
         {
             using (MainForm form = ShowMainForm())
-            using (var timer = new Timer { Interval = 100 })
             {
                 Form shown = null;
                 bool modal = false;
                 Form owner = null;
                 bool linkFits = false;
-                timer.Tick += (s, e) =>
+                using (WhenShown<FormAbout>(about =>
                 {
-                    shown = Application.OpenForms.OfType<FormAbout>().FirstOrDefault();
-                    if (shown != null)
-                    {
-                        timer.Stop();
-                        modal = shown.Modal;
-                        owner = shown.Owner;
-                        var link = (LinkLabel)shown.Controls.Find("_linkWeb", true).Single();
-                        linkFits = link.PreferredWidth <= link.Width;
-                        shown.Close();
-                    }
-                };
-                timer.Start();
-                MenuItem(form, "&Help", "About").PerformClick();
-                timer.Stop();
+                    shown = about;
+                    modal = about.Modal;
+                    owner = about.Owner;
+                    var link = (LinkLabel)about.Controls.Find("_linkWeb", true).Single();
+                    linkFits = link.PreferredWidth <= link.Width;
+                    about.Close();
+                }))
+                {
+                    MenuItem(form, "&Help", "About").PerformClick();
+                }
 
                 Assert.NotNull(shown);
                 Assert.True(modal);

@@ -77,33 +77,31 @@ namespace minoTec.Tests
         public void Options_ReopenedOnAnotherPage_ShowsOnlyThatPage()
         {
             using (MainForm main = MainWindowTests.ShowMainForm())
-            using (var timer = new Timer { Interval = 100 })
             {
                 var domain = Get<DomainController>(main, "_controller");
                 var options = Get<OptionsController>(domain, "_optionsController");
                 var factory = Get<DialogFactory>(domain, "_dialogFactory");
-                Action<Form> whenShown = null;
-                timer.Tick += (s, e) =>
-                {
-                    Form settings = Application.OpenForms.OfType<FormSettings>().FirstOrDefault(f => f.Visible);
-                    if (settings != null)
-                    {
-                        timer.Stop();
-                        whenShown(settings);
-                        settings.DialogResult = DialogResult.Cancel;
-                    }
-                };
                 List<string> pagesShown = null;
 
                 // Tools > Options, Screen capture picked in the list; then Send to external app with
                 // none set opens the same dialog on the External app page.
-                whenShown = settings => Get<ListBox>(settings, "_lstboxCategories").SelectedItem = "Screen capture";
-                timer.Start();
-                options.Config(factory, AppSettingsType.Unknown);
-                whenShown = settings => pagesShown = Get<TabControl>(settings, "_tabControlSettings").TabPages
-                    .Cast<TabPage>().Where(page => page.Visible).Select(page => page.Name).ToList();
-                timer.Start();
-                options.Config(factory, AppSettingsType.ExternalApp);
+                using (WhenShown<FormSettings>(settings =>
+                {
+                    Get<ListBox>(settings, "_lstboxCategories").SelectedItem = "Screen capture";
+                    settings.DialogResult = DialogResult.Cancel;
+                }))
+                {
+                    options.Config(factory, AppSettingsType.Unknown);
+                }
+                using (WhenShown<FormSettings>(settings =>
+                {
+                    pagesShown = Get<TabControl>(settings, "_tabControlSettings").TabPages
+                        .Cast<TabPage>().Where(page => page.Visible).Select(page => page.Name).ToList();
+                    settings.DialogResult = DialogResult.Cancel;
+                }))
+                {
+                    options.Config(factory, AppSettingsType.ExternalApp);
+                }
 
                 Assert.Equal(new[] { "_tabPageExternalAppSettings" }, pagesShown);
             }
