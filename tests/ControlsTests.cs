@@ -127,5 +127,19 @@ namespace minoTec.Tests
             }
         }
 
+        [Fact]
+        public void BulletedList_SetBeforeTheFirstLayout_KeptAfterIt()
+        {
+            using (var button = new BulletedListButton())
+            {
+                button.SetData(new BulletedListSettings { BulletType = BulletType.Image });
+                button.PerformLayout();
+
+                var back = new BulletedListSettings();
+                button.GetData(back);
+                Assert.Equal(BulletType.Image, back.BulletType);
+            }
+        }
+
     }
 }

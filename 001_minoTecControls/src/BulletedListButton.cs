@@ -23,8 +23,8 @@ namespace minoTec.Controls
         /// _currentData is the committed choice and _transientData the one being previewed;
         /// SynchronizeData copies current into transient after each commit.
         /// </summary>
-        private BulletedListSettings _currentData;
-        private BulletedListSettings _transientData;
+        private BulletedListSettings _currentData = new BulletedListSettings();
+        private BulletedListSettings _transientData = new BulletedListSettings();
 
         private UCBulletedLists _bulletedListsControl;
         private ContextMenuStrip _menu;
@@ -58,8 +58,8 @@ namespace minoTec.Controls
         }
 
         /// <summary>
-        /// The settings objects are created in OnLayout, not here, so SetData or CurrentData used
-        /// before the first layout finds _currentData or _transientData still null.
+        /// The settings objects are created with the fields, so SetData or CurrentData may be used
+        /// before the first layout.
         /// </summary>
         public BulletedListButton()
         {
@@ -169,12 +169,14 @@ namespace minoTec.Controls
         {
             base.OnLayout(levent);
 
-            // OnLayout runs whenever the control lays out, so each layout replaces both settings
-            // objects with fresh defaults and rebuilds the menu items.
+            // OnLayout runs whenever the control lays out, so the settings objects are only
+            // created when missing, and the menu items are rebuilt.
             DropDownControl = _menu;
 
-            _currentData = new BulletedListSettings();
-            _transientData = new BulletedListSettings();
+            if (_currentData == null)
+                _currentData = new BulletedListSettings();
+            if (_transientData == null)
+                _transientData = new BulletedListSettings();
             SetMenuItems();
         }
 
@@ -290,7 +292,6 @@ namespace minoTec.Controls
 
         private void SynchronizeData()
         {
-            // Guards calls made before OnLayout has created the transient object.
             if (_transientData != null)
             {
                 _transientData.CopyFrom(_currentData);
@@ -377,7 +378,7 @@ namespace minoTec.Controls
 
             if (isDataSetChanged)
             {
-                FireEvent_DataChanged();
+                ProcessDataChanged(false);
             }
             else
             {
@@ -449,9 +450,9 @@ namespace minoTec.Controls
                     // eNone.
                     data.Reset();
                     data.BulletType = BulletType.None;
-                    // The "No Bullets" pick does not set _isDataChanged, so closing the menu
-                    // afterwards also raises DataUnchanged.
-                    FireEvent_DataChanged();
+                    // The "No Bullets" pick sets _isDataChanged, so closing the menu afterwards
+                    // does not raise DataUnchanged.
+                    ProcessDataChanged(false);
                 }
                 else if (sender == _itemEditBullet)
                 {
