@@ -73,7 +73,7 @@ namespace minoTec.Controls
                         // FillType.Image and the image for this one change; it then gets cleared
                         // so later colour edits drop the image.
                         _imageDataAssigned = true;
-                        OnDataChanged(this, new EventArgs());
+                        OnDataChanged(sender, new EventArgs());
                         _imageDataAssigned = false;
                         // This runs after OnDataChanged, so it overrides whatever
                         // PreprocessDataChangeEvent recorded for this sender.
@@ -111,7 +111,7 @@ namespace minoTec.Controls
         {
             ColorData color = new ColorData();
             _btnColor.GetCurrentData(color);
-            _data.SetData(_btnAlpha.TransientAlphaValue, color);
+            _data.SetData(_btnAlpha.AlphaValue, color);
             // Unless an image was just assigned, any embedded image is cleared, so picking a
             // colour replaces an image fill.
             if( _imageDataAssigned )
