@@ -171,6 +171,8 @@ namespace minoTec.Controls
                 LogHelper.ShowError(ex);
             }
 
+            _fntOriginal = _fntCurrent;
+
             // Restores the flag saved on entry rather than clearing it, so a close that happens
             // while UpdateUI has set the flag does not reopen the handlers early.
             _changedByCode = changedByCodeOld;
