@@ -93,8 +93,9 @@ namespace minoTec.Controls
             try
             {
                 // The style is rebuilt from all four buttons on every click instead of toggling
-                // one flag, so it always matches the buttons as a whole.
-                if ( sender is RibbonMenuButton )
+                // one flag, so it always matches the buttons as a whole. Clicks raised while the
+                // buttons are being set by code leave the style as assigned.
+                if ( sender is RibbonMenuButton && !this._bUpdateByCode )
                 {
                     this.CollectValues();
                 }
