@@ -65,9 +65,9 @@ namespace minoTec.Controls
             {
                 Graphics g = e.Graphics;
                 UtilDrawing.SetHighQualityForGraphics(g);
-                // Drawing uses the clip rectangle, so a partial repaint lays out the V relative to
-                // that region, not to the whole box.
-                ShowLineJoin(e.Graphics, e.ClipRectangle);
+                // Drawing uses the client rectangle, so a partial repaint lays out the V relative to
+                // the whole box, not to the repainted region.
+                ShowLineJoin(e.Graphics, _picBox.ClientRectangle);
             }
             catch (Exception err)
             {
