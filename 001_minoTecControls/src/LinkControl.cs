@@ -128,6 +128,11 @@ namespace minoTec.Controls
         {
             try
             {
+                if (!_linkLineVisible)
+                {
+                    return;
+                }
+
                 int middleX = this.Width / 2;
                 int middleY = this.Height / 2;
 
