@@ -55,7 +55,7 @@ namespace minoTec.Controls
         {
             if(picBox == null)
                 return;
-            IImageSpaceConverter spc = ConstructImageSpaceConverter(picBox, picDoc, rClient);
+            IImageSpaceConverter spc = picDoc == null ? null : ConstructImageSpaceConverter(picBox, picDoc, rClient);
             bool transparentBackground = DocHelper.IsBackgroundTransparent(picDoc);
             picBox.DrawOnGraphics(g, rClient, transparentBackground);
             if (picDoc == null)
@@ -126,7 +126,7 @@ namespace minoTec.Controls
         {
             if (picBox == null)
                 return;
-            IImageSpaceConverter spc = ConstructImageSpaceConverter(picBox, picDoc, rClient);
+            IImageSpaceConverter spc = picDoc == null ? null : ConstructImageSpaceConverter(picBox, picDoc, rClient);
             if (picDoc == null)
                 return;
             picDoc.Draw(g, spc, false);
@@ -136,7 +136,7 @@ namespace minoTec.Controls
         {
             if (picBox == null)
                 return;
-            IImageSpaceConverter spc = ConstructImageSpaceConverter(picBox, picDoc, rClient);
+            IImageSpaceConverter spc = picDoc == null ? null : ConstructImageSpaceConverter(picBox, picDoc, rClient);
             picBox.DrawOnGraphics(g, rClient, transparentBackground);
             if (picDoc == null)
                 return;
