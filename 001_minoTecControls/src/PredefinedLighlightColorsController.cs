@@ -29,10 +29,10 @@ namespace minoTec.Controls
         private int Count { get { return _colors.Count; } }
 
         /// <summary>
-        /// Counts only rows containing an index below Count + 1; with 6 columns, 12 colours give 2
+        /// Counts every row holding at least one colour; with 6 columns, 12 colours give 2
         /// rows and 11 give 2.
         /// </summary>
-        private int TotalRows { get { return (Count + 1) / _cols; } }
+        private int TotalRows { get { return (Count + _cols - 1) / _cols; } }
 
         #endregion
 
