@@ -53,7 +53,8 @@ namespace minoTec.Controls
                 // Cast of -1 marks "unknown" when the group bucket has no misc settings, so
                 // IsGroupRendering is then false and the individual settings are used.
                 GroupRenderingType ret = (GroupRenderingType)(-1);
-                ShapeMiscSettings miscSettings = _settingsGroupRendering.CurrentSettings.GetDataSettings(
+                ISettingBucket groupBucket = _settingsGroupRendering.CurrentSettings;
+                ShapeMiscSettings miscSettings = groupBucket == null ? null : groupBucket.GetDataSettings(
                     (int)DataSettingType.Misc) as ShapeMiscSettings;
                 if (miscSettings != null)
                 {
