@@ -57,10 +57,10 @@ namespace minoTec.Controls
             RectangleF vr = ImageSpaceConverterHelper.ImageToView(_imageSpaceConverter, r);
             UtilDrawing.DrawRectangleFrame(g, vr, _highlightColor);
 
-            // With one row or one column there are no inner lines, and then neither set is drawn.
-            if (_data.TileRowHeights.Count <= 1 || _data.TileColWidths.Count <= 1)
+            // With one row and one column there are no inner lines, and then neither set is drawn.
+            if (_data.TileRowHeights.Count <= 1 && _data.TileColWidths.Count <= 1)
             {
-                return;   // at least 4 squared to do the magic
+                return;   // at least 2 rows or 2 columns to do the magic
             }
 
             // horizontal lines
