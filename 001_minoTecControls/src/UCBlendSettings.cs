@@ -162,16 +162,17 @@ namespace minoTec.Controls
         }
 
         /// <summary>
-        /// The brush is laid out in client coordinates, so filling from 0,0 in the bitmap is offset
-        /// by _rGradientBox.X and Y.
+        /// The brush is laid out in client coordinates, so drawing into the bitmap is shifted back
+        /// by _rGradientBox.X and Y to line up with it.
         /// </summary>
         private void RenderGradientBitmap(Brush br)
         {
             CheckGradientBitmap();
 
-            Rectangle rGradientBox2 = new Rectangle(0, 0, _rGradientBox.Width, _rGradientBox.Height);
+            Rectangle rGradientBox2 = new Rectangle(_rGradientBox.X, _rGradientBox.Y, _rGradientBox.Width, _rGradientBox.Height);
             using (Graphics g = Graphics.FromImage(_bmpGradient))
             {
+                g.TranslateTransform(-_rGradientBox.X, -_rGradientBox.Y);
                 g.FillRectangle(br, rGradientBox2);
             }
         }
@@ -372,11 +373,15 @@ namespace minoTec.Controls
             x -= _rGradientBox.X;
             if(_bmpGradient == null || !(x > 0))
             {
-                return _crStarting;
+                SimpleColor crStart = new SimpleColor();
+                crStart.CopyFrom(_crStarting);
+                return crStart;
             }
             else if(!(x < _rGradientBox.Right))
             {
-                return _crEnding;
+                SimpleColor crEnd = new SimpleColor();
+                crEnd.CopyFrom(_crEnding);
+                return crEnd;
             }
 
             // Only row 0 is read, since a horizontal gradient has the same color in every row.
