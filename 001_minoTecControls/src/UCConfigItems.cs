@@ -256,6 +256,7 @@ namespace minoTec.Controls
           this[indexCurrentItem - 1] = itemData;
 
           TrySelectItem(indexCurrentItem - 1);
+          FireEvent_DataChanged();
           SetControlStatus();
         }
       }
@@ -277,6 +278,7 @@ namespace minoTec.Controls
           this[index + 1] = item;
 
           TrySelectItem(index + 1);
+          FireEvent_DataChanged();
           SetControlStatus();
         }
       }
