@@ -416,6 +416,7 @@ namespace minoTec.Controls
                             UpdateUI();
                             PreviewArrow();
                             SetControlStatus();
+                            FireEvent_DataChanged();
                         }
                     }
                 }
