@@ -125,7 +125,10 @@ namespace minoTec.Controls
             }            
 
             PreviewImage();
+            bool bOldChangeByCode = _bChangeByCode;
+            _bChangeByCode = true;
             UpdateUI();
+            _bChangeByCode = bOldChangeByCode;
             SetControlStatus();            
         }
 
@@ -233,6 +236,8 @@ namespace minoTec.Controls
                 if( e.KeyData == (Keys.V | Keys.Control))
                 {
                     UpdateImageFromClipboard();
+
+                    SetControlStatus();
                 }
             }
             catch (Exception exp)
