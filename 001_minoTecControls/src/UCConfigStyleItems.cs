@@ -103,7 +103,15 @@ namespace minoTec.Controls
         public bool ShowName
         {
             get { return _showName; }
-            set { _showName = value; }
+            set
+            {
+                _showName = value;
+                _colName.Visible = _showName;
+                if (this.IsHandleCreated)
+                {
+                    AdjustColumnWidth();
+                }
+            }
         }
 
         public bool ShowHeader
@@ -515,7 +523,7 @@ namespace minoTec.Controls
                 int rowIndex = e.RowIndex;
                 // Only Sample cells of real item rows are drawn here. Header rows have index -1
                 // and fail IsIndexValid.
-                if (IsIndexValid(rowIndex) && _gridItems.Columns[e.ColumnIndex] == _colSample)
+                if (IsIndexValid(rowIndex) && e.ColumnIndex >= 0 && _gridItems.Columns[e.ColumnIndex] == _colSample)
                 {
                     // Passing true paints the selection colour, so selected rows still look
                     // selected behind the preview.
