@@ -81,6 +81,7 @@ namespace minoTec.Controls
             }
             else
             {
+                _vScrollBar.Value = 0;
                 _vScrollBar.Visible = false;
             }
         }
