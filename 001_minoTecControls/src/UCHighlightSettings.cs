@@ -122,6 +122,7 @@ namespace minoTec.Controls
                 // Presets only set the base colour, while the custom button in OnDataChanged sets
                 // the full colour.
                 _data.HighlightColor.SetBaseColor(color);
+                SynchronizeTransientData();
 
                 _btnCustomColor.CurrentColor = color;
                 _btnCustomColor.Refresh();
@@ -152,6 +153,7 @@ namespace minoTec.Controls
                 {
                     _data.HighlightColor.SetColor(_btnCustomColor.CurrentColor);
                     _predefinedColorsController.SetCurrentColor(_data.HighlightColor);
+                    SynchronizeTransientData();
                 }
                 else
                 {
