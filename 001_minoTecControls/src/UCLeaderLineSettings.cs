@@ -324,6 +324,7 @@ namespace minoTec.Controls
                     // The type is set directly rather than read from a control. UpdateUI then
                     // refreshes the button image.
                     _data.AssociatedShape.AssociatedShapeType = shapeType;
+                    SynchronizeTransientData();
                     _isDirty = true;
                     FireEvent_DataChanged();
                     UpdateUI();
