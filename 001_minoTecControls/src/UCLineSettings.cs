@@ -544,6 +544,7 @@ namespace minoTec.Controls
                 {
                     dlg.GetData(lineArrowHead);
                     SynchronizeTransientData();
+                    UpdateUI();
                     _isDirty = true;
                     FireEvent_DataChanged();
                 }
