@@ -75,8 +75,8 @@ namespace minoTec.Controls
 			_data.CopyFrom(data);
 			_ucTextPosition.SetData(_data.TextPosition);
 
-			// The transient copy is refreshed only here; DataChanged edits update _data but not
-			// _dataTransient, so GetTransientData returns the last values passed to SetData.
+			// The transient copy is refreshed here and in OnDataChanged after edits are collected
+			// into _data.
 			SynchronizeTransientData();
 			UpdateUI();
 			SetControlStatus();
@@ -142,6 +142,7 @@ namespace minoTec.Controls
 				{
 					this._isDirty = true;
 					this.CollectData();
+					this.SynchronizeTransientData();
 					this.SetControlStatus();
 
 					this.FireEvent_DataChanged();
