@@ -596,6 +596,7 @@ namespace minoTec.Controls
                 {
                     _isDirty = true;
                     _frmStretchSettings.GetCurrentSettings(_data.TextFill.EmbeddedImage.StretchSettings);
+                    OnDataChanged(this, new EventArgs());
                 }
 
                 // Runs on both OK and Cancel. On Cancel this discards the dialog's preview values
@@ -620,6 +621,7 @@ namespace minoTec.Controls
                 {
                     _isDirty = true;
                     _frmTiling.GetCurrentSettings(_data.TextFill.EmbeddedImage.TileSettings);
+                    OnDataChanged(this, new EventArgs());
                 }
 
                 // As with stretch, this restores the preview to committed data whatever the dialog
