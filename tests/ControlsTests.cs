@@ -141,5 +141,21 @@ namespace minoTec.Tests
             }
         }
 
+        [Fact]
+        public void TextPosition_ChoicesSetAfterLoad_OffsetEditKeepsTheType()
+        {
+            using (var uc = new UCTextPosition())
+            {
+                uc.CreateControl();
+                uc.SetData(new minoTec.Render.TextPosition { PositionType = TextPositionType.Left });
+                uc.SetChoices(TextPositionType.Center, TextPositionType.Left);
+                Get<NumericUpDown>(uc, "_spinTextPosXOffset").Value = 4;   // the user's edit
+
+                var back = new minoTec.Render.TextPosition();
+                uc.GetData(back);
+                Assert.Equal(TextPositionType.Left, back.PositionType);
+            }
+        }
+
     }
 }

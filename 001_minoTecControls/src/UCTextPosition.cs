@@ -75,6 +75,8 @@ namespace minoTec.Controls
                 }
             }
             InitAnchorList();
+            if (this.IsHandleCreated)
+                UpdateUI();
         }
 
         public void SetData(Render.TextPosition data)
