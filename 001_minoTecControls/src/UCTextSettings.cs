@@ -564,6 +564,7 @@ namespace minoTec.Controls
                 _lineSpacingMenuController.SetData(_data.LineSpacing);
                 _btnFirstLineIndent.SetData(_data.FirstLineIndent);
                 _btnBulletedList.SetData(_data.TextListSettings.BulletedListSettings);
+                _btnNumberedList.SetData(_data.TextListSettings.NumberedListSettings);
 
                 // Text direction
                 UtilUI.ConfigTextDirection(_txtBox, _data.RightToLeft);
