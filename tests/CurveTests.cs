@@ -46,6 +46,20 @@ namespace minoTec.Tests
         }
 
         [Theory]
+        [InlineData(false)]     // out and back: the first point is also the third
+        [InlineData(true)]
+        public void SplineKeepsEverySegmentAndMapsEachVertexToItself(bool closed)
+        {
+            List<PointF> vertices = new List<PointF> { new PointF(0, 0), new PointF(100, 0), closed ? new PointF(50, 80) : new PointF(0, 0) };
+            Dictionary<int, int> map;
+            List<PointF> pts = new CardinalSpline().CalcLineInterPoints(vertices, closed, out map);
+            for (int i = 0; i < vertices.Count; i++)
+            {
+                Assert.Equal(vertices[i], pts[map[i]]);
+            }
+        }
+
+        [Theory]
         [InlineData(EightWayDirection.LeftTop, -1, -1)]
         [InlineData(EightWayDirection.RightTop, 1, -1)]
         [InlineData(EightWayDirection.LeftBottom, -1, 1)]

@@ -94,8 +94,7 @@ namespace minoTec.Curve
         }
 
         /// <summary>
-        /// Tangent is tension times the chord from ptFrom to ptTo; the raw chord is also returned
-        /// so callers can detect a zero-length span.
+        /// Tangent is tension times the chord from ptFrom to ptTo; the raw chord is also returned.
         /// </summary>
         private void CalcTensionAtBeginPoint(PointF ptFrom, PointF ptTo, double fTension, out double tx, out double ty,
             out double delta_x, out double delta_y)
@@ -225,6 +224,8 @@ namespace minoTec.Curve
                 {
                     CalcTensionAtBeginPoint(vFilteredPoints[vCurIndex], vFilteredPoints[vCurIndex + 2], fTension, out tx_nxt, out ty_nxt, out delta_x, out delta_y);
                 }
+                delta_x = vFilteredPoints[(vCurIndex + 1) % intPointCt].X - vFilteredPoints[vCurIndex].X;
+                delta_y = vFilteredPoints[(vCurIndex + 1) % intPointCt].Y - vFilteredPoints[vCurIndex].Y;
 
                 //如果两点之间相同
                 if (
@@ -238,6 +239,7 @@ namespace minoTec.Curve
                 }
                 else
                 {
+                    UtilCollections.SetDictionaryValue(vInterPointsMappings, vCurIndex, UtilValue.PointsIdentical(vFilteredPoints[vCurIndex], ptLast) ? vLineInterPoints.Count - 1 : vLineInterPoints.Count);
                     CalculateInterpolationPoints(vLineInterPoints, vFilteredPoints[vCurIndex % intPointCt],
                         vFilteredPoints[(vCurIndex + 1) % intPointCt], tx_cur, ty_cur, tx_nxt, ty_nxt, ref ptLast);
                     UtilCollections.SetDictionaryValue(vInterPointsMappings, vCurIndex + 1, vLineInterPoints.Count - 1);
@@ -317,6 +319,8 @@ namespace minoTec.Curve
                     CalcTensionAtBeginPoint(vFilteredPoints[vCurIndex], vFilteredPoints[vCurIndex + 2], fTension,
                     out tx_nxt, out ty_nxt, out delta_x, out delta_y);
                 }
+                delta_x = vFilteredPoints[vCurIndex + 1].X - vFilteredPoints[vCurIndex].X;
+                delta_y = vFilteredPoints[vCurIndex + 1].Y - vFilteredPoints[vCurIndex].Y;
 
                 //如果两点之间相同
                 if (
@@ -328,6 +332,7 @@ namespace minoTec.Curve
                 }
                 else
                 {
+                    UtilCollections.SetDictionaryValue(vInterPointsMappings, vCurIndex, UtilValue.PointsIdentical(vFilteredPoints[vCurIndex], ptLast) ? vLineInterPoints.Count - 1 : vLineInterPoints.Count);
                     CalculateInterpolationPoints(vLineInterPoints, vFilteredPoints[vCurIndex], vFilteredPoints[vCurIndex + 1],
                         tx_cur, ty_cur, tx_nxt, ty_nxt, ref ptLast);
                     UtilCollections.SetDictionaryValue(vInterPointsMappings, vCurIndex + 1, vLineInterPoints.Count - 1);
