@@ -95,5 +95,14 @@ namespace minoTec.Tests
                 }
             }
         }
+
+        [Fact]
+        public void RoundCornerAfterAStraightVertexIsStillRounded()
+        {
+            RoundCornerLines lines = new RoundCornerLines();
+            lines.UpdatePoints(new List<PointF> { new PointF(0, 0), new PointF(50, 0), new PointF(100, 0), new PointF(100, 100) }, 10);
+            Assert.Contains(new PointF(50, 0), lines.HighResolutionPoints);
+            Assert.DoesNotContain(new PointF(100, 0), lines.HighResolutionPoints);
+        }
     }
 }

@@ -68,6 +68,7 @@ namespace minoTec.Curve
                 return;
             }
 
+            AddPointsTo(null, ptsDestHighResolution, ptsDestMidResolution, ptsDestLowResolution);
             PointF startCornerPoint = pts[0];
             PointF endCornerPoint = pts[0];
 
@@ -133,8 +134,8 @@ namespace minoTec.Curve
             out PointF ptStartCorner, out PointF ptEndCorner)
         {
             bool generated = false;
-            ptStartCorner = ptStart;
-            ptEndCorner = ptEnd;
+            ptStartCorner = ptMid;
+            ptEndCorner = ptMid;
 
             RoundCornerData dataRoundCorner = UtilRoundCorner.CalcRoundCorderFor2Line(ptMid, ptStart, ptEnd, preferredRadius);
             if (dataRoundCorner != null)
