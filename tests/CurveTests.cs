@@ -39,6 +39,15 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void SquareLineRaisesOneSegmentPerRidgeAndEndsAtItsEnd()
+        {
+            List<PointF> pts = SquareLine.GenerateCurve(new PointF(0, 0), new PointF(100, 0), false, 3, 10);
+            Assert.Equal(3, pts.FindAll(pt => Math.Abs(pt.Y + 5) < 0.001).Count / 2);
+            Assert.Equal(100, pts[pts.Count - 1].X, 3);
+            Assert.Equal(0, pts[pts.Count - 1].Y, 3);
+        }
+
+        [Fact]
         public void ZigZagPutsOnePeakInTheMiddleOfEachRidge()
         {
             List<PointF> pts = ZigZagLine.GenerateCurve2(new PointF(0, 0), new PointF(100, 0), false, 2, 10);

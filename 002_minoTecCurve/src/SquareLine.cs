@@ -19,7 +19,7 @@ namespace minoTec.Curve
 			}
 
 			// Calculate width of wave
-			int segments = ridges + 2;
+			int segments = ridges * 2 + 1;
 			double segmentWidth = distance / segments;
 			if (segmentWidth <= 0.000001 || waveHeight <= 0.000001)
 			{
