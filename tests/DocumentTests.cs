@@ -200,6 +200,18 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void SavingWithAPictureThatIsGoneStillLoads()
+        {
+            OpenPicture(40, 30);
+            string file = Path.Combine(_dir, "d.ipdx");
+            IPDXPersister.Save(file, Path.Combine(_dir, "deleted.png"), NewDoc());
+
+            Load(file, out Bitmap bmp, out IPDXFileInfo info);
+            Assert.False(info.HasImageFile);
+            Assert.Equal(new Size(40, 30), bmp.Size);
+        }
+
+        [Fact]
         public void PackagePartsAreReplacedAndMissingOnesReadAsNull()
         {
             Assert.Equal("___1_a.png", PackagingHelper.GetInternalFileName("\u7167\u7247 1 a.png"));

@@ -25,15 +25,16 @@ namespace minoTec.Document {
                 FileMode.OpenOrCreate, FileAccess.ReadWrite)) {
                 IPDXFileInfo info = ConstructFileInfo(imageFile);
 
-                SaveIPDXInfo(package, info);
                 SaveThumbnail(package);
                 
                 // Old pictures are removed before the new one is added so the Image folder holds
                 // only one picture; with updateImageFile false the stored picture is kept.
                 if (updateImageFile && info.HasImageFile) {
                     RemoveFilesInImageFolder(package);
-                    SaveImage(package, imageFile, info.ImageFileInfo);
+                    info.HasImageFile = SaveImage(package, imageFile, info.ImageFileInfo);
                 }
+
+                SaveIPDXInfo(package, info);
 
                 XmlDocument xmlData = DocumentPersister.SaveDocumentToXml(doc);
                 PackagingHelper.AddXmlToPackage(package, xmlData,
