@@ -192,6 +192,7 @@ namespace minoTec.Document
             {
                 imgPartStream.CopyTo(stream);
             }
+            stream.Seek(0, SeekOrigin.Begin);
 
             bmp = (Bitmap)Bitmap.FromStream(stream);
         }
