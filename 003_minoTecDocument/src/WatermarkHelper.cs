@@ -131,9 +131,9 @@ namespace minoTec.Document
             data.PositionInfo.PositionType = WatermarkPositionType.Anchor;
             WatermarkAnchorHelper.CalcPreferredAnchor(picBox, shape, data.PositionInfo.Anchor);
 
-            // The shape passed in, not watermarkShape, is the one assigned below.
+            // A clone of the shape passed in, watermarkShape, is the one assigned below.
             IShape watermarkShape = (IShape)shape.Clone();
-            data.ShapeInfo.AssignShape(shape);
+            data.ShapeInfo.AssignShape(watermarkShape);
 
             // User-created watermarks start fully opaque.
             data.ShapeInfo.Alpha = 255;
