@@ -43,6 +43,29 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void AppSettings_AdvancedImageSizeWithAFraction_ReadsBackTheSameSize()
+        {
+            var settings = new AppSettings();
+            settings.NewImageSettings.AdvancedSizeSettings.WidthInPageUnit = 8.5;
+            settings.NewImageSettings.AdvancedSizeSettings.HeightInPageUnit = 11;
+
+            string file = Path.GetTempFileName();
+            try
+            {
+                AppSettingsPersister.SaveSettingsToFile(file, settings);
+                var read = new AppSettings();
+                AppSettingsPersister.ReadSettingsFromFile(file, read);
+
+                Assert.Equal(8.5, read.NewImageSettings.AdvancedSizeSettings.WidthInPageUnit);
+                Assert.Equal(11, read.NewImageSettings.AdvancedSizeSettings.HeightInPageUnit);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void AppSettings_ReadFromBrokenFile_Throws()
         {
             string file = Path.GetTempFileName();

@@ -1036,11 +1036,10 @@ namespace minoTec.Domain
             String name = UtilXML.GetXMLAttrWithDefaultValue(node, "PageUnit", string.Empty);
             data.PageUnit = NameTypeConverter.GetDisplayUnitByName(name);
             data.DPI = UtilXML.GetXMLAttrWithDefaultValue(node, "DPI", 96);
-            // Width and Height are read as ints, with defaults 640 and 480, and widened to double.
-            // A stored fractional value such as "12.5" therefore depends on how the int reader
-            // parses it. Save writes the double values.
-            data.WidthInPageUnit = (double)UtilXML.GetXMLAttrWithDefaultValue(node, "Width", 640);
-            data.HeightInPageUnit = (double)UtilXML.GetXMLAttrWithDefaultValue(node, "Height", 480);
+            // Width and Height are read as doubles, with defaults 640 and 480, matching the
+            // double values written on save.
+            data.WidthInPageUnit = (double)UtilXML.GetXMLAttrWithDefaultValue(node, "Width", 640.0);
+            data.HeightInPageUnit = (double)UtilXML.GetXMLAttrWithDefaultValue(node, "Height", 480.0);
         }
 
         #endregion
