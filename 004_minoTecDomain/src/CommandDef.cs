@@ -95,25 +95,26 @@ namespace minoTec.Domain
         }
 
         /// <summary>
-        /// Unlike the default constructor, this one does not set _isVisible, so the bool default of
-        /// false leaves the command hidden.
+        /// Like the default constructor, this one leaves the command visible.
         /// </summary>
         public CommandDef(SimpleAction action)
         {
             _isEnabled = false;
             _isCheckable = false;
             _isChecked = false;
+            _isVisible = true;
             _action = action;
         }
 
         /// <summary>
-        /// Also leaves the command hidden, for the same reason as the constructor above.
+        /// Also leaves the command visible, like the constructor above.
         /// </summary>
         public CommandDef(bool isCheckable, SimpleAction action)
         {
             _isEnabled = false;
             _isCheckable = isCheckable;
             _isChecked = false;
+            _isVisible = true;
             _action = action;
         }
 
