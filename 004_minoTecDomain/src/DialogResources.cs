@@ -635,6 +635,7 @@ namespace minoTec.Domain
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.Measurement].Visible = false;
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.Separator1].Visible = false;
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.LockAndUnlock].Visible = false;
+                _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.XFlip].OwnerItem.Visible = false;
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.Separator2].Visible = false;
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.Align].Visible = false;
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.Sizing].Visible = false;
@@ -660,6 +661,7 @@ namespace minoTec.Domain
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.Measurement].Visible = true;
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.Separator1].Visible = true;
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.LockAndUnlock].Visible = true;
+                _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.XFlip].OwnerItem.Visible = true;
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.Separator2].Visible = true;
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.Align].Visible = true;
                 _vMenuItemsImageOperation[(int)ContextMenuItemIDImageOperation.Sizing].Visible = true;
