@@ -62,12 +62,17 @@ namespace minoTec.Domain
             }
         }
         /// <summary>
-        /// Ignores the component and returns the editor's Decimal, for example 3 before any value
-        /// is set.
+        /// Returns the component's value and keeps the editor's shown value in step with it.
         /// </summary>
         public override object GetValue(object component)
         {
-            return _editor.Value;
+            object value = base.GetValue(component);
+            Int32? intValue = value as Int32?;
+            if (intValue != null)
+            {
+                _editor.Value = (Decimal)intValue.Value;
+            }
+            return value;
         }
     }
 }
