@@ -123,6 +123,31 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void SaveAsCancelled_KeepsTheEditsUnsaved()
+        {
+            SystemEnv sysEnv = SystemEnv.GetInstance();
+            IFileService fileService = sysEnv.FileService;
+            try
+            {
+                using (MainForm main = MainWindowTests.ShowMainForm())
+                {
+                    var domain = MainWindowTests.Get<DomainController>(main, "_controller");
+                    Assert.True(domain.LoadScreenCaptureBitmap(new Bitmap(40, 30)));
+                    domain.EditController.IsDirty = true;
+
+                    // The save-as dialog is cancelled: it gives no file.
+                    sysEnv.FileService = new SaveAsTo("");
+                    Assert.False(domain.SaveFileAs());
+                    Assert.True(domain.EditController.IsDirty);
+                }
+            }
+            finally
+            {
+                sysEnv.FileService = fileService;
+            }
+        }
+
+        [Fact]
         public void MeasurementDialogShowsTheDistanceAndTheArea()
         {
             // The program's settings give the value formatter its precision.

@@ -902,7 +902,10 @@ namespace minoTec.Domain
                 res = true;
             }
 
-            _edtController.IsDirty = false;
+            if (res)
+            {
+                _edtController.IsDirty = false;
+            }
             UpdateControlStatus();
             return res;
         }
