@@ -71,8 +71,10 @@ namespace minoTec.Domain
 
             try
             {
-                _txtBoxExportFolder.Text    = _data.ExportFolder;
-                _txtFileNameAppendix.Text   = _data.FileNameAppendix;
+                if (_txtBoxExportFolder.Text.Trim() != _data.ExportFolder)
+                    _txtBoxExportFolder.Text    = _data.ExportFolder;
+                if (_txtFileNameAppendix.Text.Trim() != _data.FileNameAppendix)
+                    _txtFileNameAppendix.Text   = _data.FileNameAppendix;
                 _cbListImageType.CurrentItemInt = (int)_data.ImageType;
                 _ucJpegQuality.Value        = _data.JpegQuality;
                 _rgImageSize.SelectButtonByID((int)_data.ResizeMode);
@@ -164,7 +166,7 @@ namespace minoTec.Domain
             {
                 bool bCollectExportFolder = (sender == _txtBoxExportFolder);
                 CollectDataFromUI(bCollectExportFolder);
-                // Writes the normalized data back, such as trimmed text or a rejected appendix, so
+                // Writes the normalized data back, such as a rejected appendix, so
                 // the UI matches _data before listeners are told.
                 UpdateUI();
                 // Runs after collecting so the percentage spin's enabled state follows the radio
