@@ -200,9 +200,12 @@ namespace minoTec.Domain
                 try
                 {
                     CollectDataFromUI();
-                    // Writing the trimmed or defaulted values back can change the text being
-                    // typed. The flag set inside UpdateUI keeps this from recursing.
-                    UpdateUI();
+                    // Only an emptied parameter field is written back, filled with the defaults.
+                    // The flag set inside UpdateUI keeps this from recursing.
+                    if (string.IsNullOrEmpty(_txtParameters.Text.Trim()))
+                    {
+                        UpdateUI();
+                    }
 
                     FireEvent_DataChanged();
                 }
