@@ -223,7 +223,7 @@ namespace minoTec.Domain
 		{
             // The existing-category option is chosen only when no category was preset and the
             // combo box has items; a preset category or an empty list falls to the new-category
-            // option with the default name from resources.
+            // option, showing the preset name or else the default name from resources.
             if (string.IsNullOrEmpty(this._nameCategory) &&
                 this._cboxExistingCategory.Items.Count > 0)
 			{
@@ -233,20 +233,13 @@ namespace minoTec.Domain
 			else
 			{
 				this._rbNewCategory.Checked = true;
-				this._txtNewCategory.Text =
-					Resources.FormAddShapeToToolbox_NewCategoryName;
+				this._txtNewCategory.Text = string.IsNullOrEmpty(this._nameCategory) ?
+					Resources.FormAddShapeToToolbox_NewCategoryName : this._nameCategory;
 			}
 
-            if (_allowItemName)
-            {
-                this._txtItemName.Text = this._nameItem;
-            }
-            else
-            {
-                // With item names disallowed, the box is cleared, so ItemName reads back as empty
-                // after OK.
-                this._txtItemName.Text = "";
-            }
+            // With item names disallowed, the box still shows the preset name, so ItemName keeps
+            // it after OK.
+            this._txtItemName.Text = this._nameItem;
 		}
 
 		// Summary:
