@@ -604,10 +604,11 @@ namespace minoTec.Domain
         {
             try
             {
-                // Import merges into _data, and the grid is then rebuilt from _data. That rebuild
-                // drops grid edits not yet synced through UpdateDataFromBindingSource.
+                // Import merges into _data, and the grid is then rebuilt from _data. Grid edits
+                // are synced through UpdateDataFromBindingSource first, so the rebuild keeps them.
                 if (_palettesImporter.ImportPalettes())
                 {
+                    UpdateDataFromBindingSource();
                     _palettesImporter.MergePalettes(_data);
                     UpdateBindingSource();
                     UpdateUI();
