@@ -599,6 +599,15 @@ namespace minoTec.Domain
                 _data.Reset();
                 SynchronizeData();
 
+                if (_data.ShapeType == StampShapeType.Custom)
+                {
+                    CreatePreviewShapeFromCustomShape();
+                }
+                else
+                {
+                    CreatePreviewShapeFromData();
+                }
+
                 UpdateUI();
                 UpdateShapePropertiesUI();
                 SetControlStatus();
