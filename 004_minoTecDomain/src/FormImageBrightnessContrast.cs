@@ -97,6 +97,9 @@ namespace minoTec.Domain
                 return;
             }
 
+            if (_imageProcessor == null || _bmp == null)
+                return;
+
             _imageProcessor.UpdateBitmapWithProcessedPixels(_bmp);
             // Invalidating a control whose handle is not yet created would fail, so the redraw is
             // skipped until the handle exists.
