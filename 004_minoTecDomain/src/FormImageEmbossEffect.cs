@@ -104,6 +104,11 @@ namespace minoTec.Domain
                 return;
             }
 
+            if( _imageProcessor == null || _bmp == null )
+            {
+                return;
+            }
+
             _imageProcessor.UpdateBitmapWithProcessedPixels( _bmp );
 
             // A callback can arrive after the preview control has lost its handle while the form
