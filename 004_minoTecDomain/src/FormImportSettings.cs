@@ -89,6 +89,7 @@ namespace minoTec.Domain
                         // Cleared here because this return skips the reset at the end of the
                         // method.
                         _lblStatus.Text = "";
+                        UtilValidation.ShowErrorMessageAndBackToControl(message, _txtBoxFile);
                         return false;
                     }
                 }
