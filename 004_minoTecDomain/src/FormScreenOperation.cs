@@ -167,7 +167,7 @@ namespace minoTec.Domain
                 case Keys.Enter:
                 case Keys.ShiftKey:
                 case Keys.ControlKey:
-                case Keys.Alt:
+                case Keys.Menu:
                     yn = true;
                     break;
 
