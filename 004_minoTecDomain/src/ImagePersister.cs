@@ -42,9 +42,13 @@ namespace minoTec.Domain
       // IPDX targets are not written here; true only means that a name was chosen.
       if (UtilImageType.GetImageTypeByFile(file) != VW.ImageType.Ipdx)
       {
-        // Image.Save without a format argument, so the encoder is chosen by the image, not by the
-        // file extension.
-        img.Save(file);
+        // The encoder follows the extension of the chosen file; for an unknown extension the
+        // image chooses it.
+        Bitmap bmp = img as Bitmap;
+        if (bmp == null || !UtilAppImage.ExportImageToFile(bmp, file))
+        {
+          img.Save(file);
+        }
       }
 
       return true;
