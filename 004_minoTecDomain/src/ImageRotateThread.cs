@@ -127,9 +127,17 @@ namespace minoTec.Domain
          *************************************/
         private void ThreadProc()
         {
-            while (_running)
+            AutoResetEvent eventProcess = _eventProcess;
+            while (_running && eventProcess != null)
             {
-                _eventProcess.WaitOne();
+                try
+                {
+                    eventProcess.WaitOne();
+                }
+                catch (ObjectDisposedException)
+                {
+                    break;
+                }
                 // Checked again after waking, because Dispose sets the event only to release the
                 // wait.
                 if (_running)
