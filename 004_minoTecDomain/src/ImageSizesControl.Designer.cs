@@ -150,6 +150,7 @@ namespace minoTec.Domain
             // 
             resources.ApplyResources(this._displaySizesControl, "_displaySizesControl");
             this._displaySizesControl.Name = "_displaySizesControl";
+            this._displaySizesControl.DataChanged += OnDataChanged;
             // 
             // ImageSizesControl
             // 
