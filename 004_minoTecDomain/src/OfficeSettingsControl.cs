@@ -135,9 +135,10 @@ namespace minoTec.Domain
         public void SetData(MSOfficeSettings data)
         {
             // This copies into the control's own instance, so later UI edits do not touch the
-            // caller's object. The controls only show these values at the next UpdateUI, which
-            // runs on Load or after a non-text change.
+            // caller's object. The controls are refreshed right away to show these values.
             _data.CopyFrom(data);
+            UpdateUI();
+            SetControlStatus();
         }
 
         /// <summary>
