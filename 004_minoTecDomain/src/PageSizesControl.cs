@@ -370,6 +370,7 @@ namespace minoTec.Domain
                 SetData(defaultPageSizes);
 
                 _displayUnitType = LengthUnitType.Imperial;
+                DetermineCurrentUnit();
                 UpdateUI();
 
                 SetControlStatus();
