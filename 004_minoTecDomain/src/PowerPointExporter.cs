@@ -150,8 +150,10 @@ namespace minoTec.Domain
 						slide.Shapes[1].TextFrame.TextRange.Text = VariableSubstituter.ProcessStringWithImageInfo(settings.ImageText, data);
                     }
 				}
-				else
+				else if (presentation.Windows.Count >= 1)
 					slide = presentation.Windows[1].View.Slide;
+				else
+					slide = presentation.Slides[presentation.Slides.Count];
 			}
 			return slide;
 		}

@@ -161,6 +161,14 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
 
         /// <summary>
+        /// 1-based, as in PowerPoint.
+        /// </summary>
+        public Slide this[int Index]
+        {
+            get { return _items[Index - 1]; }
+        }
+
+        /// <summary>
         /// Inserts a slide of the layout at the 1-based index and returns it.
         /// </summary>
         public Slide AddSlide(int Index, CustomLayout pCustomLayout)
