@@ -73,9 +73,9 @@ namespace minoTec.Domain
 
             File.Copy(strSourceFile, strTargetFile, true);
 
-            // Only the bare file name is stored, not the path inside the data folder, so
-            // HasSampleImageFile checks it against the current directory.
-            _strSampleImageFile = strSampleFileName;
+            // The full path inside the data folder is stored, so HasSampleImageFile checks
+            // the copied file.
+            _strSampleImageFile = strTargetFile;
 
             return true;
         }
