@@ -82,11 +82,11 @@ namespace minoTec.Domain {
             _data.CopyFrom(data);
             _readOnly = (_data.PaletteType != ColorPaletteType.Custom);
             this.MakeDefaultSelection();
-            this.SelectCurrentSwatchOnGrid();
             // Before the handle exists, the Load handler does the layout and UI update, so only
             // selection state is prepared here.
             if (this.IsHandleCreated) {
                 this.UpdateGridLayout();
+                this.SelectCurrentSwatchOnGrid();
                 this.UpdateUI();
                 this._gridSwatches.Refresh();
                 this.SetControlStatus();
@@ -113,6 +113,8 @@ namespace minoTec.Domain {
         }
 
         private void AdjustGridLayout() {
+            bool lastChangedByCode = _changedByCode;
+            _changedByCode = true;
             _gridSwatches.SuspendLayout();
             try {
                 _gridSwatches.ColumnCount = _cellController.Cols;
@@ -134,6 +136,7 @@ namespace minoTec.Domain {
             }
             finally {
                 _gridSwatches.ResumeLayout();
+                _changedByCode = lastChangedByCode;
             }
         }
 
@@ -291,6 +294,7 @@ namespace minoTec.Domain {
                 _cellController.UpdateLayout(_gridSwatches.Width);
                 if (lastRow != _cellController.Rows || lastCols != _cellController.Cols) {
                     this.AdjustGridLayout();
+                    this.SelectCurrentSwatchOnGrid();
                 }
             }
             catch (Exception ex) {
@@ -397,8 +401,8 @@ namespace minoTec.Domain {
         private void UCConfigColorSwatches_Load(object sender, EventArgs e) {
             try {
                 this.MakeDefaultSelection();
-                this.SelectCurrentSwatchOnGrid();
                 this.UpdateGridLayout();
+                this.SelectCurrentSwatchOnGrid();
                 this.UpdateUI();
                 this.SetControlStatus();
             }
