@@ -486,9 +486,10 @@ namespace minoTec.Domain
 
                 _items.Add(data);
 
-                // Only the width is updated here; the height in rows is recomputed only in
-                // UpdateContentSize, which runs on Load and Resize.
+                // The width is updated here, and the height in rows is recomputed by
+                // UpdateContentSize.
                 UpdateContentPanelSize();
+                UpdateContentSize();
 
                 RefreshContent();
                 SetControlStatus();
@@ -552,6 +553,7 @@ namespace minoTec.Domain
                     _currentIndex = ItemCount - 1;
 
                     UpdateContentPanelSize();
+                    UpdateContentSize();
 
                     RefreshContent();
                     SetControlStatus();
