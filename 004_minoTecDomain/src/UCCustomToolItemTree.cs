@@ -562,6 +562,10 @@ namespace minoTec.Domain
                     // Both the source node and the possibly null target are passed to the
                     // controller, which decides whether to move.
                     _treeviewController.MoveItemToCategory( sourceNode, targetParentNode );
+                    if ( targetParentNode != null )
+                    {
+                        FireEvent_DataChanged();
+                    }
                     SetButtonStatus();
                 }
             }
