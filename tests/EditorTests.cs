@@ -114,6 +114,20 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void DraggingTheInnerHandleOfABlockArc_IsUndone()
+        {
+            var arc = (ShapeBlockArc)Draw(ImageActionType.BlockArc, 100, 50, 300, 250);
+            Select(ImageActionType.Select);
+            double factor = arc.InnerArcSizeFactor;
+            PointF handle = minoTec.Utility.UtilGraphic.CalcPointOnEllipse(arc.InnerArcBox, arc.StartAngle + arc.SweepAngle + 90);
+
+            Drag((int)handle.X, (int)handle.Y, (int)(handle.X + 200) / 2, (int)(handle.Y + 150) / 2);   // halfway to the centre
+            Assert.NotEqual(factor, arc.InnerArcSizeFactor);
+            _editor.Undo();
+            Assert.Equal(factor, arc.InnerArcSizeFactor);
+        }
+
+        [Fact]
         public void GroupingTheSelection_ReplacesTheShapesByOneGroup_UndoUngroups()
         {
             Draw(ImageActionType.Rectangle, 10, 10, 50, 50);

@@ -113,9 +113,8 @@ namespace minoTec.Editor
                     case ControlPointType.InnerArc:
                         stop = UtilGraphic.CalcLineAngleDegree(center, ptTarget);
                         double sweep2 = UtilValue.NormalizeRotation(stop - start);
-                        // This also writes the factor onto the shape directly, unlike the
-                        // start-handle case, which leaves the shape untouched.
-                        factorInnerArcSize = objShape.InnerArcSizeFactor = CalcInnerArcSizeFactor(r, stop, x, y);
+                        // Like the start-handle case, this leaves the shape untouched.
+                        factorInnerArcSize = CalcInnerArcSizeFactor(r, stop, x, y);
 
                         objData = new BlockArcData(start, sweep2, factorInnerArcSize);
 
