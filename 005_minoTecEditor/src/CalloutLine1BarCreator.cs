@@ -57,7 +57,7 @@ namespace minoTec.Editor
 					{
 						//Tip extension to left
 						float tipX = _left - (float)( ( _right - _left ) * _tipLengthRate ); 
-						float tipY = _bottom + (float)( ( _bottom - _top ) * _tipXPosRate );
+						float tipY = _top + (float)( ( _bottom - _top ) * _tipXPosRate );
 						shape.SetTip( tipX, tipY );
 						break;
 					}
