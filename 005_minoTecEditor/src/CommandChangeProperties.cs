@@ -195,7 +195,7 @@ namespace minoTec.Editor
             UtilShape.CheckSimpleShapeAutoSizeForText(g, shape);
 
             // if the shape is scaleBar, and we have changed unit, need restore the text
-            if (shape is ShapeScaleBar)
+            if (shape is ShapeScaleBar && bucketold != null)
             {
                 // Text is put back after the settings and auto-size, because changing the unit on
                 // Execute may have regenerated it.
