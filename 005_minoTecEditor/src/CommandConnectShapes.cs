@@ -47,8 +47,9 @@ namespace minoTec.Editor
 
                 _doc.DeleteShape(_shapeOrg1);
                 _doc.DeleteShape(_shapeOrg2);
-                // Once the lines are gone, the polygon goes at the first line's old index.
-                _doc.AddShapeAt(_shapeNew, _shape1Index);
+                // Once the lines are gone, the polygon goes at the first line's old position, shifted down
+                // by one when the second line sat below it.
+                _doc.AddShapeAt(_shapeNew, _shape1Index > _shape2Index ? _shape1Index - 1 : _shape1Index);
 
                 _modifyController.SetSelectedShape(_shapeNew);
             }
