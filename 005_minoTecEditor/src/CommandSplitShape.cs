@@ -45,7 +45,7 @@ namespace minoTec.Editor
 
 		public override void Unexecute()
 		{
-			if (_originalShape != null)
+			if (_originalShape != null && (_newShape1 != null || _newShape2 != null))
 			{
 				_doc.DeleteShape(_newShape1);
 				_doc.DeleteShape(_newShape2);
