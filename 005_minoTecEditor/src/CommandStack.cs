@@ -136,6 +136,7 @@ namespace minoTec.Editor
 				{
 					ClearCommand(_lst[i - offset]);
 					_lst[i - offset] = _lst[i];
+					_lst[i] = null;
 				}
 
 				_head = 0;
