@@ -48,7 +48,8 @@ namespace minoTec.Editor
 
 			// The shape is created lazily on the first move, so a preview follows the cursor
 			// before any click.
-			CheckShapeObject();
+			if (_customToolItem != null)
+				CheckShapeObject();
 			SetShapePosition(_shape, e.X, e.Y);
 			_bMouseInClientRegion = true;
 			Refresh();
