@@ -247,6 +247,7 @@ namespace minoTec.Editor
                 return false;
             }
 
+            ConstrainXY(ref x, ref y);
             if (UtilKeyboard.IsShiftKeyPressed(keysPressed))
             {
                 _shapeEditor.InNormalization = true;
