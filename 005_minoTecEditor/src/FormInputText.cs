@@ -123,6 +123,8 @@ namespace minoTec.Editor
         {
             try
             {
+                txtEdit.Text = _strText;
+
                 _btnSpecialCharSymbol.UpdateContent();
 
                 UtilUI.HCenterControls(pnlBottom, btnOK, btnCancel);
