@@ -189,6 +189,10 @@ namespace minoTec.Editor
                 _cboxUnit.Focus();
                 return false;
             }
+            else if (_allowEnableScale && !_cboxEnableScale.Checked)
+            {
+                return true;
+            }
             else if (!UtilValidation.ValidateNumericFieldGreaterThanOrEqual(_txtDistanceInPixels, 1, _lblDistanceInPixels.Text)) // 像素单位下的距离数值不得小于1像素
             {
                 return false;
