@@ -163,12 +163,16 @@ namespace minoTec.Editor
         }
 
         /// <summary>
-        /// Restores only the guide line position; a dragged boundary keeps its last value. Clearing
+        /// Restores the guide line position and, for a boundary drag, the boundary. Clearing
         /// _currentLine afterwards matters because the restore switches on it.
         /// </summary>
         public void CancelDragging()
         {
             SetCurrentGuideLinePosition(_orgPosition);
+            if (_isDragging && _currentLine == LineOrientation.Unknown && _currentBoundaryDirection != EightWayDirection.None)
+            {
+                this._gridGuideController.Boundary = _orgBoundary;
+            }
             _currentLine = LineOrientation.Unknown;
             _isDragging = false;
             _isCanceled = true;
