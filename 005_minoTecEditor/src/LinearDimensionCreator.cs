@@ -213,6 +213,7 @@ namespace minoTec.Editor
 		private void StartEdit(int xView, int yView)
 		{
 			IsEditing = true;
+			_endPointCreated = false;
 
 			// The shape must exist before SetStartPoint, because SetStartPoint writes into it.
 			CheckShapeObject();
