@@ -118,6 +118,7 @@ namespace minoTec.Editor
 					this.Cancel();
 					_picBox.UpdateImageWithModifier(null);
 				}
+				_shouldShowShape = true;
 			}
 		}
 		#endregion
