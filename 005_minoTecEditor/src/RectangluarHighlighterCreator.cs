@@ -106,6 +106,7 @@ namespace minoTec.Editor
             _top = (int)(y + 0.5);
             _right = _left + 1;
             _bottom = _top + 1;
+            _shouldShowShape = true;
         }
 
         public override void DrawObject(Graphics g)
@@ -170,7 +171,7 @@ namespace minoTec.Editor
         #region For initial display
 
         /// <summary>
-        /// After this, DrawObject no longer paints the drag outline for this creator.
+        /// After this, DrawObject no longer paints the drag outline until the next drag starts.
         /// </summary>
         private void UpdateBackgroundImage()
         {
