@@ -200,13 +200,13 @@ namespace minoTec.Editor
         }
 
         /// <summary>
-        /// This returns selection order, the same as GetShapesListInSelectedOrder.
+        /// This returns the selected shapes in the order the document stores them.
         /// </summary>
         public List<IShape> GetShapesListInStoreOrder()
         {
             ShapesCollection shapes = GetShapesCollection();
 
-            return shapes?.GetShapesListInSelectionOrder();
+            return shapes?.GetShapesListInStoreOrder();
         }
 
         public List<IShape> GetShapesListInZOrder()
