@@ -54,11 +54,11 @@ namespace minoTec.Editor
 
                 return _shape != null;
             }
-            // Any assignment turns editing on, even assigning false. Only Cancel and
-            // FinishCreatingGraphic clear it.
+            // Assignment sets the editing flag to the given value. Cancel and
+            // FinishCreatingGraphic also clear it.
             set
             {
-                _isEditing = true;
+                _isEditing = value;
             }
         }
 
