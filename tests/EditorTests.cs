@@ -114,6 +114,22 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void AfterADragCancelledByEscape_TheNextDragStillMovesTheShape()
+        {
+            IShape shape = Draw(ImageActionType.Rectangle, 40, 40, 140, 100);
+            Select(ImageActionType.Select);
+
+            Mouse("PicBoxOnMouseDown", 90, 70);
+            Mouse("PicBoxOnMouseMove", 120, 90);
+            typeof(EditController).GetMethod("OnPicBoxKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(_editor, new object[] { _picBox, new KeyEventArgs(Keys.Escape) });
+            Mouse("PicBoxOnMouseUp", 120, 90);
+            Assert.Equal(new RectangleF(40, 40, 100, 60), shape.BodyBox);
+            Drag(90, 70, 120, 90);
+            Assert.Equal(new RectangleF(70, 60, 100, 60), shape.BodyBox);
+        }
+
+        [Fact]
         public void DraggingTheInnerHandleOfABlockArc_IsUndone()
         {
             var arc = (ShapeBlockArc)Draw(ImageActionType.BlockArc, 100, 50, 300, 250);

@@ -216,6 +216,7 @@ namespace minoTec.Editor
 
         public void StartDragging(float xImage, float yImage, float wView, float hView)
         {
+            _bCanceled = false;
             _dragShape.Init(new SizeF(wView, hView));
             _dragShape.StartDrag(xImage, yImage);
         }
@@ -241,8 +242,7 @@ namespace minoTec.Editor
         public void FinishDragging(float xImage, float yImage)
         {
             // Once Cancel has been called, the end of the drag produces no command. The flag is
-            // never cleared in the code shown, so later drags with this editor instance are
-            // ignored as well.
+            // cleared when the next drag starts.
             if (!_bCanceled)
             {
                 float deltaX, deltaY;
