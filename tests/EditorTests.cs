@@ -144,6 +144,19 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void AtHighZoom_AHandleIsGrabbedAFewViewPixelsAway()
+        {
+            _picBox.ZoomTo(20f);
+            IShape shape = Draw(ImageActionType.Rectangle, 100, 100, 300, 240);
+            RectangleF box = shape.BodyBox;
+            Select(ImageActionType.Select);
+
+            Drag(303, 243, 343, 263);   // 3 view pixels off the right-bottom handle
+            Assert.Equal(box.Location, shape.BodyBox.Location);
+            Assert.True(shape.BodyBox.Width > box.Width && shape.BodyBox.Height > box.Height);
+        }
+
+        [Fact]
         public void GroupingTheSelection_ReplacesTheShapesByOneGroup_UndoUngroups()
         {
             Draw(ImageActionType.Rectangle, 10, 10, 50, 50);

@@ -39,10 +39,10 @@ namespace minoTec.Editor
             }
 
             float buffer = Settings.GetInstance().ControlPointSize;
-            // The control point size is set in view pixels. Here it is turned into image units and
-            // rounded to a whole number. For example, 6 px at 2x zoom gives 3, and at 0.4x zoom
+            // The control point size is set in view pixels. Here it is turned into image units.
+            // For example, 6 px at 2x zoom gives 3, and at 0.4x zoom
             // gives 15.
-            buffer = (int)(_imageSpaceConverter.DistanceViewToImage(buffer) + 0.5);
+            buffer = (float)_imageSpaceConverter.DistanceViewToImage(buffer);
 
             if (shape.InRotation)
             {
@@ -62,7 +62,7 @@ namespace minoTec.Editor
             }
 
             float buffer = Settings.GetInstance().ControlPointSize;
-            buffer = (int)(_imageSpaceConverter.DistanceViewToImage(buffer) + 0.5);
+            buffer = (float)_imageSpaceConverter.DistanceViewToImage(buffer);
 
             if (shape.InRotation)
             {
@@ -81,7 +81,7 @@ namespace minoTec.Editor
         public bool HitTestBodyFrame(RectangleF r, float xImage, float yImage)
         {
             float buffer = Settings.GetInstance().ControlPointSize;
-            buffer = (int)(_imageSpaceConverter.DistanceViewToImage(buffer) + 0.5);
+            buffer = (float)_imageSpaceConverter.DistanceViewToImage(buffer);
 
             return HitTester.HitTestFrame(r, new PointF(xImage, yImage), buffer);
 
