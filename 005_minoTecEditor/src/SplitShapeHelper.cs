@@ -119,8 +119,8 @@ namespace minoTec.Editor
                 ApplyRotationForResultingShape(shape, newShape2, shape.Rotation);
             }
 
-            // blRet is never changed here, so the caller receives false even when pieces were
-            // created.
+            // blRet reports whether at least one piece was created.
+            blRet = newShape1 != null || newShape2 != null;
             return blRet;
         }
 
@@ -169,6 +169,7 @@ namespace minoTec.Editor
                 ApplyRotationForResultingShape(shape, newShape2, shape.Rotation);
             }
 
+            blRet = newShape1 != null || newShape2 != null;
             return blRet;
         }
 
