@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 
 using minoTec.ImageViewer;
@@ -184,6 +188,45 @@ namespace minoTec.Tests
                 Assert.Equal(Color.White.ToArgb(), view.GetPixel(9, 9).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), view.GetPixel(18, 18).ToArgb());
             }
+        }
+
+        /// <summary>A picture box that records the names of the members called on it.</summary>
+        private class PicBoxRecorder : RealProxy
+        {
+            public List<string> Calls = new List<string>();
+            public PicBoxRecorder() : base(typeof(IPicBox)) { }
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                Calls.Add(call.MethodName);
+                Type type = ((MethodInfo)call.MethodBase).ReturnType;
+                object ret = type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+                return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        private class MouseCanvas : Control
+        {
+            public void DragLeft(int x0, int y0, int x1, int y1)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x0, y0, 0));
+                if (x1 != x0 || y1 != y0) OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x1, y1, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+            }
+        }
+
+        [Fact]
+        public void ZoomClickAfterABoxZoomsInOneStep()
+        {
+            PicBoxRecorder picBox = new PicBoxRecorder();
+            using (MouseCanvas canvas = new MouseCanvas())
+            {
+                CanvasOperationController operations = new CanvasOperationController(new CursorController(), (IPicBox)picBox.GetTransparentProxy(), canvas);
+                operations.SetCurrentAction(ImageActionType.Zoom);
+                canvas.DragLeft(10, 10, 60, 40);
+                canvas.DragLeft(100, 100, 100, 100);
+            }
+            Assert.Equal(new[] { "ZoomToRectangle", "ZoomIn" }, picBox.Calls.Where(c => c.StartsWith("Zoom")));
         }
     }
 }

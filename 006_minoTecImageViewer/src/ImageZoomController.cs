@@ -146,6 +146,7 @@ namespace minoTec.ImageViewer
         //拖拽开始前的操作
         public void BeforeDragStart(int x, int y)
         {
+            _rZoomBox = Rectangle.Empty;
             _zoomType = ZoomOperationType.ZoomIn;
             _picBox.UpdateCursor();
         }
