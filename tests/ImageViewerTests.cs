@@ -101,6 +101,14 @@ namespace minoTec.Tests
             Assert.Equal(yBox, y, 0);
         }
 
+        [Fact]
+        public void ZoomToAnEmptyExtentKeepsTheZoom()
+        {
+            ImageZoomManager manager = CreateManager();
+            Assert.False(manager.ZoomToImageExtents(new RectangleF(10, 10, 50, 0)));
+            Assert.Equal(0.5f, manager.ZoomFactor);
+        }
+
         private class PanRecorder : IImageViewer
         {
             public List<Point> Pans = new List<Point>();

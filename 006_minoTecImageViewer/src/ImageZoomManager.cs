@@ -197,7 +197,7 @@ namespace minoTec.ImageViewer
             int topCal;
 
             CalcZoomFactorByImageExtent(r, out zoomFactorCal, out leftCal, out topCal);
-            if (IsZoomInFactorValid(zoomFactorCal))
+            if (zoomFactorCal > 0 && IsZoomInFactorValid(zoomFactorCal))
             {
                 _imageSpaceConverter.ZoomFactor = zoomFactorCal;
                 if (optimizePosition)
