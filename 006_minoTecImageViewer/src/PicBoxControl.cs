@@ -852,9 +852,9 @@ namespace minoTec.ImageViewer
 		public void SetImage(byte[] buf)
 		{
 			this._imgProvider.SetOriginalImage(buf);
-			// This overload resets the display settings but never processes the image or updates
-			// the zoom manager with the new canvas.
+			// This overload resets the display settings to their defaults before applying them.
 			this._imgSettings.Init();
+			this.InternalSetImageOptions(null);
 
 			this.UpdateViewAndScrollBars(true);
 			this.FireEvent_ControlEventImageChanged();
