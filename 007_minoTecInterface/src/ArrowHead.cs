@@ -128,7 +128,7 @@ namespace minoTec.Interface
             width = (lineThickness * heightFactor + 4) * scaleFactor;
             if (type >= ArrowHeadType.None && type <= ArrowHeadType.OpenArrow)
             {
-                length = (float)(0.866 * width * widthFactor) * scaleFactor;
+                length = (float)(0.866 * width * widthFactor);
             }
             else
             {
