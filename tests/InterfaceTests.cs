@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using minoTec.Interface;
 using minoTec.Native;
+using minoTec.Render;
 using Xunit;
 
 namespace minoTec.Tests
@@ -76,6 +77,24 @@ namespace minoTec.Tests
 
             ArrowHead.CalcArrowHeadSize(2f, ArrowHeadType.Circle, 3, 2, out width, out length);
             Assert.Equal(width, length);
+        }
+        #endregion
+
+        #region drawing settings
+        [Fact]
+        public void DefaultStyle_CopyingOtherDrawingSettings_LeavesTheShapeColours()
+        {
+            var style = new StyleSettings();
+            style.LineSettings.Color = SimpleColor.FromRGB(0x0000FF);
+            var settings = new DrawingSettings(new LeaderLineSettings(), new ExtendedLinearDimensionSettings(), new JaggedRectData());
+            settings.UpdateDefaultShapeSettingsWith(style, null);
+
+            var other = new DrawingSettings(new LeaderLineSettings(), new ExtendedLinearDimensionSettings(), new JaggedRectData());
+            other.LineColor = SimpleColor.FromRGB(0xFF0000);
+            settings.CopyFrom(other);
+
+            Assert.Equal(SimpleColor.FromRGB(0x0000FF).B, style.LineSettings.Color.B);
+            Assert.Equal(other.LineColor.R, settings.LineColor.R);
         }
         #endregion
 

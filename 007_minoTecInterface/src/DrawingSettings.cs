@@ -216,20 +216,19 @@ namespace minoTec.Interface
                 _useDefaultShapeSettings = true;
                 if (settings.FontSettings != null)
                 {
-                    // Assigns the source's color objects by reference, so later changes to the
-                    // source's colors also show up here.
-                    _crFont = settings.FontSettings.Color;
+                    // Copies the source's color values into the existing color objects.
+                    _crFont.CopyFrom(settings.FontSettings.Color);
                     _nameFont = settings.FontSettings.Name;
                     _sizeFont = settings.FontSettings.Size;
                 }
                 if (settings.LineSettings != null)
                 {
-                    _crLine = settings.LineSettings.Color;
+                    _crLine.CopyFrom(settings.LineSettings.Color);
                     _typeLine = settings.LineSettings.OutlineType;
                 }
                 if (settings.FillSettings != null)
                 {
-                    _crFill = settings.FillSettings.Color;
+                    _crFill.CopyFrom(settings.FillSettings.Color);
                     _typeFill = settings.FillSettings.FillType;
                 }
                 if (blockText != null)
