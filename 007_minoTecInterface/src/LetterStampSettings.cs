@@ -40,8 +40,9 @@ namespace minoTec.Interface
         /// </summary>
         public override void Reset()
         {
-            // EndChar is not reset here; only StartChar goes back to its default.
+            // StartChar and EndChar go back to their defaults.
             _startChar = DefaultStartChar;
+            _endChar = DefaultEndChar;
             base.Reset();
         }
         
