@@ -10,6 +10,9 @@ namespace minoTec.Native
 	/// </summary>
 	public class APICursor
 	{
+		[DllImport("gdi32.dll")]
+		private static extern bool DeleteObject(IntPtr hObject);
+
 		/// <summary>
 		/// Draw the cursor into a DC.
 		/// </summary>
@@ -67,6 +70,14 @@ namespace minoTec.Native
 			}
 			xHotspot = ii.xHotspot;
 			yHotspot = ii.yHotspot;
+			if (ii.hbmMask != IntPtr.Zero)
+			{
+				DeleteObject(ii.hbmMask);
+			}
+			if (ii.hbmColor != IntPtr.Zero)
+			{
+				DeleteObject(ii.hbmColor);
+			}
 
 			// The screen position is the hotspot, but DrawIcon takes the top-left corner. A
 			// pointer at (100, 50) with hotspot (10, 5) draws at (90, 45).
