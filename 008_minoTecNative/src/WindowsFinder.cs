@@ -46,6 +46,14 @@ namespace minoTec.Native
 		/// </summary>
 		private IWindowChecker _windowChecker;
 
+		/// <summary>
+		/// Window whose direct children are being enumerated
+		/// </summary>
+		private IntPtr _enumParentHandle;
+
+		[DllImport("user32.dll")]
+		private static extern IntPtr GetAncestor(IntPtr hWnd, uint gaFlags);
+
 
 		/// <summary>
 		/// Depth to search child windows
@@ -156,6 +164,10 @@ namespace minoTec.Native
 		/// <returns>Return 0 if you want to stop the search, 1 otherwise</returns>
 		private int ChildWindowEnumProc(IntPtr hWnd, int lParam)
 		{
+			if (GetAncestor(hWnd, 1 /* GA_PARENT */) != _enumParentHandle)
+			{
+				return 1;
+			}
 			WindowInfo w = new WindowInfo(hWnd);
 
 			UpdateWindowInfo(w);
@@ -204,6 +216,7 @@ namespace minoTec.Native
 
 			// _childWindows is one shared buffer reused at every level, and each deeper call
 			// clears it.
+			_enumParentHandle = window.WindowHandle;
 			NativeMethods.EnumChildWindows(window.WindowHandle, ChildWindowEnumProc, IntPtr.Zero);
 
 			//Clear the child window of the target window, add the found child window to list
