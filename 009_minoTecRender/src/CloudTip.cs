@@ -40,6 +40,7 @@ namespace minoTec.Render
             set
             {
                 _ovalBig = value;
+                _vOval[0] = value;
                 UpdateExtents();
             }
         }
@@ -50,6 +51,7 @@ namespace minoTec.Render
             set
             {
                 _ovalMid = value;
+                _vOval[1] = value;
                 UpdateExtents();
             }
         }
@@ -60,14 +62,15 @@ namespace minoTec.Render
             set
             {
                 _ovalSmall = value;
+                _vOval[2] = value;
                 UpdateExtents();
             }
         }
 
         /// <summary>
         /// The list holds the same instances as the fields, so the Set and CopyFrom methods change
-        /// values in place; the property setters replace the field, and the list keeps the old
-        /// object.
+        /// values in place; the property setters replace both the field and its entry in the
+        /// list.
         /// </summary>
         public CloudTip()
         {
