@@ -264,7 +264,7 @@ namespace minoTec.Render
                 {
                     polygonPath.AddPolygon(pts);
                     // The fill is clipped to its own polygon outline.
-                    g.SetClip(polygonPath);
+                    g.SetClip(polygonPath, CombineMode.Intersect);
 
                     g.FillPolygon(br, pts);
                 }
