@@ -67,8 +67,10 @@ namespace minoTec.Render
 
             // 求出Canvas box和图片本身大小之间的交集
             int width, height;
-            // imageSpaceConverter is called here without a null check, although the size lines
-            // above allow it to be null.
+            // Without a converter there is no image or canvas size to trim against, so the
+            // source rectangle is used as it is.
+            if (imageSpaceConverter == null)
+                return rSrc;
             imageSpaceConverter.GetImageSize(out width, out height);
             RectangleF rBmp = new RectangleF(0, 0, width, height);
             RectangleF rCBBox = GetCanvasBox(imageSpaceConverter);
