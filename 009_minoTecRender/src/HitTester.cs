@@ -566,7 +566,7 @@ namespace minoTec.Render
 					return true;
 				}
 			}
-			if (ptTest.X >= (float)r.Right - num2 && ptTest.Y <= r.Y + num2)
+			if (ptTest.X >= (float)r.Right - num && ptTest.Y <= r.Y + num)
 			{
 				r2.X = (float)r.Right - num * 2f;
 				r2.Y = r.Y;
