@@ -72,7 +72,7 @@ namespace minoTec.Render
              
             // A null list leaves the stored points unchanged. The points are copied into the
             // existing list, so a caller holding the list from GetPoints sees the new points.
-            if (pts != null)
+            if (pts != null && !ReferenceEquals(pts, cur))
             {
                 cur.Clear();
                 cur.AddRange(pts);
