@@ -976,6 +976,10 @@ namespace minoTec.Render {
                     return true;
                 }
             }
+            UtilGraphic.RotatePoint(center, ref p0, -radRotation);
+            UtilGraphic.RotatePoint(center, ref p1, -radRotation);
+            UtilGraphic.RotatePoint(center, ref q0, -radRotation);
+            UtilGraphic.RotatePoint(center, ref q1, -radRotation);
             int count = pts.Length;
 
             for (int i = 0; i < count; i++) {
@@ -984,8 +988,8 @@ namespace minoTec.Render {
 
                 PointF pt = PointF.Empty;
 
-                // The caps p0-q0 and p1-q1 come from CalcArcEndPoints with rotation, while pt0 and
-                // pt1 are in the unrotated frame. The frames are mixed in these two checks.
+                // The caps p0-q0 and p1-q1 have been turned back into the unrotated frame, the
+                // same frame as pt0 and pt1.
                 if (UtilGraphic.IntersectLines(pt0, pt1, p0, q0, out pt)) {
                     return true;
                 }
@@ -1331,7 +1335,7 @@ namespace minoTec.Render {
             RectangleF rBand = new RectangleF((float)bandX, r.Y,
                                               (float)(r.Width - physicalArcHeight), r.Height);
             // Whole shape containing is false, let us check the rectangle area
-            if (IntersectWithRect(rTest, rBand, rotation)) {
+            if (IntersectWithPolygon(rTest, UtilGraphic.GetCorners(rBand), UtilGraphic.CalcRectangleFCenter(r), rotation)) {
                 return true;
             }
             // Check the circles one by one
