@@ -209,8 +209,8 @@ namespace minoTec.Render
 				// Every settings object must implement ICloneable, otherwise the cast throws. Deep
 				// copies keep the two buckets independent.
 				var copiedCopy = (IDataSettings)( ( ICloneable)(capsule.Settings ) ).Clone();
-                // The specified property is not carried over here, unlike Clone.
-                var newCopy=new DataSettingsItem(capsule.DataType, copiedCopy );
+                // The specified property is carried over here, as in Clone.
+                var newCopy=new DataSettingsItem(capsule.DataType, copiedCopy, capsule.SpecifedProperty );
 				_vSettings.Add( newCopy);
 			}	
 		}
