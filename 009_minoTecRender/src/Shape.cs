@@ -539,11 +539,10 @@ namespace minoTec.Render
             // without clamping it again.
             this._rotation = shape.Rotation;
             this._styleSettings.CopyFrom(shape.StyleSettings);
-            // The image is refreshed after the style copy but before the block text copy. So the
-            // bullet image is built from this shape's old list settings.
-            // CopyCommonDataWithoutEffectFrom copies the text first.
-            this.UpdateImage();
+            // The block text is copied before the image refresh, so the bullet image is built from
+            // the copied list settings, as in CopyCommonDataWithoutEffectFrom.
             this._blockText.CopyFrom(shape.BlockText);
+            this.UpdateImage();
         }
 
         public void CopyCommonDataWithoutEffectFrom(IShape shape)
@@ -892,9 +891,9 @@ namespace minoTec.Render
         protected virtual void DrawGraphicsPathContent(Graphics g, IImageSpaceConverter imageSpaceConverter, GraphicsPath objGP, 
 			RectangleF r, StyleSettings styleSettings)
 		{
-			// The switch reads this shape's fill type, but the brush is built from the
-			// styleSettings argument. These can differ when a caller passes other settings.
-			switch (_styleSettings.FillSettings.FillType)
+			// The switch reads the fill type from the styleSettings argument, which also builds
+			// the brush.
+			switch (styleSettings.FillSettings.FillType)
 			{
 				case FillType.Color:
 					// 图形填充
