@@ -370,9 +370,8 @@ namespace minoTec.Render
                     DrawTextWithSimpleFont(g, fnt, rotation, ptCenter.X, ptCenter.Y, styleSettings.FontSettings);
                 }
 
-                // The polygon always uses baseRotation, even when the drawn text is not rotated
-                // because RotateWithLine is off.
-                double rotationInRadian = UnitConverter.Degree2Radian(baseRotation);
+                // The polygon uses the same rotation as the drawn text.
+                double rotationInRadian = UnitConverter.Degree2Radian(rotation);
 
                 ShapeHelper.UpdateTextBoxPolygon(imageSpaceConverter, sz, ptCenter.X, ptCenter.Y, rotationInRadian, _textBoxPolygon);
             }
