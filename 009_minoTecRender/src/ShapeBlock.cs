@@ -470,9 +470,9 @@ namespace minoTec.Render
             shadowXOffset += xOffset;
             shadowYOffset += yOffset;
 
-            // r is already center-relative from the caller, so adding the center offset again here
-            // moves it a second time while the points move only once.
-            r.Offset((float)shadowXOffset, (float)shadowYOffset);
+            // r is already center-relative from the caller, so only the shadow offset is applied
+            // to it while the points also take the center offset.
+            r.Offset((float)(shadowXOffset - xOffset), (float)(shadowYOffset - yOffset));
             List<PointF> ptsTransformed = this.GetOutlinePointsInViewCoord(imageSpaceConverter);
             UtilGraphic.TranslatePoints(ptsTransformed, (float)shadowXOffset, (float)shadowYOffset);
 
