@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Xml;
 using minoTec.Interface;
 using minoTec.Render;
+using minoTec.Utility;
 using Xunit;
 
 namespace minoTec.Tests
@@ -126,6 +127,35 @@ namespace minoTec.Tests
             Assert.Equal(spike[2, 1], spike[2, 3]);
             Assert.Equal(spike[1, 2], spike[3, 2]);
             Assert.Equal(0, spike[0, 0]);
+        }
+        #endregion
+
+        #region drawing and point data
+        [Fact]
+        public void NewShapes_DrawBeforeTheyHaveABox()
+        {
+            using (Bitmap bmp = new Bitmap(20, 20))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                ImageSpaceConverter converter = new ImageSpaceConverter();
+                new ShapeBlockArc().Draw(g, converter);
+                new ShapeStadium().Draw(g, converter);
+                new ShapeSemiStadium().Draw(g, converter);
+            }
+        }
+
+        [Fact]
+        public void Points_SetFromTheShapesOwnList_AreKept()
+        {
+            ShapeLine line = new ShapeLine();
+            line.SetData(new List<PointF> { new PointF(0, 0), new PointF(50, 40) });
+            line.SetData(line.GetData());
+            Assert.Equal(2, line.PointCount);
+
+            ShapeBezierCurve curve = new ShapeBezierCurve();
+            Assert.Empty(curve.GetBezierControlPointsCopy());
+            curve.SetCurveData(null, new List<PointF> { new PointF(5, 5) });
+            Assert.Equal(new[] { new PointF(5, 5) }, curve.GetBezierControlPointsCopy());
         }
         #endregion
 

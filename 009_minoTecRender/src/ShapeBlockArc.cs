@@ -384,8 +384,7 @@ namespace minoTec.Render
         /// <param name="styleSettings">The specified style settings.</param>
         protected virtual void DrawContent(Graphics g, IImageSpaceConverter imageSpaceConverter, RectangleF r, StyleSettings styleSettings)
         {
-            // ConstructBlockArcPath returns null when both sides are zero or less; the using and
-            // the later uses must then cope with a null path.
+            // ConstructBlockArcPath returns an empty path when both sides are zero or less.
             using (GraphicsPath path = ShapeBlockArc.ConstructBlockArcPath(r, _angleStart, _angleSweep, _innerArcSizeFactor))
             {
                 // The fill type is read from the shape's own style, while the brush uses the style
@@ -566,14 +565,14 @@ namespace minoTec.Render
             double angleStart, double angleSweep, double innerArcSizeFactor)
         {
             // The path is created before the size checks, so when both sides are zero or less a
-            // new path is made and null is returned.
+            // new empty path is returned.
             GraphicsPath path = new GraphicsPath();
 
-            // When both sides are zero or less there is nothing to draw and null is returned;
-            // callers must handle null.
+            // When both sides are zero or less there is nothing to draw and an empty path is
+            // returned.
             if (r.Width <= 0 && r.Height <= 0)
             {
-                return null;
+                return path;
             }
             else if (r.Width <= 0 || r.Height <= 0)
             {
