@@ -88,7 +88,7 @@ namespace minoTec.Render
             // The base point is computed in view coordinates from the already converted rectangle
             // and tip, so the line meets the drawn ellipse exactly.
             PointF ptBase = CalcBasePointPosition(r, ptTip);
-            DrawLine(g, imageSpaceConverter, ptTip, ptBase);
+            DrawLine(g, imageSpaceConverter, ptTip, ptBase, bodyDrawer.LineSettings);
         }
 
         protected override void DrawSolidContentShadow(Graphics g, IImageSpaceConverter imageSpaceConverter,
