@@ -48,6 +48,7 @@ namespace minoTec.Render
                     break;
                 case 23:
                 case 24:
+                case 25:
                 case 26:
                     ((ShapeArc)shape).BodyBox = rBox;
                     break;
