@@ -320,7 +320,7 @@ namespace minoTec.Render
             UtilGraphic.ConstrainPoint(r, ref x, ref y);
             pts.Add(new PointF(x, y));
             // point 5
-            PointF ptSource = new PointF((float)(l + rt) / 2, (float)t);
+            PointF ptSource = new PointF((float)(l + rt) / 2, (float)b);
             double angle = UtilGraphic.CalcLineAngle(pts[3], ptSource);
             // stupid hack: angle is calculated according to a horizontal line, this time we
             // need one that is vertical, so do some adjustments...
