@@ -421,7 +421,7 @@ namespace minoTec.Render
                 case OutlineType.LineStyle:
                     {
                         double thickness = ImageSpaceConverterHelper.ConvertDistanceFromImageToView(imageSpaceConverter, settings.Thickness);
-                        LineStyleHelper.DrawPath(g, path, settings.LineStyle, thickness, ptsPath, true);
+                        LineStyleHelper.DrawPath(g, path, settings.LineStyle, thickness, ptsPath, closedPath);
                     }
                     break;
             }
