@@ -18,6 +18,7 @@ namespace minoTec.Render {
             }
             set {
                 _data = value;
+                _dataManager = new JaggedRectDataManager(_data);
                 UpdateOutlinePoints();
             }
         }
