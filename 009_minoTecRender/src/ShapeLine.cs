@@ -359,8 +359,9 @@ namespace minoTec.Render
         /// <param name="pts"></param>
         public virtual void SetData(List<PointF> pts)
         {
+            List<PointF> ptsCopy = new List<PointF>(pts);
             _pts.Clear();
-            _pts.AddRange(pts);
+            _pts.AddRange(ptsCopy);
 
             UpdateWavyLine();
             UpdateRoundCornerPoints();
