@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
@@ -233,14 +234,14 @@ namespace minoTec.Render
                     g.Clear(Color.Transparent);
                     // get vertices relative to top-left
                     List<Point> vertices = new List<Point>();
-                    int offsetX = roi.X;
-                    int offsetY = roi.Y;
+                    int offsetX = bmpRect.X;
+                    int offsetY = bmpRect.Y;
                     foreach (PointF pt in _pts)
                     {
-                        // Adding 0.5 before the cast rounds non-negative values; vertices are
-                        // placed relative to the unclipped top-left corner.
-                        int x = (int)(pt.X - offsetX + 0.5);
-                        int y = (int)(pt.Y - offsetY + 0.5);
+                        // Adding 0.5 before flooring rounds to the nearest pixel; vertices are
+                        // placed relative to the clipped top-left corner.
+                        int x = (int)Math.Floor(pt.X - offsetX + 0.5);
+                        int y = (int)Math.Floor(pt.Y - offsetY + 0.5);
                         vertices.Add(new Point(x, y));
                     }
 
