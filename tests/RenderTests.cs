@@ -96,6 +96,14 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void Star10_InnerTopCornersLieOnTheShoulderLine()
+        {
+            List<PointF> pts = new ShapeStar10Polygon { Box = new RectangleF(0, 0, 100, 100) }.OutlinePoints;
+            Assert.Equal(pts[2].Y, pts[1].Y, 3);
+            Assert.Equal(pts[8].Y, pts[9].Y, 3);
+        }
+
+        [Fact]
         public void Parallelogram_FlipReversesShear()
         {
             ShapeParallelogram shape = new ShapeParallelogram { Box = new RectangleF(0, 0, 100, 50), SecondaryBaseOffset = 20 };

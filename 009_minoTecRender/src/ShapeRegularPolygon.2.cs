@@ -173,9 +173,9 @@ namespace minoTec.Render
             float height = (float)(r.Height * this._minorRadius);
             result.X = center.X - width / 2;
             // The inner rectangle is placed around StarCenter rather than centred in r, so its top
-            // edge sits 0.4045 of its height above the centre; with height 100 the top is 40.45
+            // edge sits 0.4472 of its height above the centre; with height 100 the top is 44.72
             // above StarCenter.
-            result.Y = (float)(center.Y - 0.4045084971874737 * height);
+            result.Y = (float)(center.Y - (1 - YCenterFactor) * height);
             result.Width = width;
             result.Height = height;
             return result;
