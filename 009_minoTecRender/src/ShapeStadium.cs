@@ -216,7 +216,7 @@ namespace minoTec.Render
 
 				double arcRadius;
 				double sweepAngle;
-				CalcArcRadius(rectHeight, this._arcHeightRatio, out arcRadius, out sweepAngle);
+				CalcArcRadius(rectHeight, CalculateArcHeightRatio(physicalArcHeight), out arcRadius, out sweepAngle);
 				// Arc length is the circumference times sweep/360. For example, a ratio of 1 gives
 				// a 180 degree sweep and radius h/2, so the length is pi*h/2.
 				double sideArcLength = (2 * Math.PI * arcRadius) * sweepAngle / 360;
@@ -253,7 +253,7 @@ namespace minoTec.Render
 
 			double arcRadius;
 			double sweepAngle;
-			CalcArcRadius(this._rect.Height, this._arcHeightRatio, out arcRadius, out sweepAngle);
+			CalcArcRadius(this._rect.Height, CalculateArcHeightRatio(psyArcHeight), out arcRadius, out sweepAngle);
 			double bigPieArea = AreaMeasurementHelper.CalcAreaForPie(arcRadius, sweepAngle);
 			double smallTriangleArea = (arcRadius - psyArcHeight) * rectHeight / 2;
 			double pieArea = bigPieArea - smallTriangleArea;
@@ -465,7 +465,7 @@ namespace minoTec.Render
 		#region  ConstructStadiumPath
 
 		/// <summary>
-		/// Returns null when both sides are non-positive, so callers must handle that case. The
+		/// Returns an empty path when both sides are non-positive. The
 		/// clamp is half the height here, which differs from the width-based clamp in
 		/// PhysicalArcHeight.
 		/// </summary>
@@ -477,7 +477,7 @@ namespace minoTec.Render
 
 			if (r.Width <= 0 && r.Height <= 0)
 			{
-				return null;
+				return path;
 			}
 			else if (r.Width <= 0 || r.Height <= 0 || arcHeight <= 0)
 			{
