@@ -187,6 +187,10 @@ namespace minoTec.Render
             if (bezierControlPoints != null
                 && bezierControlPoints.Count > 0)
             {
+                if (_bezierControlPoints == null)
+                {
+                    _bezierControlPoints = new List<PointF>();
+                }
                 _bezierControlPoints.Clear();
                 _bezierControlPoints.AddRange(bezierControlPoints);
             }
@@ -196,7 +200,10 @@ namespace minoTec.Render
         public List<PointF> GetBezierControlPointsCopy()
         {
             List<PointF> lstCopy = new List<PointF>();
-            lstCopy.AddRange(_bezierControlPoints);
+            if (_bezierControlPoints != null)
+            {
+                lstCopy.AddRange(_bezierControlPoints);
+            }
 
             return lstCopy;
         }
