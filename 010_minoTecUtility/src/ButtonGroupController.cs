@@ -151,7 +151,6 @@ namespace minoTec.Utility
         void OnButtonClick(object sender, EventArgs e)
         {
             ClickOnButton((ToolStripButton)sender);
-            FireSelectedButtonChangedEvent();
         }
         #endregion
     }
