@@ -94,6 +94,24 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void FractionalRectangle_ReadBackAsSaved()
+        {
+            var r = new RectangleF(1.5f, 2.25f, 10.5f, 4.75f);
+            Assert.Equal(r, UtilConverter.ToRectangleFE(UtilConverter.ToStringE(r)));
+        }
+
+        [Fact]
+        public void FractionalPageMargin_ReadBackAsSaved()
+        {
+            XmlNode node = UtilXML.AppendRootNode(new XmlDocument(), "PageMargin");
+            CommonDataPersister.SaveMargin2(node, new Margin { Left = 0.5f, Top = 1.25f });
+            var read = new Margin();
+            CommonDataPersister.ReadMargin2(node, read);
+            Assert.Equal(0.5f, read.Left);
+            Assert.Equal(1.25f, read.Top);
+        }
+
+        [Fact]
         public void EnumNames_RoundTripAndFallBack()
         {
             string name = NameTypeConverter.GetImageTypeName(ImageType.Png);

@@ -215,18 +215,18 @@ namespace minoTec.Utility
             if ((null != node) && (null != data))
             {
                 XmlNode child = node.SelectSingleNode("Left");
-                // The default is an int 0 and the value is cast to Single, unlike the attribute
-                // form ReadMargin, which uses 0.0.
-                data.Left = (System.Single)UtilXML.GetNodeValueWithDefaultValue(child, (int)0);
+                // The default is a double 0.0 and the value is cast to Single, as in the attribute
+                // form ReadMargin.
+                data.Left = (System.Single)UtilXML.GetNodeValueWithDefaultValue(child, 0.0);
 
                 child = node.SelectSingleNode("Top");
-                data.Top = (System.Single)UtilXML.GetNodeValueWithDefaultValue(child, (int)0);
+                data.Top = (System.Single)UtilXML.GetNodeValueWithDefaultValue(child, 0.0);
 
                 child = node.SelectSingleNode("Right");
-                data.Right = (System.Single)UtilXML.GetNodeValueWithDefaultValue(child, (int)0);
+                data.Right = (System.Single)UtilXML.GetNodeValueWithDefaultValue(child, 0.0);
 
                 child = node.SelectSingleNode("Bottom");
-                data.Bottom = (System.Single)UtilXML.GetNodeValueWithDefaultValue(child, (int)0);
+                data.Bottom = (System.Single)UtilXML.GetNodeValueWithDefaultValue(child, 0.0);
 
             }
         } // ReadMargin2
@@ -802,6 +802,9 @@ namespace minoTec.Utility
             // every stop enters GradientSettings by the same path as stops added elsewhere.
             List<GradientColorStop> newStops = new List<GradientColorStop>();
             ReadBlend(node, newStops);
+
+            if (null != node)
+                data.GradientStops.Clear();
 
             foreach (GradientColorStop gcs in newStops)
             {
