@@ -124,8 +124,11 @@ namespace minoTec.Utility
         /// </remarks>
         public void UpdateWithData(ImageDisplaySettings data)
         {
-            // Access the data directly Rather than thread-safe
-            _data.CopyFrom(data);
+            // copy the data under the settings lock
+            lock (_objSyncSettings)
+            {
+                _data.CopyFrom(data);
+            }
         }
 
         /// <summary>
@@ -134,15 +137,18 @@ namespace minoTec.Utility
         /// </summary>
         public void SetBitmapPixels(Bitmap bmp)
         {
-            _orgImageWidth = (bmp == null) ? 0 : bmp.Width;
-            _orgImageHeight = (bmp == null) ? 0 : bmp.Height;
-            _newImageWidth = _orgImageWidth;
-            _newImageHeight = _orgImageHeight;
-            // Rotation can change the bounding size, so width and height may swap or grow here.
-            UtilImageRotation.CalcFinalImageSize(_data.Rotation, ref _newImageWidth, ref _newImageHeight);
+            lock (_objSynPixels)
+            {
+                _orgImageWidth = (bmp == null) ? 0 : bmp.Width;
+                _orgImageHeight = (bmp == null) ? 0 : bmp.Height;
+                _newImageWidth = _orgImageWidth;
+                _newImageHeight = _orgImageHeight;
+                // Rotation can change the bounding size, so width and height may swap or grow here.
+                UtilImageRotation.CalcFinalImageSize(_data.Rotation, ref _newImageWidth, ref _newImageHeight);
 
-            _vPixelsOrg = UtilBitmap.GetBitmapPixels(bmp);
-            _vPixelsProcessed = new Color[_newImageWidth * _newImageHeight];
+                _vPixelsOrg = UtilBitmap.GetBitmapPixels(bmp);
+                _vPixelsProcessed = new Color[_newImageWidth * _newImageHeight];
+            }
         }
 
         public void UpdateBitmapWithProcessedPixels(Bitmap bmp)
@@ -202,9 +208,17 @@ namespace minoTec.Utility
         #region utility methods
         private void ThreadProc()
         {
-            while (_running)
+            AutoResetEvent eventProcess = _eventProcess;
+            while (_running && eventProcess != null)
             {
-                _eventProcess.WaitOne();
+                try
+                {
+                    eventProcess.WaitOne();
+                }
+                catch (ObjectDisposedException)
+                {
+                    break;
+                }
 
                 // Checked again after waking, because Dispose sets the event only to end the wait;
                 // without this a disposed object would process once more.
