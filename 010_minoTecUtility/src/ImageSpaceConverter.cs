@@ -366,6 +366,7 @@ namespace minoTec.Utility
                 _widthCanvas = _widthImage;
                 _heightCanvas = _heightImage;
             }
+            UpdateStatus();
         }
         /// <summary>
         /// 设置画布显示的位置
