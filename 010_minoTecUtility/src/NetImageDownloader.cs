@@ -51,6 +51,7 @@ namespace minoTec.Utility
                 isOk = true;
 
             }
+            response.Close();
             return isOk;
         }
     }
