@@ -62,7 +62,7 @@ namespace minoTec.Utility
             if (value < 0) // < 0.0
                 value = -1 * value;
 
-            if (value < 1)
+            if (value > 0 && value < 1)
                 retVal = (int)Math.Ceiling(Math.Abs(Math.Log10(value)));
 
             return retVal;
