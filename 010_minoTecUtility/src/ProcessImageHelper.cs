@@ -209,6 +209,7 @@ namespace minoTec.Utility
             int width = bmp.Width;
             int height = bmp.Height;
             ProcessImageNoRotation(vPixels, width, height, settings);
+            UtilImageReplaceColors.ReplaceColors(vPixels, settings.ColorReplacementSettings);
             double rotation = settings.ActualRotation;
             // Any non-zero rotation, right angles included, goes through GenerateRotatedImage. The
             // temporary bitmap is disposed once the rotated copy exists.
