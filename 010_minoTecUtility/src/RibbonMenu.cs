@@ -46,10 +46,11 @@ namespace minoTec.Utility
         }
 
         /// <summary>
-        /// The base OnPaint is not called; the grip override below does the same.
+        /// The base OnPaint draws the items through the renderer; the grip override below skips its base.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
+            base.OnPaint(e);
         }
 
         protected override void OnPaintGrip(PaintEventArgs e)
