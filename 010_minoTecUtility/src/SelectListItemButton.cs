@@ -227,6 +227,7 @@ namespace minoTec.Utility
                 // 刷新整个列表为新的范围.icon等元素重新读取.
                 _indexCurrentItem = -1;
                 _indexTransientItem = - 1;
+                _closedByCode = false;
 
                 _ucPicker.CurrentSelectedIndex = -1;
 
@@ -253,9 +254,10 @@ namespace minoTec.Utility
                 // 读取此按钮的数据
                 bool changed = _indexCurrentItem != _ucPicker.CurrentSelectedIndex;
 
-                // Whatever the picker holds at close becomes the committed index, even when the
-                // menu was closed by clicking outside.
-                _indexCurrentItem = _ucPicker.CurrentSelectedIndex;
+                // When the user closes the menu, whatever the picker holds becomes the committed
+                // index, even when the menu was closed by clicking outside.
+                if (!_closedByCode)
+                    _indexCurrentItem = _ucPicker.CurrentSelectedIndex;
 
                 // When the menu was closed by code, the handler that closed it has already raised
                 // DataChanged or DataUnchanged, so raising again here would fire twice.
