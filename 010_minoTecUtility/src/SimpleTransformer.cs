@@ -11,8 +11,7 @@ namespace minoTec.Utility
     public class SimpleTransformer
     {
         /// <summary>
-        /// Only the constructor and Init recompute _sinA and _cosA from the angle; this setter
-        /// stores the value alone.
+        /// The constructor, Init and the Angle setter all recompute _sinA and _cosA from the angle.
         /// </summary>
         private double _angle;
         /// <summary>
@@ -21,7 +20,7 @@ namespace minoTec.Utility
         public double Angle
         {
             get { return _angle; }
-            set { _angle = value; }
+            set { Init(value, _xCenter, _yCenter); }
         }
 
         /// <summary>
