@@ -87,7 +87,7 @@ namespace minoTec.Utility
             {
                 case FourWayDirection.Left:
                     // 尖端朝左.
-                    rectDraw = new Rectangle(xTip - xPointer, yTip - yPointer / 2, xPointer, yPointer);
+                    rectDraw = new Rectangle(xTip, yTip - yPointer / 2, xPointer, yPointer);
                     break;
                 case FourWayDirection.Right:
                     // 尖端朝右 => 游标在 YTip 的左边
