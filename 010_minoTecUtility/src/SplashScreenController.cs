@@ -11,6 +11,7 @@ namespace minoTec.Utility
     public class SplashScreenController
     {
         private FormSplashScreen _frm;
+        private bool _closeRequested;
         private SplashScreenController()
         {
 
@@ -57,6 +58,10 @@ namespace minoTec.Utility
             _productInfoLocation = productInfoLocation;
             _copyright = copyright;
             _copyrightLocation = copyrightLocation;
+            lock (s_syncObject)
+            {
+                _closeRequested = false;
+            }
 
             // The wait cursor is turned on for the whole application until CloseSplash.
             Application.UseWaitCursor = true;
@@ -74,12 +79,19 @@ namespace minoTec.Utility
         public void CloseSplash()
         {
             Application.UseWaitCursor = false;
-            // Closing only happens once the splash thread has created the form. Closing is
+            // If the splash thread has not loaded the form yet, the request is remembered and
+            // applied when it loads. Closing is
             // asynchronous because the form belongs to the other thread.
-            if (_frm != null && !_frm.IsDisposed)
+            FormSplashScreen frm;
+            lock (s_syncObject)
             {
-                _frm.AsyncCloseForm();
+                _closeRequested = true;
+                frm = _frm;
                 _frm = null;
+            }
+            if (frm != null && !frm.IsDisposed)
+            {
+                frm.AsyncCloseForm();
                 _thread = null;
             }
         }
@@ -97,13 +109,23 @@ namespace minoTec.Utility
         {
 
             // 启动窗口.
-            _frm = new FormSplashScreen(_imgSplash);
-            _frm.Icon = _icon;
-            _frm.Copyright = _copyright;
-            _frm.CopyrightLocation = _copyrightLocation;
-            _frm.ProductInfo = _productInfo;
-            _frm.ProductInfoLocation  = _productInfoLocation;
-            Application.Run(_frm);      // 运行一个线程.
+            FormSplashScreen frm = new FormSplashScreen(_imgSplash);
+            frm.Icon = _icon;
+            frm.Copyright = _copyright;
+            frm.CopyrightLocation = _copyrightLocation;
+            frm.ProductInfo = _productInfo;
+            frm.ProductInfoLocation  = _productInfoLocation;
+            frm.Load += delegate(object sender, EventArgs e)
+            {
+                lock (s_syncObject)
+                {
+                    if (_closeRequested)
+                        frm.Close();
+                    else
+                        _frm = frm;
+                }
+            };
+            Application.Run(frm);      // 运行一个线程.
         }
    
         // 静态方法.
