@@ -493,6 +493,7 @@ namespace minoTec.Utility
             }
 
             if(row < 0 && _swatchRowTops.Count > 0 
+                       && yMouse > _swatchRowTops[_swatchRowTops.Count - 1]
                        && yMouse <= _swatchRowTops[_swatchRowTops.Count - 1] + _swatchCellController.CellHeight)
             {
                 row = _swatchRowTops.Count - 1;
