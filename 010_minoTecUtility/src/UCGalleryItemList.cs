@@ -133,6 +133,7 @@ namespace minoTec.Utility {
                 _vScrollBar.LargeChange = this.Height;
             } else {
                 _vScrollBar.Visible = false;
+                SetScrollBarPosition(0);
             }
         }
 
