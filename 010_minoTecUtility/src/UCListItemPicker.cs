@@ -263,6 +263,7 @@ namespace minoTec.Utility
             else
             {
                 _vScrollBar.Visible = false;
+                _vScrollBar.Value = 0;
             }
         }
 
