@@ -100,6 +100,7 @@ namespace minoTec.Utility
             {
                 // This call blocks until the drop-down closes; the control value is then converted
                 // to the configured type.
+                _control.Value = Math.Max(_control.Minimum, Math.Min(_control.Maximum, Convert.ToDecimal(value)));
                 editorService.DropDownControl(_control);
                 value = Convert.ChangeType(_control.Value, _valueDataType);
             }
