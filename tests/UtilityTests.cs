@@ -144,6 +144,14 @@ namespace minoTec.Tests
                 Assert.Equal(Color.Red.ToArgb(), copy.GetPixel(55, 55).ToArgb());
             }
         }
+
+        [Fact]
+        public void InvertedBlend_WithBlack_LeavesPixelsUnchanged()
+        {
+            byte[] pixels = { 10, 128, 240, 255 };
+            UtilBlendImage.MultiplyBlend(pixels, Color.Black, true);
+            Assert.Equal(new byte[] { 10, 128, 240, 255 }, pixels);
+        }
         #endregion
 
         #region paths

@@ -19,8 +19,8 @@ namespace minoTec.Utility
             int green = blendColor.G;
             int blue = blendColor.B;
 
-            // With inversion the blend colour is inverted first and the result is inverted after,
-            // which is a screen blend: 255 - (255-p)*(255-c)/255 when the pixel is inverted too.
+            // With inversion the pixel and the blend colour are inverted first and the result is
+            // inverted after, which is a screen blend: 255 - (255-p)*(255-c)/255.
             if (invertColors)
             {
                 red = 255 - red;
@@ -34,9 +34,9 @@ namespace minoTec.Utility
             {
                 if (invertColors)
                 {
-                    pixels[i]     = (byte)( 255 - pixels[i] * blue / 255 );
-                    pixels[i + 1] = (byte)( 255 - pixels[i + 1] * green / 255 );
-                    pixels[i + 2] = (byte)( 255 - pixels[i + 2] * red / 255 );
+                    pixels[i]     = (byte)( 255 - ( 255 - pixels[i] ) * blue / 255 );
+                    pixels[i + 1] = (byte)( 255 - ( 255 - pixels[i + 1] ) * green / 255 );
+                    pixels[i + 2] = (byte)( 255 - ( 255 - pixels[i + 2] ) * red / 255 );
                 }
                 else
                 {
@@ -83,9 +83,9 @@ namespace minoTec.Utility
                     green = 255 - green;
                     blue = 255 - blue;
 
-                    pixels[i]     = (byte)( 255 - pixels[i] * blue / 255 );
-                    pixels[i + 1] = (byte)( 255 - pixels[i + 1] * green / 255 );
-                    pixels[i + 2] = (byte)( 255 - pixels[i + 2] * red / 255 );
+                    pixels[i]     = (byte)( 255 - ( 255 - pixels[i] ) * blue / 255 );
+                    pixels[i + 1] = (byte)( 255 - ( 255 - pixels[i + 1] ) * green / 255 );
+                    pixels[i + 2] = (byte)( 255 - ( 255 - pixels[i + 2] ) * red / 255 );
                 }
                 else
                 {
