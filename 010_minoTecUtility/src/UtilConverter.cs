@@ -435,14 +435,13 @@ namespace minoTec.Utility
                 return rt;
             str = UtilString.TrimOffEnclosingBrackets(str);
             String[] values = str.Split(new char[] { ',' });
-            // Fields are read as integers, so a fractional field such as 1.5 fails and becomes 0
-            // rather than rounding.
+            // Fields are read as invariant doubles, so a fractional field such as 1.5 is kept.
             if (values != null && values.Length >= 4)
             {
-                rt.X = (float)ToInt32E(values[0]);
-                rt.Y = (float)ToInt32E(values[1]);
-                rt.Width = (float)ToInt32E(values[2]);
-                rt.Height = (float)ToInt32E(values[3]);
+                rt.X = (float)ToDoubleE(values[0]);
+                rt.Y = (float)ToDoubleE(values[1]);
+                rt.Width = (float)ToDoubleE(values[2]);
+                rt.Height = (float)ToDoubleE(values[3]);
             }
             return rt;
         }
