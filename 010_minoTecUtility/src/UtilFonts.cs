@@ -43,9 +43,9 @@ namespace minoTec.Utility
         public static double CalcLineSpacing(Font ft)
         {
             FontStyle style = ft.Style;
-            // This takes the family by name, so the family's metrics are used instead of the font
+            // This takes the font's own family, so the family's metrics are used instead of the font
             // object's. These design-unit metrics are scaled to the font's pixel height.
-            FontFamily ftFamily = new FontFamily(ft.Name);
+            FontFamily ftFamily = ft.FontFamily;
 
             double emHeight = ftFamily.GetEmHeight(style);
             double lineSpacingAtpresent = ftFamily.GetLineSpacing(style);
