@@ -1666,11 +1666,12 @@ namespace minoTec.Utility
         public static void ScaleWithRectangle(RectangleF rOrgContainer, RectangleF rNewContainer, ref RectangleF r)
         {
             // Each axis is scaled by the ratio of the new container to the old one. A zero-width
-            // or zero-height old container would divide by zero, and that case is not caught here.
-            float left = rNewContainer.Width <= 0 ? rNewContainer.X : rNewContainer.Width / rOrgContainer.Width * (r.X - rOrgContainer.X) + rNewContainer.X;
-            float top = rNewContainer.Height <= 0 ? rNewContainer.Y : rNewContainer.Height / rOrgContainer.Height * (r.Y - rOrgContainer.Y) + rNewContainer.Y;
-            float width = rNewContainer.Width <= 0 ? 0 : rNewContainer.Width / rOrgContainer.Width * r.Width;
-            float height = rNewContainer.Height <= 0 ? 0 : rNewContainer.Height / rOrgContainer.Height * r.Height;
+            // or zero-height old or new container puts the rectangle at the new container's edge
+            // with zero size on that axis.
+            float left = (rNewContainer.Width <= 0 || rOrgContainer.Width <= 0) ? rNewContainer.X : rNewContainer.Width / rOrgContainer.Width * (r.X - rOrgContainer.X) + rNewContainer.X;
+            float top = (rNewContainer.Height <= 0 || rOrgContainer.Height <= 0) ? rNewContainer.Y : rNewContainer.Height / rOrgContainer.Height * (r.Y - rOrgContainer.Y) + rNewContainer.Y;
+            float width = (rNewContainer.Width <= 0 || rOrgContainer.Width <= 0) ? 0 : rNewContainer.Width / rOrgContainer.Width * r.Width;
+            float height = (rNewContainer.Height <= 0 || rOrgContainer.Height <= 0) ? 0 : rNewContainer.Height / rOrgContainer.Height * r.Height;
             r = new RectangleF(left, top, width, height);
         }
 
