@@ -260,9 +260,10 @@ namespace minoTec.Utility
             string unquotedText = strText;
             if (IsQuotedString(strText))
             {
+                strText = strText.Trim();
                 int nLen = strText.Length;
-                // Cuts from the untrimmed text, so with leading or trailing spaces this removes a
-                // space rather than the quotes.
+                // Cuts from the trimmed text, so leading or trailing spaces are dropped with the
+                // quotes.
                 unquotedText = strText.Substring(1, nLen - 1 - 1);
             }
             return unquotedText;
@@ -302,8 +303,9 @@ namespace minoTec.Utility
             string trimmedText = strText;
             if (EnclosedByBrackets(strText))
             {
+                strText = strText.Trim();
                 int nLen = strText.Length;
-                // Like UnquoteString, cuts from the untrimmed text.
+                // Like UnquoteString, cuts from the trimmed text.
                 trimmedText = strText.Substring(1, nLen-1-1);
             }
             return trimmedText;
