@@ -626,7 +626,7 @@ namespace minoTec.Utility
 				xml.Save(ms);
 
 				// get data		
-				s = System.Text.Encoding.UTF8.GetString(ms.ToArray());
+				s = System.Text.Encoding.UTF8.GetString(ms.ToArray()).TrimStart('\uFEFF');
 			}
 			finally
 			{
@@ -680,7 +680,7 @@ namespace minoTec.Utility
 			if(buf == null || buf.Length == 0)
 				return null;
 			
-			string szXml = System.Text.Encoding.UTF8.GetString(buf);
+			string szXml = System.Text.Encoding.UTF8.GetString(buf).TrimStart('\uFEFF');
 			
 			// create xml object
 			XmlDocument xml = new XmlDocument();
