@@ -18,8 +18,8 @@ namespace minoTec.Controls
     {
         #region Member Fields
 
-        private NumberedListSettings _currentData;      // keep user's last choice
-        private NumberedListSettings _transientData;    // keep data just before becoming selected
+        private NumberedListSettings _currentData = new NumberedListSettings();      // keep user's last choice
+        private NumberedListSettings _transientData = new NumberedListSettings();    // keep data just before becoming selected
         private UCNumberedLists _numberedListsControl;
         private ContextMenuStrip _menu;
         private bool _isDataChanged;
@@ -57,8 +57,6 @@ namespace minoTec.Controls
 
         public void SetData(NumberedListSettings data)
         {
-            // _currentData is only created in OnLayout, so calling this before the first layout
-            // hits a null reference.
             _currentData.CopyFrom(data);
             SynchronizeData();
         }
@@ -131,16 +129,13 @@ namespace minoTec.Controls
         }
 
         /// <summary>
-        /// Each layout builds new settings objects and menu items, dropping earlier data and the
-        /// items added before.
+        /// Each layout builds new menu items, dropping the items added before.
         /// </summary>
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
 
             this.DropDownControl = _menu;
-            _currentData = new NumberedListSettings();
-            _transientData = new NumberedListSettings();
             this.SetMenuItems();
         }
 
@@ -356,7 +351,7 @@ namespace minoTec.Controls
 
             if (changed)
             {
-                FireEvent_DataChanged();
+                ProcessDataChanged(false);
             }
             else
             {
@@ -377,7 +372,7 @@ namespace minoTec.Controls
                     {
                         _currentData.StartingNumber = dlg.CurrentStartingNumber;
                         isSelectedNumberingValueChanged = true;
-                        FireEvent_DataChanged();
+                        ProcessDataChanged(false);
                     }
                 }
 
@@ -460,7 +455,7 @@ namespace minoTec.Controls
                 {
                     data.Reset();
                     data.NumeralType = NumeralType.None;
-                    FireEvent_DataChanged();
+                    ProcessDataChanged(false);
                 }
                 else if (sender == _itemEditNumbering)
                 {
