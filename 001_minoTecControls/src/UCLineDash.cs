@@ -344,12 +344,12 @@ namespace minoTec.Controls
                 this.DrawRuler(g, r);
                 this.DrawBoxes(g, r);
 
-                r.X = e.ClipRectangle.Left;
-                r.Y = e.ClipRectangle.Top;
+                r.X = this.ClientRectangle.Left;
+                r.Y = this.ClientRectangle.Top;
                 // Takes one pixel off each size, because DrawRectangle covers width+1 by height+1
                 // pixels.
-                r.Width = e.ClipRectangle.Width - 1;
-                r.Height = e.ClipRectangle.Height - 1;
+                r.Width = this.ClientRectangle.Width - 1;
+                r.Height = this.ClientRectangle.Height - 1;
                 this.DrawBorder(g, r);
             }
             catch (Exception ex)
