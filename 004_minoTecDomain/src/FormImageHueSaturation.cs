@@ -82,7 +82,7 @@ namespace minoTec.Domain
             {
                 this.BeginInvoke(new DelegateVoid(this.AskToPreviewImage));
             }
-            else
+            else if (_imageProcessor != null && _bmp != null)
             {
                 _imageProcessor.UpdateBitmapWithProcessedPixels(_bmp);
 
