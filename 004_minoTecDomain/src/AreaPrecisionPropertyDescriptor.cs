@@ -65,12 +65,17 @@ namespace minoTec.Domain
         }
 
         /// <summary>
-        /// Reads back the editor value rather than the component, so the grid shows what the editor
-        /// last held.
+        /// Returns the component's value and keeps the editor's shown value in step with it.
         /// </summary>
         public override object GetValue(object component)
         {
-            return _editor.Value;
+            object value = base.GetValue(component);
+            int? iVal = value as int?;
+            if (iVal != null)
+            {
+                _editor.Value = iVal.Value;
+            }
+            return value;
         }
     }
 }
