@@ -56,12 +56,17 @@ namespace minoTec.Domain
         }
 
         /// <summary>
-        /// Reads from the editor, not the component, so the grid shows whatever SetValue last
-        /// copied in.
+        /// Returns the component's value and keeps the editor's shown value in step with it.
         /// </summary>
         public override object GetValue(object component)
         {
-            return _editor.Value;
+            object value = base.GetValue(component);
+            Nullable<int> i = value as Nullable<int>;
+            if (i.HasValue)
+            {
+                _editor.Value = i.Value;
+            }
+            return value;
         }
     }
 }
