@@ -143,7 +143,7 @@ namespace minoTec.Editor
             }
             //NOTE: convert the buffer width to image space since we do hittest in image space
             //
-            int buffer = (int)(_picBox.ImageSpaceConverter.DistanceViewToImage(_editSettings.HitTestBuffer) + 0.5);
+            float buffer = (float)_picBox.ImageSpaceConverter.DistanceViewToImage(_editSettings.HitTestBuffer);
             // The switch compares the integer Type code against ShapeType values. A shape type
             // added to ShapeType but not listed here can never be hit by a click.
             switch (shape.Type)
