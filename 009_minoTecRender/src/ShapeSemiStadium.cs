@@ -341,9 +341,8 @@ namespace minoTec.Render
 			// 处理繁琐的特殊情况。使用条件： 宽度为0，高度为0，半径为0（无效半径）
 			if ((r.Width <= 0 && r.Height <= 0))
 			{
-				// Callers receive null when both width and height are non-positive; the using
-				// blocks and clip setter must accept that.
-				return null;
+				// Callers receive an empty path when both width and height are non-positive.
+				return path;
 			}
 			if ((r.Width <= 0 || r.Height <= 0 || arcHeight <= 0))
 			{
