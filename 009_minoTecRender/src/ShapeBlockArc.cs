@@ -387,10 +387,9 @@ namespace minoTec.Render
             // ConstructBlockArcPath returns an empty path when both sides are zero or less.
             using (GraphicsPath path = ShapeBlockArc.ConstructBlockArcPath(r, _angleStart, _angleSweep, _innerArcSizeFactor))
             {
-                // The fill type is read from the shape's own style, while the brush uses the style
-                // passed in; a shadow or mask style only changes how a color or gradient fill is
-                // painted.
-                switch (_styleSettings.FillSettings.FillType)
+                // The fill type is read from the style passed in, which also builds the brush, so a
+                // shadow style that turns an image fill into a color is painted as a color.
+                switch (styleSettings.FillSettings.FillType)
                 {
                     case FillType.Color:
                     case FillType.Gradient:
