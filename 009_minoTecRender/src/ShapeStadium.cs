@@ -381,9 +381,8 @@ namespace minoTec.Render
 		}
 
 		/// <summary>
-		/// The fill type is read from the shape's own settings, but the brush and outline use the
-		/// styleSettings argument. This lets shadows and masks change color while keeping the fill
-		/// kind.
+		/// The fill type, the brush and the outline all come from the styleSettings argument, so a
+		/// shadow style that turns an image fill into a color is painted as a color.
 		/// </summary>
 		protected virtual void DrawContent(Graphics g, IImageSpaceConverter imageSpaceConverter,
 			RectangleF r, StyleSettings styleSettings)
@@ -394,7 +393,7 @@ namespace minoTec.Render
 			// view coordinates.
 			using (GraphicsPath path = ConstructStadiumPath(r, phyArcHeight))
 			{
-				switch (this._styleSettings.FillSettings.FillType)
+				switch (styleSettings.FillSettings.FillType)
 				{
 					case FillType.Color:
 					case FillType.Gradient:
