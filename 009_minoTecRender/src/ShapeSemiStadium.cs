@@ -266,9 +266,9 @@ namespace minoTec.Render
             
 			using (GraphicsPath fillPath = ConstructSemiStadiumPath(r, arcHeight, this.Direction))
 			{
-				// The switch reads the shape's own fill type but creates the brush from the
-				// styleSettings argument.
-				switch (_styleSettings.FillSettings.FillType)
+				// The switch reads the fill type from the styleSettings argument, which also
+				// creates the brush.
+				switch (styleSettings.FillSettings.FillType)
 				{
 					default:
 					case FillType.None:
