@@ -425,9 +425,9 @@ namespace minoTec.Render
             //绘制椭圆的不确定性线宽.
             ShapeHelper.DrawOvalWithStyle(g, imageSpaceConverter, bodyDrawer.LineSettings, r);
 
-            // With a body drawer the leader uses this shape's own line settings, while the oval
-            // outline uses the drawer's line settings.
-            this.DrawLine(g, imageSpaceConverter, ptTip, ptMid, ptBase);
+            // With a body drawer the leader uses the drawer's line settings, as the oval outline
+            // does.
+            this.DrawLine(g, imageSpaceConverter, ptTip, ptMid, ptBase, bodyDrawer.LineSettings);
         }
 
         /// <summary>
