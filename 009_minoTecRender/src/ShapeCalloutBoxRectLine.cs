@@ -393,9 +393,9 @@ namespace minoTec.Render
             bodyDrawer.LineSettings, path, null, true);
         }
 
-        // The line is drawn after the border with the shape's own line settings, not the body
-        // drawer's.
-        DrawLine(g, imageSpaceConverter, ptBase, ptTip);
+        // The line is drawn after the border with the body drawer's line settings, as the
+        // border is.
+        DrawLine(g, imageSpaceConverter, ptBase, ptTip, bodyDrawer.LineSettings);
       }
     }
 
