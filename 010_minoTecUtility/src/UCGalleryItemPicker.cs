@@ -175,6 +175,7 @@ namespace minoTec.Utility {
                 _vScrollBar.LargeChange = this.Height;
             } else {
                 _vScrollBar.Visible = false;
+                _vScrollBar.Value = 0;
             }
         }
 
