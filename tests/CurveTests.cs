@@ -39,10 +39,33 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void SquareLineRaisesOneSegmentPerRidgeAndEndsAtItsEnd()
+        {
+            List<PointF> pts = SquareLine.GenerateCurve(new PointF(0, 0), new PointF(100, 0), false, 3, 10);
+            Assert.Equal(3, pts.FindAll(pt => Math.Abs(pt.Y + 5) < 0.001).Count / 2);
+            Assert.Equal(100, pts[pts.Count - 1].X, 3);
+            Assert.Equal(0, pts[pts.Count - 1].Y, 3);
+        }
+
+        [Fact]
         public void ZigZagPutsOnePeakInTheMiddleOfEachRidge()
         {
             List<PointF> pts = ZigZagLine.GenerateCurve2(new PointF(0, 0), new PointF(100, 0), false, 2, 10);
             Assert.Equal(new[] { new PointF(0, 0), new PointF(25, -5), new PointF(75, 5), new PointF(100, 0) }, pts);
+        }
+
+        [Theory]
+        [InlineData(false)]     // out and back: the first point is also the third
+        [InlineData(true)]
+        public void SplineKeepsEverySegmentAndMapsEachVertexToItself(bool closed)
+        {
+            List<PointF> vertices = new List<PointF> { new PointF(0, 0), new PointF(100, 0), closed ? new PointF(50, 80) : new PointF(0, 0) };
+            Dictionary<int, int> map;
+            List<PointF> pts = new CardinalSpline().CalcLineInterPoints(vertices, closed, out map);
+            for (int i = 0; i < vertices.Count; i++)
+            {
+                Assert.Equal(vertices[i], pts[map[i]]);
+            }
         }
 
         [Theory]
@@ -80,6 +103,15 @@ namespace minoTec.Tests
                     Assert.Equal(10, Math.Sqrt((pts[i].X - 90) * (pts[i].X - 90) + (pts[i].Y - 10) * (pts[i].Y - 10)), 2);
                 }
             }
+        }
+
+        [Fact]
+        public void RoundCornerAfterAStraightVertexIsStillRounded()
+        {
+            RoundCornerLines lines = new RoundCornerLines();
+            lines.UpdatePoints(new List<PointF> { new PointF(0, 0), new PointF(50, 0), new PointF(100, 0), new PointF(100, 100) }, 10);
+            Assert.Contains(new PointF(50, 0), lines.HighResolutionPoints);
+            Assert.DoesNotContain(new PointF(100, 0), lines.HighResolutionPoints);
         }
     }
 }

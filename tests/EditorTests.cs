@@ -114,6 +114,49 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void AfterADragCancelledByEscape_TheNextDragStillMovesTheShape()
+        {
+            IShape shape = Draw(ImageActionType.Rectangle, 40, 40, 140, 100);
+            Select(ImageActionType.Select);
+
+            Mouse("PicBoxOnMouseDown", 90, 70);
+            Mouse("PicBoxOnMouseMove", 120, 90);
+            typeof(EditController).GetMethod("OnPicBoxKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(_editor, new object[] { _picBox, new KeyEventArgs(Keys.Escape) });
+            Mouse("PicBoxOnMouseUp", 120, 90);
+            Assert.Equal(new RectangleF(40, 40, 100, 60), shape.BodyBox);
+            Drag(90, 70, 120, 90);
+            Assert.Equal(new RectangleF(70, 60, 100, 60), shape.BodyBox);
+        }
+
+        [Fact]
+        public void DraggingTheInnerHandleOfABlockArc_IsUndone()
+        {
+            var arc = (ShapeBlockArc)Draw(ImageActionType.BlockArc, 100, 50, 300, 250);
+            Select(ImageActionType.Select);
+            double factor = arc.InnerArcSizeFactor;
+            PointF handle = minoTec.Utility.UtilGraphic.CalcPointOnEllipse(arc.InnerArcBox, arc.StartAngle + arc.SweepAngle + 90);
+
+            Drag((int)handle.X, (int)handle.Y, (int)(handle.X + 200) / 2, (int)(handle.Y + 150) / 2);   // halfway to the centre
+            Assert.NotEqual(factor, arc.InnerArcSizeFactor);
+            _editor.Undo();
+            Assert.Equal(factor, arc.InnerArcSizeFactor);
+        }
+
+        [Fact]
+        public void AtHighZoom_AHandleIsGrabbedAFewViewPixelsAway()
+        {
+            _picBox.ZoomTo(20f);
+            IShape shape = Draw(ImageActionType.Rectangle, 100, 100, 300, 240);
+            RectangleF box = shape.BodyBox;
+            Select(ImageActionType.Select);
+
+            Drag(303, 243, 343, 263);   // 3 view pixels off the right-bottom handle
+            Assert.Equal(box.Location, shape.BodyBox.Location);
+            Assert.True(shape.BodyBox.Width > box.Width && shape.BodyBox.Height > box.Height);
+        }
+
+        [Fact]
         public void GroupingTheSelection_ReplacesTheShapesByOneGroup_UndoUngroups()
         {
             Draw(ImageActionType.Rectangle, 10, 10, 50, 50);
