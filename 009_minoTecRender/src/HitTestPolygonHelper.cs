@@ -20,28 +20,28 @@ namespace minoTec.Render
 
 		private static PointF[] CopyPoints(PointF[] pts)
 		{
-			int num = ((pts != null) ? pts.Length : 0);
-			if (num <= 0)
+			int count = ((pts != null) ? pts.Length : 0);
+			if (count <= 0)
 			{
 				return null;
 			}
-			PointF[] pts2 = new PointF[num];
-			for (int i = 0; i < num; i++)
+			PointF[] copy = new PointF[count];
+			for (int i = 0; i < count; i++)
 			{
-				pts2[i] = pts[i];
+				copy[i] = pts[i];
 			}
-			return pts2;
+			return copy;
 		}
 
 		private static void ShiftPoints(PointF[] pts, PointF ptOrigin)
 		{
-			int num = ((pts != null) ? pts.Length : 0);
-			for (int i = 0; i < num; i++)
+			int count = ((pts != null) ? pts.Length : 0);
+			for (int i = 0; i < count; i++)
 			{
-				PointF pointF = pts[i];
-				pointF.X -= ptOrigin.X;
-				pointF.Y -= ptOrigin.Y;
-				pts[i] = pointF;
+				PointF pt = pts[i];
+				pt.X -= ptOrigin.X;
+				pt.Y -= ptOrigin.Y;
+				pts[i] = pt;
 			}
 		}
 
@@ -52,10 +52,10 @@ namespace minoTec.Render
 		/// </summary>
 		public static int InPolygon(PointF pt, PointF[] ptsPoly)
 		{
-			int num = 0;
-			int num2 = 0;
-			int num3 = ((ptsPoly != null) ? ptsPoly.Length : 0);
-			if (num3 <= 0)
+			int crossingsRight = 0;
+			int crossingsLeft = 0;
+			int count = ((ptsPoly != null) ? ptsPoly.Length : 0);
+			if (count <= 0)
 			{
 				return TestResultError;
 			}
@@ -65,40 +65,40 @@ namespace minoTec.Render
 				return TestResultError;
 			}
 			ShiftPoints(pts, pt);
-			for (int i = 0; i < num3; i++)
+			for (int i = 0; i < count; i++)
 			{
 				if (pts[i].X == 0.0 && pts[i].Y == 0.0)
 				{
 					return TestResultVertex;
 				}
 				// Previous vertex, wrapping so vertex 0 pairs with the last one.
-				int num4 = (i + num3 - 1) % num3;
+				int prev = (i + count - 1) % count;
 				// Repeated consecutive points form no edge and are skipped.
-				if (pts[i].X != pts[num4].X || pts[i].Y != pts[num4].Y)
+				if (pts[i].X != pts[prev].X || pts[i].Y != pts[prev].Y)
 				{
-					bool flag = ((pts[i].Y > 0.0) ? true : false) != ((pts[num4].Y > 0.0) ? true : false);
-					bool flag2 = ((pts[i].Y < 0.0) ? true : false) != ((pts[num4].Y < 0.0) ? true : false);
-					if (flag || flag2)
+					bool straddlesAbove = ((pts[i].Y > 0.0) ? true : false) != ((pts[prev].Y > 0.0) ? true : false);
+					bool straddlesBelow = ((pts[i].Y < 0.0) ? true : false) != ((pts[prev].Y < 0.0) ? true : false);
+					if (straddlesAbove || straddlesBelow)
 					{
 						// X where the edge crosses y = 0; the differing signs of the two Y values
 						// keep the divisor non-zero.
-						double num5 = (double)(pts[i].X * pts[num4].Y - pts[num4].X * pts[i].Y) / (double)(pts[num4].Y - pts[i].Y);
-						if (flag && num5 > 0.0)
+						double xCross = (double)(pts[i].X * pts[prev].Y - pts[prev].X * pts[i].Y) / (double)(pts[prev].Y - pts[i].Y);
+						if (straddlesAbove && xCross > 0.0)
 						{
-							num++;
+							crossingsRight++;
 						}
-						if (flag2 && num5 < 0.0)
+						if (straddlesBelow && xCross < 0.0)
 						{
-							num2++;
+							crossingsLeft++;
 						}
 					}
 				}
 			}
-			if (num % 2 != num2 % 2)
+			if (crossingsRight % 2 != crossingsLeft % 2)
 			{
 				return TesultResultOnEdge;
 			}
-			if (num % 2 == 1)
+			if (crossingsRight % 2 == 1)
 			{
 				return TestResultInterior;
 			}
@@ -112,9 +112,9 @@ namespace minoTec.Render
 				return false;
 			}
 			PointF[] ptsPoly = pts.ToArray();
-			int num = InPolygon(pt, ptsPoly);
+			int testResult = InPolygon(pt, ptsPoly);
 			bool result = false;
-			if (num == TestResultInterior || num == TestResultVertex || num == TesultResultOnEdge)
+			if (testResult == TestResultInterior || testResult == TestResultVertex || testResult == TesultResultOnEdge)
 			{
 				result = true;
 			}
