@@ -14,7 +14,7 @@ namespace minoTec.Render
 
 		public static readonly int TestResultInterior = 1;
 
-		public static readonly int TesultResultOnEdge = 2;
+		public static readonly int TestResultOnEdge = 2;
 
 		public static readonly int TestResultVertex = 3;
 
@@ -96,7 +96,7 @@ namespace minoTec.Render
 			}
 			if (crossingsRight % 2 != crossingsLeft % 2)
 			{
-				return TesultResultOnEdge;
+				return TestResultOnEdge;
 			}
 			if (crossingsRight % 2 == 1)
 			{
@@ -114,7 +114,7 @@ namespace minoTec.Render
 			PointF[] ptsPoly = pts.ToArray();
 			int testResult = InPolygon(pt, ptsPoly);
 			bool result = false;
-			if (testResult == TestResultInterior || testResult == TestResultVertex || testResult == TesultResultOnEdge)
+			if (testResult == TestResultInterior || testResult == TestResultVertex || testResult == TestResultOnEdge)
 			{
 				result = true;
 			}

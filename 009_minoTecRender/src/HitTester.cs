@@ -671,7 +671,7 @@ namespace minoTec.Render
 			}
 			int num2 = HitTestPolygonHelper.InPolygon(ptTest, array);
 			// Interior, vertex and on-edge results count as hits; exterior and error do not.
-			if (num2 == HitTestPolygonHelper.TestResultInterior || num2 == HitTestPolygonHelper.TestResultVertex || num2 == HitTestPolygonHelper.TesultResultOnEdge)
+			if (num2 == HitTestPolygonHelper.TestResultInterior || num2 == HitTestPolygonHelper.TestResultVertex || num2 == HitTestPolygonHelper.TestResultOnEdge)
 			{
 				return true;
 			}

@@ -1505,7 +1505,7 @@ namespace minoTec.Render {
                 // touches the polygon still hits.
                 if (result == HitTestPolygonHelper.TestResultInterior ||
                     result == HitTestPolygonHelper.TestResultVertex ||
-                    result == HitTestPolygonHelper.TesultResultOnEdge) {
+                    result == HitTestPolygonHelper.TestResultOnEdge) {
                     fValue = true;
                     break;
                 }
