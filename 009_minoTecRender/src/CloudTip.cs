@@ -262,15 +262,15 @@ namespace minoTec.Render
                 // factor moves the mid oval from the big centre by (distBase + dist1 - dist2) / 2.
                 // Example: distBase 100, dist1 10, dist2 2 gives 0.54.
                 double factor = (distBase + dist1 - dist2) / (2.0d * distBase);
-                ovalMid.XCenter = CalcMipPoint(ovalSmall.XCenter, ovalBig.XCenter, factor);
-                ovalMid.YCenter = CalcMipPoint(ovalSmall.YCenter, ovalBig.YCenter, factor);
+                ovalMid.XCenter = CalcMidPoint(ovalSmall.XCenter, ovalBig.XCenter, factor);
+                ovalMid.YCenter = CalcMidPoint(ovalSmall.YCenter, ovalBig.YCenter, factor);
             }
         }
 
         /// <summary>
         /// Interpolates from pos1 toward pos0: ratio 0 gives pos1, ratio 1 gives pos0.
         /// </summary>
-        private double CalcMipPoint(double pos0, double pos1, double ratio)
+        private double CalcMidPoint(double pos0, double pos1, double ratio)
         {
             return pos1 - (pos1 - pos0) * ratio;
         }
