@@ -18,34 +18,34 @@ namespace minoTec.Render
 		/// </summary>
 		public static bool HitTestLine(PointF ptFrom, PointF ptTo, PointF ptTest, float buffer)
 		{
-			double num = 0.0;
-			double num2 = 0.0;
-			double num3 = 0.0;
+			double distSq = 0.0;
+			double dpbb = 0.0;
+			double dpab = 0.0;
 			// Squared tolerance lets distances be compared without square roots; a buffer of 3
 			// gives 9.
-			float num4 = buffer * buffer;
-			RectangleF rectangleF = UtilGraphic.CalcExtents2(new PointF[] { ptFrom, ptTo });
+			float bufferSq = buffer * buffer;
+			RectangleF rBounds = UtilGraphic.CalcExtents2(new PointF[] { ptFrom, ptTo });
 			// Cheap rejection: a point outside the segment's bounds grown by buffer cannot be
 			// within buffer of it.
-			rectangleF.Inflate(buffer, buffer);
-			if (!rectangleF.Contains(ptTest))
+			rBounds.Inflate(buffer, buffer);
+			if (!rBounds.Contains(ptTest))
 			{
 				return false;
 			}
-			UtilVector2D.ProjectAndResolve(ptFrom, ptTo, ptTest, out num, out num2, out num3);
-			if (num > (double)num4)
+			UtilVector2D.ProjectAndResolve(ptFrom, ptTo, ptTest, out distSq, out dpbb, out dpab);
+			if (distSq > (double)bufferSq)
 			{
 				return false;
 			}
 			// A negative projection lies before ptFrom, so only the distance to ptFrom decides the
 			// hit there.
-			if (num3 < 0.0 && UtilGraphic.CalcDistSqForPoints(ptFrom, ptTest) > (double)num4)
+			if (dpab < 0.0 && UtilGraphic.CalcDistSqForPoints(ptFrom, ptTest) > (double)bufferSq)
 			{
 				return false;
 			}
 			// A projection past the segment length lies beyond ptTo, so only the distance to ptTo
 			// decides the hit there.
-			if (num3 > num2 && UtilGraphic.CalcDistSqForPoints(ptTo, ptTest) > (double)num4)
+			if (dpab > dpbb && UtilGraphic.CalcDistSqForPoints(ptTo, ptTest) > (double)bufferSq)
 			{
 				return false;
 			}
@@ -60,26 +60,26 @@ namespace minoTec.Render
 		{
 			fDPBB = 0.0;
 			fDPAB = 0.0;
-			float num = buffer * buffer;
+			float bufferSq = buffer * buffer;
 			// Stays at MaxValue when the bounds check fails, so a caller never takes a missed
 			// segment as the nearest one.
 			fDistSq = double.MaxValue;
-			RectangleF rectangleF = UtilGraphic.CalcExtents2(new PointF[] { ptFrom, ptTo });
-			rectangleF.Inflate(buffer, buffer);
-			if (!rectangleF.Contains(ptTest))
+			RectangleF rBounds = UtilGraphic.CalcExtents2(new PointF[] { ptFrom, ptTo });
+			rBounds.Inflate(buffer, buffer);
+			if (!rBounds.Contains(ptTest))
 			{
 				return false;
 			}
 			UtilVector2D.ProjectAndResolve(ptFrom, ptTo, ptTest, out fDistSq, out fDPBB, out fDPAB);
-			if (fDistSq > (double)num)
+			if (fDistSq > (double)bufferSq)
 			{
 				return false;
 			}
-			if (fDPAB < 0.0 && UtilGraphic.CalcDistSqForPoints(ptFrom, ptTest) > (double)num)
+			if (fDPAB < 0.0 && UtilGraphic.CalcDistSqForPoints(ptFrom, ptTest) > (double)bufferSq)
 			{
 				return false;
 			}
-			if (fDPAB > fDPBB && UtilGraphic.CalcDistSqForPoints(ptTo, ptTest) > (double)num)
+			if (fDPAB > fDPBB && UtilGraphic.CalcDistSqForPoints(ptTo, ptTest) > (double)bufferSq)
 			{
 				return false;
 			}
@@ -88,12 +88,12 @@ namespace minoTec.Render
 
 		public static bool HitTestPolyline(List<PointF> pts, PointF ptTest, float buffer)
 		{
-			PointF[] array = null;
+			PointF[] ptsArray = null;
 			if (pts != null)
 			{
-				array = pts.ToArray();
+				ptsArray = pts.ToArray();
 			}
-			return array != null && HitTestPolyline(array, 0, array.Length, ptTest, buffer);
+			return ptsArray != null && HitTestPolyline(ptsArray, 0, ptsArray.Length, ptTest, buffer);
 		}
 
 		/// <summary>
@@ -115,21 +115,21 @@ namespace minoTec.Render
 				return HitTestLine(pts[indexStart], pts[indexStart + 1], ptTest, buffer);
 			default:
 			{
-				RectangleF rectangleF = UtilGraphic.CalcExtents(pts, indexStart, count);
-				rectangleF.Inflate(buffer, buffer);
-				if (!rectangleF.Contains(ptTest))
+				RectangleF rBounds = UtilGraphic.CalcExtents(pts, indexStart, count);
+				rBounds.Inflate(buffer, buffer);
+				if (!rBounds.Contains(ptTest))
 				{
 					return false;
 				}
-				// The first half takes num + 1 points and the second starts at indexStart + num,
+				// The first half takes half + 1 points and the second starts at indexStart + half,
 				// so the segment joining the halves is tested. For count 5 the runs are points
 				// 0..2 and 2..4.
-				int num = count / 2;
-				if (HitTestPolyline(pts, indexStart, num + 1, ptTest, buffer))
+				int half = count / 2;
+				if (HitTestPolyline(pts, indexStart, half + 1, ptTest, buffer))
 				{
 					return true;
 				}
-				if (HitTestPolyline(pts, indexStart + num, count - num, ptTest, buffer))
+				if (HitTestPolyline(pts, indexStart + half, count - half, ptTest, buffer))
 				{
 					return true;
 				}
@@ -144,14 +144,14 @@ namespace minoTec.Render
 		/// </summary>
 		public static int HitTestPolylineSegment(PointF[] pts, PointF ptTest, double buffer)
 		{
-			int num = -1;
-			int num2 = ((pts != null) ? pts.Length : 0);
-			if (num2 <= 0)
+			int index = -1;
+			int count = ((pts != null) ? pts.Length : 0);
+			if (count <= 0)
 			{
 				return -1;
 			}
-			HitTestPolylineSegment(pts, 0, num2, ptTest, ref buffer, ref num);
-			return num;
+			HitTestPolylineSegment(pts, 0, count, ptTest, ref buffer, ref index);
+			return index;
 		}
 
 		/// <summary>
@@ -168,11 +168,11 @@ namespace minoTec.Render
 			{
 			case 1:
 			{
-				double num = UtilGraphic.CalcDistSqForPoints(pts[indexStart], ptTest);
-				double num2 = Math.Sqrt(num);
-				if (num2 < (double)buffer)
+				double distSq = UtilGraphic.CalcDistSqForPoints(pts[indexStart], ptTest);
+				double dist = Math.Sqrt(distSq);
+				if (dist < (double)buffer)
 				{
-					buffer = num2;
+					buffer = dist;
 					index = indexStart + 1;
 				}
 				break;
@@ -183,10 +183,10 @@ namespace minoTec.Render
 				{
 					break;
 				}
-				double num = Math.Sqrt(fDistSq);
-				if (num < (double)buffer)
+				double dist = Math.Sqrt(fDistSq);
+				if (dist < (double)buffer)
 				{
-					buffer = num;
+					buffer = dist;
 					// Before the segment start the result is the start index itself; past its end
 					// it is indexStart + 2; between, indexStart + 1.
 					if (fDPAB < 0.0)
@@ -206,15 +206,15 @@ namespace minoTec.Render
 			}
 			default:
 			{
-				RectangleF rectangleF = UtilGraphic.CalcExtents(pts, indexStart, count);
-				rectangleF.Inflate((float)buffer, (float)buffer);
-				if (rectangleF.Contains(ptTest))
+				RectangleF rBounds = UtilGraphic.CalcExtents(pts, indexStart, count);
+				rBounds.Inflate((float)buffer, (float)buffer);
+				if (rBounds.Contains(ptTest))
 				{
-					int num3 = count / 2;
+					int half = count / 2;
 					// Both halves are always searched, since the closest segment may lie in the
 					// second half even when the first also hits.
-					HitTestPolylineSegment(pts, indexStart, num3 + 1, ptTest, ref buffer, ref index);
-					HitTestPolylineSegment(pts, indexStart + num3, count - num3, ptTest, ref buffer, ref index);
+					HitTestPolylineSegment(pts, indexStart, half + 1, ptTest, ref buffer, ref index);
+					HitTestPolylineSegment(pts, indexStart + half, count - half, ptTest, ref buffer, ref index);
 				}
 				break;
 			}
@@ -330,14 +330,14 @@ namespace minoTec.Render
 			}
 			PointF ptCenter = UtilGraphic.CalcRectangleFCenter(r);
 			List<PointF> pts = UtilCollections.CreateList(start, end, ptCenter);
-			bool flag2 = UtilGraphic.IsPointInArcSweepAngle(r, angleStart, angleSweep, ptTest);
+			bool inSweep = UtilGraphic.IsPointInArcSweepAngle(r, angleStart, angleSweep, ptTest);
 			// Below 180 degrees the chord region is the swept sector minus the triangle of both
 			// end points and the center; at 180 or more it is the sector plus that triangle.
 			if (angleSweep < 180.0)
 			{
-				return flag2 && !HitTestPolygonHelper.IsInPolygon(ptTest, pts);
+				return inSweep && !HitTestPolygonHelper.IsInPolygon(ptTest, pts);
 			}
-			return flag2 || HitTestPolygon(pts, ptTest, buffer);
+			return inSweep || HitTestPolygon(pts, ptTest, buffer);
 		}
 
 		public static bool HitTestStadium(RectangleF r, double physicalArcHeight, PointF ptTest, float buffer)
@@ -357,17 +357,17 @@ namespace minoTec.Render
 			{
 				return true;
 			}
-			double num = r.X + physicalArcHeight;
-			double num2 = r.Y;
-			double num3 = r.Right - physicalArcHeight;
-			double num4 = r.Bottom;
+			double xLeftArc = r.X + physicalArcHeight;
+			double yTop = r.Y;
+			double xRightArc = r.Right - physicalArcHeight;
+			double yBottom = r.Bottom;
 			// Left cap: an arc from bottom to top along x = r.X + physicalArcHeight; CalcArc can
 			// fail, and then this cap is skipped.
-			if (ShapeArc2.CalcArc(new PointF((float)num, (float)num4), new PointF((float)num, (float)num2), physicalArcHeight, out var r2, out var angleStart, out var angleSweep) && HitTestChord(r2, angleStart, angleSweep, ptTest, buffer))
+			if (ShapeArc2.CalcArc(new PointF((float)xLeftArc, (float)yBottom), new PointF((float)xLeftArc, (float)yTop), physicalArcHeight, out var r2, out var angleStart, out var angleSweep) && HitTestChord(r2, angleStart, angleSweep, ptTest, buffer))
 			{
 				return true;
 			}
-			if (ShapeArc2.CalcArc(new PointF((float)num3, (float)num2), new PointF((float)num3, (float)num4), physicalArcHeight, out r2, out angleStart, out angleSweep) && HitTestChord(r2, angleStart, angleSweep, ptTest, buffer))
+			if (ShapeArc2.CalcArc(new PointF((float)xRightArc, (float)yTop), new PointF((float)xRightArc, (float)yBottom), physicalArcHeight, out r2, out angleStart, out angleSweep) && HitTestChord(r2, angleStart, angleSweep, ptTest, buffer))
 			{
 				return true;
 			}
@@ -386,26 +386,26 @@ namespace minoTec.Render
 			}
 			// Only the rounded side loses physicalArcHeight of width; the straight side stays at
 			// the rectangle edge.
-			double num = ((direction == HorizontalDirection.Left) ? (r.X + physicalArcHeight) : r.X);
-			if (HitTestRectangle(new RectangleF((float)num, r.Y, (float)((double)r.Width - physicalArcHeight), r.Height), ptTest, buffer))
+			double xBody = ((direction == HorizontalDirection.Left) ? (r.X + physicalArcHeight) : r.X);
+			if (HitTestRectangle(new RectangleF((float)xBody, r.Y, (float)((double)r.Width - physicalArcHeight), r.Height), ptTest, buffer))
 			{
 				return true;
 			}
-			double num2 = r.X + physicalArcHeight;
-			double num3 = r.Y;
-			double num4 = r.Right - physicalArcHeight;
-			double num5 = r.Bottom;
+			double xLeftArc = r.X + physicalArcHeight;
+			double yTop = r.Y;
+			double xRightArc = r.Right - physicalArcHeight;
+			double yBottom = r.Bottom;
 			RectangleF r2;
 			double angleStart;
 			double angleSweep;
 			if (direction == HorizontalDirection.Left)
 			{
-				if (ShapeArc2.CalcArc(new PointF((float)num2, (float)num5), new PointF((float)num2, (float)num3), physicalArcHeight, out r2, out angleStart, out angleSweep) && HitTestChord(r2, angleStart, angleSweep, ptTest, buffer))
+				if (ShapeArc2.CalcArc(new PointF((float)xLeftArc, (float)yBottom), new PointF((float)xLeftArc, (float)yTop), physicalArcHeight, out r2, out angleStart, out angleSweep) && HitTestChord(r2, angleStart, angleSweep, ptTest, buffer))
 				{
 					return true;
 				}
 			}
-			else if (ShapeArc2.CalcArc(new PointF((float)num4, (float)num3), new PointF((float)num4, (float)num5), physicalArcHeight, out r2, out angleStart, out angleSweep) && HitTestChord(r2, angleStart, angleSweep, ptTest, buffer))
+			else if (ShapeArc2.CalcArc(new PointF((float)xRightArc, (float)yTop), new PointF((float)xRightArc, (float)yBottom), physicalArcHeight, out r2, out angleStart, out angleSweep) && HitTestChord(r2, angleStart, angleSweep, ptTest, buffer))
 			{
 				return true;
 			}
@@ -482,21 +482,21 @@ namespace minoTec.Render
 			{
 				return false;
 			}
-			// num rounds the top-left and bottom-right corners; num2 rounds the top-right and
-			// bottom-left.
-			float num = (float)UtilShapeGraphic.CalcPhysicalCornerRadius(r, cornerRadius1);
-			float num2 = (float)UtilShapeGraphic.CalcPhysicalCornerRadius(r, cornerRadius2);
-			if (HitTestPolygon(UtilShapeGraphic.ConstructMajorPartForDiagonalRoundRectangle(r, num, num2), ptTest, buffer))
+			// physicalCornerRadius1 rounds the top-left and bottom-right corners;
+			// physicalCornerRadius2 rounds the top-right and bottom-left.
+			float physicalCornerRadius1 = (float)UtilShapeGraphic.CalcPhysicalCornerRadius(r, cornerRadius1);
+			float physicalCornerRadius2 = (float)UtilShapeGraphic.CalcPhysicalCornerRadius(r, cornerRadius2);
+			if (HitTestPolygon(UtilShapeGraphic.ConstructMajorPartForDiagonalRoundRectangle(r, physicalCornerRadius1, physicalCornerRadius2), ptTest, buffer))
 			{
 				return true;
 			}
 			RectangleF r2 = default(RectangleF);
-			r2.Width = num * 2f;
-			r2.Height = num * 2f;
+			r2.Width = physicalCornerRadius1 * 2f;
+			r2.Height = physicalCornerRadius1 * 2f;
 			RectangleF r3 = default(RectangleF);
-			r3.Width = num2 * 2f;
-			r3.Height = num2 * 2f;
-			if (ptTest.X <= r.X + num && ptTest.Y <= r.Y + num)
+			r3.Width = physicalCornerRadius2 * 2f;
+			r3.Height = physicalCornerRadius2 * 2f;
+			if (ptTest.X <= r.X + physicalCornerRadius1 && ptTest.Y <= r.Y + physicalCornerRadius1)
 			{
 				r2.X = r.X;
 				r2.Y = r.Y;
@@ -505,28 +505,28 @@ namespace minoTec.Render
 					return true;
 				}
 			}
-			if (ptTest.X >= (float)r.Right - num2 && ptTest.Y <= r.Y + num2)
+			if (ptTest.X >= (float)r.Right - physicalCornerRadius2 && ptTest.Y <= r.Y + physicalCornerRadius2)
 			{
-				r3.X = (float)r.Right - num2 * 2f;
+				r3.X = (float)r.Right - physicalCornerRadius2 * 2f;
 				r3.Y = r.Y;
 				if (HitTestOval(r3, ptTest, buffer))
 				{
 					return true;
 				}
 			}
-			if (ptTest.X >= (float)r.Right - num && ptTest.Y >= (float)r.Bottom - num)
+			if (ptTest.X >= (float)r.Right - physicalCornerRadius1 && ptTest.Y >= (float)r.Bottom - physicalCornerRadius1)
 			{
-				r2.X = (float)r.Right - num * 2f;
-				r2.Y = (float)r.Bottom - num * 2f;
+				r2.X = (float)r.Right - physicalCornerRadius1 * 2f;
+				r2.Y = (float)r.Bottom - physicalCornerRadius1 * 2f;
 				if (HitTestOval(r2, ptTest, buffer))
 				{
 					return true;
 				}
 			}
-			if (ptTest.X <= r.X + num2 && ptTest.Y >= (float)r.Bottom - num2)
+			if (ptTest.X <= r.X + physicalCornerRadius2 && ptTest.Y >= (float)r.Bottom - physicalCornerRadius2)
 			{
 				r3.X = r.X;
-				r3.Y = (float)r.Bottom - num2 * 2f;
+				r3.Y = (float)r.Bottom - physicalCornerRadius2 * 2f;
 				if (HitTestOval(r3, ptTest, buffer))
 				{
 					return true;
@@ -545,19 +545,19 @@ namespace minoTec.Render
 			{
 				return false;
 			}
-			float num = (float)UtilShapeGraphic.CalcPhysicalCornerRadius(r, cornerRadius1);
-			float num2 = (float)UtilShapeGraphic.CalcPhysicalCornerRadius(r, cornerRadius2);
-			if (HitTestPolygon(UtilShapeGraphic.ConstructMajorPartForSameSideRoundRectangle(r, num, num2), ptTest, buffer))
+			float physicalCornerRadius1 = (float)UtilShapeGraphic.CalcPhysicalCornerRadius(r, cornerRadius1);
+			float physicalCornerRadius2 = (float)UtilShapeGraphic.CalcPhysicalCornerRadius(r, cornerRadius2);
+			if (HitTestPolygon(UtilShapeGraphic.ConstructMajorPartForSameSideRoundRectangle(r, physicalCornerRadius1, physicalCornerRadius2), ptTest, buffer))
 			{
 				return true;
 			}
 			RectangleF r2 = default(RectangleF);
-			r2.Width = num * 2f;
-			r2.Height = num * 2f;
+			r2.Width = physicalCornerRadius1 * 2f;
+			r2.Height = physicalCornerRadius1 * 2f;
 			RectangleF r3 = default(RectangleF);
-			r3.Width = num2 * 2f;
-			r3.Height = num2 * 2f;
-			if (ptTest.X <= r.X + num && ptTest.Y <= r.Y + num)
+			r3.Width = physicalCornerRadius2 * 2f;
+			r3.Height = physicalCornerRadius2 * 2f;
+			if (ptTest.X <= r.X + physicalCornerRadius1 && ptTest.Y <= r.Y + physicalCornerRadius1)
 			{
 				r2.X = r.X;
 				r2.Y = r.Y;
@@ -566,28 +566,28 @@ namespace minoTec.Render
 					return true;
 				}
 			}
-			if (ptTest.X >= (float)r.Right - num && ptTest.Y <= r.Y + num)
+			if (ptTest.X >= (float)r.Right - physicalCornerRadius1 && ptTest.Y <= r.Y + physicalCornerRadius1)
 			{
-				r2.X = (float)r.Right - num * 2f;
+				r2.X = (float)r.Right - physicalCornerRadius1 * 2f;
 				r2.Y = r.Y;
 				if (HitTestOval(r2, ptTest, buffer))
 				{
 					return true;
 				}
 			}
-			if (ptTest.X >= (float)r.Right - num2 && ptTest.Y >= (float)r.Bottom - num2)
+			if (ptTest.X >= (float)r.Right - physicalCornerRadius2 && ptTest.Y >= (float)r.Bottom - physicalCornerRadius2)
 			{
-				r3.X = (float)r.Right - num2 * 2f;
-				r3.Y = (float)r.Bottom - num2 * 2f;
+				r3.X = (float)r.Right - physicalCornerRadius2 * 2f;
+				r3.Y = (float)r.Bottom - physicalCornerRadius2 * 2f;
 				if (HitTestOval(r3, ptTest, buffer))
 				{
 					return true;
 				}
 			}
-			if (ptTest.X <= r.X + num2 && ptTest.Y >= (float)r.Bottom - num2)
+			if (ptTest.X <= r.X + physicalCornerRadius2 && ptTest.Y >= (float)r.Bottom - physicalCornerRadius2)
 			{
 				r3.X = r.X;
-				r3.Y = (float)r.Bottom - num2 * 2f;
+				r3.Y = (float)r.Bottom - physicalCornerRadius2 * 2f;
 				if (HitTestOval(r3, ptTest, buffer))
 				{
 					return true;
@@ -619,31 +619,31 @@ namespace minoTec.Render
 			// The corner is cut inward by a quarter circle centred on the rectangle corner; points
 			// at least radius minus buffer from that corner count. A radius no bigger than buffer
 			// makes the whole corner square count.
-			double num = ((physicalCornerRadius - buffer > 0f) ? ((double)((physicalCornerRadius - buffer) * (physicalCornerRadius - buffer))) : 0.0);
+			double minDistSq = ((physicalCornerRadius - buffer > 0f) ? ((double)((physicalCornerRadius - buffer) * (physicalCornerRadius - buffer))) : 0.0);
 			RectangleF r2 = default(RectangleF);
 			r2.Width = physicalCornerRadius;
 			r2.Height = physicalCornerRadius;
 			r2.X = r.X;
 			r2.Y = r.Y;
-			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF(r.X, r.Y)) >= num)
+			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF(r.X, r.Y)) >= minDistSq)
 			{
 				return true;
 			}
 			r2.X = (float)r.Right - physicalCornerRadius;
 			r2.Y = r.Y;
-			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF((float)r.Right, (float)r.Y)) >= num)
+			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF((float)r.Right, (float)r.Y)) >= minDistSq)
 			{
 				return true;
 			}
 			r2.X = (float)r.Right - physicalCornerRadius;
 			r2.Y = (float)r.Bottom - physicalCornerRadius;
-			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF((float)r.Right, (float)r.Bottom)) >= num)
+			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF((float)r.Right, (float)r.Bottom)) >= minDistSq)
 			{
 				return true;
 			}
 			r2.X = r.Left;
 			r2.Y = (float)r.Bottom - physicalCornerRadius;
-			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF((float)r.X, (float)r.Bottom)) >= num)
+			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF((float)r.X, (float)r.Bottom)) >= minDistSq)
 			{
 				return true;
 			}
@@ -652,26 +652,26 @@ namespace minoTec.Render
 
 		public static bool HitTestPolygon(List<PointF> pts, PointF ptTest, float buffer)
 		{
-			PointF[] array = null;
-			int num = pts?.Count ?? 0;
-			if (num <= 1)
+			PointF[] ptsClosed = null;
+			int count = pts?.Count ?? 0;
+			if (count <= 1)
 			{
 				return false;
 			}
 			// The first point is appended again so the polyline test covers the closing edge.
-			array = new PointF[num + 1];
-			for (int i = 0; i < num; i++)
+			ptsClosed = new PointF[count + 1];
+			for (int i = 0; i < count; i++)
 			{
-				array[i] = pts[i];
+				ptsClosed[i] = pts[i];
 			}
-			array[num] = pts[0];
-			if (HitTestPolyline(array, 0, num + 1, ptTest, buffer))
+			ptsClosed[count] = pts[0];
+			if (HitTestPolyline(ptsClosed, 0, count + 1, ptTest, buffer))
 			{
 				return true;
 			}
-			int num2 = HitTestPolygonHelper.InPolygon(ptTest, array);
+			int testResult = HitTestPolygonHelper.InPolygon(ptTest, ptsClosed);
 			// Interior, vertex and on-edge results count as hits; exterior and error do not.
-			if (num2 == HitTestPolygonHelper.TestResultInterior || num2 == HitTestPolygonHelper.TestResultVertex || num2 == HitTestPolygonHelper.TestResultOnEdge)
+			if (testResult == HitTestPolygonHelper.TestResultInterior || testResult == HitTestPolygonHelper.TestResultVertex || testResult == HitTestPolygonHelper.TestResultOnEdge)
 			{
 				return true;
 			}
@@ -688,15 +688,15 @@ namespace minoTec.Render
 			float top = r.Top;
 			float right = r.Right;
 			float bottom = r.Bottom;
-			float left2 = r.Left + buffer;
-			float num = r.Top + buffer;
-			float num2 = r.Right - buffer;
-			float num3 = r.Bottom - buffer;
+			float leftInner = r.Left + buffer;
+			float topInner = r.Top + buffer;
+			float rightInner = r.Right - buffer;
+			float bottomInner = r.Bottom - buffer;
 			if (ptTest.X < left - buffer || ptTest.X > right + buffer || ptTest.Y < top - buffer || ptTest.Y > bottom + buffer)
 			{
 				return false;
 			}
-			if (ptTest.X > left2 && ptTest.X < num2 && ptTest.Y > num && ptTest.Y < num3)
+			if (ptTest.X > leftInner && ptTest.X < rightInner && ptTest.Y > topInner && ptTest.Y < bottomInner)
 			{
 				return false;
 			}
@@ -709,7 +709,7 @@ namespace minoTec.Render
 		/// </summary>
 		public static int HitTestPoints(List<PointF> pts, PointF ptTest, float buffer)
 		{
-			int num = 0;
+			int index = 0;
 			int result = -1;
 			if (pts == null)
 			{
@@ -719,10 +719,10 @@ namespace minoTec.Render
 			{
 				if (HitTestPoint(pt.X, pt.Y, ptTest.X, ptTest.Y, buffer))
 				{
-					result = num;
+					result = index;
 					break;
 				}
-				num++;
+				index++;
 			}
 			return result;
 		}
