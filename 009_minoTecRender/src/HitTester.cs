@@ -170,7 +170,7 @@ namespace minoTec.Render
 			{
 				double distSq = UtilGraphic.CalcDistSqForPoints(pts[indexStart], ptTest);
 				double dist = Math.Sqrt(distSq);
-				if (dist < (double)buffer)
+				if (dist < buffer)
 				{
 					buffer = dist;
 					index = indexStart + 1;
@@ -184,7 +184,7 @@ namespace minoTec.Render
 					break;
 				}
 				double dist = Math.Sqrt(fDistSq);
-				if (dist < (double)buffer)
+				if (dist < buffer)
 				{
 					buffer = dist;
 					// Before the segment start the result is the start index itself; past its end
@@ -442,28 +442,28 @@ namespace minoTec.Render
 					return true;
 				}
 			}
-			if (ptTest.X >= (float)r.Right - physicalCornerRadius && ptTest.Y <= r.Y + physicalCornerRadius)
+			if (ptTest.X >= r.Right - physicalCornerRadius && ptTest.Y <= r.Y + physicalCornerRadius)
 			{
-				r2.X = (float)r.Right - physicalCornerRadius * 2f;
+				r2.X = r.Right - physicalCornerRadius * 2f;
 				r2.Y = r.Y;
 				if (HitTestOval(r2, ptTest, buffer))
 				{
 					return true;
 				}
 			}
-			if (ptTest.X >= (float)r.Right - physicalCornerRadius && ptTest.Y >= (float)r.Bottom - physicalCornerRadius)
+			if (ptTest.X >= r.Right - physicalCornerRadius && ptTest.Y >= r.Bottom - physicalCornerRadius)
 			{
-				r2.X = (float)r.Right - physicalCornerRadius * 2f;
-				r2.Y = (float)r.Bottom - physicalCornerRadius * 2f;
+				r2.X = r.Right - physicalCornerRadius * 2f;
+				r2.Y = r.Bottom - physicalCornerRadius * 2f;
 				if (HitTestOval(r2, ptTest, buffer))
 				{
 					return true;
 				}
 			}
-			if (ptTest.X <= r.X + physicalCornerRadius && ptTest.Y >= (float)r.Bottom - physicalCornerRadius)
+			if (ptTest.X <= r.X + physicalCornerRadius && ptTest.Y >= r.Bottom - physicalCornerRadius)
 			{
 				r2.X = r.X;
-				r2.Y = (float)r.Bottom - physicalCornerRadius * 2f;
+				r2.Y = r.Bottom - physicalCornerRadius * 2f;
 				if (HitTestOval(r2, ptTest, buffer))
 				{
 					return true;
@@ -505,28 +505,28 @@ namespace minoTec.Render
 					return true;
 				}
 			}
-			if (ptTest.X >= (float)r.Right - physicalCornerRadius2 && ptTest.Y <= r.Y + physicalCornerRadius2)
+			if (ptTest.X >= r.Right - physicalCornerRadius2 && ptTest.Y <= r.Y + physicalCornerRadius2)
 			{
-				r3.X = (float)r.Right - physicalCornerRadius2 * 2f;
+				r3.X = r.Right - physicalCornerRadius2 * 2f;
 				r3.Y = r.Y;
 				if (HitTestOval(r3, ptTest, buffer))
 				{
 					return true;
 				}
 			}
-			if (ptTest.X >= (float)r.Right - physicalCornerRadius1 && ptTest.Y >= (float)r.Bottom - physicalCornerRadius1)
+			if (ptTest.X >= r.Right - physicalCornerRadius1 && ptTest.Y >= r.Bottom - physicalCornerRadius1)
 			{
-				r2.X = (float)r.Right - physicalCornerRadius1 * 2f;
-				r2.Y = (float)r.Bottom - physicalCornerRadius1 * 2f;
+				r2.X = r.Right - physicalCornerRadius1 * 2f;
+				r2.Y = r.Bottom - physicalCornerRadius1 * 2f;
 				if (HitTestOval(r2, ptTest, buffer))
 				{
 					return true;
 				}
 			}
-			if (ptTest.X <= r.X + physicalCornerRadius2 && ptTest.Y >= (float)r.Bottom - physicalCornerRadius2)
+			if (ptTest.X <= r.X + physicalCornerRadius2 && ptTest.Y >= r.Bottom - physicalCornerRadius2)
 			{
 				r3.X = r.X;
-				r3.Y = (float)r.Bottom - physicalCornerRadius2 * 2f;
+				r3.Y = r.Bottom - physicalCornerRadius2 * 2f;
 				if (HitTestOval(r3, ptTest, buffer))
 				{
 					return true;
@@ -566,28 +566,28 @@ namespace minoTec.Render
 					return true;
 				}
 			}
-			if (ptTest.X >= (float)r.Right - physicalCornerRadius1 && ptTest.Y <= r.Y + physicalCornerRadius1)
+			if (ptTest.X >= r.Right - physicalCornerRadius1 && ptTest.Y <= r.Y + physicalCornerRadius1)
 			{
-				r2.X = (float)r.Right - physicalCornerRadius1 * 2f;
+				r2.X = r.Right - physicalCornerRadius1 * 2f;
 				r2.Y = r.Y;
 				if (HitTestOval(r2, ptTest, buffer))
 				{
 					return true;
 				}
 			}
-			if (ptTest.X >= (float)r.Right - physicalCornerRadius2 && ptTest.Y >= (float)r.Bottom - physicalCornerRadius2)
+			if (ptTest.X >= r.Right - physicalCornerRadius2 && ptTest.Y >= r.Bottom - physicalCornerRadius2)
 			{
-				r3.X = (float)r.Right - physicalCornerRadius2 * 2f;
-				r3.Y = (float)r.Bottom - physicalCornerRadius2 * 2f;
+				r3.X = r.Right - physicalCornerRadius2 * 2f;
+				r3.Y = r.Bottom - physicalCornerRadius2 * 2f;
 				if (HitTestOval(r3, ptTest, buffer))
 				{
 					return true;
 				}
 			}
-			if (ptTest.X <= r.X + physicalCornerRadius2 && ptTest.Y >= (float)r.Bottom - physicalCornerRadius2)
+			if (ptTest.X <= r.X + physicalCornerRadius2 && ptTest.Y >= r.Bottom - physicalCornerRadius2)
 			{
 				r3.X = r.X;
-				r3.Y = (float)r.Bottom - physicalCornerRadius2 * 2f;
+				r3.Y = r.Bottom - physicalCornerRadius2 * 2f;
 				if (HitTestOval(r3, ptTest, buffer))
 				{
 					return true;
@@ -629,21 +629,21 @@ namespace minoTec.Render
 			{
 				return true;
 			}
-			r2.X = (float)r.Right - physicalCornerRadius;
+			r2.X = r.Right - physicalCornerRadius;
 			r2.Y = r.Y;
-			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF((float)r.Right, (float)r.Y)) >= minDistSq)
+			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF(r.Right, r.Y)) >= minDistSq)
 			{
 				return true;
 			}
-			r2.X = (float)r.Right - physicalCornerRadius;
-			r2.Y = (float)r.Bottom - physicalCornerRadius;
-			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF((float)r.Right, (float)r.Bottom)) >= minDistSq)
+			r2.X = r.Right - physicalCornerRadius;
+			r2.Y = r.Bottom - physicalCornerRadius;
+			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF(r.Right, r.Bottom)) >= minDistSq)
 			{
 				return true;
 			}
 			r2.X = r.Left;
-			r2.Y = (float)r.Bottom - physicalCornerRadius;
-			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF((float)r.X, (float)r.Bottom)) >= minDistSq)
+			r2.Y = r.Bottom - physicalCornerRadius;
+			if (r2.Contains(ptTest) && UtilGraphic.CalcDistSqForPoints(ptTest, new PointF(r.X, r.Bottom)) >= minDistSq)
 			{
 				return true;
 			}
