@@ -87,8 +87,8 @@ namespace minoTec.Render
 			Image image = _imgStorage.Image;
 			if (image != null)
 			{
-				float num = image.Width * zoomFactor;
-				float num2 = image.Height * zoomFactor;
+				float width = image.Width * zoomFactor;
+				float height = image.Height * zoomFactor;
 				// Only LeftTop applies the offset; Center ignores it; any other alignment leaves
 				// the image at the top-left of r.
 				switch (align)
@@ -98,11 +98,11 @@ namespace minoTec.Render
 					y = (float)((double)r.Y + offsetY);
 					break;
 				case AlignType.Center:
-					x = r.X + (r.Width - num) / 2f;
-					y = r.Y + (r.Height - num2) / 2f;
+					x = r.X + (r.Width - width) / 2f;
+					y = r.Y + (r.Height - height) / 2f;
 					break;
 				}
-				RectangleF r2 = new RectangleF(x, y, num, num2);
+				RectangleF r2 = new RectangleF(x, y, width, height);
 				UtilDrawing.DrawImage(g, _imgStorage.Image, r2, alpha);
 			}
 		}
