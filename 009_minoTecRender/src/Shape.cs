@@ -411,7 +411,7 @@ namespace minoTec.Render
 			if (settings != null)
 			{
 				// 填充设置是否改变
-				bool flag = ShapeTypeInfo.SupportImage((ShapeType)this._type) 
+				bool fillImageChanged = ShapeTypeInfo.SupportImage((ShapeType)this._type) 
 					&& ShapeHelper.IsFillImageDifferent(this._styleSettings.FillSettings, settings.FillSettings);
 
 				_styleSettings.CopyFrom(settings);
@@ -419,7 +419,7 @@ namespace minoTec.Render
 				// The image and effects are rebuilt only when the fill image changed and the shape
 				// type supports images. Other style changes are copied without any resource
 				// refresh.
-				if (flag)
+				if (fillImageChanged)
 				{
 					UpdateImage();
 				}
