@@ -41,15 +41,15 @@ namespace minoTec.Render
             // shapes land inside the margin.
             int ld = (int)(_settings.Margin.Left + shadowBuffer + 0.5);
             int td = (int)(_settings.Margin.Top + shadowBuffer + 0.5);
-            int txt = (int)(rExt.X - ld);
-            int tyt = (int)(rExt.Y - td);
+            int translateX = (int)(rExt.X - ld);
+            int translateY = (int)(rExt.Y - td);
 
             Bitmap bmp = CreateEmptyBitmap(rExt, shadowBuffer, _settings.Margin, imageType);
             using (Graphics g = AttainGraphics(bmp, imageType))
             {
                 // Shifts world coordinates so the extent's top-left, less the padding, maps to
                 // pixel 0,0.
-                g.TranslateTransform(-txt, -tyt);
+                g.TranslateTransform(-translateX, -translateY);
                 foreach (IShape shape in vShapes)
                 {
                     shape.Draw(g, ic);
