@@ -253,40 +253,40 @@ namespace minoTec.Render {
             switch (corner)
             {
                 case RectCorner.LeftTop:
-                    pts.Add(new PointF((float)(r.Left), (float)(r.Bottom)));
-                    pts.Add(new PointF((float)(r.Left), (float)(r.Top)));
-                    pts.Add(new PointF((float)(r.Right), (float)(r.Top)));
-                    pts.Add(new PointF((float)(r.Right), (float)(r.Top + thickness)));
+                    pts.Add(new PointF(r.Left, r.Bottom));
+                    pts.Add(new PointF(r.Left, r.Top));
+                    pts.Add(new PointF(r.Right, r.Top));
+                    pts.Add(new PointF(r.Right, (float)(r.Top + thickness)));
                     pts.Add(new PointF((float)(r.Left + thickness), (float)(r.Top + thickness)));
-                    pts.Add(new PointF((float)(r.Left + thickness), (float)(r.Bottom)));
+                    pts.Add(new PointF((float)(r.Left + thickness), r.Bottom));
                     break;
 
                 case RectCorner.RightTop:
-                    pts.Add(new PointF((float)(r.Right), (float)(r.Bottom)));
-                    pts.Add(new PointF((float)(r.Right - thickness), (float)(r.Bottom)));
+                    pts.Add(new PointF(r.Right, r.Bottom));
+                    pts.Add(new PointF((float)(r.Right - thickness), r.Bottom));
                     pts.Add(new PointF((float)(r.Right - thickness), (float)(r.Top + thickness)));
-                    pts.Add(new PointF((float)(r.Left), (float)(r.Top + thickness)));
-                    pts.Add(new PointF((float)(r.Left), (float)(r.Top)));
-                    pts.Add(new PointF((float)(r.Right), (float)(r.Top)));
+                    pts.Add(new PointF(r.Left, (float)(r.Top + thickness)));
+                    pts.Add(new PointF(r.Left, r.Top));
+                    pts.Add(new PointF(r.Right, r.Top));
                     break;
 
                 case RectCorner.RightBottom:
-                    pts.Add(new PointF((float)(r.Right), (float)(r.Top)));
-                    pts.Add(new PointF((float)(r.Right), (float)(r.Bottom)));
-                    pts.Add(new PointF((float)(r.Left), (float)(r.Bottom)));
-                    pts.Add(new PointF((float)(r.Left), (float)(r.Bottom - thickness)));
+                    pts.Add(new PointF(r.Right, r.Top));
+                    pts.Add(new PointF(r.Right, r.Bottom));
+                    pts.Add(new PointF(r.Left, r.Bottom));
+                    pts.Add(new PointF(r.Left, (float)(r.Bottom - thickness)));
                     pts.Add(new PointF((float)(r.Right - thickness), (float)(r.Bottom - thickness)));
-                    pts.Add(new PointF((float)(r.Right - thickness), (float)(r.Top)));
+                    pts.Add(new PointF((float)(r.Right - thickness), r.Top));
                     break;
 
                 // Any corner not listed, including kBottomLeft, builds the bottom-left L.
                 default:
-                    pts.Add(new PointF((float)(r.Left), (float)(r.Top)));
-                    pts.Add(new PointF((float)(r.Left + thickness), (float)(r.Top)));
+                    pts.Add(new PointF(r.Left, r.Top));
+                    pts.Add(new PointF((float)(r.Left + thickness), r.Top));
                     pts.Add(new PointF((float)(r.Left + thickness), (float)(r.Bottom - thickness)));
-                    pts.Add(new PointF((float)(r.Right), (float)(r.Bottom - thickness)));
-                    pts.Add(new PointF((float)(r.Right), (float)(r.Bottom)));
-                    pts.Add(new PointF((float)(r.Left), (float)(r.Bottom)));
+                    pts.Add(new PointF(r.Right, (float)(r.Bottom - thickness)));
+                    pts.Add(new PointF(r.Right, r.Bottom));
+                    pts.Add(new PointF(r.Left, r.Bottom));
                     break;
             }
         }
