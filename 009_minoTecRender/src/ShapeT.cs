@@ -188,37 +188,37 @@ namespace minoTec.Render
                 if (this._primaryBasePosition == PrimaryBasePosition.Top)
                 {
                     pts.Add(new PointF((float)x,
-                        (float)(r.Bottom)));
+                        r.Bottom));
                     pts.Add(new PointF((float)x,
                         (float)(r.Top + scaledThickness)));
-                    pts.Add(new PointF((float)(r.Left),
+                    pts.Add(new PointF(r.Left,
                         (float)(r.Top + scaledThickness)));
-                    pts.Add(new PointF((float)(r.Left),
-                        (float)(r.Y)));
-                    pts.Add(new PointF((float)(r.Right),
-                        (float)(r.Y)));
-                    pts.Add(new PointF((float)(r.Right),
-                        (float)(r.Top + scaledThickness)));
-                    pts.Add(new PointF((float)(x + scaledThickness),
+                    pts.Add(new PointF(r.Left,
+                        r.Y));
+                    pts.Add(new PointF(r.Right,
+                        r.Y));
+                    pts.Add(new PointF(r.Right,
                         (float)(r.Top + scaledThickness)));
                     pts.Add(new PointF((float)(x + scaledThickness),
-                        (float)(r.Bottom)));
+                        (float)(r.Top + scaledThickness)));
+                    pts.Add(new PointF((float)(x + scaledThickness),
+                        r.Bottom));
                 }
                 else
                 {
                     pts.Add(new PointF((float)x,
-                        (float)(r.Y)));
+                        r.Y));
                     pts.Add(new PointF((float)(x + scaledThickness),
-                        (float)(r.Y)));
+                        r.Y));
                     pts.Add(new PointF((float)(x + scaledThickness),
                         (float)(r.Bottom - scaledThickness)));
-                    pts.Add(new PointF((float)(r.Right),
+                    pts.Add(new PointF(r.Right,
                         (float)(r.Bottom - scaledThickness)));
-                    pts.Add(new PointF((float)(r.Right),
-                        (float)(r.Bottom)));
-                    pts.Add(new PointF((float)(r.Left),
-                        (float)(r.Bottom)));
-                    pts.Add(new PointF((float)(r.Left),
+                    pts.Add(new PointF(r.Right,
+                        r.Bottom));
+                    pts.Add(new PointF(r.Left,
+                        r.Bottom));
+                    pts.Add(new PointF(r.Left,
                         (float)(r.Bottom - scaledThickness)));
                     pts.Add(new PointF((float)x,
                         (float)(r.Bottom - scaledThickness)));
