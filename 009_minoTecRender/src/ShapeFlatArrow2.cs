@@ -31,7 +31,7 @@ namespace minoTec.Render
             // Geometry and proportions are set before the common data is copied, and the outline
             // is rebuilt last so it uses all copied values.
             ShapeFlatArrow2 newObj = new ShapeFlatArrow2();
-            newObj.SetData((float)_rect.X, (float)_rect.Y, (float)_rect.Right, (float)_rect.Bottom);
+            newObj.SetData(_rect.X, _rect.Y, _rect.Right, _rect.Bottom);
             newObj.BaseWidth= _baseWidth;
             newObj.HeadWidth = _headWidth;
             newObj.HeadWidth2 = _headWidth2;
@@ -46,7 +46,7 @@ namespace minoTec.Render
             // Same copy as Clone except for effect resources; it does not rebuild the outline
             // points itself.
             var newObj = new ShapeFlatArrow2();
-            newObj.SetData((float)_rect.X, (float)_rect.Y, (float)_rect.Right, (float)_rect.Bottom);
+            newObj.SetData(_rect.X, _rect.Y, _rect.Right, _rect.Bottom);
             newObj.BaseWidth = _baseWidth;
             newObj.HeadWidth = _headWidth;
             newObj.HeadWidth2 = _headWidth2;
@@ -170,7 +170,7 @@ namespace minoTec.Render
             y = (float)(b);
             pts.Add(new PointF(x, y));
             // point 8
-            x = (float)(pts[2].X);
+            x = pts[2].X;
             // Mirrors the inner corner about the horizontal centre line: y' = t + b - y.
             y = (float)(b - pts[2].Y + t);
             pts.Add(new PointF(x, y));
@@ -227,7 +227,7 @@ namespace minoTec.Render
             y = (float)(b);
             pts.Add(new PointF(x, y));
             // point 8
-            x = (float)(pts[2].X);
+            x = pts[2].X;
             y = (float)(b - pts[2].Y + t);
             pts.Add(new PointF(x, y));
             // point 9
@@ -288,7 +288,7 @@ namespace minoTec.Render
             pts.Add(new PointF(x, y));
             // point 8
             x = (float)(rt - pts[2].X + l);
-            y = (float)(pts[2].Y);
+            y = pts[2].Y;
             pts.Add(new PointF(x, y));
             // point 9
             x = (float)(rt - dWidthOffset);
@@ -346,7 +346,7 @@ namespace minoTec.Render
             pts.Add(new PointF(x, y));
             // point 8
             x = (float)(rt - pts[2].X + l);
-            y = (float)(pts[2].Y);
+            y = pts[2].Y;
             pts.Add(new PointF(x, y));
             // point 9
             x = (float)(rt - dWidthOffset);
