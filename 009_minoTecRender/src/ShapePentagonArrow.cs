@@ -64,11 +64,11 @@ namespace minoTec.Render
 			pts.Add(new PointF((float)l, (float)t));
 			// This is where the shaft meets the head. With Width 100 and _headWidth 0.25, it sits
 			// at Left + 75 and the tip is at Right.
-			pts.Add(new PointF((float)(l + r.Width * (1.0 - _headWidth)), (float)pts[0].Y));
+			pts.Add(new PointF((float)(l + r.Width * (1.0 - _headWidth)), pts[0].Y));
 			pts.Add(new PointF((float)(ri), (float)((t + b) / 2)));
 			// Reusing the X of point 1 and the Y of point 0 keeps the shaft edges axis-aligned.
-			pts.Add(new PointF((float)pts[1].X, (float)b));
-			pts.Add(new PointF((float)pts[0].X, (float)b));
+			pts.Add(new PointF(pts[1].X, (float)b));
+			pts.Add(new PointF(pts[0].X, (float)b));
 		}
 
 		protected override void ConstructOutlinePointsLeft(RectangleF r, List<PointF> pts)
@@ -79,10 +79,10 @@ namespace minoTec.Render
 			pts.Add(new PointF((float)ri, (float)t));
 			// This mirrors the right arrow: the shaft ends _headWidth of the width short of the
 			// left edge.
-			pts.Add(new PointF((float)(ri - r.Width * (1.0 - _headWidth)), (float)pts[0].Y));
+			pts.Add(new PointF((float)(ri - r.Width * (1.0 - _headWidth)), pts[0].Y));
 			pts.Add(new PointF((float)(l), (float)((t + b) / 2)));
-			pts.Add(new PointF((float)pts[1].X, (float)b));
-			pts.Add(new PointF((float)pts[0].X, (float)b));
+			pts.Add(new PointF(pts[1].X, (float)b));
+			pts.Add(new PointF(pts[0].X, (float)b));
 		}
 
 		protected override void ConstructOutlinePointsUp(RectangleF r, List<PointF> pts)
@@ -93,9 +93,9 @@ namespace minoTec.Render
 			pts.Add(new PointF((float)l, (float)b));
 			// For vertical arrows the head fraction is taken from the height, measured up from the
 			// bottom.
-			pts.Add(new PointF((float)pts[0].X, (float)(b - r.Height * (1.0 - _headWidth))));
+			pts.Add(new PointF(pts[0].X, (float)(b - r.Height * (1.0 - _headWidth))));
 			pts.Add(new PointF((float)((l + ri) / 2), (float)(t)));
-			pts.Add(new PointF((float)(ri), (float)pts[1].Y));
+			pts.Add(new PointF((float)(ri), pts[1].Y));
 			pts.Add(new PointF((float)(ri), (float)b));
 		}
 
@@ -107,9 +107,9 @@ namespace minoTec.Render
 			pts.Add(new PointF((float)l, (float)t));
 			// The shaft ends Height * (1 - _headWidth) below the top, and the tip sits at the
 			// bottom centre.
-			pts.Add(new PointF((float)pts[0].X, (float)(t + r.Height * (1.0 - _headWidth))));
+			pts.Add(new PointF(pts[0].X, (float)(t + r.Height * (1.0 - _headWidth))));
 			pts.Add(new PointF((float)((l + ri) / 2), (float)b));
-			pts.Add(new PointF((float)ri, (float)pts[1].Y));
+			pts.Add(new PointF((float)ri, pts[1].Y));
 			pts.Add(new PointF((float)ri, (float)t));
 		}
 		#endregion // 设置区域图形
