@@ -377,17 +377,17 @@ namespace minoTec.Render
             switch (this._orientation)
             {
                 case LineOrientation.Vertical:
-                    x1 = (float)(this._rect.X );
+                    x1 = this._rect.X;
                     y1 = (float)(this._rect.Y + this._posBaseBar * this._rect.Height);
-                    x2 = (float)(this._rect.Right );
+                    x2 = this._rect.Right;
                     y2 = y1;
                     break;
 
                 case LineOrientation.Horizontal:
                     x1 = (float)(this._rect.X + this._posBaseBar * this._rect.Width);
-                    y1 = (float)(this._rect.Y);
+                    y1 = this._rect.Y;
                     x2 = x1;
-                    y2 =(float)(this._rect.Bottom);
+                    y2 = this._rect.Bottom;
                     break;
             }
 
