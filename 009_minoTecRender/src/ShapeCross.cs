@@ -84,15 +84,15 @@ public class ShapeCross : ShapeBlock
         // Twelve points go clockwise from the left end of the upper horizontal arm; each reuses an
         // earlier coordinate so the edges stay axis-aligned.
         pts.Clear();
-        pts.Add(new PointF((float)l, (float)(y - cy))); // 0
+        pts.Add(new PointF(l, (float)(y - cy))); // 0
         pts.Add(new PointF((float)(x - cx), pts[0].Y)); // 1
-        pts.Add(new PointF(pts[1].X, (float)t)); // 2
-        pts.Add(new PointF((float)(x + cx), (float)t)); // 3
+        pts.Add(new PointF(pts[1].X, t)); // 2
+        pts.Add(new PointF((float)(x + cx), t)); // 3
         pts.Add(new PointF(pts[3].X, pts[1].Y)); // 4
-        pts.Add(new PointF((float)rt, pts[4].Y)); // 5
+        pts.Add(new PointF(rt, pts[4].Y)); // 5
         pts.Add(new PointF(pts[5].X, (float)(y + cy))); // 6
         pts.Add(new PointF(pts[4].X, pts[6].Y)); // 7
-        pts.Add(new PointF(pts[4].X, (float)btn)); // 8
+        pts.Add(new PointF(pts[4].X, btn)); // 8
         pts.Add(new PointF(pts[2].X, pts[8].Y)); // 9
         pts.Add(new PointF(pts[2].X, pts[6].Y)); // 10
         pts.Add(new PointF(pts[0].X, pts[6].Y)); // 11
