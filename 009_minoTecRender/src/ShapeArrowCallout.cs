@@ -200,7 +200,7 @@ public class ShapeArrowCallout : ShapeBlockArrow
         }
 
         pts.Add(new PointF((float)(right - y1), y));
-        pts.Add(new PointF((float)xr, (float)y));
+        pts.Add(new PointF((float)xr, y));
         pts.Add(new PointF((float)xr, (float)bottom));
 
         // bottom-left
@@ -244,7 +244,7 @@ public class ShapeArrowCallout : ShapeBlockArrow
         }
 
         pts.Add(new PointF((float)(left + y1), y));
-        pts.Add(new PointF((float)xl, (float)y));
+        pts.Add(new PointF((float)xl, y));
         pts.Add(new PointF((float)xl, (float)bottom));
 
         // bottom-right
@@ -287,8 +287,8 @@ public class ShapeArrowCallout : ShapeBlockArrow
             x = (float)right;
         }
 
-        pts.Add(new PointF((float)x, (float)(top + y1)));
-        pts.Add(new PointF((float)x, (float)ytop));
+        pts.Add(new PointF(x, (float)(top + y1)));
+        pts.Add(new PointF(x, (float)ytop));
 
         // right
         pts.Add(new PointF((float)right, (float)ytop));
@@ -331,8 +331,8 @@ public class ShapeArrowCallout : ShapeBlockArrow
             x = (float)right;
         }
 
-        pts.Add(new PointF((float)x, (float)(bottom - y1)));
-        pts.Add(new PointF((float)x, (float)ybottom));
+        pts.Add(new PointF(x, (float)(bottom - y1)));
+        pts.Add(new PointF(x, (float)ybottom));
 
         // right
         pts.Add(new PointF((float)right, (float)ybottom));
