@@ -1113,7 +1113,7 @@ namespace minoTec.Render
             pts.Add(new PointF(x0, y0));
 
             x0 = (float)(right - heightVH);
-            y0 = (float)pts[4].Y;
+            y0 = pts[4].Y;
             pts.Add(new PointF(x0, y0));
 
 
