@@ -174,7 +174,7 @@ namespace minoTec.Render
             // expected to rotate about that origin.
             UtilGraphic.RelateToPoint(ref rContent, center);
 
-            DrawContentShadow(g, imageSpaceConverter, rContent, (float)cornerRadius, (float)cornerRadius2);
+            DrawContentShadow(g, imageSpaceConverter, rContent, cornerRadius, cornerRadius2);
 
             DrawContentGlow(g, imageSpaceConverter);
 
@@ -321,8 +321,8 @@ namespace minoTec.Render
             double areaRect = _rect.Width * _rect.Height;
             // Each corner removes a right triangle with legs r, so two corners on one side remove
             // 2 × r²/2 = r². Example: 10×6 with r=2 and r2=0 gives 60 − 4 = 56.
-            double areaSnip1 = ((double)cornerRadius) * ((double)cornerRadius);
-            double areaSnip2 = ((double)cornerRadius2) * ((double)cornerRadius2);
+            double areaSnip1 = cornerRadius * cornerRadius;
+            double areaSnip2 = cornerRadius2 * cornerRadius2;
             
             return areaRect - areaSnip1 - areaSnip2;
         }
