@@ -198,7 +198,7 @@ namespace minoTec.Render
 
             DrawArcWithStyle(g, imageSpaceConverter, rArc, angleStartNew, angleSweepNew, settings);
 
-            float zoomFactor = imageSpaceConverter == null ? 1f : (float)imageSpaceConverter.ZoomFactor;
+            float zoomFactor = imageSpaceConverter == null ? 1f : imageSpaceConverter.ZoomFactor;
             Color cr = SimpleColor.ToDotNetColor(settings.Color);
 
             PointF ptStart = new PointF(), ptEnd = new PointF();
