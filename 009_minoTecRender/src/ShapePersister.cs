@@ -2263,10 +2263,10 @@ namespace minoTec.Render
             XmlNode dataNode = UtilXML.AppendChildNode(node, "Data");
 
             //BaseBarPosition
-            UtilXML.SaveXMLAttrValue(dataNode, "BaseBarPosition", (data as ShapeCalloutBoxRectLine1Bar).BaseBarPosition);
+            UtilXML.SaveXMLAttrValue(dataNode, "BaseBarPosition", data.BaseBarPosition);
 
             //BaseBarOrientation
-            string strOrientation = NameTypeConverter.GetLineOrientationName((data as ShapeCalloutBoxRectLine1Bar).BarOrientation);
+            string strOrientation = NameTypeConverter.GetLineOrientationName(data.BarOrientation);
             // The orientation is stored under BaseBarOrientation, while the property is
             // BarOrientation.
             UtilXML.SaveXMLAttrValue(dataNode, "BaseBarOrientation", strOrientation);
