@@ -157,8 +157,7 @@ namespace minoTec.Render
 				return;
 			}
 			
-            // The cast throws if the source's Data is not a dictionary of this type.
-            var map = (Dictionary<IShape, ISettingBucket>)data.Data;
+            var map = data.Data;
 			if ( map == null)
 			{
 				return;
