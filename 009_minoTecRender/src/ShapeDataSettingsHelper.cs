@@ -365,10 +365,7 @@ namespace minoTec.Render
                 return;
             }
 
-            // The cast assumes StyleSettings.FontSettings holds a FontSettings instance; any other
-            // implementation throws here. The same assumption applies to LineSettings,
-            // FillSettings and BlockText below.
-            FontSettings fontSettings = (FontSettings)shape.StyleSettings.FontSettings;
+            FontSettings fontSettings = shape.StyleSettings.FontSettings;
             CopyFontSettings(settings, fontSettings, specifiedProperty);
         }
 
@@ -379,7 +376,7 @@ namespace minoTec.Render
             {
                 return;
             }
-            OutlineSettings lineSettings = (OutlineSettings)shape.StyleSettings.LineSettings;
+            OutlineSettings lineSettings = shape.StyleSettings.LineSettings;
             CopyLineSettings(settings, lineSettings, specifiedProperty);
         }
 
@@ -390,7 +387,7 @@ namespace minoTec.Render
             {
                 return;
             }
-            FillSettings fillSettings = (FillSettings)shape.StyleSettings.FillSettings;
+            FillSettings fillSettings = shape.StyleSettings.FillSettings;
 
             CopyFillSettings(settings, fillSettings, specifiedProperty);
 
@@ -460,7 +457,7 @@ namespace minoTec.Render
 
             // The block text is copied into the shape's existing object, so references already
             // held to shape.BlockText see the change.
-            BlockText blockText = (BlockText)shape.BlockText;
+            BlockText blockText = shape.BlockText;
             CopyBlockText(settings, blockText, specifiedProperty);
         }
 
