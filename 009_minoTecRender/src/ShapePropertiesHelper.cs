@@ -504,7 +504,7 @@ namespace minoTec.Render
             FontSettings font = (FontSettings)settings.GetDataSettings((int)DataSettingType.Font);
             // The mask chooses which font members CopyFontSettings overwrites. Members not flagged
             // keep the shape's current values.
-            ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)DataSettingType.Font);
+            ShapeElementaryPropertyType specified = settings.GetSpecifiedProperty((int)DataSettingType.Font);
             ShapeDataSettingsHelper.CopyFontSettings(font, destSettings, specified);
         }
 
@@ -514,7 +514,7 @@ namespace minoTec.Render
         private static void UpdateLineSettings(ISettingBucket settings, OutlineSettings destSettings)
         {
             OutlineSettings line = (OutlineSettings)settings.GetDataSettings((int)DataSettingType.Outline);
-            ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)DataSettingType.Outline);
+            ShapeElementaryPropertyType specified = settings.GetSpecifiedProperty((int)DataSettingType.Outline);
             ShapeDataSettingsHelper.CopyLineSettings(line, destSettings, specified);
         }
 
@@ -534,7 +534,7 @@ namespace minoTec.Render
             }
             else
             {
-                ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)DataSettingType.Fill);
+                ShapeElementaryPropertyType specified = settings.GetSpecifiedProperty((int)DataSettingType.Fill);
                 ShapeDataSettingsHelper.CopyFillSettings(fill, destSettings, specified);
             }
         }
@@ -546,7 +546,7 @@ namespace minoTec.Render
         private static void UpdateBlockText(ISettingBucket settings, BlockText destSettings)
         {
             BlockText text = (BlockText)settings.GetDataSettings((int)DataSettingType.Text);
-            ShapeElementaryPropertyType specified = (ShapeElementaryPropertyType)settings.GetSpecifiedProperty((int)DataSettingType.Text);
+            ShapeElementaryPropertyType specified = settings.GetSpecifiedProperty((int)DataSettingType.Text);
             ShapeDataSettingsHelper.CopyBlockText(text, destSettings, specified);
         }
 
