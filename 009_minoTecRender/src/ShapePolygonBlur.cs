@@ -213,8 +213,7 @@ namespace minoTec.Render
             CoordHelper.ConvertRectangle2ViewCoord(imageSpaceConverter, ref rect);
 
             // The extent of the rotated body box, in view coordinates.
-            RectangleF r = UtilShape.CalcRectangleExtent(rect, this._rotation);
-            return r;
+            return UtilShape.CalcRectangleExtent(rect, this._rotation);
         }
 
 

@@ -255,8 +255,7 @@ namespace minoTec.Render
             RectangleF rect = this.BodyBox;
             CoordHelper.ConvertRectangle2ViewCoord(imageSpaceConverter, ref rect);
 
-            RectangleF r = UtilShape.CalcRectangleExtent(rect, this._rotation);
-            return r;
+            return UtilShape.CalcRectangleExtent(rect, this._rotation);
         }
 
         private void DrawImage(Graphics g, IImageSpaceConverter imageSpaceConverter)

@@ -226,8 +226,7 @@ namespace minoTec.Render
             CoordHelper.ConvertRectangle2ViewCoord(imageSpaceConverter, ref shapeBounds);
             // The rotated shape's bounding extent in view coordinates, which is where the blurred
             // bitmap's origin is placed.
-            RectangleF r = UtilShape.CalcRectangleExtent(shapeBounds, _rotation);
-            return r;
+            return UtilShape.CalcRectangleExtent(shapeBounds, _rotation);
         }
 
 
