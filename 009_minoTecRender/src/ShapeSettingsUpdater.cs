@@ -102,9 +102,8 @@ namespace minoTec.Render
 			FontSettings settings = new FontSettings();
 			settings.CopyFrom(shape.StyleSettings.FontSettings);
 
-			ShapeDataSettingItem vItem = new ShapeDataSettingItem(
+			return new ShapeDataSettingItem(
 				ShapeSettingsType.Font, settings, ShapeElementaryPropertyType.None);
-			return vItem;
 		}
 		#endregion
 
@@ -132,9 +131,8 @@ namespace minoTec.Render
 			OutlineSettings settings = new OutlineSettings();
 			settings.CopyFrom(shape.StyleSettings.LineSettings);
 
-			ShapeDataSettingItem vItem = new ShapeDataSettingItem(
+			return new ShapeDataSettingItem(
 				ShapeSettingsType.Outline, settings, ShapeElementaryPropertyType.None);
-			return vItem;
 		}
 		#endregion
 
@@ -168,9 +166,8 @@ namespace minoTec.Render
 			FillSettings settings = new FillSettings();
 			settings.CopyFrom(shape.StyleSettings.FillSettings);
 
-			ShapeDataSettingItem vItem = new ShapeDataSettingItem(
+			return new ShapeDataSettingItem(
 				ShapeSettingsType.Fill, settings, ShapeElementaryPropertyType.None);
-			return vItem;
 		}
 		#endregion
 
