@@ -429,8 +429,7 @@ namespace minoTec.Render
                 return new List<PointF>() { new PointF(r.X, r.Y), new PointF(r.Right, r.Bottom) };
             }
 
-            List<PointF> vecPoints = InterpolationArc.GetPoints(r, startAngle, sweepAngle);
-            return vecPoints;    
+            return InterpolationArc.GetPoints(r, startAngle, sweepAngle);
         }
 
         public static void DrawCells(Graphics g, IImageSpaceConverter imageSpaceConverter, IPicBox picBox, List<Rectangle> vPixelBlocks)
