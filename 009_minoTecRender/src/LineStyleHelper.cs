@@ -18,8 +18,7 @@ public static class LineStyleHelper
 	/// </summary>
 	public static double DetermineSampleLineThickness(LineStyle line)
 	{
-		var result = Math.Min(LineStyleHelper.GetMaxLineThickness(line), 24);
-		return result;
+		return Math.Min(LineStyleHelper.GetMaxLineThickness(line), 24);
 	}
 
 	public static void DrawLine(Graphics g, LineStyle line, double thickness,
