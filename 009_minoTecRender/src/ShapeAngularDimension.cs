@@ -590,9 +590,8 @@ namespace minoTec.Render
 
         private ArcDef ConstructArcDefInViewCoord(IImageSpaceConverter imageSpaceConverter)
         {
-            ArcDef arcView = new ArcDef(ImageSpaceConverterHelper.ImageToView(imageSpaceConverter, _arc.BoundaryRect),
-                                        _arc.StartAngle, _arc.SweepAngle);
-            return arcView;
+            return new ArcDef(ImageSpaceConverterHelper.ImageToView(imageSpaceConverter, _arc.BoundaryRect),
+                              _arc.StartAngle, _arc.SweepAngle);
         }
 
         /// <summary>
