@@ -418,8 +418,7 @@ public class ShapeArrowCallout : ShapeBlockArrow
         // therefore counted exactly, rather than by formula.
         var pts = new List<PointF>();
         ConstructOutlinePoints(_rect, pts);
-        double area = AreaMeasurementHelper.CalcAreaForPolygon(pts);
-        return area;
+        return AreaMeasurementHelper.CalcAreaForPolygon(pts);
     }
 
     /// <summary>
