@@ -451,8 +451,7 @@ namespace minoTec.Render
             double squareArea = _rect.Width * _rect.Height;
             double radiusArea1 = radius1 * radius1;
             double radiusArea2 = radius2 * radius2;
-            double regionArea = squareArea - radiusArea1 - radiusArea2;
-            return regionArea;
+            return squareArea - radiusArea1 - radiusArea2;
         }
 
         #region Private methods
