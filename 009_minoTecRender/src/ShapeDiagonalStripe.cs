@@ -110,8 +110,7 @@ namespace minoTec.Render
             this.CalcInternalSize(this._rect, out triangleWidth, out triangleHeight);
             // Half of the rectangle minus half of the inner triangle box. E.g. 100x50 with an
             // internal factor of 0.4 gives inner 40x20 and area (5000-800)/2 = 2100.
-            double area = (width * height - triangleWidth * triangleHeight) / 2;
-            return area;
+            return (width * height - triangleWidth * triangleHeight) / 2;
         }
 
         public override void FlipShape(FlipResult flip)
