@@ -60,8 +60,7 @@ namespace minoTec.Render
         /// </summary>
         public List<PointF> GetEndPoints()
         {
-            List<PointF> endpoints = new List<PointF> { _data.Point1, _data.Point2 };
-            return endpoints;
+            return new List<PointF> { _data.Point1, _data.Point2 };
         }
 
         /// <summary>
