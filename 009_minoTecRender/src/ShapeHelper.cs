@@ -1243,10 +1243,9 @@ namespace minoTec.Render
             TextListSettings textListSettings)
         {
             // Whether the text can be drawn without custom settings.
-            bool simpleDrawing = LineSpacing.UseDefaultSetting(lineSpacing) &&
-                                  !FirstLineIndent.HasIndent(firstLineIndent) &&
-                                  !TextListSettings.HasTextList(textListSettings);
-            return simpleDrawing;
+            return LineSpacing.UseDefaultSetting(lineSpacing) &&
+                   !FirstLineIndent.HasIndent(firstLineIndent) &&
+                   !TextListSettings.HasTextList(textListSettings);
         }
 
         private static SizeF AdjustLayoutForTextList(System.Drawing.Graphics g, IImageSpaceConverter imageSpaceConverter,
