@@ -406,15 +406,13 @@ namespace minoTec.Render
             IImageSpaceConverter imageSpaceCoverter)
         {
             double zoomFactor = imageSpaceCoverter?.ZoomFactor ?? 1.0;
-            double spacing = data.Spacing * zoomFactor;
-            return spacing;
+            return data.Spacing * zoomFactor;
         }
 
         private static double GetSpacingInViewCoord(BulletedListSettings data, IImageSpaceConverter imageSpaceCoverter)
         {
             double zoomFactor = imageSpaceCoverter?.ZoomFactor ?? 1.0;
-            double spacing = data.Spacing * zoomFactor;
-            return spacing;
+            return data.Spacing * zoomFactor;
         }
 
         private static double AdjustVerticalPosition(double suggestedPosition, double adjustment,
