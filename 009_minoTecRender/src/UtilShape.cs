@@ -660,13 +660,12 @@ namespace minoTec.Render
     {
         static public double CalcPhysicalCornerRadius(RectangleF r, double logicalCornerRadius)
         {
-            double physicalRadius = Math.Min(r.Width, r.Height) * logicalCornerRadius / 2;
-            return physicalRadius;
+            return Math.Min(r.Width, r.Height) * logicalCornerRadius / 2;
         }
 
         static public List<PointF> ConstructMajorPartForRoundRectangle(RectangleF r, float fRadius)
         {
-            List<PointF> pts = new List<PointF>
+            return new List<PointF>
             {
                 new PointF(r.X, r.Y + fRadius),
                 new PointF(r.X + fRadius, r.Y),
@@ -677,12 +676,11 @@ namespace minoTec.Render
                 new PointF(r.X + fRadius, r.Bottom),
                 new PointF(r.X, r.Bottom - fRadius)
             };
-            return pts;
         }
 
         static public List<PointF> ConstructCrossPartForRoundRectangle(RectangleF r, float fRadius)
         {
-            List<PointF> pts = new List<PointF>
+            return new List<PointF>
             {
                 new PointF(r.X, r.Y + fRadius),
 
@@ -703,12 +701,11 @@ namespace minoTec.Render
 
                 new PointF(r.X, r.Bottom-fRadius),
             };
-            return pts;
         }
 
         static public List<PointF> ConstructMajorPartForDiagonalRoundRectangle(RectangleF r, float fRadius1, float fRadius2)
         {            
-            List<PointF> pts = new List<PointF>
+            return new List<PointF>
             {
                 new PointF(r.X, r.Y + fRadius1),
                 new PointF(r.X + fRadius1, r.Y),
@@ -719,12 +716,11 @@ namespace minoTec.Render
                 new PointF(r.X + fRadius2, r.Bottom),
                 new PointF(r.X, r.Bottom - fRadius2)
             };
-            return pts;
         }
 
         static public List<PointF> ConstructMajorPartForSameSideRoundRectangle(RectangleF r, float fRadius1, float fRadius2)
         {
-            List<PointF> pts = new List<PointF>
+            return new List<PointF>
             {
                 new PointF(r.X, r.Y + fRadius1),
                 new PointF(r.X + fRadius1, r.Y),
@@ -740,7 +736,6 @@ namespace minoTec.Render
                     new PointF(r.X + fRadius2, r.Bottom),
                 new PointF(r.X, r.Bottom - fRadius2)
             };
-            return pts;
         }
 
     }   
