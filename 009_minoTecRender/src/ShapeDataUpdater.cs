@@ -30,104 +30,104 @@ namespace minoTec.Render
             // to setting Extent directly.
             switch (shape.Type)
             {
-                case 6:
-                case 7:
-                case 8:
-                case 9:
-                case 10:
-                case 11:
-                case 20:
-                case 21:
-                case 28:
-                case 29:
-                case 71:
+                case (int)ShapeType.Rectangle:
+                case (int)ShapeType.DiagonalRoundRectangle:
+                case (int)ShapeType.SameSideRoundRectangle:
+                case (int)ShapeType.DiagonalSnipRectangle:
+                case (int)ShapeType.SameSideSnipRectangle:
+                case (int)ShapeType.Plaque:
+                case (int)ShapeType.Stadium:
+                case (int)ShapeType.SemiStadium:
+                case (int)ShapeType.Text:
+                case (int)ShapeType.Image:
+                case (int)ShapeType.ScaleBar:
                     ((ShapeRectangle)shape).SetData(rBox);
                     break;
-                case 22:
+                case (int)ShapeType.Oval:
                     ((ShapeOval)shape).SetData(rBox);
                     break;
-                case 23:
-                case 24:
-                case 25:
-                case 26:
+                case (int)ShapeType.Pie:
+                case (int)ShapeType.Arc:
+                case (int)ShapeType.Arc2:
+                case (int)ShapeType.Chord:
                     ((ShapeArc)shape).BodyBox = rBox;
                     break;
-                case 27:
+                case (int)ShapeType.BlockArc:
                     ((ShapeBlockArc)shape).BodyBox = rBox;
                     break;
-                case 30:
-                case 31:
-                case 32:
-                case 33:
-                case 34:
-                case 35:
-                case 36:
-                case 37:
-                case 38:
-                case 39:
+                case (int)ShapeType.CalloutBoxRect:
+                case (int)ShapeType.CalloutBoxRoundRect:
+                case (int)ShapeType.CalloutBoxRectLine:
+                case (int)ShapeType.CalloutBoxRectLine2:
+                case (int)ShapeType.CalloutBoxRectLine1Bar:
+                case (int)ShapeType.CalloutBoxOval:
+                case (int)ShapeType.CalloutBoxOvalCurve:
+                case (int)ShapeType.CalloutBoxOvalLine:
+                case (int)ShapeType.CalloutBoxOvalLine2:
+                case (int)ShapeType.CalloutCloud:
                     ((ShapeCalloutBoxRect)shape).BodyBox = rBox;
                     break;
-                case 47:
-                case 48:
-                case 49:
-                case 50:
-                case 51:
-                case 52:
-                case 53:
-                case 54:
-                case 55:
-                case 56:
-                case 57:
+                case (int)ShapeType.BlockArrow:
+                case (int)ShapeType.BlockArrowDouble:
+                case (int)ShapeType.BlockArrowL:
+                case (int)ShapeType.FlatArrow:
+                case (int)ShapeType.FlatArrow2:
+                case (int)ShapeType.PentagonArrow:
+                case (int)ShapeType.ChevronArrow:
+                case (int)ShapeType.ArrowHead:
+                case (int)ShapeType.ArrowHead2:
+                case (int)ShapeType.ArrowCallout:
+                case (int)ShapeType.NotchedArrow:
                     ((ShapeBlockArrow)shape).SetData(rBox.X, rBox.Y, rBox.Right, rBox.Bottom);
                     break;
-                case 0:
+                case (int)ShapeType.Line:
                     ((ShapeLine)shape).SetNewExtent(rBox);
                     break;
-                case 3:
-                case 4:
+                case (int)ShapeType.Polygon:
+                case (int)ShapeType.SmoothPolygon:
                     ((ShapePolygon)shape).SetNewExtent(rBox);
                     break;
-                case 5:
+                case (int)ShapeType.Cloud:
                     ((ShapeCloud)shape).SetData(rBox);
                     break;
-                case 12:
-                case 13:
-                case 14:
-                case 15:
-                case 16:
-                case 17:
-                case 18:
-                case 19:
+                case (int)ShapeType.Cross:
+                case (int)ShapeType.DiagonalStripe:
+                case (int)ShapeType.Trapezoid:
+                case (int)ShapeType.Parallelogram:
+                case (int)ShapeType.L:
+                case (int)ShapeType.T:
+                case (int)ShapeType.Ribbon:
+                case (int)ShapeType.SemiRibbon:
                     ((ShapeBlock)shape).SetData(rBox);
                     break;
-                case 45:
+                case (int)ShapeType.CardinalSpline:
                     ((ShapeCardinalSpline)shape).SetNewExtent(rBox);
                     break;
-                case 72:
+                case (int)ShapeType.RectangularPixelation:
                     ((ShapeRectangularPixelation)shape).SetData(rBox);
                     break;
-                case 73:
+                case (int)ShapeType.OvalPixelation:
                     ((ShapeOvalPixelation)shape).SetData(rBox);
                     break;
-                case 74:
+                case (int)ShapeType.PolygonPixelation:
                     ((ShapePolygonPixelation)shape).SetNewExtent(rBox);
                     break;
-                case 75:
+                case (int)ShapeType.RectangularBlur:
                     ((ShapeRectangularBlur)shape).SetData(rBox);
                     break;
-                case 76:
+                case (int)ShapeType.OvalBlur:
                     ((ShapeOvalBlur)shape).SetData(rBox);
                     break;
-                case 77:
+                case (int)ShapeType.PolygonBlur:
                     ((ShapePolygonBlur)shape).SetNewExtent(rBox);
                     break;
-                case 78:
+                case (int)ShapeType.RectangularHighlighter:
                     ((ShapeRectangularHighlighter)shape).SetData(rBox);
                     break;
-                case 79:
+                case (int)ShapeType.PolygonHighlighter:
                     ((ShapePolygonHighlighter)shape).SetNewExtent(rBox);
                     break;
-                case 86:
+                case (int)ShapeType.Group:
                     ((ShapeGroup)shape).BodyBox = rBox;
                     break;
                 default:
@@ -154,87 +154,87 @@ namespace minoTec.Render
             // leaves the shape unchanged. Codes with no case return Extent.
             switch (shape.Type)
             {
-                case 6:
-                case 7:
-                case 8:
-                case 9:
-                case 10:
-                case 11:
-                case 20:
-                case 21:
-                case 28:
-                case 29:
-                case 71:
+                case (int)ShapeType.Rectangle:
+                case (int)ShapeType.DiagonalRoundRectangle:
+                case (int)ShapeType.SameSideRoundRectangle:
+                case (int)ShapeType.DiagonalSnipRectangle:
+                case (int)ShapeType.SameSideSnipRectangle:
+                case (int)ShapeType.Plaque:
+                case (int)ShapeType.Stadium:
+                case (int)ShapeType.SemiStadium:
+                case (int)ShapeType.Text:
+                case (int)ShapeType.Image:
+                case (int)ShapeType.ScaleBar:
                     return ((ShapeRectangle)shape).GetData();
-                case 22:
+                case (int)ShapeType.Oval:
                     return ((ShapeOval)shape).GetData();
-                case 23:
-                case 24:
-                case 25:
-                case 26:
+                case (int)ShapeType.Pie:
+                case (int)ShapeType.Arc:
+                case (int)ShapeType.Arc2:
+                case (int)ShapeType.Chord:
                     return ((ShapeArc)shape).BodyBox;
-                case 27:
+                case (int)ShapeType.BlockArc:
                     return ((ShapeBlockArc)shape).BodyBox;
-                case 30:
-                case 31:
-                case 32:
-                case 33:
-                case 34:
-                case 35:
-                case 36:
-                case 37:
-                case 38:
-                case 39:
+                case (int)ShapeType.CalloutBoxRect:
+                case (int)ShapeType.CalloutBoxRoundRect:
+                case (int)ShapeType.CalloutBoxRectLine:
+                case (int)ShapeType.CalloutBoxRectLine2:
+                case (int)ShapeType.CalloutBoxRectLine1Bar:
+                case (int)ShapeType.CalloutBoxOval:
+                case (int)ShapeType.CalloutBoxOvalCurve:
+                case (int)ShapeType.CalloutBoxOvalLine:
+                case (int)ShapeType.CalloutBoxOvalLine2:
+                case (int)ShapeType.CalloutCloud:
                     return ((ShapeCalloutBoxRect)shape).BodyBox;
-                case 47:
-                case 48:
-                case 49:
-                case 50:
-                case 51:
-                case 52:
-                case 53:
-                case 54:
-                case 55:
-                case 56:
-                case 57:
+                case (int)ShapeType.BlockArrow:
+                case (int)ShapeType.BlockArrowDouble:
+                case (int)ShapeType.BlockArrowL:
+                case (int)ShapeType.FlatArrow:
+                case (int)ShapeType.FlatArrow2:
+                case (int)ShapeType.PentagonArrow:
+                case (int)ShapeType.ChevronArrow:
+                case (int)ShapeType.ArrowHead:
+                case (int)ShapeType.ArrowHead2:
+                case (int)ShapeType.ArrowCallout:
+                case (int)ShapeType.NotchedArrow:
                     return ((ShapeBlockArrow)shape).GetData();
-                case 0:
+                case (int)ShapeType.Line:
                     return ((ShapeLine)shape).Extent;
-                case 1:
+                case (int)ShapeType.ElbowLine:
                     return ((ShapeElbowLine)shape).Extent;
-                case 3:
-                case 4:
+                case (int)ShapeType.Polygon:
+                case (int)ShapeType.SmoothPolygon:
                     return ((ShapePolygon)shape).Extent;
-                case 5:
+                case (int)ShapeType.Cloud:
                     return ((ShapeCloud)shape).BodyBox;
-                case 12:
-                case 13:
-                case 14:
-                case 15:
-                case 16:
-                case 17:
-                case 18:
-                case 19:
+                case (int)ShapeType.Cross:
+                case (int)ShapeType.DiagonalStripe:
+                case (int)ShapeType.Trapezoid:
+                case (int)ShapeType.Parallelogram:
+                case (int)ShapeType.L:
+                case (int)ShapeType.T:
+                case (int)ShapeType.Ribbon:
+                case (int)ShapeType.SemiRibbon:
                     return ((ShapeBlock)shape).BodyBox;
-                case 45:
+                case (int)ShapeType.CardinalSpline:
                     return ((ShapeCardinalSpline)shape).Extent;
-                case 72:
+                case (int)ShapeType.RectangularPixelation:
                     return ((ShapeRectangularPixelation)shape).GetData();
-                case 73:
+                case (int)ShapeType.OvalPixelation:
                     return ((ShapeOvalPixelation)shape).GetData();
-                case 74:
+                case (int)ShapeType.PolygonPixelation:
                     return ((ShapePolygonPixelation)shape).Extent;
-                case 75:
+                case (int)ShapeType.RectangularBlur:
                     return ((ShapeRectangularBlur)shape).GetData();
-                case 76:
+                case (int)ShapeType.OvalBlur:
                     return ((ShapeOvalBlur)shape).GetData();
-                case 77:
+                case (int)ShapeType.PolygonBlur:
                     return ((ShapePolygonBlur)shape).Extent;
-                case 78:
+                case (int)ShapeType.RectangularHighlighter:
                     return ((ShapeRectangularHighlighter)shape).Extent;
-                case 79:
+                case (int)ShapeType.PolygonHighlighter:
                     return ((ShapePolygonHighlighter)shape).Extent;
-                case 86:
+                case (int)ShapeType.Group:
                     return ((ShapeGroup)shape).BodyBox;
                 default:
                     return shape.Extent;
@@ -913,13 +913,13 @@ namespace minoTec.Render
             ShapeDataItem dataItem = null;
             if (shape != null)
             {
-                // Only type codes 6 to 11 and 31 produce corner data. Any other code, or a class
-                // that does not match its code, yields null.
+                // Only the types Rectangle to Plaque and CalloutBoxRoundRect produce corner data.
+                // Any other type, or a class that does not match its type, yields null.
                 switch (shape.Type)
                 {
-                    case 6:
-                    case 11:
-                    case 31:
+                    case (int)ShapeType.Rectangle:
+                    case (int)ShapeType.Plaque:
+                    case (int)ShapeType.CalloutBoxRoundRect:
                         var item = shape as ShapeRectangle;
                         if (item != null)
                         {
@@ -928,28 +928,28 @@ namespace minoTec.Render
                             dataItem = ShapeDataItemHelper.CreateRectangleCornerData(item.RoundCornerRadius);
                         }
                         break;
-                    case 7:
+                    case (int)ShapeType.DiagonalRoundRectangle:
                         var item2 = shape as ShapeDiagonalRoundRectangle;
                         if (item2 != null)
                         {
                             dataItem = ShapeDataItemHelper.CreateRectangleCornerData(item2.RoundCornerRadius, item2.RoundCornerRadius2);
                         }
                         break;
-                    case 8:
+                    case (int)ShapeType.SameSideRoundRectangle:
                         var item3 = shape as ShapeSameSideRoundRectangle;
                         if (item3 != null)
                         {
                             dataItem = ShapeDataItemHelper.CreateRectangleCornerData(item3.RoundCornerRadius, item3.RoundCornerRadius2);
                         }
                         break;
-                    case 9:
+                    case (int)ShapeType.DiagonalSnipRectangle:
                         var item4 = shape as ShapeDiagonalSnipRectangle;
                         if (item4 != null)
                         {
                             dataItem = ShapeDataItemHelper.CreateRectangleCornerData(item4.RoundCornerRadius, item4.RoundCornerRadius2);
                         }
                         break;
-                    case 10:
+                    case (int)ShapeType.SameSideSnipRectangle:
                         var item5 = shape as ShapeSameSideSnipRectangle;
                         if (item5 != null)
                         {
@@ -965,12 +965,12 @@ namespace minoTec.Render
         public static ShapeDataItem GetBezierControlPointsData(IShape shape)
         {
             ShapeDataItem dataItem = null;
-            if (shape != null && shape.Type == 43)
+            if (shape != null && shape.Type == (int)ShapeType.BezierCurve)
             {
                 var csShape = shape as ShapeBezierCurve;
                 if (csShape != null)
                 {
-                    // This is captured only for type code 43 when the shape is a ShapeBezierCurve.
+                    // This is captured only for type BezierCurve when the shape is a ShapeBezierCurve.
                     // Any other shape yields null.
                     var pts = UtilData.ClonePoints(csShape.BezierControlPoints);
                     dataItem = new ShapeDataItem(ShapePropertyType.BezierControlPoints, pts);
@@ -1384,7 +1384,7 @@ namespace minoTec.Render
 
         /// <summary>
         /// Only the shape is null-checked, so cornerRadius must be non-null for every type code
-        /// handled below. Codes outside 6 to 11 and 31 change nothing.
+        /// handled below. Types other than Rectangle to Plaque and CalloutBoxRoundRect change nothing.
         /// </summary>
         public static void UpdateShapeWithCornerRadius(IShape shape, RectCornerRadiusData cornerRadius)
         {
@@ -1393,16 +1393,16 @@ namespace minoTec.Render
 
             switch (shape.Type)
             {
-                case 6:
-                case 11:
-                case 31:
+                case (int)ShapeType.Rectangle:
+                case (int)ShapeType.Plaque:
+                case (int)ShapeType.CalloutBoxRoundRect:
                     var item = shape as ShapeRectangle;
                     if (item != null)
                     {
                         item.RoundCornerRadius = cornerRadius.CornerRadius1;
                     }
                     break;
-                case 7:
+                case (int)ShapeType.DiagonalRoundRectangle:
                     var item2 = shape as ShapeDiagonalRoundRectangle;
                     if (item2 != null)
                     {
@@ -1410,7 +1410,7 @@ namespace minoTec.Render
                         item2.RoundCornerRadius2 = cornerRadius.CornerRadius2;
                     }
                     break;
-                case 8:
+                case (int)ShapeType.SameSideRoundRectangle:
                     var item3 = shape as ShapeSameSideRoundRectangle;
                     if (item3 != null)
                     {
@@ -1418,7 +1418,7 @@ namespace minoTec.Render
                         item3.RoundCornerRadius2 = cornerRadius.CornerRadius2;
                     }
                     break;
-                case 9:
+                case (int)ShapeType.DiagonalSnipRectangle:
                     var item4 = shape as ShapeDiagonalSnipRectangle;
                     if (item4 != null)
                     {
@@ -1426,7 +1426,7 @@ namespace minoTec.Render
                         item4.RoundCornerRadius2 = cornerRadius.CornerRadius2;
                     }
                     break;
-                case 10:
+                case (int)ShapeType.SameSideSnipRectangle:
                     var item5 = shape as ShapeSameSideSnipRectangle;
                     if (item5 != null)
                     {
@@ -1452,7 +1452,7 @@ namespace minoTec.Render
             
             switch (shape.Type)
             {
-                case 43:
+                case (int)ShapeType.BezierCurve:
                     var shapen = shape as ShapeBezierCurve;
                     if (shapen != null)
                     {
@@ -1462,7 +1462,7 @@ namespace minoTec.Render
                         shapen.BezierControlPoints = newPts;
                     }
                     break;
-                case 44:
+                case (int)ShapeType.CubicBezierCurve:
                     var shapen2 = shape as ShapeCubicBezierCurve;
                     if (shapen2 != null)
                     {
