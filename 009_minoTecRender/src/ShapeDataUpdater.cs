@@ -1453,21 +1453,21 @@ namespace minoTec.Render
             switch (shape.Type)
             {
                 case (int)ShapeType.BezierCurve:
-                    var shapen = shape as ShapeBezierCurve;
-                    if (shapen != null)
+                    var bezier = shape as ShapeBezierCurve;
+                    if (bezier != null)
                     {
                         // The control points are cloned so the shape and the data item never share
                         // one list.
                         var newPts = UtilData.ClonePoints(data);
-                        shapen.BezierControlPoints = newPts;
+                        bezier.BezierControlPoints = newPts;
                     }
                     break;
                 case (int)ShapeType.CubicBezierCurve:
-                    var shapen2 = shape as ShapeCubicBezierCurve;
-                    if (shapen2 != null)
+                    var cubicBezier = shape as ShapeCubicBezierCurve;
+                    if (cubicBezier != null)
                     {
                         var newPts = UtilData.ClonePoints(data);
-                        shapen2.BezierControlPoints = newPts;
+                        cubicBezier.BezierControlPoints = newPts;
                     }
                     break;
             }
