@@ -72,7 +72,7 @@ namespace minoTec.Render
             {
                 unit = new LengthUnit();
                 unit.ID = "Inch";
-                unit.Multiplier = 0.0254d;
+                unit.Multiplier = Constants.UnitMultiplierInch;
                 unit.Symbol = "in";
             }
 
@@ -92,7 +92,7 @@ namespace minoTec.Render
             if (String.Equals(displayUnit.ID, "Inch", StringComparison.InvariantCultureIgnoreCase))
                 return distInHorCoordUnit;
             else
-                return (distInHorCoordUnit*0.0254d) / displayUnit.Multiplier;
+                return (distInHorCoordUnit*Constants.UnitMultiplierInch) / displayUnit.Multiplier;
         }
 
         private LengthUnitSettings _lengthUnitSettings;
