@@ -105,7 +105,7 @@ namespace minoTec.Render
         #region Construction and destruction
         public ShapeBlockArrow()
         {
-            _type = 47;
+            _type = (int)ShapeType.BlockArrow;
             _direction = ArrowDirection.Right;
             _headWidth = Constants.DefaultBlockArrowHeadWidth;
             _baseWidth = Constants.DefaultBlockArrowBaseWidth;
@@ -114,7 +114,7 @@ namespace minoTec.Render
         }
         public ShapeBlockArrow(ArrowDirection direction)
         {
-            _type = 47;
+            _type = (int)ShapeType.BlockArrow;
             _direction = direction;
             _headWidth = Constants.DefaultBlockArrowHeadWidth;
             _baseWidth = Constants.DefaultBlockArrowBaseWidth;
@@ -810,12 +810,12 @@ namespace minoTec.Render
         #region Construction and destruction
         public ShapeBlockArrowDouble()
         {
-            _type = 48;
+            _type = (int)ShapeType.BlockArrowDouble;
             _direction = ArrowDirection.LeftRight;
         }
         public ShapeBlockArrowDouble(ArrowDirection direction)
         {
-            _type = 48;
+            _type = (int)ShapeType.BlockArrowDouble;
             _direction = direction;
         }
         #endregion
@@ -1041,7 +1041,7 @@ namespace minoTec.Render
         /// </summary>
         public ShapeBlockArrowL()
         {
-            _type = 49;
+            _type = (int)ShapeType.BlockArrowL;
         }
 
 

@@ -71,7 +71,7 @@ namespace minoTec.Render
 		/// </summary>
 		public ShapeCalloutBoxRectLine1Bar()
 		{    
-			_type = 34;
+			_type = (int)ShapeType.CalloutBoxRectLine1Bar;
 			this._hasBorder = false;
 
 			// 1 puts the divider bar on the far edge of the box, at the bottom for a vertical bar

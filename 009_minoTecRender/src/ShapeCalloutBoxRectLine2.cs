@@ -39,7 +39,7 @@ namespace minoTec.Render
         public ShapeCalloutBoxRectLine2()
         {
             // Unlike the one-bar callout, this shape has a border by default.
-            _type = 33;
+            _type = (int)ShapeType.CalloutBoxRectLine2;
             this._hasBorder = true;
 
             // The middle point starts at the origin until it is set.
@@ -53,7 +53,7 @@ namespace minoTec.Render
         /// <param name="hasBorder">是否有边框</param>
         public ShapeCalloutBoxRectLine2(bool hasBorder)
         {
-            _type = 33;
+            _type = (int)ShapeType.CalloutBoxRectLine2;
             this._hasBorder = hasBorder;
 
             _ptMid = new Point();

@@ -11,7 +11,7 @@ namespace minoTec.Render
         #region "életciklus" 
         public ShapeFlatArrow2() : base()
         {
-            _type = 51;
+            _type = (int)ShapeType.FlatArrow2;
             _direction = ArrowDirection.Right;
             _headWidth = Constants.DefaultFlatArrowHeadWidth1;
             _baseWidth = Constants.DefaultFlatArrowBaseWidth;
@@ -19,7 +19,7 @@ namespace minoTec.Render
         }
         public ShapeFlatArrow2(ArrowDirection direction) : base()
         {
-            _type = 51;
+            _type = (int)ShapeType.FlatArrow2;
             _direction = direction;
             _headWidth = Constants.DefaultFlatArrowHeadWidth1;
             _baseWidth = Constants.DefaultFlatArrowBaseWidth;

@@ -40,7 +40,7 @@ namespace minoTec.Render
         /// </summary>
         public ShapeLengthScale()
         {
-            _type = 80;
+            _type = (int)ShapeType.LengthScale;
 
             _scale = new ImageLengthScaleInfo();
         }

@@ -24,7 +24,7 @@ namespace minoTec.Render
         /// </summary>
         public ShapeLine()
         {
-            _type = 0;
+            _type = (int)ShapeType.Line;
 
             _wavyLine = new WavyLineManager();
         }

@@ -45,7 +45,7 @@ namespace minoTec.Render
 
 		public ShapePentagon()
 		{
-			_type = 60;
+			_type = (int)ShapeType.Pentagon;
 		}
 
 		#region 克隆

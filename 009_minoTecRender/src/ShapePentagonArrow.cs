@@ -17,13 +17,13 @@ namespace minoTec.Render
 		/// </summary>
 		public ShapePentagonArrow()
 		{
-			_type = 52;
+			_type = (int)ShapeType.PentagonArrow;
 		}
 
 		public ShapePentagonArrow(ArrowDirection direction)
 			: base()
 		{
-			_type = 52;
+			_type = (int)ShapeType.PentagonArrow;
 			_direction = direction;
 		}
 

@@ -62,7 +62,7 @@ namespace minoTec.Render
 
         public ShapePolygonBlur()
         {
-            _type = 77;
+            _type = (int)ShapeType.PolygonBlur;
 
             _filter = new GaussianFilter();
             // A blur region has no outline by default; DrawPolygon still runs, but with this

@@ -49,7 +49,7 @@ namespace minoTec.Render
         public ShapePolygonHighlighter()
         {
             _data = new HighlightSettings();
-            _type = 79;
+            _type = (int)ShapeType.PolygonHighlighter;
         }
         
         /// <summary>

@@ -66,7 +66,7 @@ namespace minoTec.Render
 
         public ShapePolygonPixelation()
         {
-            _type = 74;
+            _type = (int)ShapeType.PolygonPixelation;
 
             _autoUpdate = true;
         }
