@@ -14,8 +14,8 @@ namespace minoTec.Utility
 			ComboDropList		combo = new ComboDropList();
 			combo.Init(comboBox);
 
-			int			num = listImageType == null ? 0 : listImageType.Length;
-			for(int i=0; i<num; i++)
+			int			count = listImageType == null ? 0 : listImageType.Length;
+			for(int i=0; i<count; i++)
 			{
 				ImageType		type = listImageType[i];
 				string			typeName = GetImageTypeName(type);
