@@ -548,8 +548,8 @@ namespace minoTec.Utility
         {
             if (control != null)
             {
-                control.Minimum = (decimal)Decimal.MinValue;
-                control.Maximum = (decimal)Decimal.MaxValue;
+                control.Minimum = Decimal.MinValue;
+                control.Maximum = Decimal.MaxValue;
             }
         }
 
@@ -561,7 +561,7 @@ namespace minoTec.Utility
             if (control != null)
             {
                 control.Minimum = (decimal)0.0;
-                control.Maximum = (decimal)Decimal.MaxValue;
+                control.Maximum = Decimal.MaxValue;
             }
         }
 
@@ -573,7 +573,7 @@ namespace minoTec.Utility
             if (control != null)
             {
                 control.Minimum = (decimal)minValue;
-                control.Maximum = (decimal)Decimal.MaxValue;
+                control.Maximum = Decimal.MaxValue;
             }
         }
 
