@@ -381,7 +381,7 @@ namespace minoTec.Utility
         /// <param name="penWidth"></param>
         public static void DrawLine(Graphics g, PointF ptStart, PointF ptEnd, Color cr, float penWidth)
         {
-            using (Pen pen = new Pen(cr, (float)penWidth))
+            using (Pen pen = new Pen(cr, penWidth))
             {
                 g.DrawLine(pen, ptStart, ptEnd);
             }
@@ -407,7 +407,7 @@ namespace minoTec.Utility
         {
             // dashPattern entries alternate dash length and gap length, in multiples of the pen
             // width.
-            using (Pen pen = new Pen(cr, (float)penWidth))
+            using (Pen pen = new Pen(cr, penWidth))
             {
                 pen.DashPattern = dashPattern;
                 g.DrawLine(pen, ptStart, ptEnd);
@@ -429,7 +429,7 @@ namespace minoTec.Utility
         {
             Point ptFrom = new Point(xFrom, yFrom);
             Point ptTo = new Point(xTo, yTo);
-            using (Pen pen = new Pen(cr, (float)penWidth))
+            using (Pen pen = new Pen(cr, penWidth))
             {
                 g.DrawLine(pen, ptFrom, ptTo);
             }
@@ -653,7 +653,7 @@ namespace minoTec.Utility
         /// <param name="penWidth"></param>
         public static void DrawPolygon(Graphics g, PointF[] pts, Color cr, float penWidth)
         {
-            using (Pen pen = new Pen(cr, (float)penWidth))
+            using (Pen pen = new Pen(cr, penWidth))
             {
                 g.DrawPolygon(pen, pts);
             }
@@ -662,7 +662,7 @@ namespace minoTec.Utility
         //PointF和Point坐标类型不同，因此分为两个重载函数
         public static void DrawPolygon(Graphics g, Point[] pts, Color cr, float penWidth)
         {
-            using (Pen pen = new Pen(cr, (float)penWidth))
+            using (Pen pen = new Pen(cr, penWidth))
             {
                 g.DrawPolygon(pen, pts);
             }
