@@ -75,16 +75,16 @@ namespace minoTec.Utility
             {
                 // A missing child gives a null node, and that component falls back to 0.
                 XmlNode child = node.SelectSingleNode("Alpha");
-                data.Alpha = (byte)UtilXML.GetNodeValueWithDefaultValue(child, (int)0);
+                data.Alpha = (byte)UtilXML.GetNodeValueWithDefaultValue(child, 0);
 
                 child = node.SelectSingleNode("R");
-                data.R = (byte)UtilXML.GetNodeValueWithDefaultValue(child, (int)0);
+                data.R = (byte)UtilXML.GetNodeValueWithDefaultValue(child, 0);
 
                 child = node.SelectSingleNode("G");
-                data.G = (byte)UtilXML.GetNodeValueWithDefaultValue(child, (int)0);
+                data.G = (byte)UtilXML.GetNodeValueWithDefaultValue(child, 0);
 
                 child = node.SelectSingleNode("B");
-                data.B = (byte)UtilXML.GetNodeValueWithDefaultValue(child, (int)0);
+                data.B = (byte)UtilXML.GetNodeValueWithDefaultValue(child, 0);
 
             }
         } // ReadSimpleColor2
@@ -101,8 +101,8 @@ namespace minoTec.Utility
                 UtilXML.SaveXMLAttrValue(node, "Size", data.Size);
                 // The two colours are written as two children with the same name, so their order
                 // is what tells Color1 from Color2 when reading back.
-                SaveSimpleColor(UtilXML.AppendChildNode(node, "Color"), (SimpleColor)(data.Color1));
-                SaveSimpleColor(UtilXML.AppendChildNode(node, "Color"), (SimpleColor)(data.Color2));
+                SaveSimpleColor(UtilXML.AppendChildNode(node, "Color"), data.Color1);
+                SaveSimpleColor(UtilXML.AppendChildNode(node, "Color"), data.Color2);
             }
         }
 
@@ -126,8 +126,8 @@ namespace minoTec.Utility
                 // the second are ignored.
                 if ((null != childs) && (2 <= childs.Count))
                 {
-                    ReadSimpleColor(childs[0], (SimpleColor)(data.Color1));
-                    ReadSimpleColor(childs[1], (SimpleColor)(data.Color2));
+                    ReadSimpleColor(childs[0], data.Color1);
+                    ReadSimpleColor(childs[1], data.Color2);
                 }
 
             }
@@ -258,10 +258,10 @@ namespace minoTec.Utility
             {
                 // Missing attributes fall back to standard spacing with a factor of 1 and no extra
                 // space before or after paragraphs.
-                data.UseStandardLineSpacing = (bool)UtilXML.GetXMLAttrWithDefaultValue(node, "UseStandardLineSpacing", true);
-                data.LineSpacingFactor = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "LineSpacingFactor", 1.0);
-                data.BeforeParagraphSpacing = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "SpacingBeforeParagraph", 0.0);
-                data.AfterParagraphSpacing = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "SpacingAfterParagraph", 0.0);
+                data.UseStandardLineSpacing = UtilXML.GetXMLAttrWithDefaultValue(node, "UseStandardLineSpacing", true);
+                data.LineSpacingFactor = UtilXML.GetXMLAttrWithDefaultValue(node, "LineSpacingFactor", 1.0);
+                data.BeforeParagraphSpacing = UtilXML.GetXMLAttrWithDefaultValue(node, "SpacingBeforeParagraph", 0.0);
+                data.AfterParagraphSpacing = UtilXML.GetXMLAttrWithDefaultValue(node, "SpacingAfterParagraph", 0.0);
 
             }
         }
@@ -308,7 +308,7 @@ namespace minoTec.Utility
             {
                 // A missing attribute hands an empty string to the name converter, which decides
                 // the list type in that case.
-                string strTemp = (string)UtilXML.GetXMLAttrWithDefaultValue(node, "TextListType", string.Empty);
+                string strTemp = UtilXML.GetXMLAttrWithDefaultValue(node, "TextListType", string.Empty);
                 data.TextListType = NameTypeConverter.GetTextListTypeByName(strTemp);
 
                 // Only the settings for the stored list type are read; the other type's settings
@@ -374,17 +374,17 @@ namespace minoTec.Utility
             if ((null != node) && (null != data))
             {
                 // A missing ID attribute gives Guid.Empty.
-                data.Id = (System.Guid)UtilXML.GetXMLAttrWithDefaultValue(node, "ID", System.Guid.Empty);
+                data.Id = UtilXML.GetXMLAttrWithDefaultValue(node, "ID", System.Guid.Empty);
 
-                string strBulletType = (string)UtilXML.GetXMLAttrWithDefaultValue(node, "BulletType", string.Empty);
+                string strBulletType = UtilXML.GetXMLAttrWithDefaultValue(node, "BulletType", string.Empty);
                 data.BulletType = NameTypeConverter.GetTextBulletTypeByName(strBulletType);
 
-                data.SymbolFont = (System.String)UtilXML.GetXMLAttrWithDefaultValue(node, "SymbolFont", "Wingdings");
+                data.SymbolFont = UtilXML.GetXMLAttrWithDefaultValue(node, "SymbolFont", "Wingdings");
                 // The default is given as the number 108 and is cast to a char.
                 data.SymbolChar = (System.Char)UtilXML.GetXMLAttrWithDefaultValue(node, "SymbolChar", 108);
-                data.Spacing = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "Spacing", 5.0);
-                data.VerticalPosAdjustment = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "VerticalPosAdjustment", 0.0);
-                data.SizeFactor = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "SizeFactor", 100.0);
+                data.Spacing = UtilXML.GetXMLAttrWithDefaultValue(node, "Spacing", 5.0);
+                data.VerticalPosAdjustment = UtilXML.GetXMLAttrWithDefaultValue(node, "VerticalPosAdjustment", 0.0);
+                data.SizeFactor = UtilXML.GetXMLAttrWithDefaultValue(node, "SizeFactor", 100.0);
 
                 // For image bullets a missing BulletImage child gives a null node, which is handed
                 // to GetBinaryData as it is.
@@ -440,19 +440,19 @@ namespace minoTec.Utility
         {
             if ((null != node) && (null != data))
             {
-                data.Id = (System.Guid)UtilXML.GetXMLAttrWithDefaultValue(node, "ID", System.Guid.Empty);
+                data.Id = UtilXML.GetXMLAttrWithDefaultValue(node, "ID", System.Guid.Empty);
 
-                string strNumeralType = (string)UtilXML.GetXMLAttrWithDefaultValue(node, "NumeralType", string.Empty);
+                string strNumeralType = UtilXML.GetXMLAttrWithDefaultValue(node, "NumeralType", string.Empty);
                 data.NumeralType = NameTypeConverter.GetNumeralTypeByName(strNumeralType);
 
-                data.Prefix = (System.String)UtilXML.GetXMLAttrWithDefaultValue(node, "Prefix", string.Empty);
-                data.Appendix = (System.String)UtilXML.GetXMLAttrWithDefaultValue(node, "Appendix", string.Empty);
+                data.Prefix = UtilXML.GetXMLAttrWithDefaultValue(node, "Prefix", string.Empty);
+                data.Appendix = UtilXML.GetXMLAttrWithDefaultValue(node, "Appendix", string.Empty);
                 // Missing attributes give upper case on and numbering from 1.
-                data.IsUpperCase = (System.Boolean)UtilXML.GetXMLAttrWithDefaultValue(node, "IsUpperCase", true);
-                data.StartingNumber = (System.Int32)UtilXML.GetXMLAttrWithDefaultValue(node, "StartingNumber", 1);
-                data.Spacing = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "Spacing", 5.0);
-                data.VerticalPosAdjustment = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "VerticalPosAdjustment", 0.0);
-                data.SizeFactor = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "SizeFactor", 100.0);
+                data.IsUpperCase = UtilXML.GetXMLAttrWithDefaultValue(node, "IsUpperCase", true);
+                data.StartingNumber = UtilXML.GetXMLAttrWithDefaultValue(node, "StartingNumber", 1);
+                data.Spacing = UtilXML.GetXMLAttrWithDefaultValue(node, "Spacing", 5.0);
+                data.VerticalPosAdjustment = UtilXML.GetXMLAttrWithDefaultValue(node, "VerticalPosAdjustment", 0.0);
+                data.SizeFactor = UtilXML.GetXMLAttrWithDefaultValue(node, "SizeFactor", 100.0);
 
 
 
@@ -485,8 +485,8 @@ namespace minoTec.Utility
         {
             if ((null != node) && (null != data))
             {
-                data.Indent = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "Indent", 0.0);
-                data.IncludeFirstParagraph = (System.Boolean)UtilXML.GetXMLAttrWithDefaultValue(node, "IncludeFirstParagraph", true);
+                data.Indent = UtilXML.GetXMLAttrWithDefaultValue(node, "Indent", 0.0);
+                data.IncludeFirstParagraph = UtilXML.GetXMLAttrWithDefaultValue(node, "IncludeFirstParagraph", true);
 
             }
         }
@@ -505,7 +505,7 @@ namespace minoTec.Utility
                 UtilXML.SaveXMLAttrValue(node, "Style", NameTypeConverter.GetFontStyleName(data.FontStyle));
                 // The colour goes into a Color child, which ReadCustomFontSettings reads with
                 // SelectSingleNode.
-                SaveSimpleColor(UtilXML.AppendChildNode(node, "Color"), (SimpleColor)(data.Color));
+                SaveSimpleColor(UtilXML.AppendChildNode(node, "Color"), data.Color);
             }
         }
 
@@ -520,9 +520,9 @@ namespace minoTec.Utility
             {
                 string strTemp = string.Empty;
                 // Without the attribute, custom font settings are off.
-                data.UseCustomSettings = (System.Boolean)UtilXML.GetXMLAttrWithDefaultValue(node, "UseCustomFontSettings", false);
-                data.FontName = (System.String)UtilXML.GetXMLAttrWithDefaultValue(node, "FontName", string.Empty);
-                strTemp = (string)UtilXML.GetXMLAttrWithDefaultValue(node, "Style", string.Empty);
+                data.UseCustomSettings = UtilXML.GetXMLAttrWithDefaultValue(node, "UseCustomFontSettings", false);
+                data.FontName = UtilXML.GetXMLAttrWithDefaultValue(node, "FontName", string.Empty);
+                strTemp = UtilXML.GetXMLAttrWithDefaultValue(node, "Style", string.Empty);
                 data.FontStyle = NameTypeConverter.GetFontStyleByName(strTemp);
 
                 // When there is no Color child the node is null, and the colour keeps its current
@@ -559,11 +559,11 @@ namespace minoTec.Utility
             if ((null != node) && (null != data))
             {
                 // An empty name is handed to the converter when the attribute is missing.
-                string name = (System.String)UtilXML.GetXMLAttrWithDefaultValue(node, "AnchorPosition", "");
+                string name = UtilXML.GetXMLAttrWithDefaultValue(node, "AnchorPosition", "");
                 data.AnchorPosition = NameTypeConverter.GetAnchorPositionByName(name);
 
-                data.XOffset = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "XOffset", 0.0);
-                data.YOffset = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "YOffset", 0.0);
+                data.XOffset = UtilXML.GetXMLAttrWithDefaultValue(node, "XOffset", 0.0);
+                data.YOffset = UtilXML.GetXMLAttrWithDefaultValue(node, "YOffset", 0.0);
 
             }
         }
@@ -596,13 +596,13 @@ namespace minoTec.Utility
             if ((null != node) && (null != data))
             {
                 // An empty name is handed to the converter when the attribute is missing.
-                string tName = (System.String)UtilXML.GetXMLAttrWithDefaultValue(node, "TilePattern", "");
+                string tName = UtilXML.GetXMLAttrWithDefaultValue(node, "TilePattern", "");
                 data.TilePattern = NameTypeConverter.GetTilePatternByName(tName);
 
-                data.XOffset = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "XOffset", 0.0);
-                data.YOffset = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "YOffset", 0.0);
-                data.XSeparation = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "XSeparation", 0.0);
-                data.YSeparation = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "YSeparation", 0.0);
+                data.XOffset = UtilXML.GetXMLAttrWithDefaultValue(node, "XOffset", 0.0);
+                data.YOffset = UtilXML.GetXMLAttrWithDefaultValue(node, "YOffset", 0.0);
+                data.XSeparation = UtilXML.GetXMLAttrWithDefaultValue(node, "XSeparation", 0.0);
+                data.YSeparation = UtilXML.GetXMLAttrWithDefaultValue(node, "YSeparation", 0.0);
 
             }
         }
@@ -636,10 +636,10 @@ namespace minoTec.Utility
             // When node is null the caller's rectangle is left unchanged.
             if (null != node)
             {
-                data.X = (System.Int32)UtilXML.GetXMLAttrWithDefaultValue(node, "Left", 0);
-                data.Y = (System.Int32)UtilXML.GetXMLAttrWithDefaultValue(node, "Top", 0);
-                data.Width = (System.Int32)UtilXML.GetXMLAttrWithDefaultValue(node, "Width", 0);
-                data.Height = (System.Int32)UtilXML.GetXMLAttrWithDefaultValue(node, "Height", 0);
+                data.X = UtilXML.GetXMLAttrWithDefaultValue(node, "Left", 0);
+                data.Y = UtilXML.GetXMLAttrWithDefaultValue(node, "Top", 0);
+                data.Width = UtilXML.GetXMLAttrWithDefaultValue(node, "Width", 0);
+                data.Height = UtilXML.GetXMLAttrWithDefaultValue(node, "Height", 0);
             }
         } // ReadRectangle
 
@@ -733,8 +733,8 @@ namespace minoTec.Utility
                 UtilXML.SaveXMLAttrValue(node, "EndExtension", data.EndExtension);
                 UtilXML.SaveXMLAttrValue(node, "BoundaryResize", data.BoundaryResizePercentage);
 
-                SaveSimpleColor(UtilXML.AppendChildNode(node, "StartingColor"), (SimpleColor)(data.StartingColor));
-                SaveSimpleColor(UtilXML.AppendChildNode(node, "EndingColor"), (SimpleColor)(data.EndingColor));
+                SaveSimpleColor(UtilXML.AppendChildNode(node, "StartingColor"), data.StartingColor);
+                SaveSimpleColor(UtilXML.AppendChildNode(node, "EndingColor"), data.EndingColor);
 
                 // Stops are saved after both colours in their current list order, each one as a
                 // Stop child holding a Position attribute and a Color child.
@@ -754,17 +754,17 @@ namespace minoTec.Utility
             if ((null != node) && (null != data))
             {
                 // A missing Type attribute falls back to the name "Linear" before conversion.
-                string strGradientTypeName = (string)UtilXML.GetXMLAttrWithDefaultValue(node, "Type", "Linear");
+                string strGradientTypeName = UtilXML.GetXMLAttrWithDefaultValue(node, "Type", "Linear");
                 data.GradientType = NameTypeConverter.GetGradientTypeByName(strGradientTypeName);
 
-                data.Angle = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "Angle", 0.0);
-                data.HorizontalOffset = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "HorizontalOffset", 0.0);
-                data.VerticalOffset = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "VerticalOffset", 0.0);
-                data.StartExtension = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "StartExtension", 0.0);
-                data.EndExtension = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "EndExtension", 0.0);
+                data.Angle = UtilXML.GetXMLAttrWithDefaultValue(node, "Angle", 0.0);
+                data.HorizontalOffset = UtilXML.GetXMLAttrWithDefaultValue(node, "HorizontalOffset", 0.0);
+                data.VerticalOffset = UtilXML.GetXMLAttrWithDefaultValue(node, "VerticalOffset", 0.0);
+                data.StartExtension = UtilXML.GetXMLAttrWithDefaultValue(node, "StartExtension", 0.0);
+                data.EndExtension = UtilXML.GetXMLAttrWithDefaultValue(node, "EndExtension", 0.0);
                 // A missing BoundaryResize attribute defaults to 100, while the other numeric
                 // gradient values default to 0.
-                data.BoundaryResizePercentage = (System.Double)UtilXML.GetXMLAttrWithDefaultValue(node, "BoundaryResize", 100.0);
+                data.BoundaryResizePercentage = UtilXML.GetXMLAttrWithDefaultValue(node, "BoundaryResize", 100.0);
 
 
                 ReadSimpleColor(node.SelectSingleNode("StartingColor"), data.StartingColor);
@@ -788,7 +788,7 @@ namespace minoTec.Utility
                         XmlNode child = UtilXML.AppendChildNode(node, "Stop");
 
                         UtilXML.SaveXMLAttrValue(child, "Position", gcs.Position);
-                        SaveSimpleColor(UtilXML.AppendChildNode(child, "Color"), (SimpleColor)(gcs.Color));
+                        SaveSimpleColor(UtilXML.AppendChildNode(child, "Color"), gcs.Color);
 
                     }
                 }
@@ -856,8 +856,8 @@ namespace minoTec.Utility
             {
                 // The box is cast to an integer rectangle before saving, and its four values are
                 // written as attributes of a Box child.
-                SaveRectangle(UtilXML.AppendChildNode(node, "Box"), (System.Drawing.Rectangle)(data.Box));
-                SaveSimpleColor(UtilXML.AppendChildNode(node, "BackColor"), (SimpleColor)(data.BackColor));
+                SaveRectangle(UtilXML.AppendChildNode(node, "Box"), data.Box);
+                SaveSimpleColor(UtilXML.AppendChildNode(node, "BackColor"), data.BackColor);
 
             }
         }
@@ -924,21 +924,21 @@ namespace minoTec.Utility
             {
                 // A missing Prefix gives "Image", a missing image type gives the name "IMG_PNG",
                 // and a missing JPEG quality gives 95.
-                data.Prefix = (System.String)UtilXML.GetXMLAttrWithDefaultValue(node, "Prefix", "Image");
-                data.Appendix = (System.String)UtilXML.GetXMLAttrWithDefaultValue(node, "Appendix", "");
+                data.Prefix = UtilXML.GetXMLAttrWithDefaultValue(node, "Prefix", "Image");
+                data.Appendix = UtilXML.GetXMLAttrWithDefaultValue(node, "Appendix", "");
 
-                string fileType = (string)UtilXML.GetXMLAttrWithDefaultValue(node, "AutoFileNameType", string.Empty);
+                string fileType = UtilXML.GetXMLAttrWithDefaultValue(node, "AutoFileNameType", string.Empty);
                 data.AutoFileNameType = NameTypeConverter.GetAutoFileNameTypeByName(fileType);
 
                 // Without the attribute, five digits are used for the auto number.
-                data.AutoNumberDigits = (System.Int32)UtilXML.GetXMLAttrWithDefaultValue(node, "AutoNumberDigits", 5);
+                data.AutoNumberDigits = UtilXML.GetXMLAttrWithDefaultValue(node, "AutoNumberDigits", 5);
                 // The default is a UInt32 zero; the result is then cast to UInt64.
                 data.AutoNumberCounter = (System.UInt64)UtilXML.GetXMLAttrWithDefaultValue(node, "AutoNumberCounter", (System.UInt32)0);
 
-                string imgType = (string)UtilXML.GetXMLAttrWithDefaultValue(node, "ImageType", "IMG_PNG");
+                string imgType = UtilXML.GetXMLAttrWithDefaultValue(node, "ImageType", "IMG_PNG");
                 data.ImageType = NameTypeConverter.GetImageTypeByName(imgType);
 
-                data.JPEGQuality = (System.Int32)UtilXML.GetXMLAttrWithDefaultValue(node, "JpegQuality", 95);
+                data.JPEGQuality = UtilXML.GetXMLAttrWithDefaultValue(node, "JpegQuality", 95);
 
 
             }
@@ -973,12 +973,12 @@ namespace minoTec.Utility
         {
             if ((null != node) && (null != data))
             {
-                data.HasControlKey = (Boolean)UtilXML.GetXMLAttrWithDefaultValue(node, "Ctrl", false);
-                data.HasAltKey = (Boolean)UtilXML.GetXMLAttrWithDefaultValue(node, "Alt", false);
-                data.HasShiftKey = (Boolean)UtilXML.GetXMLAttrWithDefaultValue(node, "Shift", false);
+                data.HasControlKey = UtilXML.GetXMLAttrWithDefaultValue(node, "Ctrl", false);
+                data.HasAltKey = UtilXML.GetXMLAttrWithDefaultValue(node, "Alt", false);
+                data.HasShiftKey = UtilXML.GetXMLAttrWithDefaultValue(node, "Shift", false);
 
                 // A missing NormalKey passes an empty string to GetNormalKeysFromString.
-                string keyText = (string)UtilXML.GetXMLAttrWithDefaultValue(node, "NormalKey", string.Empty);
+                string keyText = UtilXML.GetXMLAttrWithDefaultValue(node, "NormalKey", string.Empty);
                 data.NormalKey = ShortcutKeyHelper.GetNormalKeysFromString(keyText);
 
             }
@@ -1015,7 +1015,7 @@ namespace minoTec.Utility
             {
                 // The tolerance is read before the items are cleared, so a missing attribute still
                 // resets it to 10.
-                data.ColorMatchingTolerance = (System.Int32)UtilXML.GetXMLAttrWithDefaultValue(node, "ColorMatchingTolerance", 10);
+                data.ColorMatchingTolerance = UtilXML.GetXMLAttrWithDefaultValue(node, "ColorMatchingTolerance", 10);
 
 
                 // Existing items are removed before reading, so reading replaces the list rather
@@ -1045,8 +1045,8 @@ namespace minoTec.Utility
         {
             if ((null != node) && (null != data))
             {
-                SaveSimpleColor(UtilXML.AppendChildNode(node, "OriginalColor"), (SimpleColor)(data.OriginalColor));
-                SaveSimpleColor(UtilXML.AppendChildNode(node, "NewColor"), (SimpleColor)(data.NewColor));
+                SaveSimpleColor(UtilXML.AppendChildNode(node, "OriginalColor"), data.OriginalColor);
+                SaveSimpleColor(UtilXML.AppendChildNode(node, "NewColor"), data.NewColor);
             }
         }
 
