@@ -108,62 +108,62 @@ namespace minoTec.Utility
                     Resources.UnitHelper_FullNameMeter,
                     Resources.UnitHelper_PluraNameMeter,
                     Resources.UnitHelper_AreaNameMeter,
-                    1, true);
+                    Constants.UnitMultiplierMeter, true);
                 // Kilometer.
                 data.AddUnit("Kilometer",
                     Resources.UnitHelper_ShortNameKiloMeter,
                     Resources.UnitHelper_FullNameKiloMeter,
                     Resources.UnitHelper_PluraNameKiloMeter,
                     Resources.UnitHelper_AreaNameKiloMeter,
-                    1000, true);
+                    Constants.UnitMultiplierKilometer, true);
                 // Decimeter.
                 data.AddUnit("Decimeter",
                     Resources.UnitHelper_ShortNameDeciMeter,
                     Resources.UnitHelper_FullNameDeciMeter,
                     Resources.UnitHelper_PluraNameDeciMeter,
                     Resources.UnitHelper_AreaNameDeciMeter,
-                    0.1, true);
+                    Constants.UnitMultiplierDecimeter, true);
                 // Centimeter.
                 data.AddUnit("Centimeter",
                     Resources.UnitHelper_ShortNameCentiMeter,
                     Resources.UnitHelper_FullNameCentiMeter,
                     Resources.UnitHelper_PluraNameCentiMeter,
                     Resources.UnitHelper_AreaNameCentiMeter,
-                    0.01, true);
+                    Constants.UnitMultiplierCentimeter, true);
                 // Millimeter.
                 data.AddUnit("Millimeter",
                     Resources.UnitHelper_ShortNameMilliMeter,
                     Resources.UnitHelper_FullNameMilliMeter,
                     Resources.UnitHelper_PluraNameMilliMeter,
                     Resources.UnitHelper_AreaNameMilliMeter,
-                    0.001, true);
+                    Constants.UnitMultiplierMillimeter, true);
                 // Micrometer.
                 data.AddUnit("Micrometer", Resources.UnitHelper_ShortNameMicroMeter,
                     Resources.UnitHelper_FullNameMicroMeter,
                     Resources.UnitHelper_PluraNameMicroMeter,
                     Resources.UnitHelper_AreaNameMicroMeter,
-                    0.000001, true);
+                    Constants.UnitMultiplierMicrometer, true);
                 // Nanometer.
                 data.AddUnit("Nanometer",
                     Resources.UnitHelper_ShortNameNanoMeter,
                     Resources.UnitHelper_FullNameNanoMeter,
                     Resources.UnitHelper_PluraNameNanoMeter,
                     Resources.UnitHelper_AreaNameNanoMeter,
-                    0.000000001, true);
+                    Constants.UnitMultiplierNanometer, true);
                 // Picometer.
                 data.AddUnit("Picometer",
                     Resources.UnitHelper_ShortNamePicoMeter,
                     Resources.UnitHelper_FullNamePicoMeter,
                     Resources.UnitHelper_PluraNamePicoMeter,
                     Resources.UnitHelper_AreaNamePicoMeter,
-                    0.000000000001, true);
+                    Constants.UnitMultiplierPicometer, true);
                 // Femtometer.
                 data.AddUnit("Femtometer",
                     Resources.UnitHelper_ShortNameFemtoMeter,
                     Resources.UnitHelper_FullNameFemtoMeter,
                     Resources.UnitHelper_PluraNameFemtoMeter,
                     Resources.UnitHelper_AreaNameFemtoMeter,
-                    0.000000000000001, true);
+                    Constants.UnitMultiplierFemtometer, true);
                 // Default unit.
                 data.DefaultUnit = "Meter";
             }
@@ -186,25 +186,25 @@ namespace minoTec.Utility
                     Resources.UnitHelper_FullNameFoot,
                     Resources.UnitHelper_PluraNameFoot,
                     Resources.UnitHelper_AreaNameFoot,
-                    0.3048, true);
+                    Constants.UnitMultiplierFoot, true);
                 // Mile.
                 data.AddUnit("Mile", Resources.UnitHelper_ShortNameMile,
                     Resources.UnitHelper_FullNameMile,
                     Resources.UnitHelper_PluraNameMile,
                     Resources.UnitHelper_AreaNameMile,
-                    1609.344, true);
+                    Constants.UnitMultiplierMile, true);
                 // Inch.
                 data.AddUnit("Inch", Resources.UnitHelper_ShortNameInch,
                     Resources.UnitHelper_FullNameInch,
                     Resources.UnitHelper_PluraNameInch,
                     Resources.UnitHelper_AreaNameInch,
-                    0.0254, true);
+                    Constants.UnitMultiplierInch, true);
                 // Yards.
                 data.AddUnit("Yard", Resources.UnitHelper_ShortNameYard,
                     Resources.UnitHelper_FullNameYard,
                     Resources.UnitHelper_PluraNameYard,
                     Resources.UnitHelper_AreaNameYard,
-                    0.9144, true);
+                    Constants.UnitMultiplierYard, true);
                 // Default unit.
                 data.DefaultUnit = "Foot";
             }
@@ -373,7 +373,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameMeter,
                         Resources.UnitHelper_PluraNameMeter,
                         Resources.UnitHelper_AreaNameMeter,
-                        1, true);
+                        Constants.UnitMultiplierMeter, true);
                 }
                 // Kilometer.
                 if (!units.UnitExists("Kilometer"))
@@ -382,7 +382,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameKiloMeter,
                         Resources.UnitHelper_PluraNameKiloMeter,
                         Resources.UnitHelper_AreaNameKiloMeter,
-                        1000, true);
+                        Constants.UnitMultiplierKilometer, true);
                 }
                 // Decimeter.
                 if (!units.UnitExists("Decimeter"))
@@ -392,7 +392,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameDeciMeter,
                         Resources.UnitHelper_PluraNameDeciMeter,
                         Resources.UnitHelper_AreaNameDeciMeter,
-                        0.1, true);
+                        Constants.UnitMultiplierDecimeter, true);
                 }
                 // Centimeter.
                 if (!units.UnitExists("Centimeter"))
@@ -402,7 +402,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameCentiMeter,
                         Resources.UnitHelper_PluraNameCentiMeter,
                         Resources.UnitHelper_AreaNameCentiMeter,
-                        0.01, true);
+                        Constants.UnitMultiplierCentimeter, true);
                 }
                 // Millimeter.
                 if (!units.UnitExists("Millimeter"))
@@ -412,7 +412,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameMilliMeter,
                         Resources.UnitHelper_PluraNameMilliMeter,
                         Resources.UnitHelper_AreaNameMilliMeter,
-                        0.001, true);
+                        Constants.UnitMultiplierMillimeter, true);
                 }
                 // Micrometer.
                 if (!units.UnitExists("Micrometer"))
@@ -421,7 +421,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameMicroMeter,
                         Resources.UnitHelper_PluraNameMicroMeter,
                         Resources.UnitHelper_AreaNameMicroMeter,
-                        0.000001, true);
+                        Constants.UnitMultiplierMicrometer, true);
                 }
                 // Nanometer.
                 if (!units.UnitExists("Nanometer"))
@@ -431,7 +431,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameNanoMeter,
                         Resources.UnitHelper_PluraNameNanoMeter,
                         Resources.UnitHelper_AreaNameNanoMeter,
-                        0.000000001, true);
+                        Constants.UnitMultiplierNanometer, true);
                 }
                 // Picometer.
                 if (!units.UnitExists("Picometer"))
@@ -441,7 +441,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNamePicoMeter,
                         Resources.UnitHelper_PluraNamePicoMeter,
                         Resources.UnitHelper_AreaNamePicoMeter,
-                        0.000000000001, true);
+                        Constants.UnitMultiplierPicometer, true);
                 }
                 // Femtometer.
                 if (!units.UnitExists("Femtometer"))
@@ -451,7 +451,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameFemtoMeter,
                         Resources.UnitHelper_PluraNameFemtoMeter,
                         Resources.UnitHelper_AreaNameFemtoMeter,
-                        0.000000000000001, true);
+                        Constants.UnitMultiplierFemtometer, true);
                 }
 
                 // Check imperial unit.
@@ -465,7 +465,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameFoot,
                         Resources.UnitHelper_PluraNameFoot,
                         Resources.UnitHelper_AreaNameFoot,
-                        0.3048, true);
+                        Constants.UnitMultiplierFoot, true);
                 }
 
                 // Mile.
@@ -475,7 +475,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameMile,
                         Resources.UnitHelper_PluraNameMile,
                         Resources.UnitHelper_AreaNameMile,
-                        1609.344, true);
+                        Constants.UnitMultiplierMile, true);
                 }
                 // Inch.
                 if (!units.UnitExists("Inch"))
@@ -484,7 +484,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameInch,
                         Resources.UnitHelper_PluraNameInch,
                         Resources.UnitHelper_AreaNameInch,
-                        0.0254, true);
+                        Constants.UnitMultiplierInch, true);
                 }
                 // Yards.
                 if (!units.UnitExists("Yard"))
@@ -493,7 +493,7 @@ namespace minoTec.Utility
                         Resources.UnitHelper_FullNameYard,
                         Resources.UnitHelper_PluraNameYard,
                         Resources.UnitHelper_AreaNameYard,
-                        0.9144, true);
+                        Constants.UnitMultiplierYard, true);
                 }
             }
         }
