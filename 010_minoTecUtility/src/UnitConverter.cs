@@ -375,24 +375,24 @@ namespace minoTec.Utility
                     }
                 case DisplayUnit.Foot:
                     {
-                        dRet = 0.3048;
+                        dRet = Constants.UnitMultiplierFoot;
                         break;
                     }
                 case DisplayUnit.Millimeter:
                     {
-                        dRet = 0.001;
+                        dRet = Constants.UnitMultiplierMillimeter;
                         break;
                     }
 
                 case DisplayUnit.Centimeter:
                     {
-                        dRet = 0.01;
+                        dRet = Constants.UnitMultiplierCentimeter;
                         break;
                     }
 
                 case DisplayUnit.Meter:
                     {
-                        dRet = 1.0;
+                        dRet = Constants.UnitMultiplierMeter;
                         break;
                     }
                 case DisplayUnit.Yard:
