@@ -35,7 +35,7 @@ namespace minoTec.Utility
             float result = (x2 - x1) * (y - y1) - (y2 - y1) * (x - x1);
             // The tolerance is far below float precision, so in effect only an exact zero counts
             // as On.
-            if (Math.Abs(result) < 0.000000000000001)
+            if (Math.Abs(result) < Constants.VerySmallValue)
                 return PointLinePosition.On;
             else if (result > 0)
                 return PointLinePosition.Right;

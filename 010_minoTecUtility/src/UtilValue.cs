@@ -19,7 +19,7 @@ namespace minoTec.Utility
         {
             // An absolute tolerance of 1e-15 is only useful for values near zero; for large values
             // it amounts to an exact compare.
-            return Math.Abs(f1 - f2) < 1e-15;
+            return Math.Abs(f1 - f2) < Constants.VerySmallValue;
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace minoTec.Utility
         /// </summary>
         public static bool IsZero(double f)
         {
-            return Math.Abs(f) < 1e-15;
+            return Math.Abs(f) < Constants.VerySmallValue;
         }
 
         /// <summary>
