@@ -400,17 +400,17 @@ namespace minoTec.Utility
                 return false;
             }
 
-            double left, top, width, height;
+            double left, top, right, bottom;
             // The extents must be taken before the loop, because the loop overwrites pts in place.
-            UtilGraphic.CalcExtents(pts, out left, out top, out width, out height);
+            UtilGraphic.CalcExtents(pts, out left, out top, out right, out bottom);
 
             switch (flip)
             {
                 case FlipResult.FlipX:
                     for (int i = 0; i < nCount; i++)
                     {
-                        // left + width is the right edge, so x moves to right - (x - left).
-                        double x = left + width - pts[i].X;
+                        // left + right - x mirrors x across the box: it moves to right - (x - left).
+                        double x = left + right - pts[i].X;
                         double y = pts[i].Y;
 
                         pts[i] = new PointF((float)x, (float)y);
@@ -422,7 +422,7 @@ namespace minoTec.Utility
                     for (int i = 0; i < nCount; i++)
                     {
                         double x = pts[i].X;
-                        double y = top + height - pts[i].Y;
+                        double y = top + bottom - pts[i].Y;
 
                         pts[i] = new PointF((float)x, (float)y);
                     }
@@ -432,8 +432,8 @@ namespace minoTec.Utility
                 case FlipResult.FlipXY:
                     for (int i = 0; i < nCount; i++)
                     {
-                        double x = left + width - pts[i].X;
-                        double y = top + height - pts[i].Y;
+                        double x = left + right - pts[i].X;
+                        double y = top + bottom - pts[i].Y;
 
                         pts[i] = new PointF((float)x, (float)y);
                     }
