@@ -115,8 +115,7 @@ namespace minoTec.Utility
 			double ptEndX = Math.Cos(angle) * a + cx;
 			double ptEndY = Math.Sin(angle) * b + cy;
 
-			PointF pt = new PointF((float)ptEndX, (float)ptEndY);
-			return pt;
+			return new PointF((float)ptEndX, (float)ptEndY);
 		}
 		PointF CalcEndPoint(Rectangle r)
 		{
@@ -236,8 +235,7 @@ namespace minoTec.Utility
 			//
 			PointF ptEnd = new PointF(x, y);
 
-			double angle = UtilGraphic.CalcLineAngleDegree(ptCenter, ptEnd);
-			return angle;
+			return UtilGraphic.CalcLineAngleDegree(ptCenter, ptEnd);
 		}
 		#region IDragHost interface
 		public bool CanHandleMouseRightButton()
@@ -248,8 +246,7 @@ namespace minoTec.Utility
 		}
 		public bool CanDragStart(int x, int y)
 		{
-			bool ok = HitTestOnEndPoint(x, y);
-			return ok;
+			return HitTestOnEndPoint(x, y);
 		}
 		public void OnMouseMove(int x, int y)
 		{
