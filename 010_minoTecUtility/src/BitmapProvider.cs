@@ -31,13 +31,11 @@ namespace minoTec.Utility
                 throw new ArgumentOutOfRangeException();
             }
             
-            Color cr = UtilBitmap.GetPixel(_bmp, x, y);
-            return cr;
+            return UtilBitmap.GetPixel(_bmp, x, y);
         }
         public Color[] GetPixels(Rectangle region)
         {
-            Color[] pixels = UtilBitmap.GetBitmapPixels(_bmp, region);
-            return pixels;
+            return UtilBitmap.GetBitmapPixels(_bmp, region);
         }
         /// <summary>
         /// Disposes the previous bitmap first, so callers must not keep using it after passing a
