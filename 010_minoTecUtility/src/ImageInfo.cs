@@ -83,8 +83,7 @@ namespace minoTec.Utility
             int mm = Int32.Parse(items[4]);
             int ss = Int32.Parse(items[5]);
 
-            DateTime result = new DateTime(y, m, d, hh, mm, ss);
-            return result;
+            return new DateTime(y, m, d, hh, mm, ss);
         }
 
         #endregion
