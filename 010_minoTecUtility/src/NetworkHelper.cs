@@ -15,9 +15,8 @@ namespace minoTec.Utility
 
         public static WebClient CreateWebClient()
         {
-            WebClient webClient = new WebClient
+            return new WebClient
             { Proxy = null };
-            return webClient;
         }
     }
 }
