@@ -188,8 +188,7 @@ namespace minoTec.Utility
             int width = img.Width;
             int height = img.Height;
             ProcessImage(vPixels, ref width, ref height, settings);
-            Bitmap newBmpRegularRotated = UtilBitmap.CreateBitmapFromPixels(width, height, vPixels);
-            return newBmpRegularRotated;
+            return UtilBitmap.CreateBitmapFromPixels(width, height, vPixels);
         }
 
 
