@@ -433,8 +433,7 @@ namespace minoTec.Utility {
         }
 
         private int FromRowColToIndex(int row, int col) {
-            int index = row * _colsPerRow + col;
-            return index;
+            return row * _colsPerRow + col;
         }
 
         private void FromIndexToRowCol(int index, out int row, out int col) {
