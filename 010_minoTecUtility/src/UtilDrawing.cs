@@ -1391,7 +1391,7 @@ namespace minoTec.Utility
             // The matrix scales only the alpha channel. For example, alpha 128 gives 128/255 ≈
             // 0.502, which halves each pixel's existing alpha and leaves its RGB untouched.
             float alphaF = (float)(alpha / 255.0);
-            ColorMatrix cm = new ColorMatrix(new float[][]
+            return new ColorMatrix(new float[][]
 				{
 					new float[] {1, 0, 0, 0, 0},
 					new float[] {0, 1, 0, 0, 0},
@@ -1399,7 +1399,6 @@ namespace minoTec.Utility
 					new float[] {0, 0, 0, alphaF, 0},
 					new float[] {0, 0, 0, 0, 1}
 				});
-            return cm;
         }
 
         /// <summary>
