@@ -137,8 +137,7 @@ namespace minoTec.Utility
         {
             double xCenter = (pt0.X + pt1.X) / 2;
             double yCenter = (pt0.Y + pt1.Y) / 2;
-            PointF ptCenter = new PointF((float)xCenter, (float)yCenter);
-            return ptCenter;
+            return new PointF((float)xCenter, (float)yCenter);
         }
 
         public static PointF CalcPointOnLine(PointF pt0, PointF pt1, double distanceToStartingPoint)
