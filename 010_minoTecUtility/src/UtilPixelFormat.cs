@@ -129,8 +129,7 @@ namespace minoTec.Utility
             byte bitDepth = GetBitDepth(pixelFormat);
             // Rounds up to whole bytes with no row padding, e.g. 10 pixels at 1 bpp gives (10 + 7)
             // / 8 = 2 bytes.
-            int bytesPerRow = (bitDepth * nPixelCounts + 7) / 8;
-            return bytesPerRow;
+            return (bitDepth * nPixelCounts + 7) / 8;
         }
 
         /// <summary>
