@@ -229,8 +229,7 @@ namespace minoTec.Utility
             }
             // Replaces the four-character escaped text, not real line breaks; a lone "\n" escape
             // is left as is.
-            string strTemp = strText.Replace("\\r\\n", Environment.NewLine);
-            return strTemp;
+            return strText.Replace("\\r\\n", Environment.NewLine);
         }
 
         public static bool IsQuotedString(string strText)
