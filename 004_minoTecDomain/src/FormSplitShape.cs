@@ -145,7 +145,7 @@ namespace minoTec.Domain
         {
             // Save the previous flag and restore it, not clear it, so a call nested inside another
             // code-driven update keeps suppressing events until the outer one ends.
-            bool flag = this._changedByCode;
+            bool oldChangedByCode = this._changedByCode;
             try
             {
                 // Setting the selected button and the checkbox below raises CheckedChanged. The
@@ -157,7 +157,7 @@ namespace minoTec.Domain
             }
             finally
             {
-                this._changedByCode = flag;
+                this._changedByCode = oldChangedByCode;
             }
         }
 
