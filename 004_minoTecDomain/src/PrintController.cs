@@ -59,8 +59,8 @@ namespace minoTec.Domain
 		{
 			Size canvasSize = this._picBox.CanvasSize;
 			Rectangle result = default(Rectangle);
-			bool flag = rPrintableArea.Width > rPrintableArea.Height;
-			if (bLandscape == flag)
+			bool areaIsLandscape = rPrintableArea.Width > rPrintableArea.Height;
+			if (bLandscape == areaIsLandscape)
 			{
 				result.X = (int)margin.Left;
 				result.Y = (int)margin.Top;
