@@ -169,8 +169,8 @@ namespace minoTec.Domain
 		public int FindByName(string name)
 		{
 			int retIndex = -1;
-			int num = this.Count;
-			for (int i = 0; i < num; i++)
+			int count = this.Count;
+			for (int i = 0; i < count; i++)
 			{
 				// Ordinal, case-sensitive comparison; returns the first match, or -1 if none.
 				if (string.Compare(_items[i].Name, name) == 0)
