@@ -376,14 +376,14 @@ namespace minoTec.Domain {
                     DataGridViewCell selectedCell = _gridSwatches.SelectedCells[0];
                     int rowIndex = selectedCell.RowIndex;
                     int colIndex = selectedCell.ColumnIndex;
-                    int current_grp_var;
-                    int current_swt_var;
-                    _cellController.FindColorIndex(rowIndex, colIndex, out current_grp_var, out current_swt_var);
+                    int groupIndex;
+                    int swatchIndex;
+                    _cellController.FindColorIndex(rowIndex, colIndex, out groupIndex, out swatchIndex);
                     // Clicking an empty or spacing cell does not change the indices; the selection
                     // is moved back to the current swatch.
-                    if (_data.IsValidSwatch(current_grp_var, current_swt_var)) {
-                        _currentGroupIndex = current_grp_var;
-                        _currentSwatchIndex = current_swt_var;
+                    if (_data.IsValidSwatch(groupIndex, swatchIndex)) {
+                        _currentGroupIndex = groupIndex;
+                        _currentSwatchIndex = swatchIndex;
                     }
                     else {
                         this.SelectCurrentSwatchOnGrid();
