@@ -9,7 +9,7 @@ namespace minoTec.Domain
     /// </summary>
     internal class BatchWatermarkWorker : BatchImageProcessWorker
     {
-        private BatchWatermarOperationkSettings _settings;
+        private BatchWatermarkOperationSettings _settings;
 
         private WatermarkOutputer _watermarkOutputer;
 
@@ -33,7 +33,7 @@ namespace minoTec.Domain
             get { return _settings.OutputImageFormat; }
         }
 
-        public BatchWatermarkWorker(BatchWatermarOperationkSettings settings, ITaskHost host)
+        public BatchWatermarkWorker(BatchWatermarkOperationSettings settings, ITaskHost host)
             : base(host)
         {
             _settings = settings;

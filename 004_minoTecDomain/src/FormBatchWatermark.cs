@@ -24,7 +24,7 @@ namespace minoTec.Domain
         private DialogFactory _dialogFactory;
         private IEditWatermarks _editWatermarks;
 
-        private BatchWatermarOperationkSettings _data;
+        private BatchWatermarkOperationSettings _data;
         private BatchWatermarkWorker _worker;
         private BatchWatermarkPreviewer _previewer;
         private CustomComboDropList _cboxDropListSourceFormat;
@@ -89,7 +89,7 @@ namespace minoTec.Domain
         private void InitMembers()
         {
             _picBox.Init(null);
-            _data = new BatchWatermarOperationkSettings();
+            _data = new BatchWatermarkOperationSettings();
             // Worker and previewer keep _data; SetData copies into it rather than replacing it.
             _worker = new BatchWatermarkWorker(_data, this);
             _previewer = new BatchWatermarkPreviewer(_picBox);

@@ -7,7 +7,7 @@ namespace minoTec.Domain
     /// <summary>
     /// 批量水印操作的参数设置
     /// </summary>
-    internal class BatchWatermarOperationkSettings : BatchWatermarkSettings, IDisposable
+    internal class BatchWatermarkOperationSettings : BatchWatermarkSettings, IDisposable
     {
         private WatermarkInfoGroup _watermarks;
 
@@ -18,12 +18,12 @@ namespace minoTec.Domain
             get { return _watermarks; }
         }
         
-        public BatchWatermarOperationkSettings()
+        public BatchWatermarkOperationSettings()
         {
             _watermarks = new WatermarkInfoGroup();
         }
 
-        ~BatchWatermarOperationkSettings()
+        ~BatchWatermarkOperationSettings()
         {
             Dispose(false);
         }
