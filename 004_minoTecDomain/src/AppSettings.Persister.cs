@@ -1038,8 +1038,8 @@ namespace minoTec.Domain
             data.DPI = UtilXML.GetXMLAttrWithDefaultValue(node, "DPI", 96);
             // Width and Height are read as doubles, with defaults 640 and 480, matching the
             // double values written on save.
-            data.WidthInPageUnit = (double)UtilXML.GetXMLAttrWithDefaultValue(node, "Width", 640.0);
-            data.HeightInPageUnit = (double)UtilXML.GetXMLAttrWithDefaultValue(node, "Height", 480.0);
+            data.WidthInPageUnit = UtilXML.GetXMLAttrWithDefaultValue(node, "Width", 640.0);
+            data.HeightInPageUnit = UtilXML.GetXMLAttrWithDefaultValue(node, "Height", 480.0);
         }
 
         #endregion
