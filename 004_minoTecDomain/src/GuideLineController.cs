@@ -349,11 +349,11 @@ namespace minoTec.Domain
             Margin m = _guideLineSettings.Margin;
 
             float x, y;
-            _picBox.ImageSpaceConverter.CanvasToView((float)m.Left, (float)m.Top, out x, out y);
+            _picBox.ImageSpaceConverter.CanvasToView(m.Left, m.Top, out x, out y);
             left = x;
             top = y;
 
-            _picBox.ImageSpaceConverter.CanvasToView(_picBox.CanvasSize.Width - (float)m.Right, _picBox.CanvasSize.Height - (float)m.Bottom, out x, out y);
+            _picBox.ImageSpaceConverter.CanvasToView(_picBox.CanvasSize.Width - m.Right, _picBox.CanvasSize.Height - m.Bottom, out x, out y);
             right = x;
             bottom = y;
         }
@@ -363,11 +363,11 @@ namespace minoTec.Domain
             Margin m = _guideLineSettings.Margin;
 
             float x, y;
-            _picBox.ImageSpaceConverter.CanvasToImage((float)m.Left, (float)m.Top, out x, out y);
+            _picBox.ImageSpaceConverter.CanvasToImage(m.Left, m.Top, out x, out y);
             left = x;
             top = y;
 
-            _picBox.ImageSpaceConverter.CanvasToImage(_picBox.CanvasSize.Width - (float)m.Right, _picBox.CanvasSize.Height - (float)m.Bottom, out x, out y);
+            _picBox.ImageSpaceConverter.CanvasToImage(_picBox.CanvasSize.Width - m.Right, _picBox.CanvasSize.Height - m.Bottom, out x, out y);
             right = x;
             bottom = y;
         }
