@@ -130,7 +130,7 @@ namespace minoTec.Domain
             }
             
 
-            _data.JpegQuality  = (int)_ucJpegQuality.Value;
+            _data.JpegQuality  = _ucJpegQuality.Value;
             _data.ResizeMode   = (ImageResizeMode)_rgImageSize.GetSelectedButtonID();
             _data.ImageZoomFactor = (int)_spinPercentage.Value;
         }
