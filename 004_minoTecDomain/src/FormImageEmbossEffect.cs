@@ -58,7 +58,7 @@ namespace minoTec.Domain
             _data = new ImageDisplaySettings();
             // _dataEmboss is a reference into _data, so edits made through it are seen when _data
             // is handed to the processor.
-            _dataEmboss = (EmbossSettings)_data.EmbossSettings;
+            _dataEmboss = _data.EmbossSettings;
         }
 
         private void InitImageProcessor()
