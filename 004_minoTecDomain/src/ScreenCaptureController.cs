@@ -92,9 +92,8 @@ namespace minoTec.Domain
             string fileName = NewImageFileNameCreator.GenerateUniqueScreenCaptureFileName();
             UtilPath.CheckDirectory(Path.GetDirectoryName(fileName));
 
-            bool success = UtilAppImage.ExportImageToFile(bmp, fileName,
+            return UtilAppImage.ExportImageToFile(bmp, fileName,
                 _appSettings.ScreenCaptureSettings.ImageFileNameFormat.JPEGQuality);
-            return success;
         }
 
         private delegate Bitmap ScreenCaptureDelegate();
@@ -261,8 +260,7 @@ namespace minoTec.Domain
         public bool CaptureScreenRegion()
         {
             ScreenCaptureDelegate delegateScreenCapture = CaptureScreenRegionToBitmap;
-            bool success = ProcessScreenCapture(delegateScreenCapture);
-            return success;
+            return ProcessScreenCapture(delegateScreenCapture);
         }
 
         /// <summary>
@@ -367,8 +365,7 @@ namespace minoTec.Domain
         public bool CaptureScreenFixedRegion()
         {
             ScreenCaptureDelegate delegateScreenCapture = CaptureScreenFixedRegionToBitmap;
-            bool success = ProcessScreenCapture(delegateScreenCapture);
-            return success;
+            return ProcessScreenCapture(delegateScreenCapture);
         }
 
         private Bitmap CaptureScreenFixedRegionToBitmap()
@@ -448,8 +445,7 @@ namespace minoTec.Domain
         public bool CaptureScreenWindow()
         {
             ScreenCaptureDelegate delegateScreenCapture = CaptureScreenWindowToBitmap;
-            bool success = ProcessScreenCapture(delegateScreenCapture);
-            return success;
+            return ProcessScreenCapture(delegateScreenCapture);
         }
 
         private Bitmap CaptureScreenWindowToBitmap()
@@ -532,8 +528,7 @@ namespace minoTec.Domain
         public bool CaptureEntireScreen()
         {
             ScreenCaptureDelegate delegateScreenCapture = CaptureEntireScreenToBitmap;
-            bool success = ProcessScreenCapture(delegateScreenCapture);
-            return success;
+            return ProcessScreenCapture(delegateScreenCapture);
         }
 
         private Bitmap CaptureEntireScreenBitmap(out Rectangle captureRegion)
@@ -703,8 +698,7 @@ namespace minoTec.Domain
         public bool DelayedCapture()
         {
             ScreenCaptureDelegate delegateScreenCapture = this.DelayedCaptureToBitmap;
-            bool success = ProcessScreenCapture(delegateScreenCapture);
-            return success;
+            return ProcessScreenCapture(delegateScreenCapture);
         }
 
         private Bitmap DelayedCaptureToBitmap()
@@ -813,23 +807,20 @@ namespace minoTec.Domain
         private bool CaptureEntireScreenWithoutInfoUpdate()
         {
             ScreenCaptureDelegate delegateScreenCapture = CaptureEntireScreenToBitmapWithoutInfoUpdate;
-            bool success = ProcessScreenCapture(delegateScreenCapture);
-            return success;
+            return ProcessScreenCapture(delegateScreenCapture);
         }
 
         private bool CaptureScreenInCurrentRegion()
         {
             ScreenCaptureDelegate delegateScreenCapture = CaptureScreenInCurrentRegionToBitmap;
-            bool success = ProcessScreenCapture(delegateScreenCapture);
-            return success;
+            return ProcessScreenCapture(delegateScreenCapture);
         }
 
 
         private bool DelayCaptureScreenInCurrentRegion()
         {
             ScreenCaptureDelegate delegateScreenCapture = DelayCaptureScreenInCurrentRegionToBitmap;
-            bool success = ProcessScreenCapture(delegateScreenCapture);
-            return success;
+            return ProcessScreenCapture(delegateScreenCapture);
         }
         private Bitmap DelayCaptureScreenInCurrentRegionToBitmap()
         {
