@@ -115,8 +115,7 @@ namespace minoTec.Domain
 
             // A null value or a type not handled by ConvertParameterToString gives "-Name " with
             // nothing after it.
-            string strCommand = " -" + strCmdName + " " + strValue;
-            return strCommand;
+            return " -" + strCmdName + " " + strValue;
         }
 
         /// <summary>
