@@ -161,11 +161,10 @@ namespace minoTec.Domain
         private CustomToolItem CreateCustomToolItemForShape(IShape shape, string nameItem)
         {
             var persistStr = PersistHelper.PersistShapeToString(shape);
-            var ret = new CustomToolItem(nameItem, persistStr)
+            return new CustomToolItem(nameItem, persistStr)
             {
                 Rotation = shape.Rotation
             };
-            return ret;
         }
 
         private List<string> GetCustomToolboxCategories()
