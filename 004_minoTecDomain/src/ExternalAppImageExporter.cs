@@ -57,8 +57,7 @@ namespace minoTec.Domain
             // A fresh GUID per file keeps concurrent or repeated exports from overwriting a file
             // the external app may still have open.
             string fileName = $"Image-{Guid.NewGuid().ToString()}.png";
-            string exportFile = System.IO.Path.Combine(exportFolder, fileName);
-            return exportFile;
+            return System.IO.Path.Combine(exportFolder, fileName);
         }
 
         static void RemoveOutdatedFiles()

@@ -48,8 +48,7 @@ namespace minoTec.Domain
         {
             string tempFolder = Path.GetTempPath();
             UtilPath.CheckDirectory(tempFolder);
-            string tempImageFile = Path.Combine(tempFolder, _fileName);
-            return tempImageFile;
+            return Path.Combine(tempFolder, _fileName);
         }
     }
 }
