@@ -300,9 +300,8 @@ namespace minoTec.Domain
 			// 获取文件名称
 			string strFile = GetExportImageFullFile();
 			Size szExport = DetermineExportImageSize(_picBox.CanvasSize, _exportImageSettings);
-			bool bRet = _exportController.ExportImageToFile(strFile, 
+			return _exportController.ExportImageToFile(strFile, 
 				szExport.Width, szExport.Height, _exportImageSettings.JpegQuality);
-            return bRet;
         }
         #endregion
 
