@@ -354,8 +354,7 @@ namespace minoTec.Domain
 
         private bool AskForCancel()
         {
-            bool yes = UtilMsgBox.ShowConfirmMsg2(Resources.FormFtpImage_ConfirmCancelUpload) == DialogResult.Yes;
-            return yes;
+            return UtilMsgBox.ShowConfirmMsg2(Resources.FormFtpImage_ConfirmCancelUpload) == DialogResult.Yes;
         }
 
         private void TaskCompleted(TaskResult result)
