@@ -17,8 +17,7 @@ namespace minoTec.Domain
 		/// </summary>
 		public static List<MarkerStyleGalleryItem> GetSystemMarkerStyles()
 		{
-			List<MarkerStyleGalleryItem> markerStyles = new List<MarkerStyleGalleryItem>();
-			return markerStyles;
+			return new List<MarkerStyleGalleryItem>();
 		}
 	}
 }
