@@ -640,8 +640,7 @@ namespace minoTec.Domain {
 
         public static ColorSwatch CreateDefaultColorSwatch() {
             // The default swatch is white with an empty name.
-            ColorSwatch swatch = new ColorSwatch("", 255, 255, 255);
-            return swatch;
+            return new ColorSwatch("", 255, 255, 255);
         }
     }
 }
