@@ -259,8 +259,7 @@ namespace minoTec.Domain
         /// <returns></returns>
         public bool CaptureScreenRegion()
         {
-            ScreenCaptureDelegate delegateScreenCapture = CaptureScreenRegionToBitmap;
-            return ProcessScreenCapture(delegateScreenCapture);
+            return ProcessScreenCapture(CaptureScreenRegionToBitmap);
         }
 
         /// <summary>
@@ -364,8 +363,7 @@ namespace minoTec.Domain
         /// <returns></returns>
         public bool CaptureScreenFixedRegion()
         {
-            ScreenCaptureDelegate delegateScreenCapture = CaptureScreenFixedRegionToBitmap;
-            return ProcessScreenCapture(delegateScreenCapture);
+            return ProcessScreenCapture(CaptureScreenFixedRegionToBitmap);
         }
 
         private Bitmap CaptureScreenFixedRegionToBitmap()
@@ -444,8 +442,7 @@ namespace minoTec.Domain
         /// <returns></returns>
         public bool CaptureScreenWindow()
         {
-            ScreenCaptureDelegate delegateScreenCapture = CaptureScreenWindowToBitmap;
-            return ProcessScreenCapture(delegateScreenCapture);
+            return ProcessScreenCapture(CaptureScreenWindowToBitmap);
         }
 
         private Bitmap CaptureScreenWindowToBitmap()
@@ -527,8 +524,7 @@ namespace minoTec.Domain
 
         public bool CaptureEntireScreen()
         {
-            ScreenCaptureDelegate delegateScreenCapture = CaptureEntireScreenToBitmap;
-            return ProcessScreenCapture(delegateScreenCapture);
+            return ProcessScreenCapture(CaptureEntireScreenToBitmap);
         }
 
         private Bitmap CaptureEntireScreenBitmap(out Rectangle captureRegion)
@@ -697,8 +693,7 @@ namespace minoTec.Domain
 
         public bool DelayedCapture()
         {
-            ScreenCaptureDelegate delegateScreenCapture = this.DelayedCaptureToBitmap;
-            return ProcessScreenCapture(delegateScreenCapture);
+            return ProcessScreenCapture(this.DelayedCaptureToBitmap);
         }
 
         private Bitmap DelayedCaptureToBitmap()
@@ -806,21 +801,18 @@ namespace minoTec.Domain
 
         private bool CaptureEntireScreenWithoutInfoUpdate()
         {
-            ScreenCaptureDelegate delegateScreenCapture = CaptureEntireScreenToBitmapWithoutInfoUpdate;
-            return ProcessScreenCapture(delegateScreenCapture);
+            return ProcessScreenCapture(CaptureEntireScreenToBitmapWithoutInfoUpdate);
         }
 
         private bool CaptureScreenInCurrentRegion()
         {
-            ScreenCaptureDelegate delegateScreenCapture = CaptureScreenInCurrentRegionToBitmap;
-            return ProcessScreenCapture(delegateScreenCapture);
+            return ProcessScreenCapture(CaptureScreenInCurrentRegionToBitmap);
         }
 
 
         private bool DelayCaptureScreenInCurrentRegion()
         {
-            ScreenCaptureDelegate delegateScreenCapture = DelayCaptureScreenInCurrentRegionToBitmap;
-            return ProcessScreenCapture(delegateScreenCapture);
+            return ProcessScreenCapture(DelayCaptureScreenInCurrentRegionToBitmap);
         }
         private Bitmap DelayCaptureScreenInCurrentRegionToBitmap()
         {
