@@ -798,7 +798,7 @@ namespace minoTec.Domain
 
             // JPEG quality defaults to 95 and the zoom factor to 100. Neither is range-checked
             // here.
-            data.JpegQuality = UtilXML.GetXMLAttrWithDefaultValue(node, "JpegQuality", 95);
+            data.JpegQuality = UtilXML.GetXMLAttrWithDefaultValue(node, "JpegQuality", Constants.DefaultJpegQuality);
 
             strValue = UtilXML.GetXMLAttrWithDefaultValue(node, "ResizeMode", "");
             data.ResizeMode = NameTypeConverter.GetImageResizeModeByName(strValue);
