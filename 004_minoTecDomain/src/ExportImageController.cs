@@ -255,14 +255,14 @@ namespace minoTec.Domain
         /// <summary>
         /// Exports at the canvas's own size and reports that size back to the caller.
         /// </summary>
-        public bool ExportImageToFile(string file, out int width, out int height, int quality = 95)
+        public bool ExportImageToFile(string file, out int width, out int height, int quality = Constants.DefaultJpegQuality)
         {
             width = _picBox.CanvasSize.Width;
             height = _picBox.CanvasSize.Height;
             return ExportImageToFile(file, width, height, quality);
         }
 
-        public bool ExportJpegImageToStream(int width, int height, Stream output, int quality = 95)
+        public bool ExportJpegImageToStream(int width, int height, Stream output, int quality = Constants.DefaultJpegQuality)
         {
             bool answer = false;
             // Width and height may be shrunk to fit the canvas aspect ratio. A zero or negative
