@@ -802,7 +802,7 @@ namespace minoTec.Domain
 
             strValue = UtilXML.GetXMLAttrWithDefaultValue(node, "ResizeMode", "");
             data.ResizeMode = NameTypeConverter.GetImageResizeModeByName(strValue);
-            data.ImageZoomFactor = UtilXML.GetXMLAttrWithDefaultValue(node, "ImageZoomFactor", 100);
+            data.ImageZoomFactor = UtilXML.GetXMLAttrWithDefaultValue(node, "ImageZoomFactor", Constants.DefaultExportImageZoomFactor);
         }
 
         public static void ReadExportImageSettingsFromParent(XmlNode nodeParent, CommonExportImageSettings data)
@@ -823,7 +823,7 @@ namespace minoTec.Domain
 
             // MinimizedTime defaults to 400. It is stored under a shorter name than the
             // DialogMinimizedTime property.
-            data.DialogMinimizedTime = UtilXML.GetXMLAttrWithDefaultValue(node, "MinimizedTime", 400);
+            data.DialogMinimizedTime = UtilXML.GetXMLAttrWithDefaultValue(node, "MinimizedTime", Constants.DefaultDialogMinimizedTime);
             data.CaptureCursor = UtilXML.GetXMLAttrWithDefaultValue(node, "CaptureCursor", false);
             data.InvertColors = UtilXML.GetXMLAttrWithDefaultValue(node, "InvertColors", false);
             data.ApplyWatermark = UtilXML.GetXMLAttrWithDefaultValue(node, "ApplyWatermark", false);
@@ -846,8 +846,8 @@ namespace minoTec.Domain
                 return;
             }
 
-            data.Width = UtilXML.GetXMLAttrWithDefaultValue(node, "Width", 400);
-            data.Height = UtilXML.GetXMLAttrWithDefaultValue(node, "Height", 300);
+            data.Width = UtilXML.GetXMLAttrWithDefaultValue(node, "Width", Constants.DefaultFixedRegionWidth);
+            data.Height = UtilXML.GetXMLAttrWithDefaultValue(node, "Height", Constants.DefaultFixedRegionHeight);
         }
 
         private static void ReadDelayedCapture(XmlNode node, DelayedCaptureSettings data)
@@ -857,7 +857,7 @@ namespace minoTec.Domain
                 return;
             }
 
-            data.DelayedSeconds = UtilXML.GetXMLAttrWithDefaultValue(node, "DelayedSeconds", 12);
+            data.DelayedSeconds = UtilXML.GetXMLAttrWithDefaultValue(node, "DelayedSeconds", Constants.DefaultDelayedCaptureInSeconds);
             // The default capture method is the converter's own name for DisplayScreen. This keeps
             // the default in step with whatever name that converter produces.
             String displayRegion = NameTypeConverter.GetScreenCaptureTypeName(ScreenCaptureType.EntireScreen);
@@ -916,7 +916,7 @@ namespace minoTec.Domain
                 return;
             }
 
-            data.PixelZoomSize = UtilXML.GetXMLAttrWithDefaultValue(node, "PixelZoomSize", 10);
+            data.PixelZoomSize = UtilXML.GetXMLAttrWithDefaultValue(node, "PixelZoomSize", Constants.DefaultScreenMagnifierPixelSize);
         }
 
         public static void ReadScreenOperationSettingsFromParent(XmlNode nodeParent, ScreenOperationSettings data)
@@ -1017,8 +1017,8 @@ namespace minoTec.Domain
                 return;
             }
 
-            data.ImageWidth = UtilXML.GetXMLAttrWithDefaultValue(node, "ImageWidth", 640);
-            data.ImageHeight = UtilXML.GetXMLAttrWithDefaultValue(node, "ImageHeight", 480);
+            data.ImageWidth = UtilXML.GetXMLAttrWithDefaultValue(node, "ImageWidth", Constants.DefaultNewImageWidth);
+            data.ImageHeight = UtilXML.GetXMLAttrWithDefaultValue(node, "ImageHeight", Constants.DefaultNewImageHeight);
             data.DefaultFolder = UtilXML.GetXMLAttrWithDefaultValue(node, "DefaultFolder", "");
             CommonDataPersister.ReadSimpleColor(node.SelectSingleNode("BackColor"), data.BackgroundColor);
             CommonDataPersister.ReadImageFileNameFormat(node.SelectSingleNode("ImageFileNameFormat"), data.FileNameFormat);
@@ -1035,7 +1035,7 @@ namespace minoTec.Domain
             data.PageSizeName = UtilXML.GetXMLAttrWithDefaultValue(node, "PageSizeName", string.Empty);
             String name = UtilXML.GetXMLAttrWithDefaultValue(node, "PageUnit", string.Empty);
             data.PageUnit = NameTypeConverter.GetDisplayUnitByName(name);
-            data.DPI = UtilXML.GetXMLAttrWithDefaultValue(node, "DPI", 96);
+            data.DPI = UtilXML.GetXMLAttrWithDefaultValue(node, "DPI", Constants.DefaultDPI);
             // Width and Height are read as doubles, with defaults 640 and 480, matching the
             // double values written on save.
             data.WidthInPageUnit = UtilXML.GetXMLAttrWithDefaultValue(node, "Width", 640.0);
