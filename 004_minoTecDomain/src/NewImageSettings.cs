@@ -111,8 +111,8 @@ namespace minoTec.Domain
         /// </summary>
         public void Reset()
         {
-            _imageWidth = 640;
-            _imageHeight = 480;
+            _imageWidth = Constants.DefaultNewImageWidth;
+            _imageHeight = Constants.DefaultNewImageHeight;
             _defaultFolder = string.Empty;
             _backgroundColor.CopyFrom(SimpleColor.White);
             _fileNameFormat.Reset();
