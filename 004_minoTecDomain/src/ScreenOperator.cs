@@ -193,11 +193,11 @@ namespace minoTec.Domain
             //往上滚动放大，往下滚动缩小
             if (e.Delta <= 0)
             {
-                pixelZoomSize -= 2;
+                pixelZoomSize -= Constants.ScreenMagnifierPixelSizeIncrement;
             }
             else
             {
-                pixelZoomSize += 2;
+                pixelZoomSize += Constants.ScreenMagnifierPixelSizeIncrement;
             }
             _settings.PixelZoomSize = pixelZoomSize;
             SetPixelSizeForPanel();
