@@ -139,11 +139,11 @@ namespace minoTec.Domain
         private static string GetAutoNumberString(ImageFileNameFormat data)
         {
             // GetAutoNumber is called on every construction, including the UI sample preview.
-            ulong num = data.GetAutoNumber();
+            ulong autoNumber = data.GetAutoNumber();
             if (data.NumberWithLeadingZeros)
-                return UtilConverter.ToStringE(num, data.AutoNumberDigits);
+                return UtilConverter.ToStringE(autoNumber, data.AutoNumberDigits);
             else
-                return UtilConverter.ToStringE(num);
+                return UtilConverter.ToStringE(autoNumber);
         }
         #endregion
     }
