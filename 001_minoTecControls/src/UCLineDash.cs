@@ -61,7 +61,7 @@ namespace minoTec.Controls
         /// <summary>
         /// Refreshes only when the pattern reports a different count after the assignment.
         /// </summary>
-        public int IntervalNum { get { return _data.IntervalNum; } set { int num = _data.IntervalNum; _data.IntervalNum = value; if (num != _data.IntervalNum) { this.Refresh(); } } }
+        public int IntervalNum { get { return _data.IntervalNum; } set { int oldValue = _data.IntervalNum; _data.IntervalNum = value; if (oldValue != _data.IntervalNum) { this.Refresh(); } } }
         /// <summary>
         /// Compares the stored pattern before and after the assignment, so setting an equal pattern
         /// does not repaint.
