@@ -279,11 +279,11 @@ namespace minoTec.Controls
         private void DrawContent(Graphics g, Rectangle r)
         {
             // The clip rectangle is not used to skip items, so every paint draws the whole grid.
-            int num = _list.Count;
+            int count = _list.Count;
 
             bool highLighted = false;
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 highLighted = i == _transientIndex;
 

@@ -57,8 +57,8 @@ namespace minoTec.Editor
         public override void Unexecute()
         {
             // remove newly created item
-            int num = (_shapes != null ? _shapes.Count : 0);
-            for (int i = 0; i < num; i++)
+            int count = (_shapes != null ? _shapes.Count : 0);
+            for (int i = 0; i < count; i++)
             {
                 IShape shape = _shapes[i];
                 if (shape != null)
