@@ -159,14 +159,14 @@ namespace minoTec.Controls
 		/// Init must be called before the form loads. The shape provider must not be null here,
 		/// because its AngularDimensionProvider is read.
 		/// </summary>
-		public void Init(IShapeProvider shapeProvider, IFileService service, IDialogFactory dialogFactory, IPicDocument picCoc,
+		public void Init(IShapeProvider shapeProvider, IFileService service, IDialogFactory dialogFactory, IPicDocument picDoc,
 			IPropertyDialogController propertyDialogController, IGradientCollections gradients, IDashCollections dashCollections,
 			ISpecialCharSymbolSettings specialCharSymbols, IStyleItemCollection lineArrowHeads, ILineStyleCollection lineStyles)
 		{
 			_shapeProvider = shapeProvider;
 			ucFillSettings.Init(service, gradients);
 			ucTextEffectSettings.Init(service, gradients, dashCollections);
-			ucLineSettings.Init(dialogFactory, picCoc, dashCollections, lineArrowHeads, lineStyles);
+			ucLineSettings.Init(dialogFactory, picDoc, dashCollections, lineArrowHeads, lineStyles);
 			ucTextSettings.Init(service, specialCharSymbols);
 			ucDimensionSettings.Init(specialCharSymbols);
 			ucAngularDimensionSettings.Init(specialCharSymbols, _shapeProvider.AngularDimensionProvider);
