@@ -9,9 +9,7 @@ namespace minoTec.Editor
     {
         public static bool CopyFormattingToContainer(List<IShape> selectedShapes)
         {
-            IShape anyegShape = ShapeTraverseHelper.FindFirstShapeSupportFormatting(selectedShapes);
-
-            return CopyFormattingToContainer(anyegShape);
+            return CopyFormattingToContainer(ShapeTraverseHelper.FindFirstShapeSupportFormatting(selectedShapes));
         }
 
         public static bool PasteFormattingToShapes(List<IShape> selectedShapes)
