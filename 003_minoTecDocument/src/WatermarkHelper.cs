@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using minoTec.Interface;
 using minoTec.Render;
-using al = minoTec.Document.Properties.Resources;
+using Resources = minoTec.Document.Properties.Resources;
 
 namespace minoTec.Document
 {
@@ -33,7 +33,7 @@ namespace minoTec.Document
         {
             ShapeText shapeText = new ShapeText();
 
-            string text = al.WatermarkHelper_DefaultWatermark;
+            string text = Resources.WatermarkHelper_DefaultWatermark;
 
             // The resource string is used as a format string, and the current year is filled in as
             // argument {0}.
@@ -49,7 +49,7 @@ namespace minoTec.Document
         {
             WatermarkInfo data = new WatermarkInfo();
 
-            data.Name = al.WatermarkHelper_Copyright;
+            data.Name = Resources.WatermarkHelper_Copyright;
             data.IsEnabled = true;
 
             data.PositionInfo.PositionType = WatermarkPositionType.Anchor;
