@@ -275,8 +275,8 @@ namespace minoTec.Editor
         public static void SetRoundCorner(IShape shape, StampShapeType stampShapeType)
         {
             ShapeRectangle shapeRect = shape as ShapeRectangle;
-            // Only rectangles whose Type is 6 are changed. Other types are left as they are.
-            if (shapeRect != null && shapeRect.Type == 6)
+            // Only rectangles whose Type is ShapeType.Rectangle are changed. Other types are left as they are.
+            if (shapeRect != null && shapeRect.Type == (int)ShapeType.Rectangle)
             {
                 switch (stampShapeType)
                 {
