@@ -120,7 +120,7 @@ namespace minoTec.Interface
             if (other.IsNegative != this.IsNegative) return false;
             // Rotation is compared with a tolerance of 1e-15 instead of exact equality, so values
             // that differ only by floating point rounding still count as equal.
-            if (Math.Abs(this.Rotation - other.Rotation) > 1e-15) return false;
+            if (Math.Abs(this.Rotation - other.Rotation) > Constants.VerySmallValue) return false;
             if (!this.ImageFlip.Equals(other.ImageFlip)) return false;
             // This uses the static object.Equals, so two null colour settings count as equal.
             if (!ColorReplacementSettings.Equals(other.ColorReplacementSettings, this.ColorReplacementSettings)) return false;
