@@ -84,7 +84,7 @@ namespace minoTec.Editor
 				GetHeadWidth( objShape, ptControl, x, y, 
 					out headWidth ); 
 
-				objShape.HeadWidth = ( float )headWidth;
+				objShape.HeadWidth = headWidth;
 			}
 		}
 

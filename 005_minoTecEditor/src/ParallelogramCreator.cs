@@ -13,7 +13,7 @@ namespace minoTec.Editor
 
 			// The shear handle starts halfway across the box, e.g. left 10, right 110 gives an
 			// offset of 50.
-			shape.SecondaryBaseOffset = (float) System.Math.Abs(_right - _left)/2;  // Initialize as half of width.
+			shape.SecondaryBaseOffset = System.Math.Abs(_right - _left)/2;  // Initialize as half of width.
             
 			// ShearDirection
 			if(_right > _left)

@@ -30,7 +30,7 @@ namespace minoTec.Editor
                 ControlPointType type = ptControl.Type;
                 if (type == ControlPointType.ArcHeight)
                 {
-                    double arcHeightPhysical = CalcArcHeight(semistadium, (float)x);
+                    double arcHeightPhysical = CalcArcHeight(semistadium, x);
                     semistadium.SetPhysicalArcHeight(arcHeightPhysical);
                 }
             }
@@ -48,7 +48,7 @@ namespace minoTec.Editor
                 ControlPointType type = ptControl.Type;
                 if (type == ControlPointType.ArcHeight)
                 {
-                    double arcHeightPhysical = CalcArcHeight(semistadium, (float)x);
+                    double arcHeightPhysical = CalcArcHeight(semistadium, x);
 
 
                     ShapeDataItem item = ShapeDataItemHelper.CreateArcHeightData(
