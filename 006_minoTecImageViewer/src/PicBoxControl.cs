@@ -569,7 +569,7 @@ namespace minoTec.ImageViewer
 			CanvasDrawer.FillCanvas(g, crCanvas, rCanvasInView, this._imageControl.Size);
 			if (this.ImageVisible)
 			{
-				this._imgDisp.ShowImage(g, (Bitmap)this._imgProvider.Image);
+				this._imgDisp.ShowImage(g, this._imgProvider.Image);
 			}
 			this._imgDisp.DrawCanvasShadow(g, this._imageControl.Size);
 			this._imgDisp.DrawCanvasBorder(g, this._imageControl.Size);
