@@ -51,7 +51,7 @@ namespace minoTec.Controls {
 
         public void DrawContents(Graphics g, Rectangle r) {
             // Draws the committed value, not the hover value, on the button face.
-            _displayer.DrawItem(g, (JaggedEdgeType)this.CurrentData, r, false);
+            _displayer.DrawItem(g, this.CurrentData, r, false);
         }
 
         #endregion
