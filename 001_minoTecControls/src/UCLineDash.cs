@@ -274,7 +274,7 @@ namespace minoTec.Controls
 
             // Converts a client x to a visible slot. Integer division truncates toward zero, so x
             // from -7 to 11 all give slot 0. Example: x 25 gives (25-2)/10, which is slot 2.
-            nIndex = ((int)xPos - MARGIN) / BOX_SIZE;
+            nIndex = (xPos - MARGIN) / BOX_SIZE;
 
             if (nIndex < 0 || nIndex >= _boxNumInView)
             {
