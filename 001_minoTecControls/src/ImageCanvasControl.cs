@@ -115,15 +115,13 @@ namespace minoTec.Controls
             // Each step multiplies the current factor, so 1.0 becomes 1.2, then 1.44; zooming out
             // by 0.8 does not undo it exactly (1.2 x 0.8 = 0.96).
             var newZoomInFactor = _zoomManager.ZoomFactor * 1.2f;
-            var bZoomed = ZoomTo(newZoomInFactor);
-            return bZoomed;
+            return ZoomTo(newZoomInFactor);
         }
 
         public bool ZoomOut()
         {
             float newZoomInFactor = _zoomManager.ZoomFactor * 0.8f;
-            var bZoomed = ZoomTo(newZoomInFactor);
-            return bZoomed;
+            return ZoomTo(newZoomInFactor);
         }
 
         /// <summary>
@@ -141,8 +139,7 @@ namespace minoTec.Controls
             // known.
             float dist = CoordConverterHelper.DistanceView2Image(_imageSpaceConverter, _margin) * 2;
             extents.Inflate(dist, dist);
-            var bZoomed = ZoomToExtents(extents);
-            return bZoomed;
+            return ZoomToExtents(extents);
         }
 
         /// <summary>
