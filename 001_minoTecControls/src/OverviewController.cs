@@ -147,8 +147,7 @@ namespace minoTec.Controls
                 width = r.Width;
                 height = r.Height;
             }
-            Rectangle rCanvas = new Rectangle(x, y, width, height);
-            return rCanvas;
+            return new Rectangle(x, y, width, height);
         }
         #endregion
     }
