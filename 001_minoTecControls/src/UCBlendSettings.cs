@@ -223,8 +223,7 @@ namespace minoTec.Controls
         {
             // Position is a percentage from 0 to 100. For example, 25 on a box 200 wide at X=10
             // gives 25/100*200+10+0.5, which is 60.
-            int x = (int)((pos / 100) * this._rGradientBox.Width + this._rGradientBox.X + 0.5f);
-            return x;
+            return (int)((pos / 100) * this._rGradientBox.Width + this._rGradientBox.X + 0.5f);
         }
 
         //Convert from X to stop.Position
@@ -432,8 +431,7 @@ namespace minoTec.Controls
         /// </summary>
         private double GetRoundValue(double value)
         {
-            double val = (int)(value * 100 + 0.5) / 100d;
-            return val;
+            return (int)(value * 100 + 0.5) / 100d;
         }
 
         private void UCBlendSettings_Paint(object sender, PaintEventArgs e)
