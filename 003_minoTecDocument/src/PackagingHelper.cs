@@ -411,8 +411,7 @@ namespace minoTec.Document
             // Part URIs must be absolute paths inside the package, hence the leading slash.
             // Example: folder "img", file "a.png" gives "/img/a.png".
             String sPartInPackage = String.IsNullOrWhiteSpace(folder) ? "/" + file : "/" + folder + "/" + file;
-            Uri vUri = new Uri(sPartInPackage, UriKind.Relative);
-            return vUri;
+            return new Uri(sPartInPackage, UriKind.Relative);
         }
 
         private static PackagePart CreatePackagePart(Package package, Uri uri, String contentType)
