@@ -51,8 +51,7 @@ namespace minoTec.Editor
         protected override RectangleF GetBodyBox()
         {
             ShapeBlockArrowDouble obj = (ShapeBlockArrowDouble)_shape;
-            RectangleF r = obj.Box;
-            return r;
+            return obj.Box;
         }
 
         /// <summary>

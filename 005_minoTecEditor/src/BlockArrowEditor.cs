@@ -22,8 +22,7 @@ namespace minoTec.Editor
 
         protected override RectangleF GetBodyBox()
         {
-            RectangleF r = ((ShapeBlockArrow)_shape).Box;
-            return r;
+            return ((ShapeBlockArrow)_shape).Box;
         }
 
         public override void DrawControlPoints(Graphics g)
