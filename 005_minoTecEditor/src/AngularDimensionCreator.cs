@@ -247,8 +247,7 @@ namespace minoTec.Editor
 
         public double GetSweepAngle()
         {
-            double result = ShapeAngularDimension.GetSweepAngle(this._shape as ShapeAngularDimension);
-            return result;
+            return ShapeAngularDimension.GetSweepAngle(this._shape as ShapeAngularDimension);
         }
 
         /// <summary>

@@ -101,8 +101,7 @@ namespace minoTec.Editor
         /// </summary>
         public override bool IsCurrentControlPointNormalizable()
         {
-            bool ret = UtilEditShape.IsFrameCorner(_currentControlPoint);
-            return ret;
+            return UtilEditShape.IsFrameCorner(_currentControlPoint);
         }
         public override void ConstrainCurrentControlPoint(float xImagePos, float yImagePos,
             out float xImagePosNew, out float yImagePosNew)
