@@ -191,12 +191,11 @@ namespace minoTec.Editor
 
             }
 
-            BoxBasePoint boxBasePoint = new BoxBasePoint()
+            return new BoxBasePoint()
             {
                 Side = side,
                 Position = dPosition,
             };
-            return boxBasePoint;
         }
 
         private double CalcDistanceToVerticalLine(double x, double yStart, double yEnd, PointF pt)

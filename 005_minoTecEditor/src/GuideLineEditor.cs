@@ -306,8 +306,7 @@ namespace minoTec.Editor
 
             this._imageSpaceConverter.ViewToImage(this._imageSpaceConverter.ViewWidth, this._imageSpaceConverter.ViewHeight, out xPos1, out yPos1);
 
-            RectangleF rectF = new RectangleF(xPos0, yPos0, xPos1 - xPos0, yPos1 - yPos0);
-            return rectF;
+            return new RectangleF(xPos0, yPos0, xPos1 - xPos0, yPos1 - yPos0);
         }
 
         private void UpdateCurrentLinePosWithDelta(float xDelta, float yDelta)

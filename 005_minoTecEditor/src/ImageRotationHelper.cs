@@ -48,8 +48,7 @@ namespace minoTec.Editor
             int width = canvasPadding.Left + sizeRotated.Width + canvasPadding.Right;
             int height = canvasPadding.Top + sizeRotated.Height + canvasPadding.Bottom;
 
-            Rectangle rect = new Rectangle(xPos, yPos, width, height);
-            return rect;
+            return new Rectangle(xPos, yPos, width, height);
         }
     }
 

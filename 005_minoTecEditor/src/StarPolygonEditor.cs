@@ -151,8 +151,7 @@ namespace minoTec.Editor
             float xControlPoint = center.X;
             float yControlPoint = (float)(center.Y - (center.Y - box.Top) * shapeStarPoly.MinorRadius);
 
-            PointF ptMinorRadiusControlImage = new PointF(xControlPoint, yControlPoint);
-            return ptMinorRadiusControlImage;
+            return new PointF(xControlPoint, yControlPoint);
         }
 
         /// <summary>
