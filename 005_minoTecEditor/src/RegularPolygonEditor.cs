@@ -192,8 +192,7 @@ namespace minoTec.Editor
             }
             else
             {
-                double dX = (x - rt.X) / (double)rt.Width;
-                return dX;
+                return (x - rt.X) / (double)rt.Width;
             }
         }
 
