@@ -170,8 +170,7 @@ namespace minoTec.Interface
             var startNumber = data?.StartingNumber ?? DefaultStartingNumber;
             // No overflow check: a very large index added to a start of up to 65536 can wrap
             // around.
-            int nRet = index + startNumber;
-            return nRet;
+            return index + startNumber;
         }
 
         /// <summary> array of NumberedListSettings class items </summary>

@@ -335,8 +335,7 @@ namespace minoTec.Interface
             byte r = (byte)((rgb >> 16) & 0xFF);
             byte g = (byte)((rgb >> 8) & 0xFF);
             byte b = (byte)((rgb) & 0xFF);
-            SimpleColor cr = new SimpleColor(r, g, b);
-            return cr;
+            return new SimpleColor(r, g, b);
         }
 
         /// <summary>
