@@ -21,8 +21,7 @@ namespace minoTec.Native
         /// <returns>true : visible / false : not visible</returns>
         public static bool IsWindowVisible(IntPtr hWnd) 
 		{
-			bool visible = NativeMethods.IsWindowVisible(hWnd);
-			return visible;
+			return NativeMethods.IsWindowVisible(hWnd);
 		}
 
 		/// <summary>
