@@ -5,7 +5,7 @@ namespace minoTec.Interface
     /// </summary>
     public class ScreenOperationSettings
     {
-        private int _pixelSize = 10;
+        private int _pixelSize = Constants.DefaultScreenMagnifierPixelSize;
 
         /// <summary>
         /// Gets or sets the size of the pixel zoom.
@@ -21,7 +21,7 @@ namespace minoTec.Interface
             set
             {
                 _pixelSize = value;
-                UtilValueRange.ClampInt(ref _pixelSize, 4, 36);
+                UtilValueRange.ClampInt(ref _pixelSize, Constants.MinScreenMagnifierPixelSize, Constants.MaxScreenMagnifierPixelSize);
             }
         }
 
@@ -35,7 +35,7 @@ namespace minoTec.Interface
 
         public void Reset()
         {
-            _pixelSize = 10;
+            _pixelSize = Constants.DefaultScreenMagnifierPixelSize;
         }
     }
 }
