@@ -10,15 +10,15 @@ using Xunit;
 namespace minoTec.Tests
 {
     /// <summary>
-    /// Faults found by running every command and tool of the program once: Edit > Copy / Paste.
+    /// Edit > Copy / Paste: shapes copied to the clipboard paste back.
     /// </summary>
-    public class SweepTests : IDisposable
+    public class ClipboardPasteTests : IDisposable
     {
         private readonly PicBoxControl _picBox = new PicBoxControl();
         private readonly Document.Document _doc = new Document.Document(new NumberStampSettings(), new LetterStampSettings(), new VisibilitySettings());
         private readonly PasteController _paste;
 
-        public SweepTests()
+        public ClipboardPasteTests()
         {
             _picBox.Init();
             _picBox.SetImage(new Bitmap(200, 150), null, null);
