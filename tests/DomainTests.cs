@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using minoTec.Domain;
 using minoTec.Interface;
@@ -244,6 +247,37 @@ namespace minoTec.Tests
             var manager = new ImageProjectManager(new CommonExportImageSettings());
             manager.SetImageFile("Image4.ipdx", true);   // a new image before it is saved
             Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), manager.ActualExportImageFolder);
+        }
+
+        #endregion
+
+        #region Updates
+
+        /// <summary>
+        /// Records each web request made to the vendor site and refuses it, as a site that
+        /// can't be reached does.
+        /// </summary>
+        private class VendorSiteRequests : IWebRequestCreate
+        {
+            public readonly List<Uri> Asked = new List<Uri>();
+
+            public WebRequest Create(Uri uri)
+            {
+                Asked.Add(uri);
+                throw new WebException("The vendor site can't be reached here.");
+            }
+        }
+
+        [Fact]
+        public void CheckUpdates_AsksTheVendorSiteForTheUpdatesFileOverHttps()
+        {
+            InitEnvrionment.GetInstance().CheckPaths();
+            var site = new VendorSiteRequests();
+            WebRequest.RegisterPrefix("http://www.vendor.example/", site);
+            WebRequest.RegisterPrefix("https://www.vendor.example/", site);
+
+            Assert.False(new UpdatesChecker(null).CheckForUpdates());
+            Assert.Equal(new Uri("https://www.vendor.example/SoftwareUpdates.xml"), site.Asked.Single());
         }
 
         #endregion

@@ -90,7 +90,7 @@ namespace minoTec.Domain
 			using(UrlFileDownloader loader = new UrlFileDownloader(downloadFileUrl, file))
 			{
 				string dlgTitle = Properties.Resources.UpdatesChecker_DownloadTitle;
-				string dlgStatus = string.Format(Properties.Resources.UpdatesChecker_DownloadStatus, fileName, "http://www.vendor.example");
+				string dlgStatus = string.Format(Properties.Resources.UpdatesChecker_DownloadStatus, fileName, "https://www.vendor.example");
 				using(ProgressDialog dlg = new ProgressDialog(dlgTitle, dlgStatus, loader))
 				{
 					if(dlg.ShowDialog(_owner) == DialogResult.OK)
@@ -147,17 +147,17 @@ namespace minoTec.Domain
 
 		/// <summary>
 		/// update info file is supposed to be located on software site root folder:
-		/// http://www.vendor.example/SoftwareUpdates.xml
+		/// https://www.vendor.example/SoftwareUpdates.xml
 		/// </summary>
 		/// <returns></returns>
 		private Uri ConstructUpdateFileUrl()
 		{
-			return UtilURL.CombineURL("http://www.vendor.example", "SoftwareUpdates.xml");
+			return UtilURL.CombineURL("https://www.vendor.example", "SoftwareUpdates.xml");
 		}
 
 		private Uri ConstructDownloadFileUrl(string fileName)
 		{
-			return UtilURL.CombineURL("http://www.vendor.example/", fileName);
+			return UtilURL.CombineURL("https://www.vendor.example/", fileName);
 		}
 	}
 }
