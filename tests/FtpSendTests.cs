@@ -1,5 +1,9 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using minoTec.Domain;
 using minoTec.Interface;
 using Xunit;
@@ -30,6 +34,43 @@ namespace minoTec.Tests
                 {
                     Assert.Equal(new Size(20, 15), sent.Size);
                 }
+            }
+        }
+
+        [Fact]
+        public void SendFtp_CancelDuringTheUploadAnsweredNo_AsksOnceAndTheUploadGoesOn()
+        {
+            using (var ftp = new FormFtpImage())
+            {
+                ftp.Show();
+                // An upload is running when the user clicks Cancel.
+                var uploader = Get<ThreadFtpUploader>(ftp, "_ftpUploader");
+                FieldInfo running = typeof(ThreadFtpUploader).GetField("_running", BindingFlags.NonPublic | BindingFlags.Instance);
+                running.SetValue(uploader, true);
+                Get<Button>(ftp, "_btnCancel").PerformClick();
+
+                int asked = 0;
+                using (var answerNo = new Timer { Interval = 50 })
+                {
+                    answerNo.Tick += (s, e) =>
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) != null).ToList())
+                        {
+                            asked++;
+                            box.DialogResult = DialogResult.No;
+                        }
+                    };
+                    answerNo.Start();
+                    // The upload thread asks before each of the next two blocks.
+                    Task<bool> polls = Task.Run(() => ftp.CanContinue() && ftp.CanContinue());
+                    while (!polls.IsCompleted)
+                    {
+                        Application.DoEvents();
+                    }
+                    Assert.True(polls.Result);
+                }
+                running.SetValue(uploader, false);
+                Assert.Equal(1, asked);
             }
         }
 

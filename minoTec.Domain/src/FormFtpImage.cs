@@ -354,6 +354,9 @@ namespace minoTec.Domain
 
         private bool AskForCancel()
         {
+            // The request is used up by this prompt, so after a No it comes back only on the
+            // next Cancel click. Runs on the UI thread, as the Cancel click does.
+            _needPause = false;
             return UtilMsgBox.ShowConfirmMsg2(Resources.FormFtpImage_ConfirmCancelUpload) == DialogResult.Yes;
         }
 
