@@ -85,6 +85,17 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void ArcStartingOnATablePointBeginsAtItsStart()
+        {
+            // Start angle 0 lies on the first table point; the arc runs from (100, 50) to (50, 100).
+            List<PointF> pts = InterpolationArc.GetPoints(new RectangleF(0, 0, 100, 100), 0, 90);
+            Assert.Equal(100, pts[0].X, 3);
+            Assert.Equal(50, pts[0].Y, 3);
+            Assert.Equal(50, pts[pts.Count - 1].X, 3);
+            Assert.Equal(100, pts[pts.Count - 1].Y, 3);
+        }
+
+        [Fact]
         public void RoundCornerReplacesTheVertexWithArcsOfThreeDensities()
         {
             RoundCornerLines lines = new RoundCornerLines();

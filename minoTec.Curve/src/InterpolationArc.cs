@@ -84,9 +84,9 @@ namespace minoTec.Curve
             bool isOnPointStart = CalcRange(startAngle, out lowIndexStart, out highIndexStart);
             int lowIndexEnd, highIndexEnd;
             bool isOnPointEnd = CalcRange(endAngle, out lowIndexEnd, out highIndexEnd);
-            // Copies table points from the one after the start up to the one at or below the end,
-            // wrapping past the table end.
-            UtilArray.LoopCopyArray(InterpolationCircle.GetPoints(0, 0, radius), ptBaseArc, highIndexStart
+            // Copies table points from the one at or after the start up to the one at or below the
+            // end, wrapping past the table end.
+            UtilArray.LoopCopyArray(InterpolationCircle.GetPoints(0, 0, radius), ptBaseArc, isOnPointStart ? lowIndexStart : highIndexStart
                 , lowIndexEnd);
             // The exact ends are added only when they do not already sit on a table point.
             if (!isOnPointStart)
