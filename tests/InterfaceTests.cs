@@ -98,6 +98,21 @@ namespace minoTec.Tests
         }
         #endregion
 
+        #region marker styles
+        [Fact]
+        public void MarkerStyleGalleryItem_CopiedFromItself_KeepsItsMarkers()
+        {
+            var style = new MarkerStyle();
+            style.AddItem(new BasicMarker { Spacing = 36 });
+            var item = new MarkerStyleGalleryItem(style, "Dots");
+
+            item.CopyFrom(item);
+
+            Assert.Equal(1, item.Data.ItemCount);
+            Assert.Equal(36, item.Data[0].Spacing);
+        }
+        #endregion
+
         #region colour palettes
         [Fact]
         public void PredefinedPalettes_KeepTheirIdsSoTheDefaultPaletteIsFoundAgain()

@@ -140,9 +140,13 @@ namespace minoTec.Interface
 
         public void CopyFrom(IDataSettings data)
         {
-            // Unlike LineStyle, the list is cleared before the type and self checks. A null or
-            // non-MarkerStyle source empties this style, and copying from itself ends with an
-            // empty style.
+            // Copying from itself returns early, since Clear would empty the very list being
+            // copied. Unlike LineStyle, the list is cleared before the type check, so a null or
+            // non-MarkerStyle source empties this style.
+            if (data == this)
+            {
+                return;
+            }
             Clear();
             MarkerStyle inData = data as MarkerStyle;
             if (inData == null)

@@ -69,8 +69,8 @@ namespace minoTec.Interface
         /// </summary>
         public void CopyFrom(MarkerStyleGalleryItem data)
         {
-            // There is no self check. With itself as source, MarkerStyle.CopyFrom clears the
-            // shared list, so the item loses its markers.
+            // There is no self check here: with itself as source, MarkerStyle.CopyFrom keeps
+            // the shared list as it is.
             if (data != null)
             {
                 _name = data.Name;
