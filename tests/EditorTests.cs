@@ -60,6 +60,16 @@ namespace minoTec.Tests
             Mouse("PicBoxOnMouseUp", x1, y1);
         }
 
+        /// <summary>What the picture box's paint hands the editor, drawn on a fresh bitmap.</summary>
+        private Bitmap Paint(bool useCurrentZoomFactor)
+        {
+            var bitmap = new Bitmap(400, 300);
+            using (Graphics g = Graphics.FromImage(bitmap))
+                typeof(EditController).GetMethod("OnPicBoxAfterDrawImage", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(_editor, new object[] { _picBox, new DrawImageEventArgs(g, new Rectangle(0, 0, 400, 300), useCurrentZoomFactor) });
+            return bitmap;
+        }
+
         private IShape Draw(ImageActionType action, int x0, int y0, int x1, int y1)
         {
             var old = _doc.ActiveLayerShapes;
@@ -183,6 +193,29 @@ namespace minoTec.Tests
             Assert.Equal(new PointF(bBefore.Left, aBefore.Top), a.BodyBox.Location);
             _editor.Undo();
             Assert.Equal(aBefore, a.BodyBox);
+        }
+
+        [Fact]
+        public void DraggingATwoSidedWaveHeightHandleBelowAndBackAbove_KeepsTheWaveUnflipped()
+        {
+            Select(ImageActionType.Line);
+            Drag(100, 150, 300, 150);   // a line takes a click at each end
+            Drag(300, 150, 300, 150);
+            IShape line = Assert.Single(_doc.ActiveLayerShapes);
+            WavyLineSettings wave = line.StyleSettings.EffectSettings.WavyLineSettings;
+            wave.UseWavyLine = true;    // a cosine wave, 20 high: its height handle is at (200, 140)
+            _editor.SelectAll();
+            Select(ImageActionType.Select);
+
+            Mouse("PicBoxOnMouseDown", 200, 140);
+            Mouse("PicBoxOnMouseMove", 200, 170);   // below the line
+            Paint(true).Dispose();                  // the drag preview is laid out when painted
+            Mouse("PicBoxOnMouseMove", 200, 125);   // back above it
+            Paint(true).Dispose();
+            Mouse("PicBoxOnMouseUp", 200, 125);
+            wave = line.StyleSettings.EffectSettings.WavyLineSettings;
+            Assert.Equal(50, wave.Height, 3);
+            Assert.False(wave.VerticalFlip);
         }
 
         [Fact]

@@ -203,6 +203,9 @@ namespace minoTec.Editor {
         if (position == PointLinePosition.Right) {//上下变化
           _currentSettings.VerticalFlip = !_originalSettings.VerticalFlip;
         }
+        else {
+          _currentSettings.VerticalFlip = _originalSettings.VerticalFlip;
+        }
       }
     }
 
