@@ -196,6 +196,25 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void RenderingAtImageScale_LeavesTheSelectionBoxBeingDraggedOutOfThePicture()
+        {
+            Select(ImageActionType.Select);
+            Mouse("PicBoxOnMouseDown", 20, 30);
+            Mouse("PicBoxOnMouseMove", 120, 90);    // a selection box over the empty picture
+
+            using (Bitmap picture = Paint(false))
+            {
+                int drawn = 0;
+                for (int x = 0; x < 200; x++)
+                    for (int y = 0; y < 150; y++)
+                        if (picture.GetPixel(x, y).A != 0)
+                            drawn++;
+                Assert.Equal(0, drawn);
+            }
+            Mouse("PicBoxOnMouseUp", 120, 90);
+        }
+
+        [Fact]
         public void DraggingATwoSidedWaveHeightHandleBelowAndBackAbove_KeepsTheWaveUnflipped()
         {
             Select(ImageActionType.Line);

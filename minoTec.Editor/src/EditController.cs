@@ -801,11 +801,11 @@ namespace minoTec.Editor
                 {
                     this._createController.Draw(graphics);
                     this._modifyController.Draw(graphics);
-                }
 
-                this._gridGuideController.Draw(graphics);
-                this._shapeSelectionController.Draw(graphics, false);
-                this._genericSelectionController.Draw(graphics, this.ShouldShowSizeForSelectionBox);
+                    this._gridGuideController.Draw(graphics);
+                    this._shapeSelectionController.Draw(graphics, false);
+                    this._genericSelectionController.Draw(graphics, this.ShouldShowSizeForSelectionBox);
+                }
             }
             catch (Exception ex)
             {
