@@ -53,6 +53,20 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void AutoSizeText_OldSettingsPutBack_TakesTheOldTextsSize()
+        {
+            ShapeText text = new ShapeText();
+            text.SetData(new RectangleF(10, 10, 1, 1));
+            text.BlockText.Text = "Hi";
+            ISettingBucket bucketOld = ShapePropertiesHelper.GetSettingBucketFromShape(text).Clone() as ISettingBucket;
+            text.BlockText.Text = "A much longer line of text";
+            UtilShape.CheckSimpleShapeAutoSizeForText(text);
+            ShapePropertiesHelper.UpdateShapeWithSettings(text, bucketOld);
+            Assert.Equal("Hi", text.BlockText.Text);
+            Assert.Equal(UtilText.DetermineTextSize("Hi", text.StyleSettings).Width, text.Extent.Width, 2);
+        }
+
+        [Fact]
         public void WrittenShapes_SavedAndRead_KeepTheirGeometry()
         {
             ShapeCalloutCloud cloud = new ShapeCalloutCloud();

@@ -84,8 +84,8 @@ namespace minoTec.Render
         }
 
         /// <summary>
-        /// The order matters. Style and effect settings are applied first, the text auto-size check
-        /// runs, and resources are rebuilt. After that block text and type-specific data are
+        /// The order matters. Style, effect and block text settings are applied first, the text
+        /// auto-size check runs, and resources are rebuilt. After that type-specific data are
         /// copied, and effect resources are rebuilt last for every settings type.
         /// </summary>
         public static void UpdateShapeWithSettings(IShape shape, ISettingBucket settings)
@@ -99,14 +99,14 @@ namespace minoTec.Render
             // Each effect (wavy line, round corners, glow, shadow) is applied only when the bucket
             // holds exactly one entry, so a full style bucket never changes effects here.
             UpdateShapeEffectSettings(shape, settings);
-            // Auto-size runs after the font and fill copies above, because the text size depends
-            // on them.
-            UtilShape.CheckSimpleShapeAutoSizeForText(shape);
-            shape.UpdateResource();
             if ( ShapeTraverseHelper.SupportBlockText( shape ) )
             {
                 UpdateBlockText(settings, shape.BlockText);
             }
+            // Auto-size runs after the font, fill and block text copies above, because the text
+            // size depends on them.
+            UtilShape.CheckSimpleShapeAutoSizeForText(shape);
+            shape.UpdateResource();
             switch ((ShapeType)shape.Type)
             {
                 case ShapeType.LinearDimension:
