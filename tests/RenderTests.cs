@@ -67,6 +67,15 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void Pentagon_HorizontalFlip_KeepsTheApexOnTop()
+        {
+            ShapePentagon pentagon = new ShapePentagon { Extent = new RectangleF(0, 0, 100, 100) };
+            pentagon.FlipShape(FlipResult.FlipX);
+            Assert.Equal(VerticalDirection.Up, pentagon.Direction);
+            Assert.Equal(new PointF(50, 0), pentagon.OutlinePoints[0]);
+        }
+
+        [Fact]
         public void WrittenShapes_SavedAndRead_KeepTheirGeometry()
         {
             ShapeCalloutCloud cloud = new ShapeCalloutCloud();

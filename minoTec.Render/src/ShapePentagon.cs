@@ -109,7 +109,7 @@ namespace minoTec.Render
 				// When there is no flip, it returns early and the outline is not rebuilt.
 				case FlipResult.None:
 					return;
-				case FlipResult.FlipX:
+				case FlipResult.FlipXY:
 				case FlipResult.FlipY:
 					// The field is set directly, so the outline is rebuilt only once below instead
 					// of also through the property setter.
