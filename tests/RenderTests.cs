@@ -76,6 +76,17 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void SameSideRoundRectangle_HorizontalFlip_KeepsRoundTopAndSquareBottom()
+        {
+            ShapeSameSideRoundRectangle shape = new ShapeSameSideRoundRectangle();
+            shape.SetData(new RectangleF(0, 0, 100, 50));
+            shape.SetCornerRadius(0.3, 0);
+            shape.FlipShape(FlipResult.FlipX);
+            Assert.Equal(0.3, shape.RoundCornerRadius, 6);
+            Assert.Equal(0, shape.RoundCornerRadius2, 6);
+        }
+
+        [Fact]
         public void WrittenShapes_SavedAndRead_KeepTheirGeometry()
         {
             ShapeCalloutCloud cloud = new ShapeCalloutCloud();

@@ -88,9 +88,9 @@ namespace minoTec.Render
 			bool bRes = (flip != FlipResult.None);
 			if (bRes)
 			{
-				if ((flip == FlipResult.FlipX) || (flip == FlipResult.FlipY))
+				if ((flip == FlipResult.FlipY) || (flip == FlipResult.FlipXY))
 				{
-					// On a horizontal or vertical flip the two radius values are exchanged and
+					// On a flip with a vertical part the two radius values are exchanged and
 					// revalidated. The effect resources are then rebuilt so cached shadows and
 					// masks match the new outline.
 					UtilValue.SwapValue<double>(ref this._cornerRadius, ref this._cornerRadius2);
