@@ -87,6 +87,17 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void SameSideSnipRectangle_HorizontalFlip_KeepsSnipsOnTop()
+        {
+            ShapeSameSideSnipRectangle shape = new ShapeSameSideSnipRectangle();
+            shape.SetData(new RectangleF(0, 0, 100, 50));
+            shape.SetCornerRadius(0.3, 0);
+            shape.FlipShape(FlipResult.FlipX);
+            Assert.Equal(0.3, shape.RoundCornerRadius, 6);
+            Assert.Equal(0, shape.RoundCornerRadius2, 6);
+        }
+
+        [Fact]
         public void WrittenShapes_SavedAndRead_KeepTheirGeometry()
         {
             ShapeCalloutCloud cloud = new ShapeCalloutCloud();

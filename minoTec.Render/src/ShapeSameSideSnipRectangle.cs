@@ -87,13 +87,13 @@ namespace minoTec.Render
         #region IShape Members
 
         /// <summary>
-        /// Swapping the radii moves the snips to the other side. A horizontal flip also takes this
-        /// branch, so a left-right mirror swaps top and bottom snips as well. Other flip values
-        /// leave the shape unchanged.
+        /// Swapping the radii moves the snips to the other side. Only a flip with a vertical part
+        /// takes this branch; a left-right mirror keeps top and bottom snips in place. Other flip
+        /// values leave the shape unchanged.
         /// </summary>
         public override void FlipShape(FlipResult flip)
         {
-            if (flip == FlipResult.FlipX || flip == FlipResult.FlipY)
+            if (flip == FlipResult.FlipY || flip == FlipResult.FlipXY)
             {
                 UtilValue.SwapValue<double>(ref _cornerRadius, ref _cornerRadius2);
                 UpdateShapeEffectResource(ShapeSettingsType.Shadow);
