@@ -250,6 +250,20 @@ namespace minoTec.Tests
             ShapeSettingsType settings = ShapeTypeInfo.GetSupportedSettings(new List<IShape> { new ShapeLine(), new ShapeRectangle() });
             Assert.Equal(ShapeSettingsType.Fill, settings & ShapeSettingsType.Fill);
         }
+
+        [Fact]
+        public void DiagonalStripe_FlippedToLeftBottom_MirrorsTheLeftTopOutline()
+        {
+            ShapeDiagonalStripe shape = new ShapeDiagonalStripe { Box = new RectangleF(0, 0, 100, 50), CXInternal = 0.25 };
+            List<PointF> leftTop = new List<PointF>(shape.OutlinePoints);
+            shape.FlipShape(FlipResult.FlipY);
+            Assert.Equal(RectCorner.LeftBottom, shape.Corner);
+            for (int i = 0; i < leftTop.Count; i++)
+            {
+                Assert.Equal(new PointF(leftTop[i].X, 50 - leftTop[i].Y), shape.OutlinePoints[i]);
+            }
+        }
+
         #endregion
     }
 }

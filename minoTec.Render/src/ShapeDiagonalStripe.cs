@@ -183,7 +183,7 @@ namespace minoTec.Render
                         pts.Add(new PointF(px, py));
                     }
                     break;
-                case RectCorner.RightBottom:
+                case RectCorner.LeftBottom:
                     {
                         float px = (float)(left + triX);
                         float py = (float)(bottom);
@@ -202,7 +202,7 @@ namespace minoTec.Render
                         pts.Add(new PointF(px, py));
                     }
                     break;
-                // BottomLeft and any other value fall through to this case.
+                // RightBottom and any other value fall through to this case.
                 default:
                     {
                         float px = (float)(right - triX);
