@@ -264,6 +264,16 @@ namespace minoTec.Tests
             }
         }
 
+        [Fact]
+        public void ArrowCallout_FlipAlongTheArrow_KeepsTheTipHeight()
+        {
+            ShapeArrowCallout shape = new ShapeArrowCallout(ArrowDirection.Right) { Box = new RectangleF(0, 0, 200, 100), TipPosition = 0.2 };
+            shape.FlipShape(FlipResult.FlipX);
+            Assert.Equal(ArrowDirection.Left, shape.Direction);
+            Assert.Equal(new PointF(0, 20), shape.OutlinePoints[5]);
+            shape.FlipShape(FlipResult.FlipXY);
+            Assert.Equal(new PointF(200, 80), shape.OutlinePoints[5]);
+        }
         #endregion
     }
 }

@@ -105,11 +105,13 @@ public class ShapeArrowCallout : ShapeBlockArrow
     /// <summary>Flip the shape.</summary>
     public override void FlipShape(FlipResult flip)
     {
-        // The tip position is measured from the top or left edge. A mirror across the arrow axis
-        // moves it to the other side, so 0.3 becomes 0.7. Other flip values only change the
-        // direction.
+        // The tip position is measured from the top edge for Left/Right and from the left edge
+        // for Up/Down. Only a mirror across the arrow axis (FlipY for Left/Right, FlipX for
+        // Up/Down, FlipXY for both) moves it to the other side, so 0.3 becomes 0.7. Other flip
+        // values only change the direction.
+        bool isHorizontal = _direction == ArrowDirection.Left || _direction == ArrowDirection.Right;
         _direction = UtilFlip.FlipArrow(_direction, flip);
-        if (flip == FlipResult.FlipX || flip == FlipResult.FlipY)
+        if (flip == FlipResult.FlipXY || flip == (isHorizontal ? FlipResult.FlipY : FlipResult.FlipX))
         {
             _tipPosition = 1.0 - _tipPosition;
         }
