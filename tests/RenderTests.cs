@@ -274,6 +274,16 @@ namespace minoTec.Tests
             shape.FlipShape(FlipResult.FlipXY);
             Assert.Equal(new PointF(200, 80), shape.OutlinePoints[5]);
         }
+
+        [Fact]
+        public void CalloutLine1Bar_VerticalFlippedLeftRight_MirrorsTheBasePoint()
+        {
+            ShapeCalloutBoxRectLine1Bar shape = new ShapeCalloutBoxRectLine1Bar { BodyBox = new RectangleF(0, 0, 200, 100), BarOrientation = LineOrientation.Vertical };
+            shape.BoxBasePoint.Position = 0.25;
+            shape.FlipShape(FlipResult.FlipX);
+            Assert.Equal(new PointF(150, 100), shape.GetBasePointPhysicalPosition());
+        }
+
         #endregion
     }
 }

@@ -29,21 +29,22 @@ namespace minoTec.Render
 		/// </summary>
 		public LineOrientation BarOrientation 
 		{
-			// Vertical bar anchors the base point on the right side and horizontal on the bottom,
-			// so the orientation setter also moves _basePoint.Side.
+			// A vertical orientation puts the base point on a bar across the width, so its side is
+			// the bottom; a horizontal one puts it on a bar across the height, so its side is the
+			// right. The orientation setter therefore also moves _basePoint.Side.
 			get{return _orientation;}
 			set
 			{
 				_orientation = value;
 				// Any value other than Vertical, Horizontal included, puts the base point on the
-				// bottom side.
+				// right side.
 				if(_orientation == LineOrientation.Vertical)
 				{
-					_basePoint.Side = BoxSide.Right;
+					_basePoint.Side = BoxSide.Bottom;
 				}
 				else
 				{
-					_basePoint.Side = BoxSide.Bottom;
+					_basePoint.Side = BoxSide.Right;
 				}
 			}
 		}
