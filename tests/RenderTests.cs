@@ -284,6 +284,16 @@ namespace minoTec.Tests
             Assert.Equal(new PointF(150, 100), shape.GetBasePointPhysicalPosition());
         }
 
+        [Fact]
+        public void CalloutLine1Bar_VerticalSavedAndRead_FlipsItsBasePointAlongTheWidth()
+        {
+            ShapeCalloutBoxRectLine1Bar shape = new ShapeCalloutBoxRectLine1Bar { BodyBox = new RectangleF(0, 0, 200, 100), BarOrientation = LineOrientation.Vertical };
+            shape.BoxBasePoint.Position = 0.25;
+            ShapeCalloutBoxRectLine1Bar read = RoundTrip(shape);
+            read.FlipShape(FlipResult.FlipX);
+            Assert.Equal(new PointF(150, 100), read.GetBasePointPhysicalPosition());
+        }
+
         #endregion
     }
 }

@@ -2328,19 +2328,19 @@ namespace minoTec.Render
             data.BoxBasePoint.CopyFrom(basePoint);
 
             // After the saved BasePoint is copied in, its Side is overridden from the bar
-            // orientation: Vertical forces Left and Horizontal forces Top. Any other orientation
-            // keeps the Side that was read. This must run after CopyFrom, or the copy would
-            // overwrite it.
+            // orientation: Vertical forces Top and Horizontal forces Left, the sides along which
+            // each orientation's base point moves. Any other orientation keeps the Side that was
+            // read. This must run after CopyFrom, or the copy would overwrite it.
             switch (data.BarOrientation)
             {
                 case LineOrientation.Vertical:
                     {
-                        data.BoxBasePoint.Side = BoxSide.Left;
+                        data.BoxBasePoint.Side = BoxSide.Top;
                         break;
                     }
                 case LineOrientation.Horizontal:
                     {
-                        data.BoxBasePoint.Side = BoxSide.Top;
+                        data.BoxBasePoint.Side = BoxSide.Left;
                         break;
                     }
             }
