@@ -294,6 +294,19 @@ namespace minoTec.Tests
             Assert.Equal(new PointF(150, 100), read.GetBasePointPhysicalPosition());
         }
 
+        [Fact]
+        public void ArcEndArrow_WithNoOffset_StaysOnTheArcEnd()
+        {
+            RectangleF arc = new RectangleF(0, 0, 100, 100);
+            PointF start, end;
+            UtilGraphic.CalcArcEndPoints(arc, 0, 90, out start, out end);
+            // The drawer is internal to minoTec.Render, so it is reached through its assembly.
+            object endArrowPoint = typeof(ShapeArc).Assembly.GetType("minoTec.Render.LineArrowHeadDrawer")
+                .GetMethod("ConstructEndPointForArc2", new[] { typeof(RectangleF), typeof(double), typeof(double), typeof(PointF), typeof(PointF), typeof(double) })
+                .Invoke(null, new object[] { arc, 0.0, 90.0, start, end, 0.0 });
+            Assert.Equal(end, endArrowPoint);
+        }
+
         #endregion
     }
 }

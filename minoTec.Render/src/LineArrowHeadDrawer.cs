@@ -232,15 +232,15 @@ namespace minoTec.Render
             PointF ptArcStart, PointF ptArcEnd,
             double endPointOffset)
         {
-            // If no intersection lies on the arc, the arc end point is kept; with a non-positive
-            // offset the arc start point is returned instead.
+            // If no intersection lies on the arc, or the offset is not positive, the arc end point
+            // is kept.
             PointF ptTo = ptArcEnd;
             PointF ptArcCenter = UtilGraphic.CalcRectangleFCenter(rArc);
             angleStart = UtilAngleValue.NormalizeRotation(angleStart);
 
             if (endPointOffset <= 0)
             {
-                return ptArcStart;
+                return ptArcEnd;
             }
 
             float diameter = (float)(endPointOffset * 2);
