@@ -307,6 +307,21 @@ namespace minoTec.Tests
             Assert.Equal(end, endArrowPoint);
         }
 
+        [Fact]
+        public void IrregularLine_FlippedHorizontally_IsMirroredInPlace()
+        {
+            IrregularLineManager line = new IrregularLineManager();
+            line.UpdateLine(new PointF(10, 0), new PointF(50, 0), JaggedEdgeType.IrregularLine1, new IrregularLineSettings());
+            List<PointF> pts = line.GetPoints();
+            List<PointF> flipped = line.GetPoints(true);
+            int last = pts.Count - 1;
+            for (int i = 0; i <= last; i++)
+            {
+                Assert.Equal(pts[0].X + pts[last].X - pts[last - i].X, flipped[i].X, 3);
+                Assert.Equal(pts[last - i].Y, flipped[i].Y, 3);
+            }
+        }
+
         #endregion
     }
 }

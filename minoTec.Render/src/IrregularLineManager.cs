@@ -135,8 +135,8 @@ namespace minoTec.Render
         /// </summary>
         public List<PointF> GetPoints(bool horizontalFlip = false)
         {
-            // Returns a copy; when flipped, the points run in reverse order and are shifted left
-            // by the line's horizontal extent, as in start X 10 and end X 50 giving a shift of 40.
+            // Returns a copy; when flipped, the points run in reverse order and each X is mirrored
+            // within the line's X range, as in start X 10 and end X 50 turning X 20 into 40.
             // Throws on an empty line when flipped, because it reads the first and last points.
             int linePointsCount = _pts.Count;
             List<PointF> newPts = new List<PointF>();
@@ -144,11 +144,11 @@ namespace minoTec.Render
 
             if (horizontalFlip)
             {
-                double offsetX = _pts[linePointsCount - 1].X - _pts[0].X;
+                double middle = _pts[0].X + _pts[linePointsCount - 1].X;
 
                 for (int i = linePointsCount - 1; i >= 0; i--)
                 {
-                    double pointX = _pts[i].X - offsetX;
+                    double pointX = middle - _pts[i].X;
                     double pointY = _pts[i].Y;
                     newPts.Add(new PointF((float)pointX, (float)pointY));
                 }
