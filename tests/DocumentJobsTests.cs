@@ -148,6 +148,29 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void RotateDialogClosedMidPreview_RotationEndsBeforeItsImageIsReleased()
+        {
+            using (MainForm main = MainWindowTests.ShowMainForm())
+            {
+                var domain = MainWindowTests.Get<DomainController>(main, "_controller");
+                // A wide image is copied at full size, so a 45 degree preview takes a while.
+                Assert.True(domain.LoadScreenCaptureBitmap(new Bitmap(4000, 150)));
+                var dialog = new FormRotateImage(MainWindowTests.Get<IPicBox>(domain, "_picBox"));
+                dialog.Init(new ImageDisplaySettings());
+                dialog.Show();
+                Application.DoEvents();
+                var worker = MainWindowTests.Get<System.Threading.Thread>(
+                    MainWindowTests.Get<ImageRotateThread>(dialog, "_rotationThread"), "_thread");
+
+                // The user types an angle and closes the dialog before its preview arrives.
+                Find<NumericUpDown>(dialog, "_spinRotation").Value = 45;
+                dialog.Dispose();
+
+                Assert.False(worker.IsAlive);
+            }
+        }
+
+        [Fact]
         public void MeasurementDialogShowsTheDistanceAndTheArea()
         {
             // The program's settings give the value formatter its precision.

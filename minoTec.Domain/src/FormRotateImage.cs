@@ -149,15 +149,14 @@ namespace minoTec.Domain
             }
         }
         /// <summary>
-        /// The copies are released before the thread, though the thread still holds
-        /// _bmpIntermediate until it is disposed itself.
+        /// The thread is released first, because it reads _bmpIntermediate until it has ended.
         /// </summary>
         private void ReleaseResources()
         {
+            ReleaseThread();
             ReleaseImageCopy();
             ReleaseIntermediateImage();
             ReleasePreviewImage();
-            ReleaseThread();
         }
         protected override void Dispose(bool disposing)
         {

@@ -75,7 +75,12 @@ namespace minoTec.Domain
                     _running = false;
                 }
                 ReleaseEvent();
-                // The worker may still be running when the preview image is released here.
+                // Waits for a rotation in progress, so the worker no longer reads the source
+                // image or the preview image released here.
+                if (_thread != null)
+                {
+                    _thread.Join();
+                }
                 ReleaseImage();
             }
 
