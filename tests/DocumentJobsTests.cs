@@ -171,6 +171,33 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void CaptureSizeDialogCancelled_ReportsNoCaptureAndKeepsTheClipboard()
+        {
+            using (MainForm main = MainWindowTests.ShowMainForm())
+            {
+                var domain = MainWindowTests.Get<DomainController>(main, "_controller");
+                ScreenCaptureSettings settings = AppEnvironment.GetInstance().AppSettings.ScreenCaptureSettings;
+                ScreenCaptureDestination destination = settings.DestinationType;
+                settings.DestinationType = ScreenCaptureDestination.Clipboard;
+                Clipboard.SetText("kept");
+                try
+                {
+                    // File > Screen capture > Fixed region, its size dialog cancelled.
+                    using (MainWindowTests.WhenShown<FormKnowAboutMessageBox>(box => box.DialogResult = DialogResult.Cancel))
+                    using (MainWindowTests.WhenShown<FormCaptureRegionSize>(size => size.DialogResult = DialogResult.Cancel))
+                    {
+                        Assert.False(domain.CaptureScreenFixedRegion());
+                    }
+                    Assert.Equal("kept", Clipboard.GetText());
+                }
+                finally
+                {
+                    settings.DestinationType = destination;
+                }
+            }
+        }
+
+        [Fact]
         public void MeasurementDialogShowsTheDistanceAndTheArea()
         {
             // The program's settings give the value formatter its precision.

@@ -122,10 +122,13 @@ namespace minoTec.Domain
                 return false;
             }
 
-            // The delegate may return null when the user cancels a dialog or enters an empty size.
-            // ApplyEffectToImage ignores null, but each destination receives the null bitmap as it
-            // is.
+            // The delegate returns null when the user cancels a dialog or enters an empty size;
+            // then nothing is sent to the destination and the capture reports failure.
             bmpCaptured = delegateScreenCapture();
+            if (bmpCaptured == null)
+            {
+                return false;
+            }
             // The wait cursor covers the effects and the delivery, so it is only visible after the
             // capture UI has closed.
             using (new AutoWaitCursor())
