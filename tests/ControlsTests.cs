@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using minoTec.Controls;
 using minoTec.Interface;
+using minoTec.Utility;
 using Xunit;
 using static minoTec.Tests.MainWindowTests;
 
@@ -124,6 +125,35 @@ namespace minoTec.Tests
                 Assert.Equal(3, width);
                 Assert.Equal(2, height);
                 Assert.Equal(1, percentage);   // the percentage box's Minimum
+            }
+        }
+
+        [Fact]
+        public void SimpleLine_OpacityPreviewOpen_OtherMenuClosedKeepsTheCommittedOpacity()
+        {
+            using (var uc = new UCSimpleLineSettings())
+            {
+                uc.CreateControl();
+                var data = new OutlineSettings();
+                data.OutlineType = OutlineType.Color;
+                data.Color = new SimpleColor(255, 10, 20, 30);
+                uc.UpdateData(data);
+
+                // The opacity drop-down is open and the user previews 100 without closing it.
+                var button = Get<SelectAlphaButton>(uc, "_btnAlpha");
+                button.DropDownControl.Show(Point.Empty);
+                Get<NumericUpDown>(Get<AlphaControl>(button, "_alphaControl"), "spinAlpha").Value = 100;
+                // The line width menu is then opened and closed without a pick.
+                var widths = Get<ContextMenuStrip>(uc, "_menuLineWidth");
+                widths.Show(Point.Empty);
+                widths.Close();
+
+                var back = new OutlineSettings();
+                uc.GetData(back);
+                Assert.Equal(255, back.Color.Alpha);
+                // The button doesn't own its drop-down, and a shown one left to the finalizer
+                // crashes Mono's exit.
+                button.DropDownControl.Dispose();
             }
         }
 

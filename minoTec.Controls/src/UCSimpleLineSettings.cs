@@ -175,9 +175,8 @@ namespace minoTec.Controls
             _btnColor.GetCurrentData(colorData);
 
             // Opacity and colour are stored as one value. The alpha comes from the button's
-            // transient value even for a committed change, so a still-open opacity preview is
-            // committed with it.
-            _data.Color.SetColor((byte)_btnAlpha.TransientAlphaValue, colorData.Color);
+            // committed value, so a still-open opacity preview is not committed with it.
+            _data.Color.SetColor((byte)_btnAlpha.AlphaValue, colorData.Color);
             // A "no colour" choice keeps the colour but switches the outline off.
             _data.OutlineType = colorData.HasColor ? OutlineType.Color : OutlineType.None;
         }
