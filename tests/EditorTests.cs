@@ -215,6 +215,16 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void VerticalBarLineCallout_FlippedLeftRight_MirrorsItsBasePointWithItsTip()
+        {
+            var shape = (ShapeCalloutBoxRectLine1Bar)Draw(ImageActionType.CalloutRectLine1BarV, 100, 100, 300, 200);
+            PointF before = shape.GetBasePointPhysicalPosition();
+
+            Assert.True(_editor.FlipShapes(FlipResult.FlipX));
+            Assert.Equal(400 - before.X, shape.GetBasePointPhysicalPosition().X, 3);
+        }
+
+        [Fact]
         public void DraggingATwoSidedWaveHeightHandleBelowAndBackAbove_KeepsTheWaveUnflipped()
         {
             Select(ImageActionType.Line);

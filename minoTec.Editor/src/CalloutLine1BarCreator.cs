@@ -87,17 +87,17 @@ namespace minoTec.Editor
 				//The other special settings
 				( ( ShapeCalloutBoxRectLine1Bar )_shape ).BarOrientation = _orientation;
 
-				// The base side must match the orientation: a bottom base for a horizontal bar, a
-				// left base for a vertical one.
+				// The base side must match the edge the bar is put on: the right edge for a
+				// horizontal orientation, the top edge for a vertical one.
 				ShapeCalloutBoxRectLine1Bar childShape = ( ShapeCalloutBoxRectLine1Bar )_shape;
 				switch( _orientation )
 				{
 					case LineOrientation.Horizontal:
-						childShape.BoxBasePoint.Side = BoxSide.Bottom;
+						childShape.BoxBasePoint.Side = BoxSide.Right;
 						childShape.BaseBarPosition = 1;
 						break;
 					case LineOrientation.Vertical:
-						childShape.BoxBasePoint.Side = BoxSide.Left;
+						childShape.BoxBasePoint.Side = BoxSide.Top;
 						childShape.BaseBarPosition = 0;
 						break;
 				}
