@@ -305,6 +305,12 @@ namespace minoTec.Tests
                 .GetMethod("ConstructEndPointForArc2", new[] { typeof(RectangleF), typeof(double), typeof(double), typeof(PointF), typeof(PointF), typeof(double) })
                 .Invoke(null, new object[] { arc, 0.0, 90.0, start, end, 0.0 });
             Assert.Equal(end, endArrowPoint);
+
+            // With no arrow or converter, the overload that takes them keeps the arc end too.
+            endArrowPoint = typeof(ShapeArc).Assembly.GetType("minoTec.Render.LineArrowHeadDrawer")
+                .GetMethod("ConstructEndPointForArc2", new[] { typeof(RectangleF), typeof(double), typeof(double), typeof(LineArrowHead), typeof(IImageSpaceConverter) })
+                .Invoke(null, new object[] { arc, 0.0, 90.0, null, null });
+            Assert.Equal(end, endArrowPoint);
         }
 
         [Fact]

@@ -218,9 +218,8 @@ namespace minoTec.Render
 
             if ( arrow == null || imageSpaceConverter == null)
             {
-                // With no arrow or converter this overload returns the arc start point, not its
-                // end point.
-                return ptStart;
+                // With no arrow or converter, the arc's end point is returned with no offset.
+                return ptEnd;
             }
 
             double endPointOffset = arrow.EndPointOffset * imageSpaceConverter.ZoomFactor;
