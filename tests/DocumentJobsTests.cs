@@ -198,6 +198,37 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void DelayedCaptureCancelled_KeepsTheRepeatTarget()
+        {
+            using (MainForm main = MainWindowTests.ShowMainForm())
+            {
+                var domain = MainWindowTests.Get<DomainController>(main, "_controller");
+                AppSettings appSettings = AppEnvironment.GetInstance().AppSettings;
+                ScreenCaptureSettings settings = appSettings.ScreenCaptureSettings;
+                ScreenCaptureType delayedType = settings.DelayedCapture.CaptureType;
+                settings.DelayedCapture.CaptureType = ScreenCaptureType.FixedRegion;
+                appSettings.ScreenCaptureOperation.SetData(ScreenCaptureType.Region, new Rectangle(10, 20, 30, 40));
+                try
+                {
+                    // File > Screen capture > Delayed capture of a fixed region, started, its size dialog cancelled.
+                    using (MainWindowTests.WhenShown<FormKnowAboutMessageBox>(box => box.DialogResult = DialogResult.Cancel))
+                    using (MainWindowTests.WhenShown<FormDelayedScreenCapture>(delay => delay.DialogResult = DialogResult.OK))
+                    using (MainWindowTests.WhenShown<FormCaptureRegionSize>(size => size.DialogResult = DialogResult.Cancel))
+                    {
+                        Assert.False(domain.DelayedCapture());
+                    }
+                    // Repeat still replays the last capture made, not a delayed one of its region.
+                    Assert.Equal(ScreenCaptureType.Region, appSettings.ScreenCaptureOperation.CaptureType);
+                }
+                finally
+                {
+                    settings.DelayedCapture.CaptureType = delayedType;
+                    appSettings.ScreenCaptureOperation.Reset();
+                }
+            }
+        }
+
+        [Fact]
         public void MeasurementDialogShowsTheDistanceAndTheArea()
         {
             // The program's settings give the value formatter its precision.

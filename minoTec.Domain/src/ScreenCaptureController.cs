@@ -734,10 +734,13 @@ namespace minoTec.Domain
                     bmp = this.DelayedCaptureRegionToBitmap(captureOperation); 
                     break;
             }
-            // Every delayed path overwrites the recorded type with ScreenRegionDelayed, even after
-            // a SetData call that stored another type. RepeatLastCapture then replays it as a
-            // delayed capture of the stored region, whichever kind was chosen.
-            captureOperation.CaptureType = ScreenCaptureType.RegionDelayed;
+            // A capture that took a region is repeated as a delayed capture of it. A cancelled
+            // capture keeps the previous repeat target, and several screens, which store no
+            // region, keep EntireScreen with the chosen screens.
+            if (bmp != null && (settings.DelayedCapture.CaptureType != ScreenCaptureType.EntireScreen || !UtilScreen.IsMultiScreen))
+            {
+                captureOperation.CaptureType = ScreenCaptureType.RegionDelayed;
+            }
             return bmp;
         }
         private Bitmap DelayedCaptureEntireScreenToBitmap(ScreenCaptureOperation captureOperation)
