@@ -248,6 +248,33 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void ZoomingAFitToShapeImageFill_StartsFromTheZoomTheImageWasDrawnAt()
+        {
+            IShape shape = Draw(ImageActionType.Rectangle, 100, 100, 300, 200);   // 200 x 100
+            FillSettings fill = shape.StyleSettings.FillSettings;
+            fill.FillType = FillType.Image;
+            fill.EmbeddedImage.ImageFillType = ImageFillType.Stretch;
+            fill.EmbeddedImage.StretchSettings.StretchType = ImageStretchType.FitToFill;
+            fill.EmbeddedImage.StretchSettings.Align = AlignType.LeftTop;
+            using (var image = new Bitmap(100, 50))
+            using (var png = new System.IO.MemoryStream())
+            {
+                image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                shape.UpdateImageData("fill.png", png.ToArray());   // fitted, drawn at zoom 2
+            }
+            var shapes = new ShapesCollection();
+            shapes.SetData(shape, 0);
+
+            typeof(EditController).GetMethod("OnModifyController_AskToZoomFillImage", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(_editor, new object[] { null, new AskToZoomFillImageEventArgs(1.2) { Shapes = shapes } });
+            StretchSettings stretch = fill.EmbeddedImage.StretchSettings;
+            Assert.Equal(ImageStretchType.ZoomByPercent, stretch.StretchType);
+            Assert.Equal(240, stretch.ZoomFactor, 3);   // 2 x 1.2, not the fit's unused 100 x 1.2
+            Assert.Equal(-20, stretch.Offset.X, 3);     // the image point under the centre stays there
+            Assert.Equal(-10, stretch.Offset.Y, 3);
+        }
+
+        [Fact]
         public void TextDialogsOpenWithTheirTexts()
         {
             using (var input = new FormInputText())

@@ -180,25 +180,25 @@ namespace minoTec.Editor
             return continueAtGroupLevel;
         }
         /// <summary>
-        /// Switching to ResizeAsZoomFactor makes the multiplied zoom factor take effect. For an
-        /// unaligned image the offset is recomputed so the point under the shape center stays put.
+        /// The new zoom factor is the zoom the image was drawn at (a fitted or original-size image
+        /// included) times the multiplier, and ZoomByPercent makes it take effect. For a top-left
+        /// aligned image the offset is recomputed first, from the settings as they were, so the
+        /// point under the shape center stays put.
         /// </summary>
         private void ChangeZoomFactor(StretchSettings settings, System.Drawing.SizeF shapeBoxSize, System.Drawing.Size imageSize, double zoomMultiplier)
         {
             if (settings == null || zoomMultiplier <= 0)
                 return;
 
-            settings.ZoomFactor *= zoomMultiplier;
-            settings.StretchType = ImageStretchType.ZoomByPercent;
             if (settings.Align == AlignType.LeftTop)
             {
                 double offsetX, offsetY;
-                // This runs after StretchType has already been changed, so the ResizeToShape
-                // branch in CalcImageNewOffset does not apply on this path.
                 CalcImageNewOffset(settings, shapeBoxSize, imageSize, zoomMultiplier, out offsetX, out offsetY);
                 settings.Offset.X = offsetX;
                 settings.Offset.Y = offsetY;
             }
+            settings.ZoomFactor = UtilShape.CalcImageActualZoomFactor(settings, shapeBoxSize, imageSize) * 100.0 * zoomMultiplier;
+            settings.StretchType = ImageStretchType.ZoomByPercent;
         }
         /// <summary>
         /// Keeps the image point under the shape-box center fixed while scaling. Example: box width
