@@ -96,6 +96,16 @@ namespace minoTec.Tests
         }
 
         [Fact]
+        public void FullTurnArcGoesRoundTheWholeEllipse()
+        {
+            // A sweep of 360 from 0 runs from (100, 50) through (0, 50) back to (100, 50).
+            List<PointF> pts = InterpolationArc.GetPoints(new RectangleF(0, 0, 100, 100), 0, 360);
+            Assert.Contains(pts, pt => Math.Abs(pt.X) < 0.001 && Math.Abs(pt.Y - 50) < 0.001);
+            Assert.Equal(100, pts[pts.Count - 1].X, 3);
+            Assert.Equal(50, pts[pts.Count - 1].Y, 3);
+        }
+
+        [Fact]
         public void RoundCornerReplacesTheVertexWithArcsOfThreeDensities()
         {
             RoundCornerLines lines = new RoundCornerLines();

@@ -27,6 +27,16 @@ namespace minoTec.Curve
                 return ptBaseArc;
             }
 
+            // A full turn would normalize to an end equal to its start, so it is made of two half
+            // turns that meet at the opposite point, which is given only once.
+            if (sweepAngle >= 360)
+            {
+                ptBaseArc = GetPoints(r, startAngle, 180);
+                List<PointF> ptsSecondHalf = GetPoints(r, startAngle + 180, 180);
+                ptBaseArc.AddRange(ptsSecondHalf.GetRange(1, ptsSecondHalf.Count - 1));
+                return ptBaseArc;
+            }
+
             bool bWLargerThanH = (r.Width > r.Height);
             double radius = Math.Max(r.Width, r.Height) / 2.0;
             double xCenter = r.X + r.Width / 2.0;
